@@ -1,0 +1,990 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Drawing;
+using System.Windows.Forms;
+
+using BraraRio.CtrlLib;
+using BraraRio.DataCrownCap;
+using BraraRio.Shared;
+
+using Infragistics.Win.UltraWinGrid;
+
+namespace BraraRio.Browser
+{
+  internal class View
+  {
+    public Color RowColorFore;
+    public Color RowColorBack;
+    public Color RowColorForeAlternate;
+    public Color RowColorBackAlternate;
+    public Color RowColorForeActive;
+    public Color RowColorBackActive;
+    public Color CellColorForeActive;
+    public Color CellColorBackActive;
+    public Color BorderColor;
+    public Color SummaryColorBack;
+    public Color SummaryCellColorForeActive;
+    public Color SummaryCellColorBackActive;
+    public bool UseHottrack;
+    public Color HottrackCellForeColor;
+    public Color HottrackCellBackColor;
+
+    private ViewDataHandlerBase _dataHandler;
+    private ExportSettings _csvExport;
+    private ExportSettings _textExport;
+    private ExportSettings _htmlExport;
+    private ExportSettings _excelExport;
+    private ExportSettings _xmlExport;
+    private string _guid;
+    private Columns _columns;
+    private PrintView _printView;
+    private string _caption;
+    private string _key;
+    private int _id;
+    private int _filterTimer;
+    private int _userIdCreated;
+    private int _userIdUpdated;
+    private DateTime _created;
+    private DateTime _updated;
+    private bool _showSummary;
+    private bool _showSummarySymbols;
+    private bool _showColFormatInTooltip;
+    private bool _isPublic;
+    private bool _isLocked;
+    private string _description;
+    private bool _useWordWrap;
+    private string _lastExport;
+    private string _copyFromName;
+    private int _copyFromID;
+    private ViewSynchMode _synchMode;
+    private DataGrid.PermissionLevels _visibleLevel;
+    private int _fontSize;
+    private int _vAlign;
+
+    public View()
+    {
+      this._showSummary = false;
+      this._showSummarySymbols = false;
+      this._showColFormatInTooltip = false;
+      this._isPublic = false;
+      this._isLocked = false;
+      this._description = "";
+      this._useWordWrap = false;
+      this._lastExport = "";
+      this._copyFromName = "";
+      this._synchMode = ViewSynchMode.vsmNone;
+      this._visibleLevel = DataGrid.PermissionLevels.pleSpectate;
+    }
+
+    public ViewDataHandlerBase DataHandler
+    {
+      get
+      {
+        return this._dataHandler;
+      }
+      set
+      {
+        this._dataHandler = value;
+      }
+    }
+
+    public ExportSettings CSVExport
+    {
+      get
+      {
+        return this._csvExport;
+      }
+      set
+      {
+        this._csvExport = value;
+      }
+    }
+
+    public ExportSettings TextExport
+    {
+      get
+      {
+        return this._textExport;
+      }
+      set
+      {
+        this._textExport = value;
+      }
+    }
+
+    public ExportSettings HTMLExport
+    {
+      get
+      {
+        return this._htmlExport;
+      }
+      set
+      {
+        this._htmlExport = value;
+      }
+    }
+
+    public ExportSettings ExcelExport
+    {
+      get
+      {
+        return this._excelExport;
+      }
+      set
+      {
+        this._excelExport = value;
+      }
+    }
+
+    public ExportSettings XMLExport
+    {
+      get
+      {
+        return this._xmlExport;
+      }
+      set
+      {
+        this._xmlExport = value;
+      }
+    }
+
+    public string GUID
+    {
+      get
+      {
+        return this._guid;
+      }
+      set
+      {
+        this._guid = value;
+      }
+    }
+
+    public Columns Columns
+    {
+      get
+      {
+        return this._columns;
+      }
+      set
+      {
+        this._columns = value;
+      }
+    }
+
+    public PrintView PrintView
+    {
+      get
+      {
+        return this._printView;
+      }
+      set
+      {
+        this._printView = value;
+      }
+    }
+
+    public string Caption
+    {
+      get
+      {
+        return this._caption;
+      }
+      set
+      {
+        this._caption = value;
+      }
+    }
+
+    public string Key
+    {
+      get
+      {
+        return this._key;
+      }
+      set
+      {
+        this._key = value;
+      }
+    }
+
+    public int Id
+    {
+      get
+      {
+        return this._id;
+      }
+      set
+      {
+        this._id = value;
+      }
+    }
+
+    public int FilterTimer
+    {
+      get
+      {
+        return this._filterTimer;
+      }
+      set
+      {
+        this._filterTimer = value;
+      }
+    }
+
+    public int UserIdCreated
+    {
+      get
+      {
+        return this._userIdCreated;
+      }
+      set
+      {
+        this._userIdCreated = value;
+      }
+    }
+
+    public int UserIdUpdated
+    {
+      get
+      {
+        return this._userIdUpdated;
+      }
+      set
+      {
+        this._userIdUpdated = value;
+      }
+    }
+
+    public DateTime Created
+    {
+      get
+      {
+        return this._created;
+      }
+      set
+      {
+        this._created = value;
+      }
+    }
+
+    public DateTime Updated
+    {
+      get
+      {
+        return this._updated;
+      }
+      set
+      {
+        this._updated = value;
+      }
+    }
+
+    public bool ShowSummary
+    {
+      get
+      {
+        return this._showSummary;
+      }
+      set
+      {
+        this._showSummary = value;
+      }
+    }
+
+    public bool ShowSummarySymbols
+    {
+      get
+      {
+        return this._showSummarySymbols;
+      }
+      set
+      {
+        this._showSummarySymbols = value;
+      }
+    }
+
+    public bool ShowColFormatInTooltip
+    {
+      get
+      {
+        return this._showColFormatInTooltip;
+      }
+      set
+      {
+        this._showColFormatInTooltip = value;
+      }
+    }
+
+    public bool IsPublic
+    {
+      get
+      {
+        return this._isPublic;
+      }
+      set
+      {
+        this._isPublic = value;
+      }
+    }
+
+    public bool IsLocked
+    {
+      get
+      {
+        return this._isLocked;
+      }
+      set
+      {
+        this._isLocked = value;
+      }
+    }
+
+    public string Description
+    {
+      get
+      {
+        return this._description;
+      }
+      set
+      {
+        this._description = value;
+      }
+    }
+
+    public bool UseWordWrap
+    {
+      get
+      {
+        return this._useWordWrap;
+      }
+      set
+      {
+        this._useWordWrap = value;
+      }
+    }
+
+    public string LastExport
+    {
+      get
+      {
+        return this._lastExport;
+      }
+      set
+      {
+        this._lastExport = value;
+      }
+    }
+
+    public string CopyFromName
+    {
+      get
+      {
+        return this._copyFromName;
+      }
+      set
+      {
+        this._copyFromName = value;
+      }
+    }
+
+    public int CopyFromID
+    {
+      get
+      {
+        return this._copyFromID;
+      }
+      set
+      {
+        this._copyFromID = value;
+      }
+    }
+
+    public ViewSynchMode SynchMode
+    {
+      get
+      {
+        return this._synchMode;
+      }
+      set
+      {
+        this._synchMode = value;
+      }
+    }
+
+    public DataGrid.PermissionLevels VisibleLevel
+    {
+      get
+      {
+        return this._visibleLevel;
+      }
+      set
+      {
+        this._visibleLevel = value;
+      }
+    }
+
+    public int FontSize
+    {
+      get
+      {
+        return this._fontSize;
+      }
+      set
+      {
+        this._fontSize = value;
+      }
+    }
+
+    public int VAlign
+    {
+      get
+      {
+        return this._vAlign;
+      }
+      set
+      {
+        this._vAlign = value;
+      }
+    }
+
+    /// <summary>
+    /// Copy is shallow apart from the five export settings: the new view shares Columns, PrintView
+    /// and DataHandler with this one, so editing columns on the copy also changes the source. Each
+    /// export setting must be non-null, or Copy throws a NullReferenceException.
+    /// </summary>
+    public View Copy()
+    {
+      View view = new View();
+      view.DataHandler = this.DataHandler;
+      view.CSVExport = this.CSVExport.Copy();
+      view.TextExport = this.TextExport.Copy();
+      view.HTMLExport = this.HTMLExport.Copy();
+      view.ExcelExport = this.ExcelExport.Copy();
+      view.XMLExport = this.XMLExport.Copy();
+      view.GUID = this.GUID;
+      view.Columns = this.Columns;
+      view.PrintView = this.PrintView;
+      view.Caption = this.Caption;
+      view.Key = this.Key;
+      view.Id = this.Id;
+      view.FilterTimer = this.FilterTimer;
+      view.UserIdCreated = this.UserIdCreated;
+      view.Created = this.Created;
+      view.UserIdUpdated = this.UserIdUpdated;
+      view.Updated = this.Updated;
+      view.ShowSummary = this.ShowSummary;
+      view.ShowSummarySymbols = this.ShowSummarySymbols;
+      view.ShowColFormatInTooltip = this.ShowColFormatInTooltip;
+      view.IsPublic = this.IsPublic;
+      view.IsLocked = this.IsLocked;
+      view.Description = this.Description;
+      view.UseWordWrap = this.UseWordWrap;
+      view.LastExport = this.LastExport;
+      view.CopyFromName = this.CopyFromName;
+      view.CopyFromID = this.CopyFromID;
+      view.SynchMode = this.SynchMode;
+      view.VisibleLevel = this.VisibleLevel;
+      view.FontSize = this.FontSize;
+      view.VAlign = this.VAlign;
+      return view;
+    }
+
+    /// <summary>
+    /// Merge overwrites every persisted setting on this view with the values from original,
+    /// including Id, GUID and Key, so afterwards this object takes on the identity of original. The
+    /// row and cell colour fields are not copied and keep their current values. Columns and
+    /// PrintView become shared references, and only the export settings are duplicated.
+    /// </summary>
+    public void Merge(View original)
+    {
+      this.DataHandler = original.DataHandler;
+      this.CSVExport = original.CSVExport.Copy();
+      this.TextExport = original.TextExport.Copy();
+      this.HTMLExport = original.HTMLExport.Copy();
+      this.ExcelExport = original.ExcelExport.Copy();
+      this.XMLExport = original.XMLExport.Copy();
+      this.GUID = original.GUID;
+      this.Columns = original.Columns;
+      this.PrintView = original.PrintView;
+      this.Caption = original.Caption;
+      this.Key = original.Key;
+      this.Id = original.Id;
+      this.FilterTimer = original.FilterTimer;
+      this.UserIdCreated = original.UserIdCreated;
+      this.Created = original.Created;
+      this.UserIdUpdated = original.UserIdUpdated;
+      this.Updated = original.Updated;
+      this.ShowSummary = original.ShowSummary;
+      this.ShowSummarySymbols = original.ShowSummarySymbols;
+      this.ShowColFormatInTooltip = original.ShowColFormatInTooltip;
+      this.IsPublic = original.IsPublic;
+      this.IsLocked = original.IsLocked;
+      this.Description = original.Description;
+      this.UseWordWrap = original.UseWordWrap;
+      this.LastExport = original.LastExport;
+      this.CopyFromName = original.CopyFromName;
+      this.CopyFromID = original.CopyFromID;
+      this.SynchMode = original.SynchMode;
+      this.VisibleLevel = original.VisibleLevel;
+      this.FontSize = original.FontSize;
+      this.VAlign = original.VAlign;
+    }
+
+    /// <summary>
+    /// Without a data handler the view is not removed from storage, and no error is raised.
+    /// </summary>
+    public void Remove()
+    {
+      if (this.DataHandler != null)
+        this.DataHandler.DeleteView(this.Id);
+    }
+
+    public void Reset()
+    {
+      if (this.Columns == null)
+        return;
+      this.Columns.Reset();
+    }
+
+    public void ResetColors()
+    {
+      // A new View never sets its colour fields, so each one resets to default(Color), which is
+      // Color.Empty, not to any themed colour.
+      View defaultValues = new View();
+      this.RowColorFore = defaultValues.RowColorFore;
+      this.RowColorBack = defaultValues.RowColorBack;
+      this.RowColorForeAlternate = defaultValues.RowColorForeAlternate;
+      this.RowColorBackAlternate = defaultValues.RowColorBackAlternate;
+      this.RowColorForeActive = defaultValues.RowColorForeActive;
+      this.RowColorBackActive = defaultValues.RowColorBackActive;
+      this.CellColorForeActive = defaultValues.CellColorForeActive;
+      this.CellColorBackActive = defaultValues.CellColorBackActive;
+      this.BorderColor = defaultValues.BorderColor;
+      this.SummaryColorBack = defaultValues.SummaryColorBack;
+      this.SummaryCellColorForeActive = defaultValues.SummaryCellColorForeActive;
+      this.SummaryCellColorBackActive = defaultValues.SummaryCellColorBackActive;
+    }
+
+    /// <summary>
+    /// The handler fields are filled before PersistData because the database procedure reads them
+    /// as parameters. The identity and audit values are then copied back, so a new view takes on
+    /// the Id the database assigned. With no handler, Save does nothing and the view is not stored.
+    /// </summary>
+    public void Save(Hashtable placeHolders)
+    {
+      if (this.DataHandler != null)
+      {
+        this.DataHandler.Caption = this.Caption;
+        this.DataHandler.Key = this.Key;
+        this.DataHandler.Name = this.Caption;
+        this.DataHandler.Configuration = this.XMLSave(placeHolders);
+        this.DataHandler.PersistData();
+        this.Id = this.DataHandler.Identifier;
+        this.Created = this.DataHandler.Created;
+        this.Updated = this.DataHandler.Updated;
+        this.UserIdCreated = this.DataHandler.UserIdCreated;
+        this.UserIdUpdated = this.DataHandler.UserIdUpdated;
+      }
+    }
+
+    public void UpdateControl(UltraGrid dataGrid, UltraGrid filterGrid, Hashtable placeHolders)
+    {
+    }
+
+    public bool XMLLoad(string xml)
+    {
+      bool flag1 = true;
+      try
+      {
+        RM.common common = (RM.common) ViewSerializer.Default.loads(typeof (RM.common), xml);
+        bool flag2 = false;
+        foreach (ResourceNode resourceNode in ViewSerializer.Default.getAll(typeof (RM.view), common))
+        {
+          // Only the first view node in the XML is merged into this instance. Any further nodes
+          // are still created through ViewManager, so a document with several views registers all
+          // of them while only the first one shapes this object.
+          if (!flag2)
+            this.Merge(ViewManager.Instance.Create(resourceNode));
+          else
+            ViewManager.Instance.Create(resourceNode);
+          flag2 = true;
+        }
+      }
+      catch (Exception)
+      {
+        flag1 = false;
+      }
+      return flag1;
+    }
+
+    public string XMLSave(Hashtable placeHolders)
+    {
+      // With no columns there is nothing to write, so the empty string is stored as the
+      // configuration and no XML is produced.
+      if (this.Columns == null || this.Columns.Columns == null)
+        return "";
+      RM.common common = ViewSerializer.Default.createcommon();
+      // Only the first resource gets the XML export settings written into it, and only when the
+      // serializer created at least one non-null resource.
+      if (common.manager.resource.Length > 0 && common.manager.resource[0] != null)
+        this.XMLExport.PopulateResource(ref common.manager.resource[0].exportSettings);
+      return ViewSerializer.Default.saves(common);
+    }
+
+    /// <summary>
+    /// A view is treated as the default layout when it has no columns collection or the collection
+    /// is empty.
+    /// </summary>
+    public bool Default
+    {
+      get
+      {
+        return this.Columns == null || this.Columns.Count == 0;
+      }
+    }
+
+    public bool IsChangeable
+    {
+      get
+      {
+        return !this.IsLocked;
+      }
+    }
+
+    /// <summary>
+    /// A missing handler or an unknown user id both yield a fresh ViewUser rather than null, so
+    /// callers cannot tell "not found" from a real entry by checking for null.
+    /// </summary>
+    public ViewUser GetViewUser(int id)
+    {
+      if (this.DataHandler != null)
+      {
+        IEnumerator<ViewUser> enumerator = ((IEnumerable<ViewUser>) this.DataHandler.Users).GetEnumerator();
+        while (enumerator.MoveNext())
+        {
+          ViewUser current = enumerator.Current;
+          if (current.UserId == id)
+            return current;
+        }
+      }
+      return new ViewUser();
+    }
+  }
+
+  /// <summary>
+  /// Database-backed handler. Most of the metadata overrides return fixed values and ignore their
+  /// setters, so values assigned by View.Save, such as Caption, Key, Name and Configuration, never
+  /// reach the ViewPersist parameters through these getters.
+  /// </summary>
+  public class ViewDataHandlerDatabase : ViewDataHandlerBase
+  {
+    private Main _dbo;
+    private DataTable _viewsTable;
+    private int _currentIndex;
+    private int _id;
+    private string SQL;
+
+    public override int Identifier
+    {
+      get
+      {
+        return this._id;
+      }
+      set
+      {
+        this._id = value;
+      }
+    }
+
+    public override int UserId
+    {
+      get
+      {
+        return UserProfile.UserId;
+      }
+    }
+
+    public override string Key
+    {
+      get
+      {
+        return "";
+      }
+      internal set
+      {
+      }
+    }
+
+    public override bool IsPublic
+    {
+      get
+      {
+        return false;
+      }
+      set
+      {
+      }
+    }
+
+    public override string Name
+    {
+      get
+      {
+        return "VIEW";
+      }
+      set
+      {
+      }
+    }
+
+    public override string Configuration
+    {
+      get
+      {
+        return "";
+      }
+      set
+      {
+      }
+    }
+
+    public override int UserIdCreated
+    {
+      get
+      {
+        return 0;
+      }
+      set
+      {
+      }
+    }
+
+    public override DateTime Created
+    {
+      get
+      {
+        return DateTime.Now;
+      }
+      set
+      {
+      }
+    }
+
+    public override int UserIdUpdated
+    {
+      get
+      {
+        return 0;
+      }
+      set
+      {
+      }
+    }
+
+    public override DateTime Updated
+    {
+      get
+      {
+        return DateTime.Now;
+      }
+      set
+      {
+      }
+    }
+
+    public override int CopyFromID
+    {
+      get
+      {
+        return 0;
+      }
+      set
+      {
+      }
+    }
+
+    public override string CopyFromName
+    {
+      get
+      {
+        return "";
+      }
+      set
+      {
+      }
+    }
+
+    public override string Description
+    {
+      get
+      {
+        return "";
+      }
+      set
+      {
+      }
+    }
+
+    public override bool IsLocked
+    {
+      get
+      {
+        return false;
+      }
+      set
+      {
+      }
+    }
+
+    public override ViewSynchMode SynchMode
+    {
+      get
+      {
+        return ViewSynchMode.vsmNone;
+      }
+      set
+      {
+      }
+    }
+
+    public override DataGrid.PermissionLevels VisibleLevel
+    {
+      get
+      {
+        return DataGrid.PermissionLevels.pleSpectate;
+      }
+      set
+      {
+      }
+    }
+
+    public override void ClearProperties()
+    {
+      this.SQL = "EXEC ViewRetrieve";
+      this._viewsTable = (DataTable) null;
+      this._currentIndex = 0;
+    }
+
+    /// <summary>
+    /// Clearing first drops any previously loaded table, so MoveNext and Count must not be used
+    /// until LoadData runs again.
+    /// </summary>
+    public override void SetFilter(int id)
+    {
+      this.ClearProperties();
+      this._id = id;
+    }
+
+    public override bool LoadData()
+    {
+      SqlBuilder sqlBuilder = new SqlBuilder();
+      sqlBuilder.SqlName = "ViewRetrieve";
+      sqlBuilder.Parameters.Add((object) "@UserId", (object) this.UserId);
+      sqlBuilder.Parameters.Add((object) "@ViewId", (object) this._id);
+      this._viewsTable = sqlBuilder.SqlTable;
+      // An index of -1 marks an empty result, and MoveFirst uses the same convention.
+      this._currentIndex = -1;
+      if (this._viewsTable.Rows.Count > 0)
+        this._currentIndex = 0;
+      // The result is true when there is no database connection, so the return value does not
+      // indicate whether the load succeeded.
+      return !this.DBO.DB.HasConnection;
+    }
+
+    public override bool PersistData()
+    {
+      SqlBuilder sqlBuilder = new SqlBuilder();
+      sqlBuilder.SqlName = "ViewPersist";
+      sqlBuilder.Parameters.Add((object) "@UserId", (object) this.UserId);
+      sqlBuilder.Parameters.Add((object) "@ViewName", (object) this.Name);
+      sqlBuilder.Parameters.Add((object) "@ViewCaption", (object) this.Caption);
+      sqlBuilder.Parameters.Add((object) "@ViewKey", (object) this.Key);
+      sqlBuilder.Parameters.Add((object) "@ViewConfiguration", (object) this.Configuration);
+      sqlBuilder.Parameters.Add((object) "@ViewDescription", (object) this.Description);
+      sqlBuilder.Parameters.Add((object) "@ViewVisibleLevel", (object) this.VisibleLevel);
+      sqlBuilder.Parameters.Add((object) "@ViewSynchMode", (object) this.SynchMode);
+      sqlBuilder.Parameters.Add((object) "@ViewIsPublic", (object) this.IsPublic);
+      sqlBuilder.Parameters.Add((object) "@ViewIsLocked", (object) this.IsLocked);
+      sqlBuilder.Parameters.Add((object) "@ViewCopyFromID", (object) this.CopyFromID);
+      sqlBuilder.Parameters.Add((object) "@ViewCopyFromName", (object) this.CopyFromName);
+      // @ViewId is passed in and out: 0 asks the procedure to create a row, which is the value
+      // AddNew sets, and the returned value becomes the handler's Identifier. The cast to int
+      // throws if the procedure leaves the value as DBNull.
+      SqlParameter parameter = new SqlParameter("@ViewId", SqlDbType.Int);
+      parameter.Direction = ParameterDirection.InputOutput;
+      parameter.Value = (object) this.Identifier;
+      sqlBuilder.Parameters.Add((object) parameter);
+      // Identifier is read back even when Execute reports failure, so a failed call can overwrite
+      // it with whatever value the parameter holds.
+      bool flag = sqlBuilder.Execute();
+      this.Identifier = (int) parameter.Value;
+      return flag;
+    }
+
+    public override bool AddNew()
+    {
+      this.Identifier = 0;
+      return true;
+    }
+
+    public override void Delete()
+    {
+      SqlBuilder sqlBuilder = new SqlBuilder();
+      sqlBuilder.SqlName = "ViewDelete";
+      sqlBuilder.Parameters.Add((object) "@UserId", (object) this.UserId);
+      sqlBuilder.Parameters.Add((object) "@ViewId", (object) this.Identifier);
+      // On success it returns silently. On failure the user gets a message box anchored to the
+      // active form, which may be null, and no exception is raised.
+      if (sqlBuilder.Execute())
+        return;
+      MetaCoreMessageBox.Common.Instance.ShowLibraryMessageBox((IWin32Window) Form.ActiveForm, MessageBoxLibraries.View.GetString("UnableToDeleteMessage"), MessageBoxLibraries.View.GetString("UnableToDeleteTitle"), MetaCoreMessageBoxButtons.OK, MetaCoreMessageBoxIcon.Hand);
+    }
+
+    public override bool MoveNext()
+    {
+      // Stops at the last row without wrapping. Starting from -1 on an empty table it stays at -1,
+      // because the condition is -1 < -1. This throws if LoadData has not run since the last
+      // ClearProperties, because the table is then null.
+      if (this._currentIndex < this._viewsTable.Rows.Count - 1)
+      {
+        ++this._currentIndex;
+        return true;
+      }
+      return false;
+    }
+
+    public override void MoveFirst()
+    {
+      this._currentIndex = !this._viewsTable.Rows.Count.Equals(0) ? 0 : -1;
+    }
+
+    public override int Count
+    {
+      get
+      {
+        return this._viewsTable.Rows.Count;
+      }
+    }
+
+    public Main DBO
+    {
+      get
+      {
+        return this._dbo;
+      }
+    }
+
+    private string GetFilter()
+    {
+      // An Identifier of 0 means a view that is not yet saved or is unfiltered, so in that case no
+      // row filter applies.
+      if (this.Identifier != 0)
+        return "ViewId = " + this.Identifier;
+      return "";
+    }
+  }
+}

@@ -1,0 +1,1132 @@
+namespace BraraRio.Browser
+{
+    using BraraRio.ApplicationBasics;
+    using BraraRio.ApplicationBasics.Layout;
+    using BraraRio.CtrlLib;
+    using BraraRio.CtrlLib.Export;
+    using BraraRio.CtrlLib.Export.Exporter;
+    using BraraRio.DataCrownCap;
+    using BraraRio.Res;
+    using BraraRio.Shared;
+    using Infragistics.Win;
+    using Infragistics.Win.UltraWinDock;
+    using Infragistics.Win.UltraWinGrid;
+    using Infragistics.Win.UltraWinGrid.ExcelExport;
+    using Infragistics.Win.UltraWinStatusBar;
+    using Infragistics.Win.UltraWinToolbars;
+    using System;
+    using System.Collections;
+    using System.ComponentModel;
+    using System.Data;
+    using System.Drawing;
+    using System.Collections.Generic;
+    using System.IO;
+    using System.Linq;
+    using System.Runtime.CompilerServices;
+    using System.Windows.Forms;
+    using Infragistics.Shared;
+
+    public partial class DataGrid
+    {
+        #region Enums
+        /// <summary>
+        /// Level1 to Level9 take the implicit values 1 to 9; ListDesigner is fixed at 99, so the
+        /// values are not contiguous and a range check up to Level9 excludes it.
+        /// </summary>
+        public enum PermissionLevels
+        {
+            Level0 = 0,
+            Level1,
+            Level2,
+            Level3,
+            Level4,
+            Level5,
+            Level6,
+            Level7,
+            Level8,
+            Level9,
+            ListDesigner = 99
+        }
+        #endregion
+
+        #region API
+        /// <summary>
+        /// Fills lpPoint with the cursor position in screen coordinates, not client coordinates.
+        /// </summary>
+        [System.Runtime.InteropServices.DllImport("user32.dll", CharSet = System.Runtime.InteropServices.CharSet.Auto)]
+        private static extern bool GetCursorPos(ref Point lpPoint);
+        [System.Runtime.InteropServices.DllImport("user32.dll", CharSet = System.Runtime.InteropServices.CharSet.Auto, ExactSpelling = true)] //needed to get foreground window
+        private static extern IntPtr GetForegroundWindow();
+        /// <summary>
+        /// Returns the thread id and writes the owning process id to processId; SetLastError allows
+        /// Marshal.GetLastWin32Error to read the reason for a failure.
+        /// </summary>
+        [System.Runtime.InteropServices.DllImport("user32.dll", SetLastError = true, CharSet = System.Runtime.InteropServices.CharSet.Auto)]
+        private static extern int GetWindowThreadProcessId(IntPtr handle, out int processId);
+        #endregion
+
+        #region Felder
+        private ViewDataHandlerBase _dataHandler;
+        private Views _views;
+        /// <summary>
+        /// Static, so every DataGrid instance shares one settings object and a change made through
+        /// one grid applies to all.
+        /// </summary>
+        private static TextTrimmingAndMultilineSettings _trimmingSettings = new TextTrimmingAndMultilineSettings();
+        /// <summary>
+        /// Static list shared by all instances; see PermissionLevelTranslation.
+        /// </summary>
+        private static List<PermLevelTranslation> _plt = new List<PermLevelTranslation>();
+        private BraraRio.Shared.HelpProvider _helpProvider;
+        private Control _extend;
+        private DockableControlPane _extPane;
+        private ViewStyles _viewStyle;
+        private bool _setColumnWidthIsActive;
+        private bool _setScrollPositionIsActive;
+        private bool _lastScrollbarIsVisible;
+        private DataTable _filterTable;
+        private object _dataSource;
+        private DataTableDynamic _dtDynamic;
+        private string _dataMember;
+        private ExternColumns _extColumns;
+        private string _extFilterString;
+        private SearchSafe _searchSafe;
+        private bool _inSearchRequest;
+        private bool _cancelSearchRequest;
+        private RowSelector _selector;
+        private GridColumnCollection _gridColumns;
+        private GridRowCollection _gridRows;
+        private PerformAction _PerformAction;
+        private Hashtable _blindSorts;
+        private bool _isPrintGrid;
+        private bool _filterVisible;
+        private List<FilterCondition> _externFilter;
+        private bool _sortable;
+        private bool _fullRowSelect;
+        private bool _highlightSelectedRow;
+        private bool _highlightSelectedCell;
+        private bool _extendLastColumn;
+        private bool _extendAllColumn;
+        private bool _nextControlOnTab;
+        private bool _painted;
+        private string _activeCell;
+        private ToolBarBuilder _builder;
+        private bool _onLoading;
+        private bool _loaded;
+        private Dictionary<string, string> _storedFilterSet;
+        private ToolTipHH toolTip;
+        private System.Windows.Forms.Timer _timerToolTip;
+        private System.Windows.Forms.Timer _timerToolTipAutoAus;
+        private System.Windows.Forms.Timer _timerExternFilter;
+        private System.Windows.Forms.Timer _timerFilter;
+        private System.Windows.Forms.Timer _updateInfoTexts;
+        private bool _lastWordWrapState;
+        private ViewPortInfo _viewPortInfo;
+        private bool _showNoDateLayer;
+        private Dictionary<string, Infragistics.Win.Appearance> _appearanceCache;
+        private ColumnFormatDescriptor _columnFormatClipboard;
+        private PopupColorPickerTool colorSumForeColor;
+        private PopupColorPickerTool colorSumBackColor;
+        private int _ignoreFirstMouseEnterCell;
+        private bool _viewPortCancel;
+        private System.Windows.Forms.Timer _viewPortTimer;
+        private MouseButtons _lastMouseDownButton;
+        private List<Infragistics.Win.Appearance> _multilineAppearances;
+        private List<Infragistics.Win.Appearance> _textOverflowAppearances;
+        #endregion
+
+        #region Konstruktoren
+        /// <summary>
+        /// Default Konstruktor
+        /// </summary>
+        public DataGrid()
+        {
+            this.InitializeComponent();
+
+            // Adding, removing and adding again leaves each handler attached once, provided
+            // DestroyEventHandler removes everything InitializeEventHandler adds; removing a
+            // handler that is not attached does nothing.
+            this.InitializeEventHandler();
+            this.DestroyEventHandler();
+            this.InitializeEventHandler();
+
+            // Runs after the handlers are attached, so events raised during the extra setup
+            // already reach them.
+            this.InitializeEx();
+        }
+        #endregion
+
+        #region Properties
+
+        #region Public
+        public int Count { get; private set; }
+        public int CountTotal { get; private set; }
+
+        public void MoveNext()
+        {
+        }
+
+        public void MovePrevious()
+        {
+        }
+
+        public void MoveLast()
+        {
+        }
+
+        public void MoveFirst()
+        {
+        }
+
+        public int GetIndexOf(string columnKey, object value)
+        {
+            return 0;
+        }
+
+        public object ListObjectFromIndex(int index)
+        {
+            return null;
+        }
+
+        public bool ExtendLastColumn { get; set; }
+        public bool ExtendAllColumns { get; set; }
+        public GridColumnCollection GridColumns { get; private set; }
+        public GridRowCollection GridRows { get; }
+        public GridRowCollection SelectedGridRows { get; }
+        public GridRowCollection VisibleRows { get; }
+        public PrintView PrintSettings { get; }
+        public bool ViewsEnabled { get; set; }
+        public bool ViewsConfigEnabled { get; set; }
+        public bool AllowDefineColumns { get; set; }
+        [Browsable(true)]
+        public ViewStyles Style { get; set; }
+        public bool Sortable { get; set; }
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public bool WordWrap { get; set; }
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public bool UseWordWrapAtFirstTime { get; set; }
+        public bool FullRowSelect { get; set; }
+        public bool FilterVisible { get; set; }
+        public bool HighlightSelectedRow { get; set; }
+        public bool HighlightSelectedCell { get; set; }
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public object DataSource { get; set; }
+        public ExternColumns Columns { get; set; }
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public string DataMember { get; set; }
+        public Hashtable CurrentRow { get; }
+        public ViewPortInfo ViewPortInfo { get; }
+		public DataRow CurrentRowObject { get; }
+        public GridColumn CurrentCol { get; }
+        public object ListObject { get; }
+        public int GetFilterCount(bool withPreFilter) { return 0; }
+        public bool ColumnHeadersVisible { get; set; }
+        [Browsable(true)]
+        public bool NextControlOnTab
+        {
+            get { return this._nextControlOnTab; }
+            set { this._nextControlOnTab = value; }
+        }
+        public string GetFilterText() { return null; }
+        public bool MultiSelect { get; set; }
+        [Browsable(true)]
+        public bool ScrollBars { get; set; }
+        [Browsable(true)]
+        public int VisibleRowsCount { get { return 0; } }
+        [Browsable(true)]
+        public bool ContextMenuEnabled { get; set; }
+        public string ContextMenuToolName { get; }
+        public ToolBarBuilder ToolbarBuilder { get; }
+        public bool StatusBarVisible { get; set; }
+        public UltraStatusPanelsCollection StatusPanels { get; }
+        public bool ToolTipEnabled { get; set; }
+        public bool ToolTipOnFilterEnabled { get; set; }
+        public ToolTipHH ToolTipManager { get; }
+        public bool ExportEnabled { get; set; }
+        public bool SearchEnabled { get; set; }
+        [DefaultValue("")]
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public string ExportFilePathDefault { get; set; }
+        [DefaultValue(false)]
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public bool ExportFilePathIsFixed { get; set; }
+
+        public void RestorePersistedFilters()
+        {
+        }
+
+        public void PersistViewChanges()
+        {
+        }
+
+        public bool ExtendedInfoHidden { get; set; }
+        public bool ExtendedInfoPinned { get; set; }
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Hashtable ColHeaderPlaceholders { get; set; }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]
+        public List<string> HiddenTOViews { get; set; }
+
+        /// <summary>
+        /// Builds a new dictionary on every read, so changes to the result do not affect the grid;
+        /// with no matching columns the result is empty, never null.
+        /// </summary>
+        public Dictionary<string, string> GetCurrentFilterSet
+        {
+            get
+            {
+                Dictionary<string, string> filterSet = new Dictionary<string, string>();
+                foreach (GridColumn col in this.GridColumns)
+                {
+                    // Only visible columns that also exist in band 0 of the filter grid are
+                    // included; hidden columns and columns without a filter cell are skipped.
+                    if (col.Visible && this.gridFilter.DisplayLayout.Bands[0].Columns.Exists(col.Key))
+                    {
+                        // The value is the operand editor's displayed text, which may be empty.
+                        // Dictionary.Add throws ArgumentException if GridColumns holds two visible
+                        // columns with the same key.
+                        filterSet.Add(col.Key, this.gridFilter.DisplayLayout.Bands[0].Columns[col.Key].FilterOperandEditor.Text);
+                    }
+                }
+                return filterSet;
+            }
+        }
+
+        public string ListTitle { get; set; }
+        public string ViewTitle { get; }
+        public bool IsVerticalScrollBarVisible { get; }
+        public bool IsHorizontalScrollBarVisible { get; }
+        public bool IsListLoaded { get; private set; }
+        public int HeaderRowHeight { get; }
+        public bool IsSummaryVisible { get; }
+        public int SummaryRowHeight { get; }
+
+        /// <summary>
+        /// Returns the shared static instance described at its field.
+        /// </summary>
+        public static TextTrimmingAndMultilineSettings TextTrimmingAndMultilineSettings { get { return DataGrid._trimmingSettings; } }
+        public bool IsLoaded { get { return this._loaded; } }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Browsable(false)]
+        public bool ShowNoDateLayer { get; set; }
+        private BraraRio.Shared.HelpProvider HelpProvider { get { return this._helpProvider; } }
+
+
+
+        /// <summary>
+        /// The setter replaces the list for every DataGrid in the process, and a null value is
+        /// stored as it is.
+        /// </summary>
+        public static List<PermLevelTranslation> PermissionLevelTranslation
+        {
+            get { return DataGrid._plt; }
+            set { DataGrid._plt = value; }
+        }
+        #endregion
+        #endregion
+
+        #region Methoden
+        public void BeginUpdate()
+        {
+        }
+
+        public void EndUpdate()
+        {
+        }
+
+        #region InitializeData Methods
+        #region Initialize
+		/// <summary>
+		/// Initialise the Grid with the data from the data gandler.
+		/// </summary>
+		/// <param name="dataHandler">The ViewDataHandlerBase from which to take the data.</param>
+		/// <param name="showPleaseWait">Determines whether the 'Please wait' form will be displayed during initialisation.</param>
+		public void InitializeData(BraraRio.Browser.ViewDataHandlerBase dataHandler, bool showPleaseWait = true)
+        {
+        }
+
+        public PerformAction PerformActionHelper { get; }
+
+        public void SetGridForPrinting(bool isPrinting)
+        {
+        }
+
+        public void SetGridForExporting(bool isExporting)
+        {
+        }
+
+        public void HidePleaseWait()
+        {
+        }
+
+        public void ShowPleaseWait(bool showPleaseWait = true)
+        {
+        }
+
+        public void ShowPleaseWait(string message, bool showPleaseWait = true)
+        {
+        }
+
+        private void ShowPleaseWait(string message, bool showPleaseWait = true, bool showProgress = false)
+        {
+        }
+
+        public void ShowPleaseWait(int progressCurrent, int progressTotal, bool showPleaseWait = true)
+        {
+        }
+
+        public void ShowPleaseWait(string message, int progressCurrent, int progressTotal, bool showPleaseWait = true)
+        {
+        }
+
+        private void ShowNoDataLayer()
+        {
+        }
+        #endregion
+
+        #region Views
+        public void SetDefaultView()
+        {
+
+        }
+
+        public bool SetConditionalFormat(string columnKey, ConditionalFormats formatCollection)
+        {
+            bool success = true;
+            return success;
+        }
+
+        public void SetUserEditableDetails(string columnKey, bool allowEditDetails)
+        {
+        }
+        #endregion
+
+        #region Text-Zoom
+        /// <summary>
+        /// Vergrößert die Schrift in allen Controls des Grids.
+        /// </summary>
+        public void TextZoomIn()
+        {
+        }
+
+        /// <summary>
+        /// Verkleinert die Schrift in allen Controls des Grids.
+        /// </summary>
+        public void TextZoomOut()
+        {
+        }
+
+        /// <summary>
+        /// Setzt die Schriftgröße auf den ursprünglich eingestellten Wert.
+        /// </summary>
+        public void TextZoomStandard()
+        {
+        }
+        #endregion
+
+        #region Controls
+        public void AddControl(Control ctrl, ExtendInfo extInfo)
+        {
+        }
+
+        public ExtendInfo ExtendControlInfos { get; }
+        #endregion
+
+        private void LoadAndSetCurrentView()
+        {
+        }
+
+        private void MergeViews(Views views, View view)
+        {
+        }
+
+        private void SetCurrentGridView()
+        {
+        }
+
+        private void ChangeExportMainTool()
+        {
+        }
+
+        private void UpdateViewForSave()
+        {
+        }
+
+        private void LoadView(string viewKey, bool showMsgOnDefaulView = true)
+        {
+        }
+
+        private void SaveViews()
+        {
+        }
+
+        private void FilterDerAktuellerViewMerken()
+        {
+        }
+        #endregion
+
+        #region Menus
+        private static Bitmap GetColorIcon(Color backColor)
+        {
+            return null;
+        }
+
+        private void CreateContextMenu()
+        {
+        }
+
+        private void ShowSummaryContextMenu(string colKey)
+        {
+        }
+
+        private void ShowHeaderContextMenu(string colKey)
+        {
+        }
+
+        private void CreateViewsMenu()
+        {
+        }
+        #endregion
+
+        #region Tasks
+        private void CheckMenuItemStates(Control focusedControl)
+        {
+        }
+
+        private void HinweisAlleSpaltenAusgeblendet()
+        {
+        }
+
+        internal void SelectRow(string columnKey, object value, int visiblePosition)
+        {
+        }
+
+        internal void SetExternalFilter(string filter, bool allCols)
+        {
+        }
+
+        internal void ClearAllFilter(bool onlyVisible = false)
+        {
+        }
+
+        private void InitDataView(ViewDataHandlerBase dataHandler)
+        {
+        }
+
+        internal void UpdateInfoTexts()
+        {
+        }
+
+        internal void AddBlindSort(string colKey, SortIndicator sortIndicator)
+        {
+        }
+
+        internal void HideColumn(string colKey)
+        {
+        }
+
+        internal void ShowColumn(string colKey)
+        {
+        }
+
+        private void ShowUserDefinedColumns()
+        {
+        }
+
+        private void dialog_UserColumnAdded(GlobalColumnSettings column)
+        {
+        }
+
+        private void dialog_UserColumnRemoved(GlobalColumnSettings column)
+        {
+        }
+
+        internal void ShowViewConfigDialog()
+        {
+        }
+
+        private void dialog_ViewChanged(View view)
+        {
+        }
+
+        private void ShowViewManageDialog()
+        {
+        }
+
+        private void LoadViewManagerDialog()
+        {
+
+        }
+
+        private void ViewManager_OnLoadRequested(object sender, View viewToLoad)
+        {
+        }
+
+        internal void ExportData(string exportType)
+        {
+        }
+
+        /// <summary>
+        /// Erzeugt die Suchmaske und zeigt sie an
+        /// </summary>
+        /// <param name="colKey"></param>
+        internal void ShowSearchDialog(string colKey)
+        {
+        }
+
+        private void dialog_SearchRequested(object sender, EventArgs e)
+        {
+        }
+
+        private void dialog_CancelRequested(object sender, EventArgs e)
+        {
+        }
+
+		private UltraGridRow CheckRowForSearch(int startVisibleIndex, int endVisibleIndex, bool backWard, string colKey, string needle, bool exactMatch, ref string foundCol)
+		{
+			return null;
+		}
+
+        private void SetSearchPosition(UltraGridCell cell, Form dialog)
+        {
+        }
+
+        public void ShowFilter()
+        {
+
+        }
+
+        private void FilterData()
+        {
+
+        }
+
+        private bool SelectNextRowForCriteria(string colKey, string needle, bool backward)
+        {
+            bool found = true;
+            return found;
+        }
+
+        private bool SelectNextRowWithDifferentValue(string colKey, bool backward)
+        {
+            bool found = true;
+            return found;
+        }
+
+        private void ExportColumnWidths()
+        {
+        }
+
+        private void SetViewStyle()
+        {
+        }
+
+        private void RefreshAllFilterSets()
+        {
+        }
+        #endregion
+
+        #region Reaktion auf Forms-Events
+        internal void ViewPortChange()
+        {
+        }
+
+        internal void ViewPortChange(bool forced)
+        {
+        }
+        /// <summary>
+        /// Stellt fest, ob die angegebene Premiumfunktion verwendet werden kann
+        /// </summary>
+        /// <param name="featureName"></param>
+        /// <returns>True, wenn das Feature verwendbar ist</returns>
+        private bool TestCanUsePremiumFeature(string featureName)
+        {
+            bool result = true;
+            return result;
+        }
+
+        private void SetColumnWidths()
+        {
+        }
+
+        private void SetScrollPositions(InternalGrids source, int position, int range)
+        {
+        }
+        #endregion
+
+        #region Events
+        #region *** GENERALS ****************************************************
+        private void all_KeyDown(object sender, KeyEventArgs e)
+        {
+        }
+
+        private void gridFilter_BeforeColRegionScroll(object sender, BeforeColRegionScrollEventArgs e)
+        {
+        }
+
+        private void gridFilter_MouseEnterElement(object sender, UIElementEventArgs e)
+        {
+        }
+
+        private void gridFilter_MouseLeaveElement(object sender, UIElementEventArgs e)
+        {
+        }
+
+        private void gridFilter_KeyDown(object sender, KeyEventArgs e)
+        {
+        }
+
+        private void gridFilter_KeyPress(object sender, KeyPressEventArgs e)
+        {
+        }
+
+        internal void gridFilter_CellChange(object sender, CellEventArgs e)
+        {
+        }
+
+        private void gridFilter_MouseDown(object sender, MouseEventArgs e)
+        {
+        }
+
+        private void gridFilter_BeforeCellActivate(object sender, CancelableCellEventArgs e)
+        {
+        }
+
+        private void gridData_AfterColPosChanged2(object sender, AfterColPosChangedEventArgs e)
+        {
+        }
+
+        private void gridData_AfterColRegionScroll(object sender, ColScrollRegionEventArgs e)
+        {
+        }
+
+        private void gridData_AfterColRegionSize(object sender, ColScrollRegionEventArgs e)
+        {
+        }
+
+        private void gridData_AfterRowActivate2(object sender, System.EventArgs e)
+        {
+        }
+
+        private void gridData_AfterRowCollapsed(object sender, RowEventArgs e)
+        {
+        }
+
+        private void gridData_AfterRowsDeleted(object sender, System.EventArgs e)
+        {
+        }
+
+        private void gridData_AfterRowExpanded(object sender, RowEventArgs e)
+        {
+        }
+
+        private void gridData_AfterRowFilterChanged(object sender, AfterRowFilterChangedEventArgs e)
+        {
+        }
+
+        private void gridData_AfterRowInsert(object sender, RowEventArgs e)
+        {
+        }
+
+        private void gridData_AfterRowLayoutItemResized(object sender, AfterRowLayoutItemResizedEventArgs e)
+        {
+        }
+
+        private void gridData_AfterRowRegionScroll(object sender, RowScrollRegionEventArgs e)
+        {
+        }
+
+        private void gridData_AfterRowRegionSize(object sender, RowScrollRegionEventArgs e)
+        {
+        }
+
+        private void gridData_AfterRowResize(object sender, RowEventArgs e)
+        {
+        }
+
+        private void gridData_AfterSortChange2(object sender, BandEventArgs e)
+        {
+        }
+
+        private void gridData_Error(object sender, Infragistics.Win.UltraWinGrid.ErrorEventArgs e)
+        {
+        }
+
+        private void gridData_FilterRow(object sender, FilterRowEventArgs e)
+        {
+        }
+
+        private void gridData_MouseEnterElement(object sender, UIElementEventArgs e)
+        {
+        }
+
+        private void gridData_MouseLeaveElement(object sender, UIElementEventArgs e)
+        {
+        }
+
+        private void gridData_AfterColPosChanged(object sender, AfterColPosChangedEventArgs e)
+        {
+        }
+
+        private void gridData_BeforeColRegionScroll(object sender, BeforeColRegionScrollEventArgs e)
+        {
+        }
+
+        private void gridData_Paint(object sender, PaintEventArgs e)
+        {
+        }
+
+        private void gridData_BeforeEnterEditMode(object sender, CancelEventArgs e)
+        {
+        }
+
+        private void gridData_BeforeExitEditMode(object sender, BeforeExitEditModeEventArgs e)
+        {
+        }
+
+        private void gridData_CellChange(object sender, CellEventArgs e)
+        {
+        }
+
+        private void gridData_AfterCellUpdate(object sender, CellEventArgs e)
+        {
+        }
+
+        private void gridData_MouseUp(object sender, MouseEventArgs e)
+        {
+        }
+
+        private void gridData_MouseDown(object sender, MouseEventArgs e)
+        {
+        }
+
+        private void gridData_ClickCell(object sender, ClickCellEventArgs e)
+        {
+        }
+
+        private void gridData_KeyDown(object sender, KeyEventArgs e)
+        {
+
+        }
+
+        private void gridData_KeyUp(object sender, KeyEventArgs e)
+        {
+        }
+
+        private void gridData_KeyPress(object sender, KeyPressEventArgs e)
+        {
+        }
+
+        private void gridData_MouseUp2(object sender, MouseEventArgs e)
+        {
+        }
+
+        private void gridData_MouseDown2(object sender, MouseEventArgs e)
+        {
+        }
+
+        private void gridData_DoubleClickCell(object sender, DoubleClickCellEventArgs e)
+        {
+        }
+
+        private void gridData_Enter(object sender, System.EventArgs e)
+        {
+        }
+
+        internal void gridData_AfterSortChange(object sender, BandEventArgs e)
+        {
+        }
+
+        private void gridData_BeforeCellActivate(object sender, CancelableCellEventArgs e)
+        {
+        }
+
+        private void gridData_AfterCellActivate(object sender, System.EventArgs e)
+        {
+        }
+
+        private void gridData_AfterRowActivate(object sender, System.EventArgs e)
+        {
+        }
+
+        private void gridData_AfterSelectChange(object sender, AfterSelectChangeEventArgs e)
+        {
+        }
+
+        private void gridData_InitializeRow(object sender, InitializeRowEventArgs e)
+        {
+
+        }
+
+        private void Row_SubObjectDisposed(SubObjectBase notifier)
+        {
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+        }
+
+        protected override void OnHandleDestroyed(EventArgs e)
+        {
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+        }
+
+        protected override void OnResize(EventArgs e)
+        {
+        }
+
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+        }
+
+        protected override void OnGotFocus(EventArgs e)
+        {
+        }
+
+        protected override void OnEnter(EventArgs e)
+        {
+        }
+
+        protected override void OnLeave(EventArgs e)
+        {
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+        }
+
+        protected override void OnFontChanged(EventArgs e)
+        {
+        }
+
+        protected override void OnEnabledChanged(EventArgs e)
+        {
+        }
+
+        private void tbrManager_ToolClick(object sender, ToolClickEventArgs e)
+        {
+        }
+
+        private void tbrManager_ToolValueChanged(object sender, ToolEventArgs e)
+        {
+        }
+
+        private void tbrManager_AfterToolDropdown(object sender, ToolDropdownEventArgs e)
+        {
+        }
+
+        private void statusBar_MouseEnterElement(object sender, UIElementEventArgs e)
+        {
+        }
+
+        private void statusBar_MouseLeaveElement(object sender, UIElementEventArgs e)
+        {
+        }
+
+        private void statusBar_PanelClick(object sender, PanelClickEventArgs e)
+        {
+        }
+
+        private void statusBar_PanelDoubleClick(object sender, PanelClickEventArgs e)
+        {
+        }
+
+        private void _timerFilter_Tick(object sender, EventArgs e)
+        {
+        }
+
+        private void _timerExternFilter_Tick(object sender, EventArgs e)
+        {
+        }
+        #endregion
+
+        #region *** EXTEND TOOL BOX ****************************************************
+        private void dckManager_AfterToggleDockState(object sender, Infragistics.Win.UltraWinDock.PaneEventArgs e)
+        {
+        }
+
+        private void dckManager_AfterPaneButtonClick(object sender, PaneButtonEventArgs e)
+        {
+        }
+
+        private void dckManager_PaneDisplayed(object sender, PaneDisplayedEventArgs e)
+        {
+        }
+
+        private void dckManager_AfterHideFlyout(object sender, Infragistics.Win.UltraWinDock.ControlPaneEventArgs e)
+        {
+        }
+
+        private void Extend_SizeChanged(object sender, System.EventArgs e)
+        {
+        }
+        #endregion
+
+        #region *** HELP PROVIDER ****************************************************
+        internal void HelpRequest(HelpRequestEventArgs e)
+        {
+        }
+        #endregion
+
+        #region *** TOOLTIP MAGEMENT ***
+        private void timerToolTip_Tick(object sender, EventArgs e)
+        {
+
+        }
+
+        private void timerToolTipAutoAus_Tick(object sender, EventArgs e)
+        {
+
+        }
+
+        public void ToolTipCellHide()
+        {
+        }
+
+        public void ToolTipCellShow(string textHTML)
+        {
+        }
+        #endregion
+
+        #region *** TextTrimming and Multiline ***
+        public void RefreshTextTrimmingAndMultilineCorner()
+        {
+        }
+
+        public Infragistics.Win.Appearance GetAppearance(string name)
+        {
+            return null;
+        }
+
+        public static Bitmap GetEcke(Color backColor)
+        {
+            return null;
+        }
+
+        private void _trimmingSettings_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+        }
+        #endregion
+
+        #region *** NoData-Layer ***
+        private void noDataLayer1_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void noDataLayer1_MouseUp(object sender, MouseEventArgs e)
+        {
+        }
+
+        private void noDataLayer1_KeyUp(object sender, KeyEventArgs e)
+        {
+        }
+
+        private void noDataLayer1_VisibleChanged(object sender, EventArgs e)
+        {
+        }
+        #endregion
+
+        #region *** Time Management ***
+        private void TimeSpanHH_DefaultChanged()
+        {
+        }
+        #endregion
+
+        #region *** InfragisticsColor ***
+        /// <summary>
+        /// Browsable(false) hides this from the property grid and Hidden keeps the designer from
+        /// writing it into InitializeComponent code.
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        [Browsable(false)]
+        public override Color ForeColor { get; set; }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        [Browsable(false)]
+        public override Color BackColor { get; set; }
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public override Image BackgroundImage { get; set; }
+
+        /// <summary>
+        /// Declared with new, so a call through a Control reference reaches Control.Cursor instead
+        /// of this property.
+        /// </summary>
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public new Cursor Cursor { get; set; }
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public override Font Font { get; set; }
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public override RightToLeft RightToLeft { get; set; }
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public override bool AllowDrop { get; set; }
+
+        /// <summary>
+        /// Declared with new, so setting Enabled through a Control or UserControl reference
+        /// bypasses this property.
+        /// </summary>
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public new bool Enabled { get; set; }
+
+        /// <summary>
+        /// Declared with new, with the same effect for calls through a base reference.
+        /// </summary>
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public new ImeMode ImeMode { get; set; }
+        #endregion
+        #endregion
+        #endregion
+
+        #region Komponenten-Designer generierter Code
+        private System.ComponentModel.IContainer components;
+        private System.Windows.Forms.Panel content;
+        internal Infragistics.Win.UltraWinGrid.UltraGrid gridData;
+        private Infragistics.Win.UltraWinStatusBar.UltraStatusBar statusBar;
+        private Infragistics.Win.UltraWinToolbars.UltraToolbarsManager tbrManager;
+        private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _DataGrid_Toolbars_Dock_Area_Left;
+        private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _DataGrid_Toolbars_Dock_Area_Right;
+        private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _DataGrid_Toolbars_Dock_Area_Top;
+        private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _DataGrid_Toolbars_Dock_Area_Bottom;
+        private Infragistics.Win.UltraWinDock.AutoHideControl _DataGridAutoHideControl;
+        private Infragistics.Win.UltraWinDock.UltraDockManager dckManager;
+        private Infragistics.Win.UltraWinDock.UnpinnedTabArea _DataGridUnpinnedTabAreaTop;
+        private Infragistics.Win.UltraWinDock.UnpinnedTabArea _DataGridUnpinnedTabAreaBottom;
+        private Infragistics.Win.UltraWinDock.UnpinnedTabArea _DataGridUnpinnedTabAreaLeft;
+        private Infragistics.Win.UltraWinDock.UnpinnedTabArea _DataGridUnpinnedTabAreaRight;
+        private System.Windows.Forms.Panel pnlExtend;
+        private Infragistics.Win.UltraWinDock.WindowDockingArea windowDockingArea1;
+        private Infragistics.Win.UltraWinDock.DockableWindow dockableWindow1;
+        internal Infragistics.Win.UltraWinGrid.UltraGrid gridFilter;
+        private BraraRio.CtrlLib.ProgressLoading progressLoading1;
+        private System.Windows.Forms.Label lblDummy;
+        private System.Windows.Forms.Panel panelFilter;
+        private System.Windows.Forms.Panel panelData;
+        private NoDataLayer noDataLayer1;
+
+        /// <summary> 
+        /// Erforderliche Methode für die Designerunterstützung.
+        /// </summary>
+        private void InitializeComponent()
+        {
+        }
+        #endregion
+
+        #region Intern
+        /// <summary>
+        /// Starts at 1, so default(InternalGrids), which is 0, matches neither named grid.
+        /// </summary>
+        private enum InternalGrids { Data = 1, Filter = 2};
+        #endregion
+    }
+}

@@ -1,0 +1,173 @@
+using System;
+using System.Collections;
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinGrid;
+using BraraRio.Shared;
+using BraraRio.CtrlLib;
+
+namespace BraraRio.Browser
+{
+    /// <summary>
+    /// Common contract of the text and Excel exporters: caption, progress reporting, cancellation,
+    /// the file dialog filter and the target file path.
+    /// </summary>
+    interface IExportHandler
+    {
+        string Caption { get; }
+        IExportStatus StatusHandler { set; }
+        bool Cancel { get; set; }
+        string ErrMessage { get; }
+        bool Export(UltraGrid gridData, string bandKey, View view);
+
+        bool FileAvailable { get; }
+        string FileFilter(string delimiter);
+
+        ExportSettings ExportSettings { get; set; }
+        string CurrentFilePath { get; }
+    }
+
+    class ExportText : IExportHandler
+    {
+        IExportStatus _statusHandler;
+        bool _cancel;
+        string _errMessage;
+        ExportSettings _settings;
+        string _currentFile;
+        
+        public ExportText() { }
+
+        public string Caption
+        {
+            get { return WDataResources.RM.GetString("BrowserTool.General.DataType.Text"); }
+        }
+
+        public IExportStatus StatusHandler
+        {
+            set { _statusHandler = value; }
+        }
+
+        public bool Cancel
+        {
+            get { return _cancel; }
+            // Any assignment sets cancellation, even false; a new run has to clear the field
+            // itself.
+            set { _cancel = true; }
+        }
+
+        public string ErrMessage
+        {
+            get { return _errMessage; }
+        }
+
+        public bool Export(UltraGrid gridData, string bandKey, View view)
+        {
+            return true;
+        }
+
+
+        public bool FileAvailable
+        {
+            get { return true; }
+        }
+
+        /// <summary>
+        /// Semicolon gets the comma-separated label and any other delimiter the tab label; both use
+        /// the *.csv pattern.
+        /// </summary>
+        public string FileFilter(string delimiter)
+        {
+            return string.Format("{0} Dateien (*.csv)|*.csv|Alle Dateien (*.*)|*.*",
+                delimiter == ";" ? "kommagetrennte (COMMA)" : "getabte (TAB)", delimiter);
+        }
+
+        public ExportSettings ExportSettings
+        {
+            get { return _settings; }
+            set { _settings = value; }
+        }
+
+        public string CurrentFilePath
+        {
+            get { return _currentFile; }
+        }
+
+        /// <summary>
+        /// Header entries are each column's index plus 2, and footer entries are the plain indices
+        /// of columns whose key starts with the summary footer prefix, so one column can show up in
+        /// both parts.
+        /// </summary>
+        IList GetColumnIndexes(UltraGrid gridData, string bandKey)
+        {
+            IList indexedColumns = new ArrayList();
+            // Add Header Keys
+            Debug.Print("NEXT");
+            Debug.Print(gridData.DisplayLayout.Bands[bandKey].Columns.Count.ToString());
+            Debug.Print("DONE");
+            foreach (UltraGridColumn key in gridData.DisplayLayout.Bands[bandKey].Columns)
+            {
+                indexedColumns.Add(key.Index+2);
+            }
+
+            // Add Footer Keys
+            foreach (UltraGridBand band in gridData.DisplayLayout.Bands)
+            {
+                if (bandKey != band.Key)
+                    continue;
+
+                foreach (UltraGridColumn column in band.Columns)
+                {
+                    if (column.Key.StartsWith(WDataResources.KeySummaryFooter))
+                    {
+                        indexedColumns.Add(column.Index);
+                    }
+                }
+            }
+            return indexedColumns;
+        }
+
+        /// <summary>
+        /// With ";" as separator, text containing ';' or ',' is quoted; with other separators only
+        /// text containing ',' is. Embedded quotes are not doubled.
+        /// </summary>
+        string GetCSVText(string text)
+        {
+            if (_settings.Separator == ";")
+            {
+                if (text.IndexOf(';') != -1 || text.IndexOf(',') != -1)
+                    text = "\"" + text + "\"";
+            }
+            else
+            {
+                if (text.IndexOf(',') != -1)
+                    text = "\"" + text + "\"";
+            }
+            return text;
+        }
+
+        /// <summary>
+        /// Sets the progress title from the target file name and the totals: rows as groups,
+        /// columns as samples.
+        /// </summary>
+        void OnStatusInitialized(int rows, int cols)
+        {
+            if (_statusHandler != null)
+            {
+                _statusHandler.Title = string.Format(WDataResources.RM.GetString("BrowserTool.General.exportFmt"), Path.GetFileName(_currentFile));
+                _statusHandler.Groups = rows;
+                _statusHandler.Samples = cols;
+                _statusHandler.ExecuteUpdateStatus();
+            }
+        }
+
+        void OnRowExported(int row)
+        {
+            if (_statusHandler != null)
+            {
+                _statusHandler.WritedGroup = row;
+                _statusHandler.ExecuteUpdateStatus();
+            }
+        }
+    }
+}

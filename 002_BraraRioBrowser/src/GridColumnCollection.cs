@@ -1,0 +1,114 @@
+using System;
+using System.Collections.Generic;
+using System.Collections;
+using Infragistics.Win.UltraWinGrid;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinGrid.ExcelExport;
+using Infragistics.Documents.Excel;
+using Infragistics.Win;
+
+namespace BraraRio.Browser
+{
+    /// <summary>
+    /// Column wrappers looked up by index or by key, and enumerable over the wrappers.
+    /// </summary>
+    public class GridColumnCollection : IEnumerable
+    {
+        #region Constructor
+
+        internal GridColumnCollection(ColumnsCollection ultraGridColumns)
+        {
+            _ultraGridColumns = ultraGridColumns;
+        }
+
+        #endregion
+        #region Events
+        /// <summary>
+        /// Raised when the set of grid columns changes. Handlers that cache columns should reload
+        /// them.
+        /// </summary>
+        public event EventHandler GridColumnsChanged;
+        #endregion
+        #region Private Members
+
+        ColumnsCollection _ultraGridColumns;
+        /// <summary>
+        /// Holds the key-to-wrapper dictionary that GetEnumerator and the lookups rely on.
+        /// </summary>
+        object _cols;
+
+        #endregion
+        #region Internal Access
+
+        /// <summary>
+        /// Write-only. Only this assembly can replace the underlying columns.
+        /// </summary>
+        internal ColumnsCollection GridColumns
+        {
+            set { }
+        }
+
+
+
+        #endregion
+        #region Properties
+
+        /// <summary>
+        /// Gibt die Spaltenn nach Index zurück
+        /// </summary>
+        public GridColumn this[int index]
+        {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Gibt die Spalten nach dem Key zurück
+        /// </summary>
+        public GridColumn this[string key]
+        {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Read-Only. Returns the number of GridColumns in the GridColumnCollection
+        /// </summary>
+        public int Count
+        {
+            get { return 0; }
+        }
+
+        /// <summary>
+        /// Gibt die Spalten als Dictionary nach dem Key zurück.
+        /// </summary>
+        public Dictionary<string, GridColumn> GetColumns
+        {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Gibt die sichtbaren Spalten als Array zurück	
+        /// </summary>
+        public GridColumn[] GetVisibleColumns
+        {
+            get { return null; }
+        }
+        #endregion
+        #region IEnumerable Members
+
+        /// <summary>
+        /// The body runs lazily, on the first MoveNext rather than when GetEnumerator is called.
+        /// The "as" cast yields null unless _cols holds a Dictionary&lt;string, GridColumn&gt;, so
+        /// enumerating then fails. Columns come out in the dictionary's order, not in display
+        /// order.
+        /// </summary>
+        public IEnumerator GetEnumerator()
+        {
+            foreach (GridColumn c in (_cols as Dictionary<string, GridColumn>).Values)
+            {
+				yield return c;
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,89 @@
+using System;
+using System.Windows.Forms;
+
+using Infragistics.Win;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinToolbars;
+
+using BraraRio;
+
+using BraraRio.Browser.DataModel;
+using BraraRio.ApplicationBasics;
+using BraraRio.Shared;
+
+namespace BraraRio.Browser {
+    //###########################################################
+    // ViewHandlerPreview
+    //###########################################################
+    internal class ViewDataHandlerPreview : ViewDataHandlerBase {
+        private View _view;
+        private int _currentIndex;
+
+        /// <summary>
+        /// Preview handler backs tabs that have no stored view, so every property returns a fixed
+        /// value and every setter discards its input.
+        /// </summary>
+        public override int Identifier { get { return 0; } set { } }
+        public override int UserId { get { return 0; } }
+        public override string Key { get { return null; } internal set { } }
+        /// <summary>
+        /// The preview tab is always public and locked, so any check on these properties treats it
+        /// as shared and not editable.
+        /// </summary>
+        public override bool IsPublic { get { return true; } set { } }
+        public override string Name { get { return null; } set { } }
+        public override string Configuration { get { return null; } set { } }
+        public override int UserIdCreated { get { return 0; } set { } }
+        public override DateTime Created { get { return DateTime.MinValue; } set { } }
+        public override int UserIdUpdated { get { return 0; } set { } }
+        public override DateTime Updated { get { return DateTime.MinValue; } set { } }
+        public override int CopyFromID { get { return 0; } set { } }
+        public override string CopyFromName { get { return null; } set { } }
+        public override string Description { get { return null; } set { } }
+        public override bool IsLocked { get { return true; } set { } }
+
+        public override ViewSynchMode SynchMode { get { return default(ViewSynchMode); } set { } }
+        public override DataGrid.PermissionLevels VisibleLevel { get { return default(DataGrid.PermissionLevels); } set { } }
+
+        public override void ClearProperties() {
+        }
+
+        public override void SetFilter(int id) {
+            // not supported yet
+        }
+
+        /// <summary>
+        /// Loading, saving, adding and moving always report success, so callers take their normal
+        /// path without touching the data store.
+        /// </summary>
+        public override bool LoadData() {
+            return true;
+        }
+
+        public override bool PersistData() {
+            return true;
+        }
+
+        public override bool AddNew() {
+            return true;
+        }
+
+        public override void Delete() {
+            // not supported yet
+        }
+
+        public override bool MoveNext() {
+            return true;
+        }
+
+        public override void MoveFirst() {
+            // not supported yet
+        }
+
+        /// <summary>
+        /// Count is always zero, so a loop driven by MoveNext must also check Count or it will
+        /// never end.
+        /// </summary>
+        public override int Count { get { return 0; } }
+    }
+}

@@ -1,0 +1,30 @@
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace BraraRio.CtrlLib.EditableGrid
+{
+    [ToolboxItem(true)]
+    public class DataGridView : global::System.Windows.Forms.DataGridView
+    {
+        /// <summary>
+        /// Claims every dialog key, so Tab, Enter and Escape never reach the grid's default
+        /// handling.
+        /// </summary>
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// Also swallows all grid navigation keys.
+        /// </summary>
+        protected override bool ProcessDataGridViewKey(KeyEventArgs e)
+        {
+            return true;
+        }
+
+        public void ProcessKey(KeyEventArgs e)
+        {
+        }
+    }
+}

@@ -1,0 +1,111 @@
+using System;
+using System.Windows.Forms;
+using System.Drawing;
+using System.Runtime.InteropServices;
+
+namespace BraraRio.CtrlLib.EditableGrid
+{
+  [ComVisible(true)]
+  [ClassInterface(ClassInterfaceType.AutoDispatch)]
+  public class DataGridViewTextBoxCell : System.Windows.Forms.DataGridViewTextBoxCell
+  {
+    private static Type _DefaultEditType;
+    private static Type _DefaultValueType;
+    private AutoCompleteMode _AutoCompleteMode;
+    private AutoCompleteSource _AutoCompleteSource;
+    private AutoCompleteStringCollection _AutoCompleteData;
+
+    /// <summary>
+    /// Both defaults are fixed once per type, before any cell exists.
+    /// </summary>
+    static DataGridViewTextBoxCell()
+    {
+      _DefaultEditType = typeof(DataGridViewTextBoxControl);
+      _DefaultValueType = typeof(string);
+    }
+
+    public DataGridViewTextBoxCell()
+    {}
+
+    public override Type ValueType
+    {
+      get
+      {
+        // Only a cell with no autocomplete mode, no autocomplete source, no word list and no
+        // format string keeps the base value type; any one of them switches the value to string.
+        if (this.AutoCompleteMode == AutoCompleteMode.None && this.AutoCompleteSource == AutoCompleteSource.None && (this.AutoCompleteData == null && string.IsNullOrEmpty(this.Style.Format)))
+          return base.ValueType;
+        return DataGridViewTextBoxCell._DefaultValueType;
+      }
+    }
+
+    public override Type EditType
+    {
+      get
+      {
+        // Same four-part test as ValueType, so the edit control and the value type always switch
+        // together: any autocomplete setting or format string selects DataGridViewTextBoxControl.
+        if (this.AutoCompleteMode == AutoCompleteMode.None && this.AutoCompleteSource == AutoCompleteSource.None && (this.AutoCompleteData == null && string.IsNullOrEmpty(this.Style.Format)))
+          return base.EditType;
+        return DataGridViewTextBoxCell._DefaultEditType;
+      }
+    }
+
+    public AutoCompleteMode AutoCompleteMode
+    {
+      get
+      {
+        return this._AutoCompleteMode;
+      }
+      set
+      {
+        this._AutoCompleteMode = value;
+      }
+    }
+
+    public AutoCompleteSource AutoCompleteSource
+    {
+      get
+      {
+        // A never-set field holds the enum's zero value, which is reported as None so the
+        // ValueType and EditType tests treat an unset source like an explicit None.
+        return this._AutoCompleteSource == default(AutoCompleteSource) ? AutoCompleteSource.None : this._AutoCompleteSource;
+      }
+      set
+      {
+        this._AutoCompleteSource = value;
+      }
+    }
+
+    public AutoCompleteStringCollection AutoCompleteData
+    {
+      get
+      {
+        return this._AutoCompleteData;
+      }
+      set
+      {
+        this._AutoCompleteData = value;
+      }
+    }
+
+    public override object Clone()
+    {
+      return null;
+    }
+
+    public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+    {}
+
+    public override void PositionEditingControl(bool setLocation, bool setSize, Rectangle cellBounds, Rectangle cellClip, DataGridViewCellStyle cellStyle, bool singleVerticalBorderAdded, bool singleHorizontalBorderAdded, bool isFirstDisplayedColumn, bool isFirstDisplayedRow)
+    {}
+
+    private Rectangle GetAdjustedEditingControlBounds(Rectangle editingControlBounds, DataGridViewCellStyle cellStyle)
+    {
+      return new Rectangle(default(Point), default(Size));
+    }
+
+    private void tb_KeyDown(object sender, KeyEventArgs e)
+    {}
+  }
+}

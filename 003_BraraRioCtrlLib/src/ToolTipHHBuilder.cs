@@ -1,0 +1,271 @@
+using System;
+using System.Drawing;
+using System.Resources;
+using System.ComponentModel;
+using System.Text;
+using System.Diagnostics.CodeAnalysis;
+using C1.Win.C1SuperTooltip;
+using C1.Util;
+using C1.Drawing;
+
+using BraraRio.CtrlLib;
+
+namespace BraraRio.CtrlLib
+{
+	public class ToolTipHHBuilder
+	{
+		public enum DefaultFooterText
+		{
+			/// <summary>
+			/// default text is "Click for more help"
+			/// </summary>
+			HinweisAufHilfe,
+		}
+
+		public enum DefaultToolTipIcon
+		{
+			Error, Warning, Information, Question
+		}
+
+		#region Members
+
+		private string _toolTipText = string.Empty;
+
+		private ImageCollection _images;
+
+		#endregion
+
+		#region Construction
+
+		public ToolTipHHBuilder(Component component)
+		{
+		}
+
+		#endregion
+
+		#region Properties
+
+		public ImageCollection ImageList
+		{ get { return _images; } }
+
+		#endregion
+
+		#region Basic public functions
+
+		public string Build(string HTMLContent)
+		{
+			return null;
+		}
+
+		public string Build(string Caption, string HTMLContent)
+		{
+			return null;
+		}
+
+		public string Build(string Caption, ToolTipHHBuilder.DefaultToolTipIcon CaptionIcon, string HTMLContent)
+		{
+			return null;
+		}
+
+		public string Build(string Caption, Image CaptionIcon, string HTMLContent)
+		{
+			return null;
+		}
+
+		public string Build(string Caption, string HTMLContent, DefaultFooterText FooterText)
+		{
+			return null;
+		}
+
+		public string Build(string Caption, string HTMLContent, string FooterText)
+		{
+			return null;
+		}
+		public string Build(string Caption,
+			ToolTipHHBuilder.DefaultToolTipIcon CaptionIcon,
+			bool CaptionSeparator,
+			string HTMLContent,
+			bool ContentSeparator,
+			ToolTipHHBuilder.DefaultToolTipIcon FooterIcon,
+			DefaultFooterText FooterText)
+		{
+			return null;
+		}
+		public string Build(string Caption,
+			Image CaptionIcon,
+			bool CaptionSeparator,
+			string HTMLContent,
+			bool ContentSeparator,
+			Image FooterIcon,
+			DefaultFooterText FooterText)
+		{
+			return null;
+		}
+
+		public string Build(string Caption,
+			ToolTipHHBuilder.DefaultToolTipIcon CaptionIcon,
+			bool CaptionSeparator,
+			string HTMLContent,
+			bool ContentSeparator,
+			ToolTipHHBuilder.DefaultToolTipIcon FooterIcon,
+			string FooterText)
+		{
+			return null;
+		}
+
+		public string Build(string Caption,
+			Image CaptionIcon,
+			bool CaptionSeparator,
+			string HTMLContent,
+			bool ContentSeparator,
+			Image FooterIcon,
+			string FooterText)
+		{
+			return null;
+		}
+
+		#endregion
+
+		#region Special Public Builder for Calender
+
+		public string ToolTipBuildBox(Color color, string content)
+		{
+			return string.Empty;
+		}
+
+		#endregion
+
+		#region Helper
+
+		/// <summary>
+		/// Text without any "&lt;" is returned unchanged; text must not be null or Contains throws.
+		/// </summary>
+		private static string ParseText(string text)
+		{
+			//declare section
+			StringBuilder sb = null;
+			//declare as null, clever! no copy of the txt
+			string txt = null;
+
+			//Fixen des Fehlers bei Nur Text im Tooltip ohne HTML Tags 26.08.2008
+			if (text.Contains("<"))
+			{
+				// Only HTML content is copied into a builder, so plain text skips the
+				// trailing-break check.
+				sb = new StringBuilder(text);
+			}
+
+			//check if we have a <br> at the end - when br is at the end - the last line was not shown
+			//if yes - we insert a space char - and the <br> has an visual effect!
+			//0 = 0
+			//_sb.Length - 4 = <br>
+			//_sb.Length - 5 = Space
+			if (sb != null && text.Length > 4)
+			{
+				// Compared in lower case so "<BR>" and "<Br>" are also handled.
+				txt = sb.ToString(sb.Length - 4, 4).ToLower();
+				if (txt != null)
+				{
+					if (txt.Equals("<br>"))
+					{
+						//insert an empty string at the end
+						sb.Insert(sb.Length - 4, ' ');
+					}
+				}
+			}
+
+			return sb != null ? sb.ToString() : text;
+		}
+
+		/// <summary>
+		/// Every value currently maps to an empty footer, including unknown enum values.
+		/// </summary>
+		private string GetDefaultFooterText(DefaultFooterText val)
+		{
+			string ret = string.Empty;
+
+			switch (val)
+			{
+				case DefaultFooterText.HinweisAufHilfe:
+					ret = string.Empty;
+					break;
+
+				default:
+					ret = string.Empty;
+					break;
+			}
+
+			return ret;
+		}
+
+		/// <summary>
+		/// All icons resolve to null, so callers must accept a missing image.
+		/// </summary>
+		private Image GetDefaultIcon(DefaultToolTipIcon val)
+		{
+			Image img = null;
+
+			switch (val)
+			{
+				case DefaultToolTipIcon.Information:
+					img = null;
+					break;
+
+				case DefaultToolTipIcon.Question:
+					img = null;
+					break;
+
+				case DefaultToolTipIcon.Warning:
+					img = null;
+					break;
+
+				case DefaultToolTipIcon.Error:
+					img = null;
+					break;
+
+				default:
+					break;
+			}
+
+			return img;
+		}
+
+		#endregion
+
+		#region overrides
+
+		/// <summary>
+		/// Returns the last built text, empty until something is built.
+		/// </summary>
+		public override string ToString()
+		{
+			return _toolTipText;
+		}
+
+		#endregion
+
+		#region static methods
+
+		/// <summary>
+		/// returns the path of an existing image or null
+		/// </summary>
+		/// <param name="image"></param>
+		/// <returns></returns>
+		public static string GetStringFromImage(Image image)
+		{
+			// Null image, null tag and non-string tags all give null, so callers see one result
+			// for no path.
+			if (image == null) return null;
+			if (image.Tag == null) return null;
+			if (image.Tag is string)
+			{
+				return image.Tag as string;
+			}
+			else
+			{
+				return null;
+			}
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,619 @@
+using System;
+using BraraRio.Shared.Controlling;
+using System.Data;
+using System.Data.SqlClient;
+using System.Data.Common;
+using System.Linq;
+
+namespace BraraRio.DataCrownCap
+{
+    /// <summary>
+    /// SQL Server core: builds SqlClient objects on the shared connection and, unless DisableParser
+    /// is set, rewrites statements through Parser before execution.
+    /// </summary>
+    internal class SQLServer : AbstractCore
+    {
+        #region Felder und Eigenschaften
+
+        private Parser _parser;
+
+        #endregion
+
+        #region Status und Informationen
+
+        public override IDbDataAdapter GetAdapter()
+        {
+            CheckConnectionIsOpen();
+            var toReturn = new SqlDataAdapter();
+            // Error makes Fill and Update throw when a column has no mapping instead of silently
+            // adding or skipping it.
+            toReturn.MissingMappingAction = MissingMappingAction.Error;
+
+            if (!DisableParser)
+                toReturn.RowUpdated += this.adapter_RowUpdated;
+
+            return toReturn;
+        }
+
+        public override IDbCommand GetCommand(string sql)
+        {
+            CheckConnectionIsOpen();
+            var command = new SqlCommand(sql, (SqlConnection) Connection);
+            command.CommandTimeout = CommandTimeOut;
+            return command;
+        }
+
+        public override IDbTransaction GetTransaction() => ((SqlConnection) Connection).BeginTransaction();
+
+        public override IDbDataParameter GetParameter()
+        {
+            return new SqlParameter();
+        }
+
+        public override IDbDataParameter GetParameter(DbType type,
+            string parameterName,
+            ParameterDirection direction,
+            object value)
+        {
+            // Size -1 means maximum length for variable-size types; IsNullable is only metadata
+            // and does not block null values.
+            return new SqlParameter(parameterName, value) { DbType = type, Size = -1, Direction = direction, IsNullable = false,
+                Precision = 0, Scale = 0, SourceColumn = null, SourceVersion = DataRowVersion.Default };
+        }
+
+        public override bool Initialize(string connectString, bool doTestConnection = true)
+        {
+            // Connection options are added only when the string has no "ASYNC" anywhere, so
+            // strings already carrying it keep their settings.
+            if (!connectString.ToUpper().Contains("ASYNC"))
+            {
+                if (connectString.ToUpper().Contains("INITIAL CATALOG") &&
+                    connectString.ToUpper().Contains("MULTIPLEACTIVERESULTSETS"))
+                    connectString += ";ASYNC=TRUE";
+                else
+                    connectString = connectString.Replace(
+                        "Data Source=(local)",
+                        "Data Source=(local);MultipleActiveResultSets=True");
+            }
+
+            ConnectionString = connectString;
+
+            SQLDMOFunctions sqldmoFunctions = new SQLDMOFunctions();
+
+            if (!sqldmoFunctions.CheckConnection(connectString))
+                throw new ApplicationException("SQLServer connection problem.");
+
+            if (sqldmoFunctions.IsDevelopment(connectString))
+            {
+                if (!sqldmoFunctions.IsLicenseValid(connectString))
+                    throw new ApplicationException("License achtung Deadline Unterschritten");
+            }
+
+            // The parser is created before the connection exists, which works only because its
+            // constructor does not use the connection.
+            _parser = new Parser(this);
+            _connection = new SqlConnection(connectString);
+
+            if (doTestConnection)
+			{
+				try 
+				{
+					Open();
+				}
+				catch (Exception ex)
+				{
+					throw new ApplicationException("SQLServer connection problem.",ex);
+				}
+				finally
+				{
+					// Closes only when the test open reached Open, so a failed open does not
+					// trigger a second error from Close.
+					if (((SqlConnection) _connection).State == ConnectionState.Open)
+					{
+						Close();
+					}
+				}
+			}
+
+            return true;
+        }
+
+        #endregion
+
+        #region Methoden für den System-spezifischen Provider
+
+        public override void Fill(string sql, DataTable table)
+        {
+            // The returned adapter is discarded; this call is kept for the open-connection check
+            // inside GetAdapter.
+            this.GetAdapter();
+
+            var cmd = new SqlCommand();
+            cmd = (SqlCommand) GetCommand(sql);
+
+            if (CurrentTransaction != null)
+                cmd.Transaction = (SqlTransaction) CurrentTransaction;
+
+            var adapter = new SqlDataAdapter();
+            adapter.SelectCommand = cmd;
+            adapter.MissingMappingAction = MissingMappingAction.Error;
+
+            if (!this.DisableParser)
+            {
+                adapter.RowUpdated += this.adapter_RowUpdated;
+            }
+
+            System.Diagnostics.Debug.WriteLine(adapter.SelectCommand.CommandText);
+            // RowUpdated only fires during Update, so a Fill statement is never rewritten by the
+            // parser.
+            adapter.Fill(table);
+        }
+
+        public override void Fill(string procedure, DataTable table, ParameterList parameters)
+        {
+            var adapter = new SqlDataAdapter();
+            adapter.MissingMappingAction = MissingMappingAction.Error;
+            var cmd = new SqlCommand();
+            cmd.CommandType = CommandType.StoredProcedure;
+            cmd.CommandText = procedure;
+            cmd.Connection = (SqlConnection) Connection;
+            cmd.CommandTimeout = CommandTimeOut;
+
+            if (CurrentTransaction != null)
+                cmd.Transaction = (SqlTransaction) CurrentTransaction;
+
+            // Non-string values are sent as Int, so a decimal or date argument must be convertible
+            // to int; null values get VarChar typing with Size 4.
+            foreach (Parameter param in parameters)
+            {
+                var p = new SqlParameter(param.FieldName, param.Value);
+                p.SqlDbType = p.Value is string ? SqlDbType.VarChar : SqlDbType.Int;
+                p.Size = p.Value is string ? ((string) p.Value).Length : 4;
+
+                if (param.Value == null)
+                    p.Value = System.DBNull.Value;
+
+                cmd.Parameters.Add(p);
+            }
+
+            adapter.SelectCommand = cmd;
+
+            adapter.Fill(table);
+        }
+
+        public override void Fill(string sql, DataTable table, MissingSchemaAction schemaAction)
+        {
+            this.GetAdapter();
+
+            var cmd = new SqlCommand();
+            cmd = (SqlCommand) GetCommand(sql);
+
+            if (CurrentTransaction != null)
+                cmd.Transaction = (SqlTransaction) CurrentTransaction;
+
+            var adapter = new SqlDataAdapter();
+            adapter.SelectCommand = cmd;
+
+            adapter.MissingMappingAction = MissingMappingAction.Error;
+
+            if (!DisableParser)
+            {
+                adapter.RowUpdated += this.adapter_RowUpdated;
+
+                System.Diagnostics.Debug.WriteLine(adapter.SelectCommand.CommandText);
+                adapter.MissingSchemaAction = schemaAction;
+                // FillSchema first gives the table keys and column types, so a later Persist can
+                // use table.PrimaryKey.
+                adapter.FillSchema(table, SchemaType.Mapped);
+                adapter.Fill(table);
+            }
+            else
+            {
+                adapter.MissingSchemaAction = schemaAction;
+                adapter.FillSchema(table, SchemaType.Mapped);
+                adapter.Fill(table);
+            }
+        }
+
+        public override void Fill(string sql, DataTable table, DataTableMapping tableMapping)
+        {
+            var adapter = new SqlDataAdapter();
+            var cmd = new SqlCommand();
+            this.GetAdapter();
+
+            cmd = (SqlCommand) GetCommand(sql);
+            if (CurrentTransaction != null)
+                cmd.Transaction = (SqlTransaction) CurrentTransaction;
+
+            adapter.MissingMappingAction = MissingMappingAction.Error;
+            // Both branches do the same Fill; the DisableParser flag only decides whether
+            // RowUpdated is attached.
+            adapter.MissingMappingAction = MissingMappingAction.Error;
+
+            if (!DisableParser)
+            {
+                adapter.RowUpdated += this.adapter_RowUpdated;
+            }
+
+            adapter.SelectCommand = cmd;
+            adapter.TableMappings.Add(tableMapping);
+
+            System.Diagnostics.Debug.WriteLine(adapter.SelectCommand.CommandText);
+            adapter.Fill(table);
+        }
+
+        public override void Fill(string sql,
+            DataTable table,
+            MissingSchemaAction schemaAction,
+            DataTableMapping tableMapping)
+        {
+            var adapter = new SqlDataAdapter();
+            var cmd = new SqlCommand();
+            this.GetAdapter();
+
+            cmd = (SqlCommand) GetCommand(sql);
+            if (CurrentTransaction != null)
+                cmd.Transaction = (SqlTransaction) CurrentTransaction;
+
+            adapter.MissingMappingAction = MissingMappingAction.Error;
+            adapter.MissingMappingAction = MissingMappingAction.Error;
+
+            if (!DisableParser)
+            {
+                adapter.RowUpdated += this.adapter_RowUpdated;
+            }
+
+            adapter.SelectCommand = cmd;
+            adapter.TableMappings.Add(tableMapping);
+
+            System.Diagnostics.Debug.WriteLine(adapter.SelectCommand.CommandText);
+            adapter.MissingSchemaAction = schemaAction;
+            adapter.FillSchema(table, SchemaType.Mapped);
+            adapter.Fill(table);
+        }
+
+        /// <summary>
+        /// Returns false when no row is added, deleted or modified; otherwise sends each
+        /// non-deleted row one by one inside the current transaction, if any.
+        /// </summary>
+        public override bool Persist(DataTable table, string sqlSelect)
+        {
+            const string messageLocalised = "Der von Ihnen eingegebene Datensatz ist bereits gesperrt.";
+
+            var sqlInsert = "";
+            var sqlUpdate = "";
+            var sqlDelete = "";
+
+            var dataview = new DataView(table);
+            dataview.RowStateFilter =
+                DataViewRowState.Added |
+                DataViewRowState.Deleted |
+                DataViewRowState.ModifiedCurrent |
+                DataViewRowState.ModifiedOriginal;
+
+            // Must run before any commands are built, so an unchanged table costs no database
+            // work.
+            if (dataview.Count == 0) return false;
+
+            BuildModifyStatements(sqlSelect, out sqlInsert, out sqlUpdate, out sqlDelete);
+
+            var adapter = new SqlDataAdapter();
+            this.GetAdapter();
+
+            if (!this.DisableParser)
+            {
+                adapter.RowUpdated += this.adapter_RowUpdated;
+            }
+
+            adapter.MissingMappingAction = MissingMappingAction.Error;
+
+            // Änderungen die in DataTable ausgeführt wurden, "erkennen".
+            adapter.SelectCommand = new SqlCommand(sqlSelect, (SqlConnection) Connection);
+            if (CurrentTransaction != null)
+                adapter.SelectCommand.Transaction = (SqlTransaction) CurrentTransaction;
+
+            // DataAdapter über "neue" Änderungen in DataTable informieren
+            adapter.InsertCommand = new SqlCommand(sqlInsert, (SqlConnection) Connection);
+            adapter.UpdateCommand = new SqlCommand(sqlUpdate, (SqlConnection) Connection);
+            adapter.DeleteCommand = new SqlCommand(sqlDelete, (SqlConnection) Connection);
+
+            if (CurrentTransaction != null)
+            {
+                adapter.InsertCommand.Transaction = (SqlTransaction) CurrentTransaction;
+                adapter.UpdateCommand.Transaction = (SqlTransaction) CurrentTransaction;
+                adapter.DeleteCommand.Transaction = (SqlTransaction) CurrentTransaction;
+            }
+
+            // Änderungen am Grid ausführen
+            if (table.Rows.Count > 0)
+            {
+                // Deleted rows are skipped, so deletions are never written through this method.
+                foreach (DataRow row in table.Rows)
+                {
+                    if (row.RowState != DataRowState.Deleted)
+                    {
+                        adapter.UpdateCommand.Parameters.Clear();
+                        foreach (DataColumn column in table.Columns)
+                        {
+                            // Key parameters are added once per column, so the key names repeat
+                            // for every column; they bind the original values used in the WHERE
+                            // clause.
+                            foreach (DataColumn primaryColumn in table.PrimaryKey)
+                            {
+                                var parameter = new SqlParameter();
+                                parameter.ParameterName = String.Concat("@", primaryColumn.ColumnName);
+                                parameter.DbType = DbType.String;
+                                parameter.SourceColumn = primaryColumn.ColumnName;
+                                parameter.SourceVersion = DataRowVersion.Original;
+                                parameter.SourceColumnNullMapping = false;
+                                parameter.IsNullable = false;
+                                adapter.UpdateCommand.Parameters.Add(parameter);
+                            }
+
+                            var param = new SqlParameter();
+                            param.ParameterName = String.Concat("@", column.ColumnName);
+                            param.DbType = DbType.String;
+                            param.IsNullable = false;
+                            param.SourceVersion = DataRowVersion.Current;
+                            param.SourceColumn = column.ColumnName;
+                            param.SourceColumnNullMapping = false;
+                            adapter.UpdateCommand.Parameters.Add(param);
+                        }
+
+                        var rowsProcessed = 0;
+
+                        // Zero affected rows means the row was changed or removed elsewhere since
+                        // loading, and is reported as a concurrency conflict.
+                        rowsProcessed = adapter.Update(new DataRow[] {row});
+
+                        if (rowsProcessed == 0)
+                            throw new DBConcurrencyException(messageLocalised);
+                    }
+                }
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// Same row-by-row update as the overload above, but parameter names follow the table
+        /// mapping; commands are not enlisted in the current transaction.
+        /// </summary>
+        public override bool Persist(DataTable table, string sqlSelect, DataTableMapping tableMapping)
+        {
+            var dataview = new DataView(table);
+            dataview.RowStateFilter =
+                DataViewRowState.Added |
+                DataViewRowState.Deleted |
+                DataViewRowState.ModifiedCurrent |
+                DataViewRowState.ModifiedOriginal;
+
+            if (dataview.Count == 0) return false;
+            string messageLocalised = "Der von Ihnen eingegebene Datensatz ist bereits gesperrt.";
+
+            string sqlInsert, sqlUpdate, sqlDelete;
+            this.BuildModifyStatements(sqlSelect, out sqlInsert, out sqlUpdate, out sqlDelete);
+
+            var adapter = new SqlDataAdapter();
+            this.GetAdapter();
+
+            if (!this.DisableParser)
+            {
+                adapter.RowUpdated += this.adapter_RowUpdated;
+            }
+
+            adapter.MissingMappingAction = MissingMappingAction.Error;
+
+            // Änderungen die in DataTable ausgeführt wurden, "erkennen".
+            adapter.SelectCommand = new SqlCommand(sqlSelect, (SqlConnection) this.Connection);
+            adapter.TableMappings.Add(tableMapping);
+
+            // DataAdapter über "neue" Änderungen in DataTable informieren
+            adapter.InsertCommand = new System.Data.SqlClient.SqlCommand(sqlInsert, (SqlConnection) this.Connection);
+            adapter.UpdateCommand = new System.Data.SqlClient.SqlCommand(sqlUpdate, (SqlConnection) this.Connection);
+            adapter.DeleteCommand = new System.Data.SqlClient.SqlCommand(sqlDelete, (SqlConnection) this.Connection);
+
+            // Änderungen am Grid ausführen
+            if (table.Rows.Count > 0)
+            {
+                foreach (System.Data.DataRow row in table.Rows)
+                {
+                    if (row.RowState != DataRowState.Deleted)
+                    {
+                        adapter.UpdateCommand.Parameters.Clear();
+                        foreach (DataColumn column in table.Columns)
+                        {
+                            foreach (DataColumn primaryColumn in table.PrimaryKey)
+                            {
+                                var parameter = new System.Data.SqlClient.SqlParameter();
+                                parameter.ParameterName = String.Concat("@",
+                                    modifyColumnName(tableMapping, primaryColumn.ColumnName));
+                                parameter.DbType = DbType.String;
+                                parameter.SourceColumn = primaryColumn.ColumnName;
+                                parameter.SourceVersion = DataRowVersion.Original;
+                                parameter.SourceColumnNullMapping = false;
+                                parameter.IsNullable = false;
+                                adapter.UpdateCommand.Parameters.Add(parameter);
+                            }
+
+                            var param = new System.Data.SqlClient.SqlParameter();
+                            param.ParameterName = String.Concat("@", modifyColumnName(tableMapping, column.ColumnName));
+                            param.DbType = DbType.String;
+                            param.IsNullable = false;
+                            param.SourceVersion = DataRowVersion.Current;
+                            param.SourceColumn = column.ColumnName;
+                            param.SourceColumnNullMapping = false;
+                            adapter.UpdateCommand.Parameters.Add(param);
+                        }
+
+                        int rowsProcessed = 0;
+
+                        rowsProcessed = adapter.Update(new System.Data.DataRow[] {row});
+
+                        if (rowsProcessed == 0)
+                            throw new DBConcurrencyException(messageLocalised);
+                    }
+                }
+            }
+
+            return true;
+        }
+
+        private void adapter_RowUpdated(object sender, System.Data.SqlClient.SqlRowUpdatedEventArgs e)
+        {
+            Parser parser;
+            parser = this._parser;
+
+            if (e.StatementType == StatementType.Insert)
+            {
+                // The identity query read back after an insert is left as is so its text is not
+                // rewritten.
+                if (e.Command.CommandText != "SELECT @@IDENTITY")
+                {
+                    e.Command.CommandText = parser.Parse(e.Command.CommandText);
+                }
+            }
+            else if (e.StatementType == StatementType.Update)
+            {
+                e.Command.CommandText = parser.Parse(e.Command.CommandText);
+            }
+            else
+            {
+                e.Command.CommandText = parser.Parse(e.Command.CommandText);
+            }
+        }
+
+        /// <summary>
+        /// Only the commands from the last select string remain, and only the last table name is
+        /// updated, whatever the array lengths.
+        /// </summary>
+        public override bool Persist(DataSet dataSet, string[] sqlSelects, string[] tableNames)
+        {
+            string sqlDelete, sqlInsert, sqlUpdate;
+
+            var adapter = new SqlDataAdapter();
+            this.GetAdapter();
+
+            if (!this.DisableParser)
+            {
+                adapter.RowUpdated += this.adapter_RowUpdated;
+            }
+
+            adapter.MissingMappingAction = MissingMappingAction.Error;
+
+            foreach (string tableName in tableNames)
+            {
+                foreach (string SelectString in sqlSelects)
+                {
+                    this.BuildModifyStatements(SelectString, out sqlInsert, out sqlUpdate, out sqlDelete);
+
+                    adapter.InsertCommand = new SqlCommand(sqlInsert, (SqlConnection) Connection);
+                    adapter.UpdateCommand = new SqlCommand(sqlUpdate, (SqlConnection) Connection);
+                    adapter.DeleteCommand = new SqlCommand(sqlDelete, (SqlConnection) Connection);
+                }
+            }
+
+            // Last() throws when tableNames is empty.
+            adapter.Update(dataSet, tableNames.Last());
+
+            return true;
+        }
+
+        public override ParameterList Persist(ParameterList parameters,
+            DataRow row,
+            string procName,
+            ref int newId)
+        {
+            return null;
+        }
+
+        public override object ExecuteScalar(string sql)
+        {
+            CheckConnectionIsOpen();
+
+            // Unlike Fill, these statements are always rewritten by the parser, even with
+            // DisableParser set.
+            var cmd = new SqlCommand(_parser.Parse(sql),
+                (SqlConnection) Connection);
+
+            object retVal;
+
+            try
+            {
+                retVal = cmd.ExecuteScalar();
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+
+            return retVal;
+        }
+
+        public override int ExecuteNonQuery(string sql)
+        {
+            CheckConnectionIsOpen();
+
+            var cmd = new SqlCommand(_parser.Parse(sql),
+                (SqlConnection) Connection);
+            return cmd.ExecuteNonQuery();
+        }
+
+        #endregion
+
+        #region Formatumwandlung 
+
+        /// <summary>
+        /// Quotes are doubled for a SQL literal, e.g. O'Neil becomes 'O''Neil'; an empty string
+        /// stays empty with no quotes, and null or DBNull becomes the bare keyword NULL.
+        /// </summary>
+        public override string Convert(object vText)
+        {
+            if (vText == null) return "NULL";
+            if (vText == System.DBNull.Value) return "NULL";
+            string
+                newString;
+            newString = vText.ToString();
+
+            if (newString.IndexOf("'") != -1)
+                newString = newString.Replace("'", "''");
+
+            if (!newString.Equals(string.Empty))
+                newString = String.Concat("'", newString, "'");
+            return newString;
+        }
+
+        /// <summary>
+        /// With extendWithQuotMarks false only the doubling happens, so the caller must add the
+        /// surrounding quotes.
+        /// </summary>
+        public override string Convert(object vText, bool extendWithQuotMarks)
+        {
+            if (vText == null) return "NULL";
+            if (vText == System.DBNull.Value) return "NULL";
+            string
+                newString;
+            newString = vText.ToString();
+
+            if (newString.IndexOf("'") != -1)
+                newString = newString.Replace("'", "''");
+
+            if (extendWithQuotMarks)
+                newString = String.Concat("'", newString, "'");
+            return newString;
+        }
+
+        public override string ConvertDate(System.DateTime date, bool mitUhrzeit, bool mitSekunden)
+        {
+            return "";
+        }
+
+        public override bool Compress()
+        {
+            return true;
+        }
+
+
+        #endregion
+    }
+}

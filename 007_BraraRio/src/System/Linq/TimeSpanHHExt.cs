@@ -1,0 +1,26 @@
+using BraraRio;
+using System;
+using System.Diagnostics;
+using System.Runtime.CompilerServices;
+using static System.Runtime.CompilerServices.RuntimeHelpers;
+
+namespace System.Linq
+{
+    /// <summary>
+    /// Diese Erweiterungsklasse für BraraRio.TimeSpanHH-Objekte stellt Prüf- und Formatierungsmethoden bereit.
+    /// </summary>
+    public static class TimeSpanHHExt
+    {
+        #region Methods
+        /// <summary>Rundet die Sekunden auf die entsprechende Einheit die in der Methode übergeben werden kann (Minuten bzw. 0,25 Std.)  / Löst Warnung VB6-Berechnung aus.</summary>
+        /// <param name="value">BraraRio.TimeSpanHH-Objekt des Zeit-Wertes.</param>
+        /// <returns>gerundete Zeit (Minuten/Seconds).</returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        [DebuggerStepThrough]
+        public static DateTime NormalizeTime(this TimeSpanHH value)
+        {
+            return default(DateTime);
+        }
+        #endregion
+    }
+}

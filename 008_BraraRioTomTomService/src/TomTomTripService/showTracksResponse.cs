@@ -1,0 +1,32 @@
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.ServiceModel;
+using System.Xml.Serialization;
+
+namespace BraraRio.TomTomService.TomTomTripService
+{
+    /// <remarks/>
+    [GeneratedCode("System.ServiceModel", "4.0.0.0")]
+    [EditorBrowsable(EditorBrowsableState.Advanced)]
+    [MessageContract(WrapperName = "showTracksResponse", WrapperNamespace = "http://connect.webfleet.tomtomwork.com/services", IsWrapped = true)]
+    [DebuggerStepThrough]
+    public class showTracksResponse
+    {
+        /// <remarks/>
+        [XmlElement(Form = System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [MessageBodyMember(Namespace = "http://connect.webfleet.tomtomwork.com/services", Order = 0)]
+        public GenericServiceQueryOpResult @return;
+
+        /// <remarks/>
+        public showTracksResponse()
+        {
+        }
+
+        /// <remarks/>
+        public showTracksResponse(GenericServiceQueryOpResult @return)
+        {
+            this.@return = @return;
+        }
+    }
+}
