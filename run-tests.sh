@@ -23,7 +23,7 @@ if [ -f stubs/sqlserver/server.py ]; then
 fi
 if [ -f stubs/webfleet/server.py ]; then
   start webfleet python3 stubs/webfleet/server.py --port 0 --data tests/BraraRio.TomTomService.Tests/webfleet-data.json
-  export BRARARIO_WEBFLEET="http://127.0.0.1:$PORT/"
+  export BRARARIO_WEBFLEET="http://127.0.0.1:$PORT/tripAndTimeReporting"
 fi
 xvfb-run -a dotnet test BraraRio.sln 2>&1 | tee "$tmp/test.log"
 rc=${PIPESTATUS[0]}

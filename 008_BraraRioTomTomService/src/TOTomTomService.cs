@@ -19,8 +19,8 @@ namespace BraraRio.TomTomService
         {
             auth = new AuthenticationParameters()
                     {
-                        objectAlias = user,
-                        alias = account,
+                        userName = user,
+                        accountName = account,
                         password = this.EncryptMessage(pass, account)
                     };
 
@@ -37,28 +37,48 @@ namespace BraraRio.TomTomService
         /// <returns>Fahrerinfoklasse </returns>
         public List<Fahrerinfo> GetFahrerinfo()
         {
+            return this.GetFahrerinfo(DateTime.Now.AddHours(-8760), DateTime.Now);
+        }
+
+        /// <summary>
+        /// Fahrerstatistik eines Zeitraumes aus dem IO-Bericht, je Fahrer summiert
+        /// </summary>
+        private List<Fahrerinfo> GetFahrerinfo(DateTime datumVon, DateTime datumBis, string fahrerNr = null)
+        {
             var client = new tripAndTimeReportingClient();
             var report = client.showIOReport(this.auth,
                                              this.param,
                                              new IOParameter()
                                                  {
-                                                     fromDateTime = DateTime.Now.AddHours(-8760),
-                                                     untilDateTime = DateTime.Now,
+                                                     fromDateTime = datumVon,
+                                                     untilDateTime = datumBis,
                                                      fromDateTimeSpecified = true,
-                                                     untilDateTimeSpecified = true
+                                                     untilDateTimeSpecified = true,
+                                                     driverNo = fahrerNr
                                                  });
+            client.Close();
             
-            return new List<Fahrerinfo>();
+            return Daten(report).OfType<UsageTime>()
+                                .GroupBy(u => u.driverNo)
+                                .Select(g => new Fahrerinfo
+                                                 {
+                                                     FahrerID = g.First().driverCode,
+                                                     FahrerNr = g.Key,
+                                                     FahrerName = g.First().driverName,
+                                                     Fahrzeit = TimeSpan.FromSeconds(g.Sum(u => u.duration)),
+                                                     Entfernung = g.Sum(u => u.distance)
+                                                 })
+                                .ToList();
         }
 
         public List<Fahrerinfo> GetFahrerinfo(DateTime datum)
         {
-            return new List<Fahrerinfo>();
+            return this.GetFahrerinfo(datum.Date, datum.Date.AddDays(1));
         }
 
         public List<Fahrerinfo> GetFahrerinfo(DateTime datum, string fahrerNr = null)
         {
-            return new List<Fahrerinfo>();
+            return this.GetFahrerinfo(datum.Date, datum.Date.AddDays(1), fahrerNr);
         }
 
         /// <summary>
@@ -67,17 +87,50 @@ namespace BraraRio.TomTomService
         /// <returns>Fahrzeugeinfoklasse</returns>
         public List<Fahrzeuginfo> GetFahrzeugeinfo()
         {
-            return new List<Fahrzeuginfo>();
+            return this.GetFahrzeugeinfo(DateTime.Now.AddHours(-8760), DateTime.Now);
         }
 
         public List<Fahrzeuginfo> GetFahrzeugeinfo(DateTime datum)
         {
-            return new List<Fahrzeuginfo>();
+            return this.GetFahrzeugeinfo(datum.Date, datum.Date.AddDays(1));
         }
 
         public List<Fahrzeuginfo> GetFahrzeugeinfo(DateTime datum, string fahrzeugNr = null)
         {
-            return new List<Fahrzeuginfo>();
+            return this.GetFahrzeugeinfo(datum.Date, datum.Date.AddDays(1), fahrzeugNr);
+        }
+
+        /// <summary>
+        /// Fahrzeugstatistik eines Zeitraumes aus der Fahrtenzusammenfassung
+        /// </summary>
+        private List<Fahrzeuginfo> GetFahrzeugeinfo(DateTime datumVon, DateTime datumBis, string fahrzeugNr = null)
+        {
+            var client = new tripAndTimeReportingClient();
+            var report = client.showTripSummaryReport(this.auth,
+                                                      this.param,
+                                                      new DateRangeAndOptionalObjectParameter()
+                                                          {
+                                                              fromDateTime = datumVon,
+                                                              untilDateTime = datumBis,
+                                                              fromDateTimeSpecified = true,
+                                                              untilDateTimeSpecified = true,
+                                                              objectNo = fahrzeugNr
+                                                          });
+            client.Close();
+
+            return Daten(report).OfType<TripSummary>()
+                                .Select(t => new Fahrzeuginfo
+                                                 {
+                                                     FahrzeugID = t.@object?.objectUid,
+                                                     FahrzeugNr = t.@object?.objectNo,
+                                                     FahrzeugBez = t.@object?.objectName,
+                                                     Startzeit = t.startAndEndPositions.startTime,
+                                                     Endzeit = t.startAndEndPositions.endTime,
+                                                     Startort = t.startAndEndPositions.startPosText,
+                                                     Endort = t.startAndEndPositions.endPosText,
+                                                     Verbrauch = t.fuelUsage
+                                                 })
+                                .ToList();
         }
 
         /// <summary>
@@ -90,7 +143,39 @@ namespace BraraRio.TomTomService
         /// <returns>Liste der Fahrten</returns>
         public List<Fahrtinfo> GetFahrteninfo(DateTime datumVon, DateTime datumBis, string fahrerNr = null, string fahrzeugNr = null)
         {
-            return new List<Fahrtinfo>();
+            var client = new tripAndTimeReportingClient();
+            var report = client.showTripReport(this.auth,
+                                               this.param,
+                                               new TripReportParameters()
+                                                   {
+                                                       fromDateTime = datumVon,
+                                                       untilDateTime = datumBis,
+                                                       fromDateTimeSpecified = true,
+                                                       untilDateTimeSpecified = true,
+                                                       driverNo = fahrerNr,
+                                                       objectNo = fahrzeugNr
+                                                   });
+            client.Close();
+
+            return Daten(report).OfType<ReportedTrip>()
+                                .Select(t => new Fahrtinfo
+                                                 {
+                                                     FahrtID = t.tripId,
+                                                     FahrzeugID = t.@object?.objectUid,
+                                                     FahrzeugNr = t.@object?.objectNo,
+                                                     FahrzeugBez = t.@object?.objectName,
+                                                     FahrerID = t.driverCode,
+                                                     FahrerNr = t.driverNo,
+                                                     FahrerBez = t.driverName,
+                                                     Fahrttyp = ((TripMode)t.tripMode).ToString(),
+                                                     Startzeit = t.startAndEndPositions.startTime,
+                                                     Endzeit = t.startAndEndPositions.endTime,
+                                                     Startort = t.startAndEndPositions.startPosText,
+                                                     Endort = t.startAndEndPositions.endPosText,
+                                                     Verbrauch = t.fuelUsage,
+                                                     Entfernung = t.distance
+                                                 })
+                                .ToList();
         }
 
         public List<Arbeitszeit> GetArbeitszeiten(DateTime datumVon, DateTime datumBis, string fahrerNr = null, string fahrzeugNr = null)
@@ -105,30 +190,54 @@ namespace BraraRio.TomTomService
                                                          fromDateTime = datumVon,
                                                          untilDateTime = datumBis,
                                                          fromDateTimeSpecified = true,
-                                                         untilDateTimeSpecified = true
+                                                         untilDateTimeSpecified = true,
+                                                         driverNo = fahrerNr,
+                                                         objectNo = fahrzeugNr
                                                      });
+            client.Close();
 
-            var reportList = report.data as object[];
+            var reportList = Daten(report);
 
             if (reportList != null && reportList.Length > 0)
             {
-                foreach (var rep in reportList)
+                foreach (WorkingTime rep in reportList)
                 {
                     var arbeitszeit = new Arbeitszeit
                                           {
-                                              WorkingDate = DateTime.Now,
-                                              StartTime = DateTime.Now,
-                                              StopTime = DateTime.Now,
-                                              DriverNr = string.Empty
+                                              ID = rep.workingTimeId,
+                                              FahrzeugID = rep.@object?.objectUid,
+                                              FahrzeugNr = rep.@object?.objectNo,
+                                              FahrzeugBez = rep.@object?.objectName,
+                                              FahrerID = rep.driverCode,
+                                              FahrerNr = rep.driverNo,
+                                              FahrerBez = rep.driverName,
+                                              Status = ((Workstate)(int)rep.workState).ToString(),
+                                              Startzeit = rep.startAndEndPositions.startTime,
+                                              Endzeit = rep.startAndEndPositions.endTime,
+                                              Startort = rep.startAndEndPositions.startPosText,
+                                              Endort = rep.startAndEndPositions.endPosText
                                           };
 
                     list.Add(arbeitszeit);
                 }
             }
 
-            list = list.OrderBy(l => l.WorkingDate).ToList();
+            list = list.OrderBy(l => l.Startzeit).ToList();
 
             return list;
+        }
+
+        /// <summary>
+        /// Daten der Antwort; meldet der Dienst einen Fehler, wird er als TomTomServiceException geworfen
+        /// </summary>
+        private static object[] Daten(GenericServiceQueryOpResult report)
+        {
+            if (report.statusCode != 0)
+            {
+                throw new TomTomServiceException(report.statusCode, report.statusMessage, report.errors ?? new ErrorInfo[0]);
+            }
+
+            return report.data ?? new object[0];
         }
 
         private String EncryptMessage(String plainMessage, String password)

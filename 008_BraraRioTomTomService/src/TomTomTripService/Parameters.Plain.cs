@@ -1,0 +1,51 @@
+namespace BraraRio.TomTomService.TomTomTripService
+{
+    // Parametertypen, die nur in den XmlInclude-Listen von ParameterBase stehen.
+    public class ObjectToGroupParameter : ParameterBase { }
+    public class IdleExceptionsParameter : ParameterBase { }
+    public class GetCrashLogParameter : ParameterBase { }
+    public class StandStillReportParam : ParameterBase { }
+    public class WorkStateChangeParameter : ParameterBase { }
+    public class LogBookUpdateDriverParameter : ParameterBase { }
+    public class AccelerationEventsParameter : ParameterBase { }
+    public class ObjectGroupNameParameter : ParameterBase { }
+    public class DriverIdentityParameter : ParameterBase { }
+    public class ObjectKpiParameter : ParameterBase { }
+    public class AbstractKpiParameter : ParameterBase { }
+    public class DriverGroupParameter : ParameterBase { }
+    public class AdvancedDateRangeParameter : ParameterBase { }
+    public class SpeedingEventsParameter : ParameterBase { }
+    public class SwitchOutputParameter : ParameterBase { }
+    public class DriverScoreParameter : ParameterBase { }
+    public class DateRangeAndMandatoryObjectIdentityParameter : ParameterBase { }
+    public class UpdateDriverParameter : ParameterBase { }
+    public class DriverAndDriverGroupFilterParameter : ParameterBase { }
+    public class DrivingLicense : ParameterBase { }
+    public class DrivingLicenseType : ParameterBase { }
+    public class ObjectAndObjectGroupFilterParameter : ParameterBase { }
+    public class DeleteObjectGroupParameter : ParameterBase { }
+    public class KpiParameter : ParameterBase { }
+    public class UpdateObjectGroupParameter : ParameterBase { }
+    public class InsertObjectGroupParameter : ParameterBase { }
+    public class ManagedIntegerParameter : ParameterBase { }
+    public class DateRangeAndOptionalDriverParameter : ParameterBase { }
+    public class ShowTracksParameter : ParameterBase { }
+    public class LogBookUpdateParameter : ParameterBase { }
+    public class DriverGroupFilterParameter : ParameterBase { }
+    public class InsertDriverParameter : ParameterBase { }
+    public class ManagedFloatParameter : ParameterBase { }
+    public class DeleteDriverParameter : ParameterBase { }
+    public class DriverToGroupParameter : ParameterBase { }
+    public class ResultQuantifierParameter : ParameterBase { }
+    public class FilterParameter : ParameterBase { }
+    public class ManagedEventLevelParameter : ParameterBase { }
+    public class LogbookModeParameter : ParameterBase { }
+    public class DriverVehicleAssignmentParameter : ParameterBase { }
+    public class NearestVehicleParameter : ParameterBase { }
+    public class ObjectFilterParameter : ParameterBase { }
+    public class DriverFilterParameter : ParameterBase { }
+    public class IOStatusParameter : ParameterBase { }
+    public class ObjectIdentityParameter : ParameterBase { }
+    public class DriverKpiParameter : ParameterBase { }
+    public class TripIdReportParameter : ParameterBase { }
+}
