@@ -18,6 +18,14 @@ namespace MathParser
         }
 
         protected FctCaller() { }
+
+        /// <summary>
+        /// True when parameters has no element at lastIndex, the highest index the caller reads.
+        /// </summary>
+        protected static bool CheckIfTooFewParamsAreGiven(T[] parameters, int lastIndex)
+        {
+            return parameters == null || parameters.Length <= lastIndex;
+        }
     }
     /// <summary>
     /// Stores the wrapped function object that derived callers invoke in Call.

@@ -17,6 +17,9 @@ namespace MathParser
 
     public class FctCaller1<T> : FctCaller<T, Function<T>>
     {
+        private readonly Function<T> optimized_fct;
+        public FctCaller1(Function<T> fct) : base(fct) { optimized_fct = fct; }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override T Call(params T[] parameters)
         {
@@ -31,6 +34,9 @@ namespace MathParser
     }
     public class FctCaller2<T> : FctCaller<T, SecondFunction<T>>
     {
+        private readonly SecondFunction<T> optimized_fct;
+        public FctCaller2(SecondFunction<T> fct) : base(fct) { optimized_fct = fct; }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override T Call(params T[] parameters)
         {
@@ -45,6 +51,9 @@ namespace MathParser
     }
     public class FctCallerX<T> : FctCaller<T, ExtendedFunction<T>>
     {
+        private readonly ExtendedFunction<T> optimized_fct;
+        public FctCallerX(ExtendedFunction<T> fct) : base(fct) { optimized_fct = fct; }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override T Call(params T[] parameters)
         {

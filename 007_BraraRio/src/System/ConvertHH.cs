@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Runtime.CompilerServices;
 
 namespace System
@@ -6,67 +7,74 @@ namespace System
     public static class ConvertHH
     {
         /// <summary>
-        /// Returns true for every input, including null and empty strings.
+        /// "true"/"false", eine Zahl (nicht 0 ist wahr) oder "ja"; alles andere, auch null, ist false.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool ToBool(string val)
         {
-            return true;
+            bool b;
+            int i;
+            if (bool.TryParse(val, out b))
+                return b;
+            // VB-Art: jede Zahl außer 0 ist wahr (z.B. "1", "-1"), ebenso "ja".
+            return int.TryParse(val, out i) ? i != 0 : string.Equals(val, "ja", StringComparison.OrdinalIgnoreCase);
         }
 
         /// <summary>
-        /// Returns 0 for every input, so callers cannot tell a parsed zero from unparsable text.
+        /// Zahl in der aktuellen Kultur; nicht lesbarer Text gibt 0.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static double ToDouble(string val)
         {
-            return 0;
+            double d;
+            return double.TryParse(val, NumberStyles.Any, CultureInfo.CurrentCulture, out d) ? d : 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static decimal ToDecimal(string val)
         {
-            return 0;
+            decimal d;
+            return decimal.TryParse(val, NumberStyles.Any, CultureInfo.CurrentCulture, out d) ? d : 0;
         }
 
         /// <summary>
-        /// Returns 0 for every input, including null.
+        /// Ganze Zahl in der aktuellen Kultur; nicht lesbarer Text und null geben 0.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static int ToInt(string val)
         {
-            return 0;
+            int i;
+            return int.TryParse(val, NumberStyles.Integer, CultureInfo.CurrentCulture, out i) ? i : 0;
         }
 
         /// <summary>
-        /// Returns null for both true and false, so callers must guard against null before using
-        /// the result.
+        /// "True" oder "False"; ToBool liest es zurück.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string ToString(bool val)
         {
-            return null;
+            return val.ToString();
         }
 
         /// <summary>
-        /// Returns null for every value, including 0.
+        /// Zahl als Text in der aktuellen Kultur.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string ToString(int val)
         {
-            return null;
+            return val.ToString(CultureInfo.CurrentCulture);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string ToString(decimal val)
         {
-            return null;
+            return val.ToString(CultureInfo.CurrentCulture);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string ToString(double val)
         {
-            return null;
+            return val.ToString(CultureInfo.CurrentCulture);
         }
     }
 }

@@ -51,38 +51,35 @@ namespace System
 			string result;
 			if (flag)
 			{
-				// The "hh" and "h" specifiers show only the hour part (0 to 23), so days are not
-				// shown. For example, 1 day 1 hour renders as "01:00:00.000".
-				result = this._span.ToString("hh\\:mm\\:ss\\.fff");
+				// The hours are the total hours, days included: 1 day 1 hour renders as "25:00:00.000".
+				result = this.Stunden("00", "\\:mm\\:ss\\.fff");
 			}
 			else
 			{
 				bool flag2 = format == TimeSpanHH.StringFormat.HH_mm_ss_bb;
 				if (flag2)
 				{
-					result = this._span.ToString("hh\\:mm\\:ss\\.ff");
+					result = this.Stunden("00", "\\:mm\\:ss\\.ff");
 				}
 				else
 				{
 					bool flag3 = format == TimeSpanHH.StringFormat.HH_mm_ss_b;
 					if (flag3)
 					{
-						result = this._span.ToString("hh\\:mm\\:ss\\.f");
+						result = this.Stunden("00", "\\:mm\\:ss\\.f");
 					}
 					else
 					{
 						bool flag4 = format == TimeSpanHH.StringFormat.HH_mm_ss;
 						if (flag4)
 						{
-							result = this._span.ToString("hh\\:mm\\:ss");
+							result = this.Stunden("00", "\\:mm\\:ss");
 						}
 						else
 						{
 							bool flag5 = format == TimeSpanHH.StringFormat.HH_mm;
 							if (flag5)
 							{
-								// HH_mm and H_mm both go through TimeTrim, so the two formats give
-								// the same text.
 								result = this.TimeTrim();
 							}
 							else
@@ -90,113 +87,105 @@ namespace System
 								bool flag6 = format == TimeSpanHH.StringFormat.H_mm_ss_bbb;
 								if (flag6)
 								{
-									result = this._span.ToString("h\\:mm\\:ss\\.fff");
+									result = this.Stunden("0", "\\:mm\\:ss\\.fff");
 								}
 								else
 								{
 									bool flag7 = format == TimeSpanHH.StringFormat.H_mm_ss_bb;
 									if (flag7)
 									{
-										result = this._span.ToString("h\\:mm\\:ss\\.ff");
+										result = this.Stunden("0", "\\:mm\\:ss\\.ff");
 									}
 									else
 									{
 										bool flag8 = format == TimeSpanHH.StringFormat.H_mm_ss_b;
 										if (flag8)
 										{
-											result = this._span.ToString("h\\:mm\\:ss\\.f");
+											result = this.Stunden("0", "\\:mm\\:ss\\.f");
 										}
 										else
 										{
 											bool flag9 = format == TimeSpanHH.StringFormat.H_mm_ss;
 											if (flag9)
 											{
-												result = this._span.ToString("h\\:mm\\:ss");
+												result = this.Stunden("0", "\\:mm\\:ss");
 											}
 											else
 											{
 												bool flag10 = format == TimeSpanHH.StringFormat.H_mm;
 												if (flag10)
 												{
-													result = this.TimeTrim();
+													result = this.Stunden("0", "\\:mm");
 												}
 												else
 												{
 													bool flag11 = format == TimeSpanHH.StringFormat.HH_mm_ss_bbb_Gruppiert;
 													if (flag11)
 													{
-														string[] array = this._span.ToString("#,0.000").Split(new char[]{'.'});
-														result = array[0] + ":" + array[1];
+														result = this.Stunden("#,#00", "\\:mm\\:ss\\.fff");
 													}
 													else
 													{
 														bool flag12 = format == TimeSpanHH.StringFormat.HH_mm_ss_bb_Gruppiert;
 														if (flag12)
 														{
-															string[] array2 = this._span.ToString("#,0.00").Split(new char[]{'.'});
-															result = array2[0] + ":" + array2[1];
+															result = this.Stunden("#,#00", "\\:mm\\:ss\\.ff");
 														}
 														else
 														{
 															bool flag13 = format == TimeSpanHH.StringFormat.HH_mm_ss_b_Gruppiert;
 															if (flag13)
 															{
-																string[] array3 = this._span.ToString("#,0.0").Split(new char[]{'.'});
-																result = array3[0] + ":" + array3[1];
+																result = this.Stunden("#,#00", "\\:mm\\:ss\\.f");
 															}
 															else
 															{
 																bool flag14 = format == TimeSpanHH.StringFormat.HH_mm_ss_Gruppiert;
 																if (flag14)
 																{
-																	string[] array4 = this._span.ToString("#,0").Split(new char[]{'.'});
-																	result = array4[0] + ":" + array4[1];
+																	result = this.Stunden("#,#00", "\\:mm\\:ss");
 																}
 																else
 																{
 																	bool flag15 = format == TimeSpanHH.StringFormat.HH_mm_Gruppiert;
 																	if (flag15)
 																	{
-																		result = this._span.ToString("#,0:mm");
+																		result = this.Stunden("#,#00", "\\:mm");
 																	}
 																	else
 																	{
 																		bool flag16 = format == TimeSpanHH.StringFormat.H_mm_ss_bbb_Gruppiert;
 																		if (flag16)
 																		{
-																			string[] array5 = this._span.ToString("#,0.000").Split(new char[]{'.'});
-																			result = array5[0] + ":" + array5[1];
+																			result = this.Stunden("#,0", "\\:mm\\:ss\\.fff");
 																		}
 																		else
 																		{
 																			bool flag17 = format == TimeSpanHH.StringFormat.H_mm_ss_bb_Gruppiert;
 																			if (flag17)
 																			{
-																				string[] array6 = this._span.ToString("#,0.00").Split(new char[]{'.'});
-																				result = array6[0] + ":" + array6[1];
+																				result = this.Stunden("#,0", "\\:mm\\:ss\\.ff");
 																			}
 																			else
 																			{
 																				bool flag18 = format == TimeSpanHH.StringFormat.H_mm_ss_b_Gruppiert;
 																				if (flag18)
 																				{
-																					string[] array7 = this._span.ToString("#,0.0").Split(new char[]{'.'});
-																					result = array7[0] + ":" + array7[1];
+																					result = this.Stunden("#,0", "\\:mm\\:ss\\.f");
 																				}
 																				else
 																				{
 																					bool flag19 = format == TimeSpanHH.StringFormat.H_mm_ss_Gruppiert;
 																					if (flag19)
 																					{
-																						string[] array8 = this._span.ToString("#,0").Split(new char[]{'.'});
-																						result = array8[0] + ":" + array8[1];
+																						result = this.Stunden("#,0", "\\:mm\\:ss");
 																					}
 																					else
 																					{
 																						bool flag20 = format == TimeSpanHH.StringFormat.H_mm_Gruppiert;
 																						if (flag20)
 																						{
-																							result = this._span.ToString("#,0:mm");
+																							result = this.Stunden("#,0", "\\:mm");
 																						}
 																						else
 																						{
@@ -204,15 +193,14 @@ namespace System
 																							if (flag21)
 																							{
 																								// Adds up days, hours, minutes and seconds in
-																								// minutes, then divides by 60. Milliseconds are
-																								// ignored. Example: 1 h 30 min 30 s gives (90 + 0.5)
-																								// / 60 = 1.508333.
-																								double value = 0.0166666666666667 * ((double)this._span.Days * 1440 + (double)this._span.Hours * 60 + (double)this._span.Minutes + (double)this._span.Seconds * 0.0166666666666667);
+																								// minutes. Milliseconds are ignored. Example:
+																								// 1 h 30 min 30 s gives 90.5.
+																								double value = ((double)this._span.Days * 1440 + (double)this._span.Hours * 60 + (double)this._span.Minutes + (double)this._span.Seconds * 0.0166666666666667);
 																								// Uses the invariant culture so the separator is
 																								// always '.', which makes the split reliable. Only
-																								// the part before the point is kept, so 1.508333
-																								// shows as "1".
-																								string[] array9 = TimeSpanHH.DoubleKorrektur(value).ToString("#.###", NumberFormatInfo.InvariantInfo).Split(new char[]{'.'});
+																								// the part before the point is kept, so 90.5
+																								// shows as "90" (and zero as "0").
+																								string[] array9 = TimeSpanHH.DoubleKorrektur(value).ToString("0.###", NumberFormatInfo.InvariantInfo).Split(new char[]{'.'});
 																								result = array9[0];
 																							}
 																							else
@@ -340,26 +328,24 @@ namespace System
 		}
 
 		/// <summary>
-		/// Formats the span as hours without padding plus two-digit minutes, then handles text
-		/// exactly four characters long (one hour digit) separately. Longer texts are returned as
-		/// they are.
+		/// Formats the span as total hours padded to two digits plus two-digit minutes ("06:45",
+		/// "30:45").
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[DebuggerStepThrough]
 		public string TimeTrim()
 		{
-			string text = this.ToString("h\\:mm");
-			bool flag = text.Length == 4;
-			string result;
-			if (flag)
-			{
-				result = text.Substring(0, 3) + "0" + text.Substring(text.Length - 1);
-			}
-			else
-			{
-				result = text;
-			}
-			return result;
+			return this.Stunden("00", "\\:mm");
+		}
+
+		/// <summary>
+		/// Ganze Stunden (Tage eingerechnet) im Zahlenformat stundenFormat, danach der Rest der Dauer im
+		/// TimeSpan-Format rest; eine negative Dauer beginnt mit "-".
+		/// </summary>
+		private string Stunden(string stundenFormat, string rest)
+		{
+			TimeSpan abs = this._span.Duration();
+			return (this._span.Ticks < 0 ? "-" : "") + (abs.Ticks / TimeSpan.TicksPerHour).ToString(stundenFormat) + abs.ToString(rest);
 		}
 
         /// <summary>
@@ -373,14 +359,13 @@ namespace System
 		}
 
         /// <summary>
-        /// Values at or below 4.85E-06 hours (about 17 ms) become 0. This also covers every
-        /// negative value, so negative spans format as zero hours. Larger values are rounded to 7
+        /// Values within 4.85E-06 hours (about 17 ms) of zero become 0. Other values are rounded to 7
         /// decimals to remove binary noise, e.g. 1.99999999997 becomes 2.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static double DoubleKorrektur(double value)
 		{
-			bool flag = value <= 4.85E-06;
+			bool flag = Math.Abs(value) <= 4.85E-06;
 			double result;
 			if (flag)
 			{
@@ -462,8 +447,8 @@ namespace System
 		}
 
         /// <summary>
-        /// Null sorts before every instance. Any non-null argument must be a boxed TimeSpan,
-        /// otherwise the cast throws InvalidCastException.
+        /// Null sorts before every instance. Any non-null argument must be a TimeSpanHH or a boxed
+        /// TimeSpan, otherwise the cast throws InvalidCastException.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int CompareTo(object value)
@@ -475,7 +460,7 @@ namespace System
 			}
 			else
 			{
-				result = TimeSpanHH.Compare(this._span, (TimeSpan)value);
+				result = TimeSpanHH.Compare(this._span, value is TimeSpanHH ? ((TimeSpanHH)value)._span : (TimeSpan)value);
 			}
 			return result;
 		}
@@ -634,6 +619,9 @@ namespace System
 			return new TimeSpanHH(this.Ticks - ts.Ticks);
 		}
 
+		/// <summary>Called after DefaultToStringFormat has changed.</summary>
+		public delegate void DefaultChangedDelegate();
+
 		public static event TimeSpanHH.DefaultChangedDelegate DefaultChanged;
 	
 		public static long TicksPerDay
@@ -733,7 +721,7 @@ namespace System
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool operator !=(TimeSpanHH t1, TimeSpanHH t2)
 		{
-			return t1.Ticks != t2.Ticks;
+			return !(t1 == t2);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -762,12 +750,12 @@ namespace System
 
 		/// <summary>
 		/// Compares by ticks, not by reference, so two separate instances with the same value are
-		/// equal.
+		/// equal; null equals only null.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool operator ==(TimeSpanHH t1, TimeSpanHH t2)
 		{
-			return t1.Ticks == t2.Ticks;
+			return ReferenceEquals(t1, null) || ReferenceEquals(t2, null) ? ReferenceEquals(t1, t2) : t1.Ticks == t2.Ticks;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -47,6 +47,7 @@ namespace BraraRio.DataCrownCap
             this.Formula = formula;
             this.ResultType = resultType;
             this.DefaultValue = defaultValue;
+            this.Placeholders = MathParser.FormulaParser.GetPlaceholders(formula);
         }
         #endregion Constructors
 

@@ -9,7 +9,6 @@ using MathParser;
 using MathParser.Functions;
 using MathParser.HelperFunctions;
 using MathParser.Implementations;
-using MathParser.Implementations.FctArgCollections;
 using MathParser.InOut;
 
 namespace BraraRio.DataCrownCap
@@ -23,12 +22,12 @@ namespace BraraRio.DataCrownCap
     {
         #region attributes
         /// <summary>
-        /// _fp holds the parsed formula once it is built. All later TestCalculation calls on this
-        /// instance reuse it.
+        /// _fps holds each column's parsed formula once it is built. Later TestCalculation calls for
+        /// that column reuse it.
         /// </summary>
         DataTable _dt;
         DataColumnDynamicList _listDynColumn;
-        MathParser.FormulaParser _fp;
+        Dictionary<string, MathParser.FormulaParser> _fps = new Dictionary<string, MathParser.FormulaParser>();
         #endregion attributes
 
 
@@ -57,6 +56,7 @@ namespace BraraRio.DataCrownCap
             // null dt throws at the end of construction.
             if (_dt != null)
             {
+                _listDynColumn.ForEach(AddDataColumn);
                 _dt.ColumnChanged += new DataColumnChangeEventHandler(_dt_ColumnChanged);
                 _dt.Disposed += new EventHandler(_dt_Disposed);
             }
@@ -137,6 +137,8 @@ namespace BraraRio.DataCrownCap
         public double TestCalculation(DataRow row, DataColumnDynamic col)
         {
             double result;
+            MathParser.FormulaParser _fp;
+            _fps.TryGetValue(col.Name, out _fp);
             try
             {
 
@@ -196,6 +198,7 @@ namespace BraraRio.DataCrownCap
                         DynamicModulException newEx = new DynamicModulException(MessageSeverity.RECOVERABLE, ExceptionType.FunctionCallFailed, ClassName.DataTableDyn, "CalculateDynCol", ex);
                         throw newEx;
                     }
+                    _fps[col.Name] = _fp;
                 }
                 //Manipulation of values in datafield needs to be done every run...
                 result = _fp.result(row);
@@ -214,6 +217,13 @@ namespace BraraRio.DataCrownCap
 
 
         #region properties
+        /// <summary>
+        /// die gekapselte DataTable
+        /// </summary>
+        public DataTable DataTable
+        {
+            get { return _dt; }
+        }
         /// <summary>
         /// ermöglicht den schreibenden und lesenden Zugriff auf die Liste aller DynamicColumns
         /// </summary>
@@ -237,6 +247,7 @@ namespace BraraRio.DataCrownCap
         {
             DataColumnDynamic DynCol = new DataColumnDynamic(name, formula);
             _listDynColumn.Add(DynCol);
+            AddDataColumn(DynCol);
         }
         /// <summary>
         /// erstellt eine neue DynamicColumn und fügt sie an das Ende der Liste ein
@@ -249,6 +260,16 @@ namespace BraraRio.DataCrownCap
         {
             DataColumnDynamic DynCol = new DataColumnDynamic(name, formula, resultType, defaultValue);
             _listDynColumn.Add(DynCol);
+            AddDataColumn(DynCol);
+        }
+
+        /// <summary>
+        /// legt die Spalte der DynamicColumn in der DataTable an, falls sie dort noch fehlt
+        /// </summary>
+        private void AddDataColumn(DataColumnDynamic col)
+        {
+            if (!_dt.Columns.Contains(col.Name))
+                _dt.Columns.Add(new DataColumn(col.Name, col.ResultType) { DefaultValue = System.Convert.ChangeType(col.DefaultValue, col.ResultType) });
         }
 
 
@@ -289,8 +310,15 @@ namespace BraraRio.DataCrownCap
             }
             return allDependedFields;
         }
+        /// <summary>
+        /// Ändert sich ein Wert, der keine DynamicColumn ist, werden die DynamicColumns der Zeile neu berechnet.
+        /// </summary>
         private void _dt_ColumnChanged(object sender, DataColumnChangeEventArgs e)
-        { }
+        {
+            if (_listDynColumn.Exists(c => c.Name == e.Column.ColumnName)) return;
+            foreach (DataColumnDynamic col in this.DynamicColumns)
+                this.CalculateDynCol(e.Row, col);
+        }
         /// <summary>
         /// Disposing the wrapped table disposes this wrapper as well.
         /// </summary>
@@ -300,6 +328,9 @@ namespace BraraRio.DataCrownCap
         }
         public void Dispose()
         {
+            if (_dt == null) return;
+            _dt.ColumnChanged -= _dt_ColumnChanged;
+            _dt.Disposed -= _dt_Disposed;
         }
         #endregion methods
     }

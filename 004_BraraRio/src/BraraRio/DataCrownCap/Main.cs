@@ -165,6 +165,7 @@ namespace BraraRio.DataCrownCap
         {
             try
             {
+                _hasOpenConnection = false;
                 return _currentCap.Close();
             }
             catch (Exception)

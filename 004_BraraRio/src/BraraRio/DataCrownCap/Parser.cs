@@ -97,9 +97,9 @@ namespace BraraRio.DataCrownCap
             iFirstPos = sSQL.IndexOf("CDate(");
             if (iFirstPos < 0) return sSQL;
 
-            // 6 is the length of "CDate(" and the content starts after that bracket, so content
-            // length + start + 7 points at the matching ")".
-            iLastPos = GetKlammernInhalt(sSQL, iFirstPos + 6).Length + iFirstPos + 7;
+            // 5 is the index of the "(" in "CDate(" and the content starts after that bracket, so
+            // content length + start + 6 points at the matching ")".
+            iLastPos = GetKlammernInhalt(sSQL, iFirstPos + 5).Length + iFirstPos + 6;
             sSQL = sSQL.Remove(iLastPos, 1);
             sSQL = sSQL.Insert(iLastPos, ")");
             sSQL = sSQL.Replace("CDate(", "convert(DateTime, ");
@@ -147,33 +147,32 @@ namespace BraraRio.DataCrownCap
                 endDate += ", " + arrParams[iPos];
             }
 
-            // The removed length is recomputed from the pieces; the ", " joins add characters
-            // compared with the original text, so the span can differ from what was there.
-            sSQL = sSQL.Remove(iFirstPos + 8, sInhalt.Length + (startDate + ", " + endDate + ")").Length);
+            // The arguments are removed, the brackets stay.
+            sSQL = sSQL.Remove(iFirstPos + 9, sInhalt.Length);
 
             // An interval other than D, H, M or S inserts nothing after the removal, leaving the
-            // call without its arguments.
+            // call without its arguments. The inserts go in after the "(" of "DateDiff(".
             switch (datediffTime.ToUpper().ToString())
             {
                 case "D": // days
-                    sSQL = sSQL.Insert(iFirstPos + 8, (startDate + ", " + endDate + ")"));
+                    sSQL = sSQL.Insert(iFirstPos + 9, datediffTime + "," + startDate + ", " + endDate);
                     break;
                 case "H": // hours
-                    sSQL = sSQL.Insert(iFirstPos + 8, endDate + " = convert(char(13),convert(datetime, " + endDate + "), 108), ");
-                    sSQL = sSQL.Insert(iFirstPos + 8, startDate + " = convert(char(13),convert(datetime, " + startDate + "), 108), ");
+                    sSQL = sSQL.Insert(iFirstPos + 9, endDate + " = convert(char(13),convert(datetime, " + endDate + "), 108), ");
+                    sSQL = sSQL.Insert(iFirstPos + 9, startDate + " = convert(char(13),convert(datetime, " + startDate + "), 108), ");
                     // The three inserts go to the same position, so they appear in reverse order:
                     // the last string inserted comes first.
-                    sSQL = sSQL.Insert(iFirstPos + 8, "1900-01-01 00:00:00");
+                    sSQL = sSQL.Insert(iFirstPos + 9, "1900-01-01 00:00:00");
                     break;
                 case "M": // minutes
-                    sSQL = sSQL.Insert(iFirstPos + 8, endDate + " = convert(char(16),convert(datetime, " + endDate + "), 108), ");
-                    sSQL = sSQL.Insert(iFirstPos + 8, startDate + " = convert(char(16),convert(datetime, " + startDate + "), 108), ");
-                    sSQL = sSQL.Insert(iFirstPos + 8,"1900-01-01 00:00");
+                    sSQL = sSQL.Insert(iFirstPos + 9, endDate + " = convert(char(16),convert(datetime, " + endDate + "), 108), ");
+                    sSQL = sSQL.Insert(iFirstPos + 9, startDate + " = convert(char(16),convert(datetime, " + startDate + "), 108), ");
+                    sSQL = sSQL.Insert(iFirstPos + 9,"1900-01-01 00:00");
                     break;
                 case "S": // seconds
-                    sSQL = sSQL.Insert(iFirstPos + 8, endDate + " = convert(char(19),convert(datetime, " + endDate + "), 108), ");
-                    sSQL = sSQL.Insert(iFirstPos + 8, startDate + " = convert(char(19),convert(datetime, " + startDate + "), 108), ");
-                    sSQL = sSQL.Insert(iFirstPos + 8, "1900-01-01 00:00:00");
+                    sSQL = sSQL.Insert(iFirstPos + 9, endDate + " = convert(char(19),convert(datetime, " + endDate + "), 108), ");
+                    sSQL = sSQL.Insert(iFirstPos + 9, startDate + " = convert(char(19),convert(datetime, " + startDate + "), 108), ");
+                    sSQL = sSQL.Insert(iFirstPos + 9, "1900-01-01 00:00:00");
                     break;
             }
  
@@ -189,12 +188,12 @@ namespace BraraRio.DataCrownCap
             int iPos;
             int iFirstPos;
  
-            // Only the first DateAdd( is rewritten; 8 is the index of its "(".
+            // Only the first DateAdd( is rewritten; 7 is the index of its "(".
             iFirstPos = sSQL.IndexOf("DateAdd(");
             if (iFirstPos < 0) 
                 return sSQL;
 
-            string str_inhalt = GetKlammernInhalt(sSQL, iFirstPos + 8);
+            string str_inhalt = GetKlammernInhalt(sSQL, iFirstPos + 7);
 
             if (str_inhalt.Length == 0) 
             {
@@ -223,7 +222,8 @@ namespace BraraRio.DataCrownCap
                 dateadd_summand = arrParams[1];
             }
 
-            sSQL = sSQL.Remove(iFirstPos + 8, str_inhalt.Length + (dateadd_summand + ", " + d_date + ")").Length);
+            // The arguments are removed, the brackets stay.
+            sSQL = sSQL.Remove(iFirstPos + 8, str_inhalt.Length);
 
             switch (s_interval.ToUpper().ToString())
             {
@@ -259,9 +259,9 @@ namespace BraraRio.DataCrownCap
             }
 
             // Both inserts use the same position, so the interval inserted second ends up before
-            // the amount: DateAdd(mm,-3, convert(datetime, d),...
-            sSQL = sSQL.Insert(iFirstPos + 8, String.Concat(dateadd_summand, ", convert(datetime,", d_date, "),"));
-            sSQL = sSQL.Insert(iFirstPos + 8, s_interval);
+            // the amount: DateAdd(mm,-3, convert(datetime, d))
+            sSQL = sSQL.Insert(iFirstPos + 8, String.Concat(dateadd_summand, ", convert(datetime,", d_date, ")"));
+            sSQL = sSQL.Insert(iFirstPos + 8, s_interval + ",");
 
             return sSQL;
         }
@@ -373,28 +373,35 @@ namespace BraraRio.DataCrownCap
                 return sString.Replace("CStr(", "CONVERT(nvarchar(255), ");
         }
 
+        /// <summary>
+        /// DateValue(x) becomes convert(varchar,convert(datetime,(x)),112), the date as yyyymmdd
+        /// like Date().
+        /// </summary>
         private string sSQLReplaceDATEVALUE(string sSQL)
         {
-            int posdatediff;
-
-            // Only the function name is replaced, leaving "convert(varchar,convert(datetime,(x)"
-            // with two brackets still open unless the caller closes them.
-            posdatediff = sSQL.IndexOf("DateValue");
-            if (posdatediff == -1)
-                return sSQL;
-            else
-                return sSQL.Replace("DateValue","convert(varchar,convert(datetime,");
+            return ReplaceValueFunction(sSQL, "DateValue", 112);
         }
 
+        /// <summary>
+        /// TimeValue(x) becomes convert(varchar,convert(datetime,(x)),108), the time as hh:mi:ss.
+        /// </summary>
         private string sSQLReplaceTIMEVALUE(string sSQL)
+        {
+            return ReplaceValueFunction(sSQL, "TimeValue", 108);
+        }
+
+        private string ReplaceValueFunction(string sSQL, string name, int style)
         {
             int posdatediff;
 
-            posdatediff = sSQL.IndexOf("TimeValue");
-            if (posdatediff == -1)
-                return sSQL;
-            else
-                return sSQL.Replace("TimeValue","convert(varchar,convert(datetime,");
+            while ((posdatediff = sSQL.IndexOf(name + "(")) != -1)
+            {
+                // behind the ")" that closes the call
+                int iLastPos = posdatediff + name.Length + GetKlammernInhalt(sSQL, posdatediff + name.Length).Length + 2;
+                sSQL = sSQL.Insert(iLastPos, ")," + style + ")").Remove(posdatediff, name.Length)
+                    .Insert(posdatediff, "convert(varchar,convert(datetime,");
+            }
+            return sSQL;
         }
 
         /// <summary>
@@ -426,9 +433,9 @@ namespace BraraRio.DataCrownCap
             int lCurChar;
             StringBuilder sbReturn = new StringBuilder();
 
-            // Starting at -1 means the first unmatched ")" brings the counter to -2 and a nested
-            // "(" to 0, which stops at once.
-            lKlammernCounter = -1;
+            // The counter holds the depth of nested brackets inside; the ")" that brings it to -1
+            // is the matching one.
+            lKlammernCounter = 0;
 
             lCurChar = lErsteKlammerPosition;
 
@@ -436,18 +443,12 @@ namespace BraraRio.DataCrownCap
             {
                 lCurChar += 1;
 
-                if (lKlammernCounter == 0)
-                    break;
-
                 if (sString.Substring(lCurChar, 1) == ")")
                     lKlammernCounter = lKlammernCounter - 1;
                 else if (sString.Substring(lCurChar, 1) == "(")
                     lKlammernCounter = lKlammernCounter + 1;
 
                 if (lKlammernCounter == -1)
-                    break;
-
-                if (lKlammernCounter == 0)
                     break;
 
                 sbReturn.Append(sString.Substring(lCurChar, 1));

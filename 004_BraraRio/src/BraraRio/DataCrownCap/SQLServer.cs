@@ -40,6 +40,7 @@ namespace BraraRio.DataCrownCap
             CheckConnectionIsOpen();
             var command = new SqlCommand(sql, (SqlConnection) Connection);
             command.CommandTimeout = CommandTimeOut;
+            command.Transaction = (SqlTransaction) CurrentTransaction;
             return command;
         }
 
@@ -93,6 +94,7 @@ namespace BraraRio.DataCrownCap
             // constructor does not use the connection.
             _parser = new Parser(this);
             _connection = new SqlConnection(connectString);
+            _command = _connection.CreateCommand();
 
             if (doTestConnection)
 			{
@@ -136,7 +138,7 @@ namespace BraraRio.DataCrownCap
 
             var adapter = new SqlDataAdapter();
             adapter.SelectCommand = cmd;
-            adapter.MissingMappingAction = MissingMappingAction.Error;
+            adapter.MissingMappingAction = MissingMappingAction.Passthrough;
 
             if (!this.DisableParser)
             {
@@ -152,7 +154,7 @@ namespace BraraRio.DataCrownCap
         public override void Fill(string procedure, DataTable table, ParameterList parameters)
         {
             var adapter = new SqlDataAdapter();
-            adapter.MissingMappingAction = MissingMappingAction.Error;
+            adapter.MissingMappingAction = MissingMappingAction.Passthrough;
             var cmd = new SqlCommand();
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.CommandText = procedure;
@@ -194,7 +196,7 @@ namespace BraraRio.DataCrownCap
             var adapter = new SqlDataAdapter();
             adapter.SelectCommand = cmd;
 
-            adapter.MissingMappingAction = MissingMappingAction.Error;
+            adapter.MissingMappingAction = MissingMappingAction.Passthrough;
 
             if (!DisableParser)
             {
@@ -274,7 +276,7 @@ namespace BraraRio.DataCrownCap
 
         /// <summary>
         /// Returns false when no row is added, deleted or modified; otherwise sends each
-        /// non-deleted row one by one inside the current transaction, if any.
+        /// changed row one by one inside the current transaction, if any.
         /// </summary>
         public override bool Persist(DataTable table, string sqlSelect)
         {
@@ -288,8 +290,7 @@ namespace BraraRio.DataCrownCap
             dataview.RowStateFilter =
                 DataViewRowState.Added |
                 DataViewRowState.Deleted |
-                DataViewRowState.ModifiedCurrent |
-                DataViewRowState.ModifiedOriginal;
+                DataViewRowState.ModifiedCurrent;
 
             // Must run before any commands are built, so an unchanged table costs no database
             // work.
@@ -305,7 +306,7 @@ namespace BraraRio.DataCrownCap
                 adapter.RowUpdated += this.adapter_RowUpdated;
             }
 
-            adapter.MissingMappingAction = MissingMappingAction.Error;
+            adapter.MissingMappingAction = MissingMappingAction.Passthrough;
 
             // Änderungen die in DataTable ausgeführt wurden, "erkennen".
             adapter.SelectCommand = new SqlCommand(sqlSelect, (SqlConnection) Connection);
@@ -327,39 +328,12 @@ namespace BraraRio.DataCrownCap
             // Änderungen am Grid ausführen
             if (table.Rows.Count > 0)
             {
-                // Deleted rows are skipped, so deletions are never written through this method.
-                foreach (DataRow row in table.Rows)
+                SetModifyParameters(adapter, table, name => name);
+                // A copy of the rows, as the update removes deleted rows from the table.
+                foreach (DataRow row in table.Rows.Cast<DataRow>().ToArray())
                 {
-                    if (row.RowState != DataRowState.Deleted)
+                    if (row.RowState != DataRowState.Unchanged)
                     {
-                        adapter.UpdateCommand.Parameters.Clear();
-                        foreach (DataColumn column in table.Columns)
-                        {
-                            // Key parameters are added once per column, so the key names repeat
-                            // for every column; they bind the original values used in the WHERE
-                            // clause.
-                            foreach (DataColumn primaryColumn in table.PrimaryKey)
-                            {
-                                var parameter = new SqlParameter();
-                                parameter.ParameterName = String.Concat("@", primaryColumn.ColumnName);
-                                parameter.DbType = DbType.String;
-                                parameter.SourceColumn = primaryColumn.ColumnName;
-                                parameter.SourceVersion = DataRowVersion.Original;
-                                parameter.SourceColumnNullMapping = false;
-                                parameter.IsNullable = false;
-                                adapter.UpdateCommand.Parameters.Add(parameter);
-                            }
-
-                            var param = new SqlParameter();
-                            param.ParameterName = String.Concat("@", column.ColumnName);
-                            param.DbType = DbType.String;
-                            param.IsNullable = false;
-                            param.SourceVersion = DataRowVersion.Current;
-                            param.SourceColumn = column.ColumnName;
-                            param.SourceColumnNullMapping = false;
-                            adapter.UpdateCommand.Parameters.Add(param);
-                        }
-
                         var rowsProcessed = 0;
 
                         // Zero affected rows means the row was changed or removed elsewhere since
@@ -377,7 +351,7 @@ namespace BraraRio.DataCrownCap
 
         /// <summary>
         /// Same row-by-row update as the overload above, but parameter names follow the table
-        /// mapping; commands are not enlisted in the current transaction.
+        /// mapping.
         /// </summary>
         public override bool Persist(DataTable table, string sqlSelect, DataTableMapping tableMapping)
         {
@@ -385,8 +359,7 @@ namespace BraraRio.DataCrownCap
             dataview.RowStateFilter =
                 DataViewRowState.Added |
                 DataViewRowState.Deleted |
-                DataViewRowState.ModifiedCurrent |
-                DataViewRowState.ModifiedOriginal;
+                DataViewRowState.ModifiedCurrent;
 
             if (dataview.Count == 0) return false;
             string messageLocalised = "Der von Ihnen eingegebene Datensatz ist bereits gesperrt.";
@@ -412,40 +385,17 @@ namespace BraraRio.DataCrownCap
             adapter.InsertCommand = new System.Data.SqlClient.SqlCommand(sqlInsert, (SqlConnection) this.Connection);
             adapter.UpdateCommand = new System.Data.SqlClient.SqlCommand(sqlUpdate, (SqlConnection) this.Connection);
             adapter.DeleteCommand = new System.Data.SqlClient.SqlCommand(sqlDelete, (SqlConnection) this.Connection);
+            adapter.SelectCommand.Transaction = adapter.InsertCommand.Transaction = adapter.UpdateCommand.Transaction =
+                adapter.DeleteCommand.Transaction = (SqlTransaction) CurrentTransaction;
 
             // Änderungen am Grid ausführen
             if (table.Rows.Count > 0)
             {
-                foreach (System.Data.DataRow row in table.Rows)
+                SetModifyParameters(adapter, table, name => modifyColumnName(tableMapping, name));
+                foreach (System.Data.DataRow row in table.Rows.Cast<DataRow>().ToArray())
                 {
-                    if (row.RowState != DataRowState.Deleted)
+                    if (row.RowState != DataRowState.Unchanged)
                     {
-                        adapter.UpdateCommand.Parameters.Clear();
-                        foreach (DataColumn column in table.Columns)
-                        {
-                            foreach (DataColumn primaryColumn in table.PrimaryKey)
-                            {
-                                var parameter = new System.Data.SqlClient.SqlParameter();
-                                parameter.ParameterName = String.Concat("@",
-                                    modifyColumnName(tableMapping, primaryColumn.ColumnName));
-                                parameter.DbType = DbType.String;
-                                parameter.SourceColumn = primaryColumn.ColumnName;
-                                parameter.SourceVersion = DataRowVersion.Original;
-                                parameter.SourceColumnNullMapping = false;
-                                parameter.IsNullable = false;
-                                adapter.UpdateCommand.Parameters.Add(parameter);
-                            }
-
-                            var param = new System.Data.SqlClient.SqlParameter();
-                            param.ParameterName = String.Concat("@", modifyColumnName(tableMapping, column.ColumnName));
-                            param.DbType = DbType.String;
-                            param.IsNullable = false;
-                            param.SourceVersion = DataRowVersion.Current;
-                            param.SourceColumn = column.ColumnName;
-                            param.SourceColumnNullMapping = false;
-                            adapter.UpdateCommand.Parameters.Add(param);
-                        }
-
                         int rowsProcessed = 0;
 
                         rowsProcessed = adapter.Update(new System.Data.DataRow[] {row});
@@ -457,6 +407,29 @@ namespace BraraRio.DataCrownCap
             }
 
             return true;
+        }
+
+        /// <summary>
+        /// Binds the modify commands to the row values: the update sets the non-key columns and finds
+        /// the row by its original key, the insert takes the current value of every column, the delete
+        /// the original key. name gives the parameter name of a table column.
+        /// </summary>
+        private static void SetModifyParameters(SqlDataAdapter adapter, DataTable table, Func<string, string> name)
+        {
+            foreach (var command in new[] { adapter.InsertCommand, adapter.UpdateCommand, adapter.DeleteCommand })
+                command.Parameters.Clear();
+            foreach (DataColumn column in table.Columns)
+            {
+                bool isKey = table.PrimaryKey.Contains(column);
+                AddParameter(adapter.InsertCommand, name(column.ColumnName), column, DataRowVersion.Current);
+                AddParameter(adapter.UpdateCommand, name(column.ColumnName), column, isKey ? DataRowVersion.Original : DataRowVersion.Current);
+                if (isKey) AddParameter(adapter.DeleteCommand, name(column.ColumnName), column, DataRowVersion.Original);
+            }
+        }
+
+        private static void AddParameter(SqlCommand command, string name, DataColumn column, DataRowVersion version)
+        {
+            command.Parameters.Add(new SqlParameter { ParameterName = String.Concat("@", name), SourceColumn = column.ColumnName, SourceVersion = version });
         }
 
         private void adapter_RowUpdated(object sender, System.Data.SqlClient.SqlRowUpdatedEventArgs e)
@@ -484,8 +457,8 @@ namespace BraraRio.DataCrownCap
         }
 
         /// <summary>
-        /// Only the commands from the last select string remain, and only the last table name is
-        /// updated, whatever the array lengths.
+        /// Saves the tables one after another, each with the commands built from its select string
+        /// (sqlSelects[i] belongs to tableNames[i]).
         /// </summary>
         public override bool Persist(DataSet dataSet, string[] sqlSelects, string[] tableNames)
         {
@@ -499,22 +472,23 @@ namespace BraraRio.DataCrownCap
                 adapter.RowUpdated += this.adapter_RowUpdated;
             }
 
-            adapter.MissingMappingAction = MissingMappingAction.Error;
+            adapter.MissingMappingAction = MissingMappingAction.Passthrough;
 
-            foreach (string tableName in tableNames)
+            for (int i = 0; i < tableNames.Length; i++)
             {
-                foreach (string SelectString in sqlSelects)
                 {
-                    this.BuildModifyStatements(SelectString, out sqlInsert, out sqlUpdate, out sqlDelete);
+                    this.BuildModifyStatements(sqlSelects[i], out sqlInsert, out sqlUpdate, out sqlDelete);
 
                     adapter.InsertCommand = new SqlCommand(sqlInsert, (SqlConnection) Connection);
                     adapter.UpdateCommand = new SqlCommand(sqlUpdate, (SqlConnection) Connection);
                     adapter.DeleteCommand = new SqlCommand(sqlDelete, (SqlConnection) Connection);
+                    adapter.InsertCommand.Transaction = adapter.UpdateCommand.Transaction =
+                        adapter.DeleteCommand.Transaction = (SqlTransaction) CurrentTransaction;
+                    SetModifyParameters(adapter, dataSet.Tables[tableNames[i]], name => name);
                 }
-            }
 
-            // Last() throws when tableNames is empty.
-            adapter.Update(dataSet, tableNames.Last());
+                adapter.Update(dataSet, tableNames[i]);
+            }
 
             return true;
         }
@@ -524,7 +498,36 @@ namespace BraraRio.DataCrownCap
             string procName,
             ref int newId)
         {
-            return null;
+            // Parameters without a value take theirs from the row's column; output parameters come
+            // back into the list, and a new row gets its new id (the int output) written back.
+            var cmd = (SqlCommand) GetCommand(procName);
+            cmd.CommandType = CommandType.StoredProcedure;
+
+            foreach (Parameter param in parameters)
+            {
+                object value = param.Value ?? (row != null && !String.IsNullOrEmpty(param.ColumnName) ? row[param.ColumnName] : null);
+                var p = cmd.Parameters.AddWithValue(param.FieldName, value ?? System.DBNull.Value);
+                if (param.Out)
+                {
+                    p.Direction = ParameterDirection.InputOutput;
+                    if (value is int || value == null || value == System.DBNull.Value) p.SqlDbType = SqlDbType.Int;
+                }
+            }
+
+            cmd.ExecuteNonQuery();
+
+            foreach (Parameter param in parameters)
+            {
+                if (!param.Out) continue;
+                param.Value = cmd.Parameters[param.FieldName].Value;
+                if (row != null && row.RowState == DataRowState.Added && param.Value is int)
+                {
+                    newId = (int) param.Value;
+                    if (!String.IsNullOrEmpty(param.ColumnName)) row[param.ColumnName] = newId;
+                }
+            }
+
+            return parameters;
         }
 
         public override object ExecuteScalar(string sql)
@@ -535,6 +538,7 @@ namespace BraraRio.DataCrownCap
             // DisableParser set.
             var cmd = new SqlCommand(_parser.Parse(sql),
                 (SqlConnection) Connection);
+            cmd.Transaction = (SqlTransaction) CurrentTransaction;
 
             object retVal;
 
@@ -556,6 +560,7 @@ namespace BraraRio.DataCrownCap
 
             var cmd = new SqlCommand(_parser.Parse(sql),
                 (SqlConnection) Connection);
+            cmd.Transaction = (SqlTransaction) CurrentTransaction;
             return cmd.ExecuteNonQuery();
         }
 
@@ -603,9 +608,15 @@ namespace BraraRio.DataCrownCap
             return newString;
         }
 
+        /// <summary>
+        /// Builds a T-SQL datetime in the ODBC canonical style 120 (yyyy-mm-dd hh:mi:ss), which
+        /// SQL Server reads the same in every language; left-out parts are zero.
+        /// </summary>
         public override string ConvertDate(System.DateTime date, bool mitUhrzeit, bool mitSekunden)
         {
-            return "";
+            if (!mitUhrzeit) date = date.Date;
+            else if (!mitSekunden) date = date.AddSeconds(-date.Second);
+            return "convert(datetime, '" + date.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "', 120)";
         }
 
         public override bool Compress()

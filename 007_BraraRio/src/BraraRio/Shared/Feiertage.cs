@@ -238,11 +238,6 @@ namespace BraraRio.Shared
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Feiertag GetFeiertag(DateTime datum, int bundesland, List<Namen> userDefForced = null)
         {
-            // Tage and Hours12 are in seconds, but _Add takes days; 4 * Tage adds 345600 days to
-            // Easter and lands far outside the year, so those entries never match.
-            const int Tage = 24 * 3600;
-            const int Hours12 = 12 * 3600;
-
             // Time part is dropped; every candidate must sit at midnight to be found by the
             // equality at the end.
             DateTime d = new DateTime(datum.Date.Ticks);
@@ -257,7 +252,7 @@ namespace BraraRio.Shared
                 {
                     // _Add dates are Easter Sunday plus delta days: -2 Good Friday, 1 Easter
                     // Monday, 39 Ascension, 49 and 50 Whitsun, 60 Corpus Christi.
-                    al.Add(Tuple.Create(xname, new Feiertag(value, xname, ostern.AddDays(delta), (Länder)land, Feiertage.Bundesländer.BadenWürttemberg)));
+                    al.Add(Tuple.Create(xname, new Feiertag(value, xname, ostern.AddDays(delta), (Länder)land, bundesland)));
                 }
             }
 
@@ -265,7 +260,7 @@ namespace BraraRio.Shared
             {
                 foreach (var xname in dname)
                 {
-                    al.Add(Tuple.Create(xname, new Feiertag(value, xname, dat, (Länder)land, Feiertage.Bundesländer.BadenWürttemberg)));
+                    al.Add(Tuple.Create(xname, new Feiertag(value, xname, dat, (Länder)land, bundesland)));
                 }
             }
 
@@ -275,16 +270,14 @@ namespace BraraRio.Shared
             _Add(Namen.Ostersonntag, new List<string>() { "Ostersonn." }, 0);
             _Add2(Namen.Maifeiertag, new List<string>() { "Tag der Arbeit","Erster Mai" , "Maifeiertag" }, new DateTime(d.Year, 5, 1));
 
-            // The 12 hour offset puts this entry at noon, so it never equals the midnight date it
-            // is compared with.
-            _Add2(Namen.Christtag, new List<string>() { "1. Weihnachtstag" }, new DateTime(d.Year, 12, 25).AddSeconds(Hours12));
+            _Add2(Namen.Christtag, new List<string>() { "1. Weihnachtstag" }, new DateTime(d.Year, 12, 25));
             _Add2(Namen.Stephanstag, new List<string>() { "2. Weihnachtstag" }, new DateTime(d.Year, 12, 26));
 
             switch (land)
             {
                 case Länder.AT:
-                    _Add(Namen.Johannistag_Sommersonnenwende, new List<string> { "Johannistag", "Sommersonnenwende" }, 4 * Tage);
-                    _Add2(Namen.Nationalfeiertag, new List<string>() { "Nationalfeiertag" }, new DateTime(d.Year, 12, 26));
+                    _Add2(Namen.Johannistag_Sommersonnenwende, new List<string> { "Johannistag", "Sommersonnenwende" }, new DateTime(d.Year, 6, 24));
+                    _Add2(Namen.Nationalfeiertag, new List<string>() { "Nationalfeiertag" }, new DateTime(d.Year, 10, 26));
                     break;
 
                 case Länder.CH:
@@ -293,20 +286,21 @@ namespace BraraRio.Shared
 
                 case Länder.DE:
                     _Add2(Namen.Heiligabend, new List<string>() { "Heiligabend" }, new DateTime(d.Year, 12, 24));
+                    _Add2(Namen.TagDtEinheit, new List<string>() { "Tag d. Dt. Einheit" }, new DateTime(d.Year, 10, 3));
                     break;
             }
 
             // Whit Monday is Easter plus 50 days; for Easter on 31 March 2024 this gives 20 May
             // 2024.
-            _Add(Namen.Pfingstmontag, new List<string>() { "Pfingsmontag" }, 50);
+            _Add(Namen.Pfingstmontag, new List<string>() { "Pfingstmontag" }, 50);
             _Add(Namen.Pfingstsonntag, new List<string>() { "Pfingsonn.", "Pfingstsonntag", "Sonntag" }, 49);
             _Add(Namen.Auffahrt, new List<string>() { "Auffahrt", "Christi Himmelfahrt" }, 39);
 
-            if (land == Länder.DE)
+            // Buß- und Bettag: the Wednesday before 23 November, a public holiday in Sachsen only.
+            DateTime bußtag = new DateTime(d.Year, 11, 22).AddDays(-(((int)new DateTime(d.Year, 11, 22).DayOfWeek - (int)DayOfWeek.Wednesday + 7) % 7));
+            if (bundesland == (int)Bundesländer.Sachsen)
             {
-                // Fixed on 23 November, so it matches the real Wednesday only in years where that
-                // falls on 23 November.
-                _Add2(Namen.BußUndBettag, new List<string>() { "Buß- und Bettag", "Bußtag und Bettag" }, new DateTime(d.Year, 11, 23));
+                _Add2(Namen.BußUndBettag, new List<string>() { "Buß- und Bettag", "Bußtag und Bettag" }, bußtag);
             }
 
             // Entries for the same date added by several switches do not conflict, since only the
@@ -314,7 +308,12 @@ namespace BraraRio.Shared
             switch (bundesland)
             {
                 case (int)Bundesländer.Berlin:
+                case (int)Bundesländer.MecklenburgVorpommern:
                     _Add2(Namen.FrauentagInternationaler, new List<string>() { "Frauentag" }, new DateTime(d.Year, 03, 08));
+                    break;
+
+                case (int)Bundesländer.Thüringen:
+                    _Add2(Namen.Weltkindertag, new List<string>() { "Weltkindertag" }, new DateTime(d.Year, 9, 20));
                     break;
 
                 case (int)Bundesländer.Bayern:
@@ -349,9 +348,22 @@ namespace BraraRio.Shared
                 //Mariä Himmelfahrt
                 case (int)Bundesländer.Bayern:
                 case (int)Bundesländer.Saarland:
-                    // Placed at Easter plus 60 days, the same day as Fronleichnam, which is added
-                    // earlier and therefore wins for Bayern and Saarland.
-                    _Add(Namen.MariäHimmelfahrt, new List<string>() { "Mariä Himmelfahrt" }, 60);
+                    _Add2(Namen.MariäHimmelfahrt, new List<string>() { "Mariä Himmelfahrt" }, new DateTime(d.Year, 8, 15));
+                    break;
+            }
+            switch (bundesland)
+            {
+                //Reformationstag
+                case (int)Bundesländer.Brandenburg:
+                case (int)Bundesländer.Bremen:
+                case (int)Bundesländer.Hamburg:
+                case (int)Bundesländer.MecklenburgVorpommern:
+                case (int)Bundesländer.Niedersachsen:
+                case (int)Bundesländer.Sachsen:
+                case (int)Bundesländer.SachsenAnhalt:
+                case (int)Bundesländer.SchleswigHolstein:
+                case (int)Bundesländer.Thüringen:
+                    _Add2(Namen.Reformationstag, new List<string>() { "Reformationstag" }, new DateTime(d.Year, 10, 31));
                     break;
             }
             switch (bundesland)
@@ -396,7 +408,7 @@ namespace BraraRio.Shared
                     case Namen.BußUndBettag:
                         if (land == Länder.DE)
                         {
-                            _Add2(Namen.BußUndBettag, new List<string>() { "Buß- und Bettag" }, new DateTime(d.Year, 11, 23));
+                            _Add2(Namen.BußUndBettag, new List<string>() { "Buß- und Bettag" }, bußtag);
                         }
                         break;
 
@@ -405,9 +417,7 @@ namespace BraraRio.Shared
                         break;
 
                     case Namen.Christtag:
-                        // Forcing Christtag adds an entry on 26 December named as the second
-                        // Christmas day.
-                        _Add2(Namen.Christtag, new List<string>() { "2. Weihnachtstag" }, new DateTime(d.Year, 12, 26));
+                        _Add2(Namen.Christtag, new List<string>() { "1. Weihnachtstag" }, new DateTime(d.Year, 12, 25));
                         break;
 
                     case Namen.Fronleichnam:
@@ -419,7 +429,7 @@ namespace BraraRio.Shared
                         break;
 
                     case Namen.Gründonnerstag:
-                        _Add(Namen.Gründonnerstag, new List<string>() { "Gründonnerstag" }, 3 * Tage);
+                        _Add(Namen.Gründonnerstag, new List<string>() { "Gründonnerstag" }, -3);
                         break;
 
                     case Namen.Heiligabend:
@@ -431,7 +441,7 @@ namespace BraraRio.Shared
                         break;
 
                     case Namen.Johannistag_Sommersonnenwende:
-                        _Add(Namen.Johannistag_Sommersonnenwende, new List<string>() { "Johannistag", "Sommersonnenwende" }, 4 * Tage);
+                        _Add2(Namen.Johannistag_Sommersonnenwende, new List<string>() { "Johannistag", "Sommersonnenwende" }, new DateTime(d.Year, 6, 24));
                         break;
 
                     case Namen.Josefstag:
@@ -455,9 +465,7 @@ namespace BraraRio.Shared
                         break;
 
                     case Namen.MariäHimmelfahrt:
-                        // Forcing this entry places it on 25 December, which a regular Christmas
-                        // entry earlier in the list usually shadows.
-                        _Add2(Namen.MariäHimmelfahrt, new List<string>() { "Mariä Himmelfahrt" }, new DateTime(d.Year, 12, 25));
+                        _Add2(Namen.MariäHimmelfahrt, new List<string>() { "Mariä Himmelfahrt" }, new DateTime(d.Year, 8, 15));
                         break;
 
                     case Namen.MariäLichtmess:
@@ -465,11 +473,11 @@ namespace BraraRio.Shared
                         break;
 
                     case Namen.Nationalfeiertag:
-                        _Add(Namen.Nationalfeiertag, new List<string>() { "Nationalfeiertag" }, 4 * Tage);
+                        _Add2(Namen.Nationalfeiertag, new List<string>() { "Nationalfeiertag" }, new DateTime(d.Year, 10, 26));
                         break;
 
                     case Namen.NationalfeiertagLuxemburg:
-                        _Add(Namen.NationalfeiertagLuxemburg, new List<string>() { "Nationalfeiertag" }, 1 * Tage);
+                        _Add2(Namen.NationalfeiertagLuxemburg, new List<string>() { "Nationalfeiertag" }, new DateTime(d.Year, 6, 23));
                         break;
 
                     case Namen.Neujahr:
@@ -481,7 +489,7 @@ namespace BraraRio.Shared
                         break;
 
                     case Namen.Pfingstmontag:
-                        _Add(Namen.Pfingstmontag, new List<string>() { "Pfingsmontag" }, 50);
+                        _Add(Namen.Pfingstmontag, new List<string>() { "Pfingstmontag" }, 50);
                         break;
 
                     case Namen.Reformationstag:
@@ -493,7 +501,7 @@ namespace BraraRio.Shared
                         break;
 
                     case Namen.Staatsfeiertag:
-                        _Add2(Namen.Staatsfeiertag, new List<string>() { "Staatsfeiertag" }, new DateTime(d.Year, 11, 1));
+                        _Add2(Namen.Staatsfeiertag, new List<string>() { "Staatsfeiertag" }, new DateTime(d.Year, 5, 1));
                         break;
 
                     case Namen.Stephanitag:
@@ -553,7 +561,7 @@ namespace BraraRio.Shared
                         break;
 
                     case Namen.Königstag:
-                        _Add2(Namen.Königstag, new List<string>() { "Königstag" }, new DateTime(d.Year, 4, 30));
+                        _Add2(Namen.Königstag, new List<string>() { "Königstag" }, new DateTime(d.Year, 4, 27));
                         break;
 
                     case Namen.Befreiungstag:
@@ -573,13 +581,12 @@ namespace BraraRio.Shared
                         break;
 
                     case Namen.Weltkindertag:
-                        _Add2(Namen.Weltkindertag, new List<string>() { "Weltkindertag" }, new DateTime(d.Year, 06, 01));
+                        _Add2(Namen.Weltkindertag, new List<string>() { "Weltkindertag" }, new DateTime(d.Year, 9, 20));
                         break;
 
                     case Namen.Mittsommer:
-                        // Default DateTime is 1 January of year 1, which never matches a lookup
-                        // date, so this entry has no effect.
-                        _Add2(Namen.Mittsommer, new List<string>() { "Mittsommer" }, new DateTime());
+                        // Midsummer Day: the Saturday between 20 and 26 June.
+                        _Add2(Namen.Mittsommer, new List<string>() { "Mittsommer" }, new DateTime(d.Year, 6, 20).AddDays((DayOfWeek.Saturday - new DateTime(d.Year, 6, 20).DayOfWeek + 7) % 7));
                         break;
 
                     case Namen.TagDerBefreiung:
@@ -591,7 +598,7 @@ namespace BraraRio.Shared
                         break;
 
                     case Namen.TagNachChristiHimmelfahrt:
-                        _Add(Namen.TagNachChristiHimmelfahrt, new List<string>() { "Tag nach Christi Himmelfahrt" }, 3 * Tage);
+                        _Add(Namen.TagNachChristiHimmelfahrt, new List<string>() { "Tag nach Christi Himmelfahrt" }, 40);
                         break;
 
                     case Namen.BelgischerNationalfeiertag:
@@ -608,8 +615,7 @@ namespace BraraRio.Shared
                 }
             }
 
-            // Exact DateTime equality, ticks included, so the noon Christtag entry above never
-            // matches.
+            // Exact DateTime equality, ticks included; every entry sits at midnight.
             return al.FirstOrDefault(i => i.Item2.Datum == d)?.Item2;
         }
 

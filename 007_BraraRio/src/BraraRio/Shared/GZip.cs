@@ -9,14 +9,22 @@ namespace BraraRio.Shared
     public class GZip
     {
         /// <summary>
-        /// Always returns true and never writes to fehler; exceptions from the compressor reach the
-        /// caller unchanged.
+        /// Komprimiert datei nach zielDatei (.gz); bei einem Fehler steht dessen Text in fehler und
+        /// das Ergebnis ist false.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool DateiKomprimieren(string datei, string zielDatei, ref string fehler)
         {
-            MyCompressor.CompressFile(datei, zielDatei);
-            return true;
+            try
+            {
+                MyCompressor.CompressFile(datei, zielDatei);
+                return true;
+            }
+            catch (System.Exception ex)
+            {
+                fehler = ex.Message;
+                return false;
+            }
         }
     }
 }

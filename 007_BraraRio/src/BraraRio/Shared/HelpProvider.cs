@@ -91,16 +91,22 @@ namespace BraraRio.Shared
     /// </summary>
     /// <param name="extendee"></param>
     /// <returns></returns>
-    public bool CanExtend(object extendee) => true;
+    public bool CanExtend(object extendee) => extendee is Control;
 
     /// <summary>
     /// Globale Hilfedatei.
     /// </summary>
     public static string HelpFileGlobal
     {
-      get => null;
-      set { }
+      get => _helpFileGlobal;
+      set { _helpFileGlobal = value; }
     }
+
+    /// <summary>
+    /// Hilfedatei dieses Providers; ohne Angabe gilt <see cref="HelpFileGlobal"/>.
+    /// </summary>
+    [DefaultValue(null)]
+    public string HelpNamespace { get; set; }
 
     /// <summary>
     /// Online erreichbar unter
@@ -111,8 +117,8 @@ namespace BraraRio.Shared
     [Description("Online URL unter der die Hilfe zu erreichen ist..")]
     public static string HelpOnlineURL
     {
-      get => null;
-      set { }
+      get => _helpOnlineUrl;
+      set { _helpOnlineUrl = value; }
     }
 
     /// <summary>
@@ -122,8 +128,8 @@ namespace BraraRio.Shared
     [Description("Bei TUE wird immer die Internet Hilfe benutzt, siehe auch Property HelpOnlineURL")]
     public static bool UseOnlineHelp
     {
-      get => true;
-      set { }
+      get => _useOnlineHelp;
+      set { _useOnlineHelp = value; }
     }
 
     /// <summary>
@@ -133,6 +139,7 @@ namespace BraraRio.Shared
     /// <param name="value"></param>
     public void SetHelpContextId(Control ctrl, int value)
     {
+        GetIds(ctrl).HelpContextId = value;
     }
 
     /// <summary>
@@ -141,7 +148,7 @@ namespace BraraRio.Shared
     /// <param name="ctrl"></param>
     public int GetHelpContextId(Control ctrl)
     {
-      return 0;
+        return _controls.ContainsKey(ctrl) ? ((HelpIds)_controls[ctrl]).HelpContextId : 0;
     }
 
     /// <summary>
@@ -152,7 +159,14 @@ namespace BraraRio.Shared
     /// </returns>
     public int FindHelpContextId(Control ctrl)
     {
-      return 0;
+        // Das Steuerelement selbst, sonst das nächste übergeordnete mit einer Hilfe-ID.
+        for (Control c = ctrl; c != null; c = c.Parent)
+        {
+          int id = GetHelpContextId(c);
+          if (id != 0)
+            return id;
+        }
+        return 0;
     }
 
     /// <summary>
@@ -162,6 +176,7 @@ namespace BraraRio.Shared
     /// <param name="value"></param>
     public void SetWhatsThisHelpId(Control ctrl, int value)
     {
+        GetIds(ctrl).WhatsThisId = value;
     }
 
     /// <summary>
@@ -170,7 +185,7 @@ namespace BraraRio.Shared
     /// <param name="ctrl"></param>
     public int GetWhatsThisHelpId(Control ctrl)
     {
-      return 0;
+        return _controls.ContainsKey(ctrl) ? ((HelpIds)_controls[ctrl]).WhatsThisId : 0;
     }
 
     /// <summary>
@@ -180,6 +195,9 @@ namespace BraraRio.Shared
     /// <param name="eventargs"></param>
     private void ControlHandleCreated(object sender, EventArgs eventargs)
     {
+        Control ctrl = (Control)sender;
+        ctrl.HelpRequested -= ctrl_HelpRequested;
+        ctrl.HelpRequested += ctrl_HelpRequested;
     }
 
     /// <summary>
@@ -189,6 +207,14 @@ namespace BraraRio.Shared
     /// <param name="hlpevent">The HelpEventArgs that contains data that was sent.</param>
     private void ctrl_HelpRequested(object sender, HelpEventArgs hlpevent)
     {
+        Control ctrl = (Control)sender;
+        if (GetWhatsThisHelpId(ctrl) != 0)
+        {
+          ShowPopupHelp(ctrl, hlpevent.MousePos);
+          hlpevent.Handled = true;
+        }
+        else
+          hlpevent.Handled = ShowHelpWindow(ctrl);
     }
 
     /// <summary>
@@ -198,6 +224,8 @@ namespace BraraRio.Shared
     /// <param name="mousePos">The location of the context window.</param>
     private void ShowPopupHelp(Control ctrl, System.Drawing.Point mousePos)
     {
+        // Das Thema der Direkthilfe aus der Hilfedatei (sonst der Popup-Datei).
+        Help.ShowHelp(ctrl, _popUpFile ?? HelpFile, HelpNavigator.TopicId, GetWhatsThisHelpId(ctrl).ToString());
     }
 
     /// <summary>
@@ -206,7 +234,7 @@ namespace BraraRio.Shared
     /// <param name="file">Der vorhandene Hilfedateityp wird als html-Datei akzeptiert.
     /// </param>
     /// <returns></returns>
-    private bool IsHtmlHelp(string file) => true;
+    private bool IsHtmlHelp(string file) => file != null && file.EndsWith(".chm", StringComparison.OrdinalIgnoreCase);
 
     /// <summary>
     /// HelpWindow
@@ -214,7 +242,10 @@ namespace BraraRio.Shared
     /// <param name="id">Schaltfläche</param>
     public void ShowHelpWindow(int id)
     {
-      
+        if (UseOnlineHelp)
+          ShowHelpWindowOnline(id);
+        else
+          ShowHelpWindowLocal(id);
     }
 
     /// <summary>
@@ -223,6 +254,11 @@ namespace BraraRio.Shared
     /// <param name="id"></param>
     public void ShowHelpWindowLocal(int id)
     {
+        // HTML-Hilfe (.chm) springt zum Thema, andere Dateien werden mit der ID als Stichwort geöffnet.
+        if (IsHtmlHelp(HelpFile))
+          Help.ShowHelp(null, HelpFile, HelpNavigator.TopicId, id.ToString());
+        else
+          Help.ShowHelp(null, HelpFile, id.ToString());
     }
 
     /// <summary>
@@ -231,11 +267,52 @@ namespace BraraRio.Shared
     /// <param name="id"></param>
     public void ShowHelpWindowOnline(int id)
     {
+        // "{HelpContextID}" in der Adresse wird durch die ID ersetzt, sonst wird sie angehängt.
+        string url = HelpOnlineURL ?? "";
+        Help.ShowHelp(null, url.Contains("{HelpContextID}") ? url.Replace("{HelpContextID}", id.ToString()) : url + id);
     }
 
-    public bool ShowHelpWindow(Control ctrl) => true;
+    /// <summary>
+    /// Hilfe zum Steuerelement (oder dem nächsten übergeordneten mit Hilfe-ID); false, wenn keines eine hat.
+    /// </summary>
+    public bool ShowHelpWindow(Control ctrl)
+    {
+      int id = FindHelpContextId(ctrl);
+      if (id == 0)
+        return false;
+      ShowHelpWindow(id);
+      return true;
+    }
 
-    public bool ShowHelpWindow(Form form) => true;
+    public bool ShowHelpWindow(Form form) => ShowHelpWindow((Control)form);
+
+    /// <summary>
+    /// Zeigt die Hilfedatei (bzw. die Online-Hilfe) ohne bestimmtes Thema.
+    /// </summary>
+    public void ShowHelp()
+    {
+      Help.ShowHelp(null, UseOnlineHelp ? HelpOnlineURL : HelpFile);
+    }
+
+    /// <summary>
+    /// Die geltende Hilfedatei.
+    /// </summary>
+    private string HelpFile => HelpNamespace ?? HelpFileGlobal;
+
+    /// <summary>
+    /// Hilfe-IDs eines Steuerelements; beim ersten Mal wird seine Hilfeanforderung angemeldet.
+    /// </summary>
+    private HelpIds GetIds(Control ctrl)
+    {
+      HelpIds ids = (HelpIds)_controls[ctrl];
+      if (ids == null)
+      {
+        _controls[ctrl] = ids = new HelpIds();
+        ctrl.HandleCreated += ControlHandleCreated;
+        ControlHandleCreated(ctrl, EventArgs.Empty);
+      }
+      return ids;
+    }
 
     #region HH_POPUP
 

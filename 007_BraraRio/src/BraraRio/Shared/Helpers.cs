@@ -35,26 +35,29 @@ namespace BraraRio.Shared
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static OSType OperatingSystem()
+        public static OSType OperatingSystem() => OperatingSystem(Environment.OSVersion);
+
+        /// <summary>Windows-Version zu einer Betriebssystem-Angabe; kein Windows (NT) ist Unknown.</summary>
+        internal static OSType OperatingSystem(global::System.OperatingSystem os)
         {
+            if (os.Platform != PlatformID.Win32NT)
+                return OSType.Unknown;
             // Only major and minor are read, so Windows 8.1 and 10 also map to Win_8 or Unknown
             // depending on what the OS reports.
-            int version = Convert.ToInt32(Environment.OSVersion.Version.Major);
+            int version = Convert.ToInt32(os.Version.Major);
 
             switch (version)
             {
                 case 4: return OSType.Win_NT_4_0;
                 case 5:
-                    switch (Environment.OSVersion.Version.Minor)
+                    switch (os.Version.Minor)
                     {
                         case 0: return OSType.Win_2000;
-                        // Version 5.1 is returned as Win_2003 and 5.2 falls into Win_XP through
-                        // the default branch.
-                        case 1: return OSType.Win_2003;
-                        default: return OSType.Win_XP;
+                        case 1: return OSType.Win_XP;
+                        default: return OSType.Win_2003;
                     }
                 case 6:
-                    switch (Environment.OSVersion.Version.Minor)
+                    switch (os.Version.Minor)
                     {
                         case 0: return OSType.Win_Vista;
                         case 1: return OSType.Win_7;
@@ -67,7 +70,8 @@ namespace BraraRio.Shared
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetMaxNETFrameworkVersion()
         {
-            string path = @"C:\Windows\Microsoft.NET\Framework";
+            // The folder above the running framework's own (C:\Windows\Microsoft.NET\Framework on Windows).
+            string path = Path.GetDirectoryName(System.Runtime.InteropServices.RuntimeEnvironment.GetRuntimeDirectory().TrimEnd('\\', '/'));
             var di = new DirectoryInfo(path);
 
             // Folder names are sorted as strings, descending, and the first one holding
@@ -188,12 +192,10 @@ namespace BraraRio.Shared
                 if (addr.Address != "x@x.x")
                     return true;
             }
-            catch
+            catch (FormatException)
             {
-                // Strings MailAddress rejects are still accepted by the simple '@' rule, so the
-                // strict check only adds the placeholder rejection.
-                if (email.Length > 2 && email.Contains("@"))
-                    return true;
+                // Strings MailAddress rejects are invalid in the strict check.
+                return false;
             }
 
             return false;

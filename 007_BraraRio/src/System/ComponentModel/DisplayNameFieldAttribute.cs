@@ -8,5 +8,7 @@ namespace System.ComponentModel
     [AttributeUsage(AttributeTargets.Field, Inherited = false, AllowMultiple = false)]
     public sealed class DisplayNameFieldAttribute : DisplayNameAttribute
     {
+        /// <summary>Anzeigename des Feldes.</summary>
+        public DisplayNameFieldAttribute(string displayName) : base(displayName) { }
     }
 }

@@ -21,7 +21,10 @@ namespace System.Linq
         [DebuggerStepThrough]
         public static bool IsNumeric<T>(this T entity)
         {
-            return true;
+            object o = entity;
+            double d;
+            return o is byte || o is sbyte || o is short || o is ushort || o is int || o is uint || o is long || o is ulong || o is float || o is double || o is decimal
+                || (o is string && double.TryParse((string)o, out d));
         }
 
         /// <summary>Check whether a value is within a certain range.</summary>
@@ -34,7 +37,7 @@ namespace System.Linq
         [DebuggerStepThrough]
         public static bool Between<T>(this T value, T low, T high) where T : IComparable
         {
-            return true;
+            return value.CompareTo(low) >= 0 && value.CompareTo(high) <= 0;
         }
 
         /// <summary>
@@ -48,6 +51,7 @@ namespace System.Linq
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void AddOverwrite<TKey, TValue>(this Dictionary<TKey, TValue> dictionary, TKey key, TValue value)
         {
+            dictionary[key] = value;
         }
         #endregion
     }

@@ -1,5 +1,6 @@
 using BraraRio;
 using System;
+using System.Globalization;
 using System.Runtime.CompilerServices;
 
 namespace System.Linq
@@ -12,7 +13,7 @@ namespace System.Linq
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static DateTime Add(this DateTime value, TimeSpanHH tsValue)
         {
-            return default(DateTime);
+            return value.AddTicks(tsValue.Ticks);
         }
 
         #region Methods
@@ -22,7 +23,7 @@ namespace System.Linq
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static int YYYYMM(this DateTime value)
         {
-            return 0;
+            return value.Year * 100 + value.Month;
         }
 
         /// <summary>Konvertiert das Jahr, den Monat in den Tag in eine Zahl vom Typ YYYYMMDD (20160102 für  02.01.2016).</summary>
@@ -31,7 +32,7 @@ namespace System.Linq
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static int YYYYMMDD(this DateTime value)
         {
-            return 0;
+            return value.YYYYMM() * 100 + value.Day;
         }
 
         /// <summary>Konvertiert das Jahr, den Monat in den Tag in eine Zahl vom Typ YYYYMMDDHH (2016010218 für 02.01.2016 18 Uhr).
@@ -41,7 +42,7 @@ namespace System.Linq
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static long YYYYMMDDHH(this DateTime value)
         {
-            return 0;
+            return value.YYYYMMDD() * 100L + value.Hour;
         }
 
         /// <summary>Konvertiert das Jahr, den Monat in den Tag in eine Zahl vom Typ YYYYMMDDHHMM (201601021815 für 02.01.2016 18:15 Uhr).
@@ -51,7 +52,7 @@ namespace System.Linq
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static long YYYYMMDDHHMM(this DateTime value)
         {
-            return 0;
+            return value.YYYYMMDDHH() * 100 + value.Minute;
         }
 
         /// <summary>Konvertiert das Jahr, den Monat in den Tag in eine Zahl vom Typ YYYYMMDDHHMMSS (20160102181520 für 02.01.2016 18:15:20 Uhr).</summary>
@@ -60,7 +61,7 @@ namespace System.Linq
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static long YYYYMMDDHHMMSS(this DateTime value)
         {
-            return 0;
+            return value.YYYYMMDDHHMM() * 100 + value.Second;
         }
 
         /// <summary>Formatiert in der Kombination des Kurzen Datumsformat und des Zeitformat (hh:mm ohne Sekunden).</summary>
@@ -69,7 +70,7 @@ namespace System.Linq
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string ToShortDateTimeString(this DateTime value)
         {
-            return null;
+            return value.ToShortDateString() + " " + value.ToShortTimeString();
         }
 
         /// <summary>Formatiert in der Kombination des Langen Datumsformat und des Zeitformat (hh:mm).</summary>
@@ -78,7 +79,7 @@ namespace System.Linq
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string ToLongDateTimeString(this DateTime value)
         {
-            return null;
+            return value.ToLongDateString() + " " + value.ToShortTimeString();
         }
 
         /// <summary>Setzt bei Datum mit Uhrzeit h:mm:ss die Sekunden 0.</summary>
@@ -87,7 +88,7 @@ namespace System.Linq
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static DateTime NormalizeTime(this DateTime value)
         {
-            return default(DateTime);
+            return value.NormalizeTime(false);
         }
 
         /// <summary>Setzt bei Datum mit Uhrzeit h:mm:ss die Sekunden 0.</summary>
@@ -96,7 +97,8 @@ namespace System.Linq
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static DateTime NormalizeTime(this DateTime value, bool withSeconds)
         {
-            return default(DateTime);
+            // withSeconds: nur die Millisekunden fallen weg, sonst auch die Sekunden.
+            return withSeconds ? value.ResetMilliseconds() : value.ResetSeconds();
         }
 
         /// <summary>Verwandelt ein datum in ein String (Sortierbarer Wert) von links soriert...</summary>
@@ -106,7 +108,7 @@ namespace System.Linq
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string DateToUniStr(this DateTime val, bool mitUhrzeit)
         {
-            return null;
+            return val.ToString(mitUhrzeit ? "yyyy.MM.dd HH:mm:ss" : "yyyy.MM.dd", CultureInfo.InvariantCulture);
         }
         /// <summary>Erstellt ein Datum oder Zeit(valve) aus einen Universal-String (s.o.)</summary>
         /// <param name="val">"JJJJ.mm.tt hh:mm:ss" or "1.1.0001 hh:mm:ss"</param>
@@ -114,7 +116,9 @@ namespace System.Linq
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static DateTime FromUniStr(string val)
         {
-            return default(DateTime);
+            DateTime d;
+            DateTime.TryParseExact(val, new[] { "yyyy.MM.dd HH:mm:ss", "yyyy.MM.dd", "d.M.yyyy HH:mm:ss" }, CultureInfo.InvariantCulture, DateTimeStyles.None, out d);
+            return d;
         }
 
         /// <summary>Holt sich von MyDateTime den WochenTag.</summary>
@@ -122,7 +126,7 @@ namespace System.Linq
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetWeekDay(this DateTime val)
         {
-            return null;
+            return val.GetWeekDay(false);
         }
         /// <summary>Holt sich von MyDateTime den WochenTag (auf Wunsch ohne (bzw. nur ein) Punkt).</summary>
         /// <param name="shortName">wenn zugetroffen ist das Ergebnis nur zwei Zeichn lang</param>
@@ -130,7 +134,8 @@ namespace System.Linq
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetWeekDay(this DateTime val, bool shortName)
         {
-            return null;
+            DateTimeFormatInfo dtf = CultureInfo.CurrentCulture.DateTimeFormat;
+            return shortName ? dtf.GetShortestDayName(val.DayOfWeek) : dtf.GetDayName(val.DayOfWeek);
         }
 
         /// <summary>Extrahiert aus DateTime-Objekt die Uhrzeit.</summary>
@@ -138,7 +143,7 @@ namespace System.Linq
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static TimeSpanHH ToTimeSpan(this DateTime val)
         {
-            return null;
+            return new TimeSpanHH(val.TimeOfDay.Ticks);
         }
         #endregion
 
@@ -147,7 +152,7 @@ namespace System.Linq
         /// <param name="datum">Datum, von dem die Woche ermittelt werden soll.</param>
         /// <returns>Kalenderwoche.</returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static int ToKW(this DateTime datum) => 0;
+        public static int ToKW(this DateTime datum) => datum.ToKalenderWoche();
 
         /// <summary>Erstellt eine Kalenderwochennummer gemäß ISO 8601 (Montag Startwoche).</summary>
         /// <param name="datum">Datum, von dem die Woche ermittelt werden soll.</param>
@@ -155,7 +160,9 @@ namespace System.Linq
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static int ToKalenderWoche(this DateTime datum)
         {
-            return 0;
+            // Die Woche gehört zu dem Jahr, in dem ihr Donnerstag liegt; KW 1 enthält den 4. Januar.
+            DateTime donnerstag = datum.GetMonday().AddDays(3);
+            return (donnerstag.DayOfYear - 1) / 7 + 1;
         }
 
         /// <summary>Erstellt ein Jahr, zu dem die im Datum angegebene KW gehört (Problem, wenn Woche 1 im December anfängt).</summary>
@@ -164,7 +171,7 @@ namespace System.Linq
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static int ToKWJahr(this DateTime datum)
         {
-            return 0;
+            return datum.GetMonday().AddDays(3).Year;
         }
         #endregion
 
@@ -175,7 +182,7 @@ namespace System.Linq
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static int ToQuartal(this DateTime datum)
         {
-            return 0;
+            return (datum.Month - 1) / 3 + 1;
         }
 
         /// <summary>Erstellt den hierzugehörenden Montag der passenden Woche.</summary>
@@ -184,7 +191,7 @@ namespace System.Linq
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static DateTime GetMonday(this DateTime datum)
         {
-            return default(DateTime);
+            return datum.Date.AddDays(-(((int)datum.DayOfWeek + 6) % 7));
         }
 
         /// <summary>Erstellt den hierzugehörenden Sonntag der passenden Woche.</summary>
@@ -193,7 +200,7 @@ namespace System.Linq
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static DateTime GetSunday(this DateTime datum)
         {
-            return default(DateTime);
+            return datum.GetMonday().AddDays(6);
         }
 
         /// <summary>Ermittelt den ersten Tag des aktuellen Monats.</summary>
@@ -202,7 +209,7 @@ namespace System.Linq
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static DateTime GetMonthFirst(this DateTime datum)
         {
-            return default(DateTime);
+            return new DateTime(datum.Year, datum.Month, 1);
         }
         /// <summary>Ermittelt den letzten Tag des aktuellen Monats.</summary>
         /// <param name="datum">Der Monat um den eingesetzten Tag auszugeben.</param>
@@ -210,7 +217,7 @@ namespace System.Linq
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static DateTime GetMonthLast(this DateTime datum)
         {
-            return default(DateTime);
+            return datum.GetMonthFirst().AddMonths(1).AddDays(-1);
         }
 
         /// <summary>Ermittelt den ersten Tag des Quartals.</summary>
@@ -219,7 +226,7 @@ namespace System.Linq
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static DateTime GetQuartalStart(this DateTime datum)
         {
-            return default(DateTime);
+            return new DateTime(datum.Year, (datum.ToQuartal() - 1) * 3 + 1, 1);
         }
 
         /// <summary>Ermittelt den letzten Tag des Quartals.</summary>
@@ -228,7 +235,7 @@ namespace System.Linq
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static DateTime GetQuartalEnde(this DateTime datum)
         {
-            return default(DateTime);
+            return datum.GetQuartalStart().AddMonths(3).AddDays(-1);
         }
 
         /// <summary>Ermittelt den ersten Tag des aktuellen Jahres.</summary>
@@ -237,7 +244,7 @@ namespace System.Linq
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static DateTime GetYearsFirst(this DateTime datum)
         {
-            return default(DateTime);
+            return new DateTime(datum.Year, 1, 1);
         }
 
         /// <summary>Ermittelt den letzten Tag des aktuellen Jahres.</summary>
@@ -246,7 +253,7 @@ namespace System.Linq
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static DateTime GetYearsLast(this DateTime datum)
         {
-            return default(DateTime);
+            return new DateTime(datum.Year, 12, 31);
         }
         #endregion
 
@@ -256,7 +263,7 @@ namespace System.Linq
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool IsUhrzeit0(this DateTime val)
         {
-            return true;
+            return val.TimeOfDay == TimeSpan.Zero;
         }
 
         /// <summary>Nulle die Sekunden vom aktuellen Wert.</summary>
@@ -265,7 +272,7 @@ namespace System.Linq
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static DateTime ResetSeconds(this DateTime value)
         {
-            return default(DateTime);
+            return value.AddTicks(-(value.Ticks % TimeSpan.TicksPerMinute));
         }
 
         /// <summary>
@@ -276,7 +283,7 @@ namespace System.Linq
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static DateTime ResetMilliseconds(this DateTime value)
         {
-            return default(DateTime);
+            return value.AddTicks(-(value.Ticks % TimeSpan.TicksPerSecond));
         }
 
         /// <summary>
@@ -287,7 +294,7 @@ namespace System.Linq
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static double ToUnixTimestamp(this DateTime me)
         {
-            return 0;
+            return (me.ToUniversalTime() - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
         }
 
         /// <summary>Ermittelt die Anzahl der angebrochenen / vollständigen Monate  zwischen zwei Datumsangaben.</summary>
@@ -298,7 +305,13 @@ namespace System.Linq
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static int GetAnzMonate(this DateTime me, DateTime datumBis, bool nurVolle = false)
         {
-            return 0;
+            // Monatswechsel zwischen den Daten; ein Rest bis zum Tag im Monat zählt als angebrochener Monat.
+            int monate = (datumBis.Year - me.Year) * 12 + datumBis.Month - me.Month;
+            if (datumBis.Day < me.Day && nurVolle)
+                monate--;
+            else if (datumBis.Day > me.Day && !nurVolle)
+                monate++;
+            return monate;
         }
     }
 }

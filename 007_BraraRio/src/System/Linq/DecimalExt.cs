@@ -17,7 +17,7 @@ namespace System.Linq
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static decimal RoundK(this decimal val, int stellen)
         {
-            return 0;
+            return Math.Round(val, stellen, MidpointRounding.AwayFromZero);
         }
 
         /// <summary>Kann nur in der erweiterten Version bilanzieren!</summary>
@@ -27,7 +27,7 @@ namespace System.Linq
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static decimal RoundM(this decimal val, int stellen)
         {
-            return 0;
+            return Math.Round(val, stellen, MidpointRounding.ToEven);
         }
     }
 }

@@ -17,7 +17,8 @@ namespace System.Linq
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static double RoundK(this double val, int stellen)
         {
-            return 0;
+            // Über decimal, damit 1,005 (binär 1,00499...) kaufmännisch auf 1,01 geht.
+            return (double)((decimal)val).RoundK(stellen);
         }
 
         /// <summary>
@@ -29,7 +30,7 @@ namespace System.Linq
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static double RoundM(this double val, int stellen)
         {
-            return 0;
+            return (double)((decimal)val).RoundM(stellen);
         }
     }
 }

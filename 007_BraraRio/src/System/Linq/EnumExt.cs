@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
@@ -15,7 +16,9 @@ namespace System.Linq
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string ToDisplayName(this Enum enumValue)
         {
-            return null;
+            FieldInfo field = enumValue.GetType().GetField(enumValue.ToString());
+            DisplayNameAttribute attr = field == null ? null : (DisplayNameAttribute)Attribute.GetCustomAttribute(field, typeof(DisplayNameAttribute));
+            return attr != null ? attr.DisplayName : enumValue.ToString();
         }
         /// <summary>Converts the extended enum to enum value description.</summary>
         /// <param name="enumValue">enum value to work with</param>
@@ -23,7 +26,9 @@ namespace System.Linq
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string ToDescription(this Enum enumValue)
         {
-            return null;
+            FieldInfo field = enumValue.GetType().GetField(enumValue.ToString());
+            DescriptionAttribute attr = field == null ? null : (DescriptionAttribute)Attribute.GetCustomAttribute(field, typeof(DescriptionAttribute));
+            return attr != null ? attr.Description : enumValue.ToDisplayName();
         }
         /// <summary>Converts the extended enum to integer number</summary>
         /// <param name="enumValue">enum value to work with</param>
@@ -31,7 +36,7 @@ namespace System.Linq
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static int ToInt(this Enum enumValue)
         {
-            return 0;
+            return Convert.ToInt32(enumValue);
         }
 
         /// <summary>Fills the ComboBox with enum items.</summary>
@@ -41,6 +46,11 @@ namespace System.Linq
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void FillComboBox(Type enumType, ComboBox comboBox, bool fillWithDescription = false)
         {
+            comboBox.Items.Clear();
+            comboBox.DisplayMember = "Display";
+            comboBox.ValueMember = "Value";
+            foreach (Enum value in Enum.GetValues(enumType))
+                comboBox.Items.Add(new ComboBoxItem(fillWithDescription ? value.ToDescription() : value.ToDisplayName(), value));
         }
     }
 }

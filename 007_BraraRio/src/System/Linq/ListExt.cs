@@ -10,7 +10,7 @@ namespace System.Linq
         public static void ToFile(this List<string> me, string filePath, bool append = false)
         {
             // Creates the target directory first so writing does not fail on a missing folder.
-            HL.EnsureFullPath(filePath, true);
+            Hl.EnsureFullPath(filePath, true);
             // Append writes line by line to the end of the file; otherwise the file is replaced
             // with the list contents.
             if (append)

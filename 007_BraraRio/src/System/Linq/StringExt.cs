@@ -63,6 +63,12 @@ namespace System.Linq
             }
         }
 
+        /// <summary>Ist die Zeichenfolge eine Web-Adresse (http:// oder https://)?</summary>
+        public static bool IsHTTP(this string me)
+        {
+            return me != null && (me.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || me.StartsWith("https://", StringComparison.OrdinalIgnoreCase));
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string ToBase64(this string me)
         {

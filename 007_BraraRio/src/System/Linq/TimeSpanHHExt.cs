@@ -19,7 +19,9 @@ namespace System.Linq
         [DebuggerStepThrough]
         public static DateTime NormalizeTime(this TimeSpanHH value)
         {
-            return default(DateTime);
+            // Uhrzeit am 1.1.2000, auf ganze Minuten gerundet (ab 30 Sekunden aufwärts).
+            DateTime d = value.ToDate();
+            return d.AddTicks(-(d.Ticks % TimeSpan.TicksPerMinute)).AddMinutes(d.Second >= 30 ? 1 : 0);
         }
         #endregion
     }

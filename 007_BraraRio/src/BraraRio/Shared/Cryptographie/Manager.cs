@@ -1,11 +1,13 @@
 using System.Runtime.CompilerServices;
+using System;
 using System.Security.Cryptography;
+using System.Text;
 
 namespace BraraRio.Shared.Cryptographie
 {
     /// <summary>
-    /// Symmetric encryption wrapper. The algorithm, key and IV fields are never set by the shown
-    /// code.
+    /// Symmetric encryption wrapper. Key and IV are made at random for each instance (and each
+    /// change of the algorithm), so only this instance reads back what it encrypted.
     /// </summary>
     public class Manager
     {
@@ -17,6 +19,7 @@ namespace BraraRio.Shared.Cryptographie
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Manager()
         {
+            SetEncryptor();
         }
         /// <summary>
         /// Sets the encryptor.
@@ -24,6 +27,17 @@ namespace BraraRio.Shared.Cryptographie
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetEncryptor()
         {
+            switch (_algType)
+            {
+                case SymmetricTypes.RC2: _symAlgorithm = RC2.Create(); break;
+                case SymmetricTypes.Rijndael: _symAlgorithm = Rijndael.Create(); break;
+                case SymmetricTypes.TripleDES: _symAlgorithm = TripleDES.Create(); break;
+                default: _symAlgorithm = DES.Create(); break;
+            }
+            _symAlgorithm.GenerateKey();
+            _symAlgorithm.GenerateIV();
+            _key = _symAlgorithm.Key;
+            _iv = _symAlgorithm.IV;
         }
         /// <summary>
         /// Gets or sets the algorithm.
@@ -36,12 +50,13 @@ namespace BraraRio.Shared.Cryptographie
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                // Always returns the zero value of SymmetricTypes; the setter discards its value.
-                return 0;
+                return _algType;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                _algType = value;
+                SetEncryptor();
             }
         }
         /// <summary>
@@ -52,8 +67,12 @@ namespace BraraRio.Shared.Cryptographie
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string Encrypt(string value)
         {
-            // Returns null for every input, so callers must not assume a ciphertext comes back.
-            return null;
+            // UTF-8-Text verschlüsselt, als Base64 zurück.
+            using (ICryptoTransform enc = _symAlgorithm.CreateEncryptor(_key, _iv))
+            {
+                byte[] plain = Encoding.UTF8.GetBytes(value);
+                return Convert.ToBase64String(enc.TransformFinalBlock(plain, 0, plain.Length));
+            }
         }
         /// <summary>
         /// Decrypts the specified value.
@@ -63,8 +82,11 @@ namespace BraraRio.Shared.Cryptographie
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string Decrypt(string value)
         {
-            // Returns null for every input, including text that Encrypt produced.
-            return null;
+            using (ICryptoTransform dec = _symAlgorithm.CreateDecryptor(_key, _iv))
+            {
+                byte[] crypted = Convert.FromBase64String(value);
+                return Encoding.UTF8.GetString(dec.TransformFinalBlock(crypted, 0, crypted.Length));
+            }
         }
     }
 }

@@ -42,8 +42,8 @@ namespace BraraRio.Shared.Profile
 
 		public bool Cancel
 		{
-      get => true;
-      set { }
+      get => _cancel;
+      set { _cancel = value; }
 		}
 	}
 }

@@ -121,7 +121,7 @@ namespace BraraRio.Shared.Profile
                         profileName = null;
                         break;
                     case "(default)":
-                        profileName = DefaultName;
+                        profileName = _profile.DefaultName;
                         break;
                 }
 				return profileName;
