@@ -10,11 +10,6 @@ namespace BraraRio.Shared.Controlling
     public class SQLDMOFunctions
     {
         /// <summary>
-        /// Schlüssel des Lizenz-Eintrags (Ablaufdatum) in der Tabelle Intern.
-        /// </summary>
-        private const string LizenzSchluessel = "DBEngine";
-
-        /// <summary>
         /// Öffnet eine Verbindung zur Probe; false, wenn der Server sie nicht annimmt.
         /// </summary>
         public bool CheckConnection(string connectString)
@@ -43,23 +38,12 @@ namespace BraraRio.Shared.Controlling
         }
 
         /// <summary>
-        /// Die Lizenz einer Entwicklungsdatenbank gilt bis zu ihrem Ablaufdatum im Intern-Eintrag "DBEngine";
-        /// ohne Eintrag oder nach dem Datum ist sie ungültig.
+        /// Die Lizenzprüfung einer Entwicklungsdatenbank gehört zum Lizenzdienst des Herstellers, der hier nicht
+        /// zu haben ist: ohne ihn gilt keine Lizenz, eine Entwicklungsdatenbank wird immer abgewiesen.
         /// </summary>
         public bool IsLicenseValid(string connectString)
         {
-            using (var connection = new SqlConnection(connectString))
-            using (var cmd = new SqlCommand("SELECT intern_Wert FROM Intern WHERE intern_Key = @key", connection))
-            {
-                cmd.Parameters.AddWithValue("@key", LizenzSchluessel);
-                connection.Open();
-                object ablauf = cmd.ExecuteScalar();
-                DateTime deadline;
-                return ablauf != null && ablauf != DBNull.Value
-                       && DateTime.TryParse(ablauf.ToString(), System.Globalization.CultureInfo.InvariantCulture,
-                           System.Globalization.DateTimeStyles.None, out deadline)
-                       && deadline >= DateTime.Today;
-            }
+            return false;
         }
     }
 }
