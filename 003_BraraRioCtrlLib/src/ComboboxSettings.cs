@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Windows.Forms;
 
 namespace BraraRio.CtrlLib
@@ -13,6 +14,10 @@ namespace BraraRio.CtrlLib
         static ComboboxSettings _defaultSettings = new ComboboxSettings();
 
         AutoCompleteMode _autoCompleteMode = AutoCompleteMode.Suggest;
+        string _extendedSearchColumn;
+        string _resultColumn;
+        DataTable _extendedSearchDataTable;
+        bool _validateSelectedValue;
         #endregion ### private ###
 
         #region #### Events ####
@@ -50,6 +55,42 @@ namespace BraraRio.CtrlLib
                 // Raised on every set, even when the value is unchanged.
                 RaiseSettingsChanged();
             }
+        }
+
+        /// <summary>
+        /// Spalte der Tabelle, in der die erweiterte Suche den eingegebenen Text sucht.
+        /// </summary>
+        public string ExtendedSearchColumn
+        {
+            get { return _extendedSearchColumn; }
+            set { _extendedSearchColumn = value; RaiseSettingsChanged(); }
+        }
+
+        /// <summary>
+        /// Spalte der Tabelle, deren Wert ein Treffer der erweiterten Suche liefert.
+        /// </summary>
+        public string ResultColumn
+        {
+            get { return _resultColumn; }
+            set { _resultColumn = value; RaiseSettingsChanged(); }
+        }
+
+        /// <summary>
+        /// Tabelle der erweiterten Suche.
+        /// </summary>
+        public DataTable ExtendedSearchDataTable
+        {
+            get { return _extendedSearchDataTable; }
+            set { _extendedSearchDataTable = value; RaiseSettingsChanged(); }
+        }
+
+        /// <summary>
+        /// Nur Werte aus der Liste sind gültig.
+        /// </summary>
+        public bool ValidateSelectedValue
+        {
+            get { return _validateSelectedValue; }
+            set { _validateSelectedValue = value; RaiseSettingsChanged(); }
         }
         #endregion #### Properties ####
 

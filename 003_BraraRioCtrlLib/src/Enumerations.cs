@@ -8,6 +8,7 @@ namespace BraraRio.CtrlLib
 	/// </summary>
 	public enum ErrorTypes
 	{
+        None = 0,
         Information = 1,
         Warning,
         Error = 4,
@@ -69,6 +70,7 @@ namespace BraraRio.CtrlLib
         BrowserBackupserver = 0x20000,
         BrowserMasterserver = 0x40000,
         DomainBrowserMasterserver = 0x80000,
+        VMSserver = 0x200000,
         Win95orLater = 0x400000,
         DFSTreeRoot = 0x800000,
         /// <summary>

@@ -17,6 +17,80 @@ namespace BraraRio.CtrlLib
       this._errExt = new ErrorExtender();
     }
 
+    /// <summary>
+    /// Error controller whose control is not known yet.
+    /// </summary>
+    public ErrorController()
+      : this(null)
+    {
+    }
+
+    /// <summary>
+    /// Result states of a validation; every ERROR_ state shows the error mark.
+    /// </summary>
+    public enum eErrorProviderStates
+    {
+      OK,
+      ERROR_BoundsHasNotMatched
+    }
+
+    /// <summary>
+    /// Validation settings of the checked control.
+    /// </summary>
+    public class TargetSettings
+    {
+      public bool Required { get; set; }
+      public bool NoErrorColor { get; set; }
+      public bool SetLastValidValueOnFailed { get; set; }
+    }
+
+    private readonly TargetSettings _target = new TargetSettings();
+    private ToolTipHH _toolTip;
+
+    /// <summary>
+    /// Set to false by a RegularExpressionValidated handler that has checked the input itself.
+    /// </summary>
+    internal bool _eventValidateState = true;
+
+    public TargetSettings Target
+    {
+      get { return this._target; }
+    }
+
+    /// <summary>
+    /// Valid input: the error is cleared.
+    /// </summary>
+    public void Validate()
+    {
+      Validate(eErrorProviderStates.OK, null);
+    }
+
+    /// <summary>
+    /// Shows text as error for an ERROR_ state, clears it for OK.
+    /// </summary>
+    public void Validate(eErrorProviderStates state, string text)
+    {
+      SetError(state == eErrorProviderStates.OK ? null : text, state == eErrorProviderStates.OK ? ErrorTypes.None : ErrorTypes.Error);
+    }
+
+    /// <summary>
+    /// Shows text as error; null or empty clears it.
+    /// </summary>
+    public void DisplayError(string text)
+    {
+      SetError(text, ErrorTypes.Error);
+    }
+
+    /// <summary>
+    /// Tooltip shown for ctrl in place of the error text.
+    /// </summary>
+    public void SetErrorToolTipText(Control ctrl, string tipText)
+    {
+      if (this._toolTip == null)
+        this._toolTip = new ToolTipHH();
+      this._toolTip.SetToolTipText(ctrl, tipText);
+    }
+
     public string Text
     {
       get

@@ -88,6 +88,14 @@ namespace BraraRio.CtrlLib
         public void SetErrorText(Control extendee,string val)
         {
         }
+        /// <summary>
+        /// Sets text and type of the error shown beside the control.
+        /// </summary>
+        public void SetError(Control extendee, string text, ErrorTypes type)
+        {
+            SetErrorText(extendee, text);
+            SetErrorType(extendee, type);
+        }
         private void RemoveExtendee(Control extendee)
         {
         }

@@ -218,19 +218,19 @@ namespace BraraRio.CtrlLib
                         base.Image = _mainImage;
                         break;
                     case InfoImage.Warning:
-                        base.Image = Ziele.imgInfoWarning;
+                        base.Image = Icons.Warnung.ToBitmap();
                         break;
                     case InfoImage.Info:
-                        base.Image = Ziele.imgInfo;
+                        base.Image = Icons.information;
                         break;
                     case InfoImage.Error:
-                        base.Image = Ziele.imgInfoError;
+                        base.Image = Icons.Error.ToBitmap();
                         break;
                     case InfoImage.Question:
-                        base.Image = Ziele.imgInfoQuestion;
+                        base.Image = Icons.Hilfe.ToBitmap();
                         break;
                     case InfoImage.Hinweis:
-                        base.Image = Ziele.imgInfoHint;
+                        base.Image = Icons.Info.ToBitmap();
                         break;
                 }
             }

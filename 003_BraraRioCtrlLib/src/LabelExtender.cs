@@ -11,7 +11,6 @@ namespace BraraRio.CtrlLib
 
     using BraraRio.Res;
     using BraraRio.Shared.Ext;
-    using BraraRio.Shared.Reflect;
 
     using Int;
 
@@ -565,7 +564,7 @@ namespace BraraRio.CtrlLib
 
             // Every later label gets its text registered once the tooltip exists.
             if (this._toolTip != null && props.ToolTip != null)
-                this._toolTip.SetToolTip(props.Label, props.ToolTip);
+                this._toolTip.SetToolTipText(props.Label, props.ToolTip);
         }
 
         /// <summary>

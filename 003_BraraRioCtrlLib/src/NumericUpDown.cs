@@ -2,8 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using CtrlLib.Properties;
-using Private.NumericUpDown;
+using BraraRio.CtrlLib.Properties;
 using DataFormats = BraraRio.Shared.DataFormats;
 
 namespace BraraRio.CtrlLib
@@ -74,11 +73,11 @@ namespace BraraRio.CtrlLib
         {
             get
             {
-                return base.ShowSpinDropDn;
+                return base.ShowSpin;
             }
             set
             {
-                base.ShowSpinDropDn = value;
+                base.ShowSpin = value;
             }
         }
 
@@ -524,6 +523,25 @@ namespace BraraRio.CtrlLib
         #endregion
         #region " OnEvent mit Value "
 
+        /// <summary>
+        /// Löst ValueChanged aus.
+        /// </summary>
+        protected virtual void OnValueChanged(EventArgs e)
+        {
+            if (_ValueChanged != null)
+                _ValueChanged(this, e);
+        }
+
+        /// <summary>
+        /// Fehlerdarstellung: Fehlerfarbe als Hintergrund, mit showMaxMin zusätzlich der erlaubte Bereich als
+        /// Fehlertext; ohne Fehler die normale Farbe und kein Fehlertext.
+        /// </summary>
+        private void SetError(bool error, bool showMaxMin)
+        {
+            BackColor = error ? Helpers.COLORERROR : (Enabled ? Helpers.COLORNORMAL : Helpers.COLORDISABLED);
+            Error.DisplayError(error && showMaxMin ? string.Format("Erlaubt: {0} bis {1}", MinValue, MaxValue) : null);
+        }
+
         protected override void OnUpButton(EventArgs e)
         {
             Value++;
@@ -584,7 +602,7 @@ namespace BraraRio.CtrlLib
                 {
                     // Mid on DecimalPlaces.ToString() yields a digit or an empty string, not a
                     // culture separator; the fallback applies only when Mid throws.
-                    return Strings.Mid(DecimalPlaces.ToString(), 2, 1);
+                    return Microsoft.VisualBasic.Strings.Mid(DecimalPlaces.ToString(), 2, 1);
                 }
                 catch
                 {
@@ -599,7 +617,7 @@ namespace BraraRio.CtrlLib
             {
                 try
                 {
-                    return Strings.Mid(DecimalPlaces.ToString(), 1, 1);
+                    return Microsoft.VisualBasic.Strings.Mid(DecimalPlaces.ToString(), 1, 1);
                 }
                 catch
                 {

@@ -99,8 +99,8 @@ namespace BraraRio.CtrlLib
             base.OnPaint( pevent );
             // Fresh copies are made on every paint, so making them transparent never touches the
             // shared resources.
-            Bitmap bitmap1 = new Bitmap(BraraRio.Resources.Properties.Resources.CHECK);
-            Bitmap bitmap2 = new Bitmap(BraraRio.Resources.Properties.Resources.CHECK_DIS);
+            Bitmap bitmap1 = new Bitmap(BraraRio.Res.Icons.Check.ToBitmap());
+            Bitmap bitmap2 = new Bitmap(BraraRio.Res.Icons.CheckboxCheckedDisabled);
 
             pevent.Graphics.TextContrast = 4;
 

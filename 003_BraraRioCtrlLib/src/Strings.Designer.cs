@@ -14,112 +14,115 @@ namespace BraraRio.CtrlLib
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         internal static System.Resources.ResourceManager ResourceManager {
             get {
-                return null;
+                if (resourceMan == null)
+                    resourceMan = new System.Resources.ResourceManager("BraraRio.CtrlLib.Strings", typeof(Strings).Assembly);
+                return resourceMan;
             }
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         internal static System.Globalization.CultureInfo Culture {
             get {
-                return null;
+                return resourceCulture;
             }
             set {
+                resourceCulture = value;
             }
         }
         
         internal static string Cancel {
             get {
-                return null;
+                return ResourceManager.GetString("Cancel", resourceCulture);
             }
         }
         
         internal static string ERR_MailCheck {
             get {
-                return null;
+                return ResourceManager.GetString("ERR_MailCheck", resourceCulture);
             }
         }
         
         internal static string ERR_Required {
             get {
-                return null;
+                return ResourceManager.GetString("ERR_Required", resourceCulture);
             }
         }
         
         internal static string ERR_UrlCheck {
             get {
-                return null;
+                return ResourceManager.GetString("ERR_UrlCheck", resourceCulture);
             }
         }
         
         internal static string OK {
             get {
-                return null;
+                return ResourceManager.GetString("OK", resourceCulture);
             }
         }
         
         internal static string SRV_BackupDomaincontroller {
             get {
-                return null;
+                return ResourceManager.GetString("SRV_BackupDomaincontroller", resourceCulture);
             }
         }
         
         internal static string SRV_DialInserver {
             get {
-                return null;
+                return ResourceManager.GetString("SRV_DialInserver", resourceCulture);
             }
         }
         
         internal static string SRV_Domaincontroller {
             get {
-                return null;
+                return ResourceManager.GetString("SRV_Domaincontroller", resourceCulture);
             }
         }
         
         internal static string SRV_LocalList {
             get {
-                return null;
+                return ResourceManager.GetString("SRV_LocalList", resourceCulture);
             }
         }
         
         internal static string SRV_NoServers {
             get {
-                return null;
+                return ResourceManager.GetString("SRV_NoServers", resourceCulture);
             }
         }
         
         internal static string SRV_Server {
             get {
-                return null;
+                return ResourceManager.GetString("SRV_Server", resourceCulture);
             }
         }
         
         internal static string SRV_SqlServer {
             get {
-                return null;
+                return ResourceManager.GetString("SRV_SqlServer", resourceCulture);
             }
         }
         
         internal static string SRV_TimeServer {
             get {
-                return null;
+                return ResourceManager.GetString("SRV_TimeServer", resourceCulture);
             }
         }
         
         internal static string SRV_Title {
             get {
-                return null;
+                return ResourceManager.GetString("SRV_Title", resourceCulture);
             }
         }
         
         internal static string SRV_Wait {
             get {
-                return null;
+                return ResourceManager.GetString("SRV_Wait", resourceCulture);
             }
         }
         
         internal static string SRV_Workstation {
             get {
-                return null;
+                return ResourceManager.GetString("SRV_Workstation", resourceCulture);
             }
         }
     }

@@ -80,7 +80,15 @@ namespace BraraRio.CtrlLib
             /// <summary>
             /// Die Zeichenkette wird in der Eingabe in Großbuchstaben umgewandelt.
             /// </summary>
-            ToUpper
+            ToUpper,
+            /// <summary>
+            /// Keine Texteingabe (z.B. NumericUpDown, der nur Zahlen annimmt).
+            /// </summary>
+            None,
+            /// <summary>
+            /// Text in festem Format (z.B. TimeSpanUpDown).
+            /// </summary>
+            Text
         }
 
         #region Deklarationen
@@ -1090,10 +1098,9 @@ namespace BraraRio.CtrlLib
         /// </summary>
         protected void SetTooltip(Control ctrl, string tipText)
         {
-            // Each call creates a new ToolTip component that is never disposed. Setting the same
-            // property repeatedly adds another ToolTip instance each time.
-            ToolTip tt = new ToolTip();
-            tt.SetToolTip(ctrl, tipText);
+            // One ToolTip component serves the textbox and its buttons; GetToolTip reads it back.
+            if (_toolTip == null) _toolTip = new ToolTip();
+            _toolTip.SetToolTip(ctrl, tipText);
         }
 
         /// <summary>

@@ -9,9 +9,7 @@ using System.Drawing.Drawing2D;
 using C1.Win.C1SuperTooltip;
 
 using BraraRio.CtrlLib;
-using GlobExceptionHandler;
 using BraraRio.Shared;
-using BraraRio.Shared.GlobalApp;
 using BraraRio.Res;
 
 namespace BraraRio.CtrlLib
@@ -93,6 +91,26 @@ namespace BraraRio.CtrlLib
 			// Returns null as well; callers building content must check before use.
 			get { return null; }
 		}
+
+		/// <summary>
+		/// Background style of the tooltips.
+		/// </summary>
+		public ToolTipHHSettings.BgGradient Theme { get; set; }
+
+		/// <summary>
+		/// Tooltips are shown as balloons.
+		/// </summary>
+		public bool IsBalloon { get; set; }
+
+		/// <summary>
+		/// Milliseconds before the next tooltip shows when the pointer moves on to another control.
+		/// </summary>
+		public int ReshowPeriod { get; set; }
+
+		/// <summary>
+		/// Milliseconds the pointer rests on a control before its tooltip shows.
+		/// </summary>
+		public int InitialDelay { get; set; }
 
 		#endregion
 

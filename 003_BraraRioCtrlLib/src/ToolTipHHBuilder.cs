@@ -5,8 +5,6 @@ using System.ComponentModel;
 using System.Text;
 using System.Diagnostics.CodeAnalysis;
 using C1.Win.C1SuperTooltip;
-using C1.Util;
-using C1.Drawing;
 
 using BraraRio.CtrlLib;
 

@@ -5,7 +5,6 @@ using System.Drawing;
 
 using BraraRio.Shared;
 using BraraRio.Res;
-using BraraRio.Shared.GlobalApp;
 
 namespace BraraRio.CtrlLib
 {

@@ -271,19 +271,19 @@ namespace BraraRio.CtrlLib
                 // sum 4096 + 524288 = 528384.
                 switch (serverType)
                 {
-                    case ServerType.AFP:
+                    case ServerType.AppleFileProtocol:
                         serverTypeTemp = 2097152;
                         break;
-                    case ServerType.NOVELL:
+                    case ServerType.Novellserver:
                         serverTypeTemp = 8192;
                         break;
-                    case ServerType.SQL:
+                    case ServerType.SqlServer:
                         serverTypeTemp = 4;
                         break;
-                    case ServerType.Terminal:
+                    case ServerType.TerminalServer:
                         serverTypeTemp = 33554432;
                         break;
-                    case ServerType.VMS:
+                    case ServerType.VMSserver:
                         serverTypeTemp = 2048;
                         break;
                     default:
@@ -562,27 +562,27 @@ namespace BraraRio.CtrlLib
                 // "Computer" with image 1. All names get a leading double backslash.
                 switch (type)
                 {
-                    case ServerType.AFP:
+                    case ServerType.AppleFileProtocol:
                         item1.Text = "\\\\" + result.Name;
                         item1.SubItems.Add("AFP-Server");
                         item1.ImageIndex = 0;
                         break;
-                    case ServerType.NOVELL:
+                    case ServerType.Novellserver:
                         item1.Text = "\\\\" + result.Name;
                         item1.SubItems.Add("Novell-Server");
                         item1.ImageIndex = 0;
                         break;
-                    case ServerType.SQL:
+                    case ServerType.SqlServer:
                         item1.Text = "\\\\" + result.Name;
                         item1.SubItems.Add("SQL-Server");
                         item1.ImageIndex = 0;
                         break;
-                    case ServerType.Terminal:
+                    case ServerType.TerminalServer:
                         item1.Text = "\\\\" + result.Name;
                         item1.SubItems.Add("Terminal-Server");
                         item1.ImageIndex = 0;
                         break;
-                    case ServerType.VMS:
+                    case ServerType.VMSserver:
                         item1.Text = "\\\\" + result.Name;
                         item1.SubItems.Add("VMS-Server");
                         item1.ImageIndex = 0;
