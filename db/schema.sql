@@ -31,3 +31,20 @@ BEGIN
     ELSE
         UPDATE Kunde SET Name = @Name, Umsatz = @Umsatz WHERE KundeId = @KundeId;
 END
+
+-- Gespeicherte Ansichten (Fensterlayouts, ViewBase) je Benutzer und Formular als XML (Main.TblView).
+CREATE TABLE tblView (
+    ViewId INT IDENTITY(1,1) PRIMARY KEY,
+    UserId INT NOT NULL,
+    FormKey NVARCHAR(100) NOT NULL,
+    ViewXml NVARCHAR(MAX) NULL
+);
+
+-- Layoutwerte (Breite, Höhe, Lage, Zustand, Schriftgröße ...) je Formular und Benutzer (Main.TblUserLayout).
+CREATE TABLE tblUserLayout (
+    UserLayoutId INT IDENTITY(1,1) PRIMARY KEY,
+    FormKey NVARCHAR(100) NOT NULL,
+    UserId INT NOT NULL,
+    Tag NVARCHAR(50) NOT NULL,
+    Wert NVARCHAR(255) NULL
+);

@@ -625,7 +625,7 @@ namespace BraraRio.Browser
     {
       // With no columns there is nothing to write, so the empty string is stored as the
       // configuration and no XML is produced.
-      if (this.Columns == null || this.Columns.Columns == null)
+      if (this.Columns == null || this.Columns.AllColumns == null)
         return "";
       RM.common common = ViewSerializer.Default.createcommon();
       // Only the first resource gets the XML export settings written into it, and only when the
@@ -667,7 +667,7 @@ namespace BraraRio.Browser
         while (enumerator.MoveNext())
         {
           ViewUser current = enumerator.Current;
-          if (current.UserId == id)
+          if (current.ID == id)
             return current;
         }
       }

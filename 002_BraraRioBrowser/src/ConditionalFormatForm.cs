@@ -128,7 +128,7 @@ namespace BraraRio.Browser
         // value is shown as the drop-down label rather than True or False.
         ListViewItem listViewItem = new ListViewItem()
         {
-          Text = (this._column.DataType == DataTypes.Bool ? format.Operator.ToLocalizedString().Replace("%Operand", DropDownManager.BooleanToDropDownValue(Convert.ToBoolean(format.Value)).ToString<DropDownManager.DropDownValue>()) : format.Operator.ToLocalizedString().Replace("%Operand", format.Value)), 
+          Text = (this._column.DataType == DataTypes.Boolean ? format.Operator.ToLocalizedString().Replace("%Operand", DropDownManager.BooleanToDropDownValue(Convert.ToBoolean(format.Value)).ToString<DropDownManager.DropDownValue>()) : format.Operator.ToLocalizedString().Replace("%Operand", format.Value)), 
           Tag = format
         };
         listViewItem.ForeColor = format.ForeColor;
@@ -154,7 +154,7 @@ namespace BraraRio.Browser
       {
 
         string str;
-        if (this.Column.DataType == DataTypes.Datum)
+        if (this.Column.DataType == DataTypes.Date)
           str = conditionOperator.ToLocalizedString().Replace("%Operand", " <DATE>");
         else 
           str = conditionOperator.ToLocalizedString().Replace("%Operand", " '...'");
@@ -322,11 +322,11 @@ namespace BraraRio.Browser
       this.colorBackground.SelectedColor = new Color?(tag.BackColor);
       if (this._wertControl == null)
         return;
-      if (this.Column.DataType == DataTypes.Bool)
+      if (this.Column.DataType == DataTypes.Boolean)
       {
         this.cboBool.Text = DropDownManager.BooleanToDropDownValue(Convert.ToBoolean(tag.Value)).ToString<DropDownManager.DropDownValue>();
       }
-      else if (this.Column.DataType == DataTypes.Datum)
+      else if (this.Column.DataType == DataTypes.Date)
       {
         DateTime date;
         // Dates are stored with the invariant culture, so they are parsed back the same way; text
@@ -336,7 +336,7 @@ namespace BraraRio.Browser
         else
           this.dtDatum.Value = null;
       }
-      else if (this.Column.DataType == DataTypes.UInt)
+      else if (this.Column.DataType == DataTypes.Int)
       {
         // Numbers are stored with the invariant culture, for example "1.5", so they are converted
         // back the same way.
@@ -412,11 +412,11 @@ namespace BraraRio.Browser
       {
         // The Bool value becomes "True" only when the drop-down text maps to true; an unknown text
         // is stored as "False".
-        if (this.Column.DataType == DataTypes.Bool)
+        if (this.Column.DataType == DataTypes.Boolean)
           conditionalFormat1.Value = (DropDownManager.GetBoolean(this.cboBool.Text) == true).ToString();
-        else if (this.Column.DataType == DataTypes.Datum)
+        else if (this.Column.DataType == DataTypes.Date)
           conditionalFormat1.Value = Convert.ToString(this.dtDatum.Value, CultureInfo.InvariantCulture);
-        else if (this.Column.DataType == DataTypes.UInt)
+        else if (this.Column.DataType == DataTypes.Int)
           conditionalFormat1.Value = this.numWert.Value.ToString(CultureInfo.InvariantCulture);
         else
         {
@@ -437,7 +437,7 @@ namespace BraraRio.Browser
       }
       ListViewItem listViewItem = new ListViewItem()
       {
-        Text = (this.Column.DataType == DataTypes.Bool ? conditionOperator.ToLocalizedString().Replace("%Operand", DropDownManager.BooleanToDropDownValue(Convert.ToBoolean(conditionalFormat1.Value)).ToString<DropDownManager.DropDownValue>()) : conditionOperator.ToLocalizedString().Replace("%Operand", this.DataTypeHandler.OutputToString(conditionalFormat1.Value).ToString())),
+        Text = (this.Column.DataType == DataTypes.Boolean ? conditionOperator.ToLocalizedString().Replace("%Operand", DropDownManager.BooleanToDropDownValue(Convert.ToBoolean(conditionalFormat1.Value)).ToString<DropDownManager.DropDownValue>()) : conditionOperator.ToLocalizedString().Replace("%Operand", this.DataTypeHandler.OutputToString(conditionalFormat1.Value).ToString())),
         Tag = conditionalFormat1,
         ForeColor = this.colorForeground.SelectedColor.HasValue ? this.colorForeground.SelectedColor.Value : Color.Empty,
         BackColor = this.colorBackground.SelectedColor.HasValue ? this.colorBackground.SelectedColor.Value : Color.Empty,
@@ -518,12 +518,12 @@ namespace BraraRio.Browser
       conditionalFormat.ForeColor = Color.Green;
       conditionalFormat.Italic = false;
       conditionalFormat.Strikeout = false;
-      if (this.Column.DataType == DataTypes.Datum)
+      if (this.Column.DataType == DataTypes.Date)
       {
         conditionalFormat.Operator = ConditionOperator.GreaterThan;
         conditionalFormat.Value = Convert.ToString(DateTime.Now.Date, CultureInfo.InvariantCulture);
       }
-      else if (this.Column.DataType == DataTypes.Bool)
+      else if (this.Column.DataType == DataTypes.Boolean)
       {
         conditionalFormat.Operator = ConditionOperator.Equals;
         conditionalFormat.Value = bool.TrueString;
@@ -535,7 +535,7 @@ namespace BraraRio.Browser
       }
       ListViewItem listViewItem = new ListViewItem();
       listViewItem.Tag = conditionalFormat;
-      listViewItem.Text = (this.Column.DataType == DataTypes.Bool ? conditionalFormat.Operator.ToLocalizedString().Replace("%Operand", DropDownManager.BooleanToDropDownValue(true).ToString<DropDownManager.DropDownValue>()) : conditionalFormat.Operator.ToLocalizedString().Replace("%Operand", this.DataTypeHandler.OutputToString(conditionalFormat.Value).ToString()));
+      listViewItem.Text = (this.Column.DataType == DataTypes.Boolean ? conditionalFormat.Operator.ToLocalizedString().Replace("%Operand", DropDownManager.BooleanToDropDownValue(true).ToString<DropDownManager.DropDownValue>()) : conditionalFormat.Operator.ToLocalizedString().Replace("%Operand", this.DataTypeHandler.OutputToString(conditionalFormat.Value).ToString()));
       listViewItem.ForeColor = Color.Green;
       listViewItem.BackColor = Color.Empty;
       this.listCondition.Items.Add(listViewItem);
@@ -550,12 +550,12 @@ namespace BraraRio.Browser
       conditionalFormat.ForeColor = Color.Red;
       conditionalFormat.Italic = false;
       conditionalFormat.Strikeout = false;
-      if (this.Column.DataType == DataTypes.Datum)
+      if (this.Column.DataType == DataTypes.Date)
       {
         conditionalFormat.Operator = ConditionOperator.LessThan;
         conditionalFormat.Value = Convert.ToString(DateTime.Now.Date, CultureInfo.InvariantCulture);
       }
-      else if (this.Column.DataType == DataTypes.Bool)
+      else if (this.Column.DataType == DataTypes.Boolean)
       {
         conditionalFormat.Operator = ConditionOperator.Equals;
         conditionalFormat.Value = bool.FalseString;
@@ -567,7 +567,7 @@ namespace BraraRio.Browser
       }
       ListViewItem listViewItem = new ListViewItem();
       listViewItem.Tag = conditionalFormat;
-      listViewItem.Text = (this.Column.DataType == DataTypes.Bool ? conditionalFormat.Operator.ToLocalizedString().Replace("%Operand", DropDownManager.BooleanToDropDownValue(false).ToString<DropDownManager.DropDownValue>()) : conditionalFormat.Operator.ToLocalizedString().Replace("%Operand", this.DataTypeHandler.OutputToString(conditionalFormat.Value).ToString()));
+      listViewItem.Text = (this.Column.DataType == DataTypes.Boolean ? conditionalFormat.Operator.ToLocalizedString().Replace("%Operand", DropDownManager.BooleanToDropDownValue(false).ToString<DropDownManager.DropDownValue>()) : conditionalFormat.Operator.ToLocalizedString().Replace("%Operand", this.DataTypeHandler.OutputToString(conditionalFormat.Value).ToString()));
       listViewItem.ForeColor = Color.Red;
       listViewItem.BackColor = Color.Empty;
       this.listCondition.Items.Add(listViewItem);

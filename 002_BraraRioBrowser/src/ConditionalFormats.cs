@@ -85,7 +85,7 @@ namespace BraraRio.Browser
           this._conditionalFormats.Add(conditionalFormat4);
           break;
         default:
-          ZenviZo.Shared.MessageBoxShow.Show(Messages.ConditionalFormats_Unbekannter);
+          MessageBoxHH.Show(Messages.ConditionalFormats_Unbekannter);
           break;
       }
     }
@@ -145,7 +145,7 @@ namespace BraraRio.Browser
         DateTime date;
         // Date values that parse with the invariant culture are compared as DateTime; everything
         // else is compared as the stored string.
-        if (col.DataType == DataTypes.Datum && DateTime.TryParse(conditionalFormat.Value, CultureInfo.InvariantCulture, DateTimeStyles.None, out date))
+        if (col.DataType == DataTypes.Date && DateTime.TryParse(conditionalFormat.Value, CultureInfo.InvariantCulture, DateTimeStyles.None, out date))
         {
           compareValue = date;
         }

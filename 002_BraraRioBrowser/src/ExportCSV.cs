@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.IO;
 
-using BraraRio.Shared.Helpers;
 
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;

@@ -90,8 +90,8 @@ namespace BraraRio.Browser
                     if (e.GridColumn == null || e.GridRow == null || !vcols.TryGetValue(e.GridColumn.Key, out column))
                         return;
 
-                    bool trueFalse = column.DataType == BraraRio.Browser.DataType.TrueFalseValue;
-                    bool format = column.DataType == BraraRio.Browser.DataType.NumberValue;
+                    bool trueFalse = column.DataType == DataTypes.Boolean;
+                    bool format = column.IsNumber;
                     if (trueFalse || format)
                     {
                         UltraGridCell gridCell = e.GridRow.Cells[e.GridColumn];
@@ -115,7 +115,7 @@ namespace BraraRio.Browser
                 {
                     Column column = null;
                     UltraGridColumn sourceColumn = (e.Summary != null) ? e.Summary.SummarySettings.SourceColumn : null;
-                    bool format = (sourceColumn != null) && vcols.TryGetValue(sourceColumn.Key, out column) && (column.DataType == BraraRio.Browser.DataType.NumberValue);
+                    bool format = (sourceColumn != null) && vcols.TryGetValue(sourceColumn.Key, out column) && (column.IsNumber);
                     // e.Summary is read here without a null check, unlike sourceColumn above.
                     if (_settings.ExportSummaries && (e.Summary.Value != null) && format)
                     {
@@ -193,8 +193,7 @@ namespace BraraRio.Browser
         {
             switch (col.DataType)
             {
-                case DataType.BooleanValue:
-                case DataType.TrueFalseValue:
+                case DataTypes.Boolean:
                     // Only a boxed true counts as true; null, strings and other values show the
                     // marker.
                     bool condition = Equals(value, true);
@@ -207,7 +206,9 @@ namespace BraraRio.Browser
                     }
                     break;
 
-                case DataType.NumberValue:
+                case DataTypes.Int:
+                case DataTypes.Double:
+                case DataTypes.Currency:
                     // Grid text "value[|]unit" carries a unit after the three-character marker,
                     // e.g. "12.5[|]kg" gives unit "kg" and cell text "12.50 kg".
                     int idxSep = text.IndexOf(@"[|]");

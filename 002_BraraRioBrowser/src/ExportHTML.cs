@@ -5,7 +5,6 @@ namespace BraraRio.Browser
   using System.Drawing;
   using System.IO;
 
-  using BraraRio.Shared.Helpers;
 
   using Infragistics.Win;
   using Infragistics.Win.UltraWinGrid;

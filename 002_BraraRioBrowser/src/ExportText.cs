@@ -13,21 +13,6 @@ namespace BraraRio.Browser
     /// Common contract of the text and Excel exporters: caption, progress reporting, cancellation,
     /// the file dialog filter and the target file path.
     /// </summary>
-    interface IExportHandler
-    {
-        string Caption { get; }
-        IExportStatus StatusHandler { set; }
-        bool Cancel { get; set; }
-        string ErrMessage { get; }
-        bool Export(UltraGrid gridData, string bandKey, View view);
-
-        bool FileAvailable { get; }
-        string FileFilter(string delimiter);
-
-        ExportSettings ExportSettings { get; set; }
-        string CurrentFilePath { get; }
-    }
-
     class ExportText : IExportHandler
     {
         IExportStatus _statusHandler;

@@ -6,7 +6,7 @@ using System.Drawing;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
-using Infragistics.Win.UltraWinGridExcelExport;
+using Infragistics.Win.UltraWinGrid.ExcelExport;
 using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinStatusBar;
 using ListControl = Infragistics.Win.UltraWinGrid.UltraCombo;

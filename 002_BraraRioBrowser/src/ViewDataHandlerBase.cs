@@ -140,6 +140,11 @@ namespace BraraRio.Browser
         /// <summary>
         /// User, view key and users list are set once here; their setters are not public.
         /// </summary>
+        /// <summary>Handler ohne Benutzerliste: aktueller Benutzer leer, Ansicht ohne Schlüssel.</summary>
+        protected ViewDataHandlerBase() : this(new ViewUser(), "", new List<ViewUser>())
+        {
+        }
+
         public ViewDataHandlerBase(ViewUser user, string viewKey, List<ViewUser> usersList) 
         {
             this.CurrentUser = user;

@@ -22,6 +22,8 @@ namespace BraraRio.Browser {
         private string _name;
         private DataGrid.PermissionLevels _permissionLevel;
 
+        public ViewUser() : this(0, "", DataGrid.PermissionLevels.Level0) {
+        }
         public ViewUser(int id, string name, DataGrid.PermissionLevels permissionLevel) {
             _id = id;
             _name = name;

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using BraraRio.ApplicationBasics;
 using BraraRio.Browser.DataModel;
 using BraraRio.Shared;
-using R = BraraRio.BS.Res.ResBrowser;
+using R = BraraRio.Browser.Properties.Resources;
 
 namespace BraraRio.Browser {
     //###########################################################

@@ -44,9 +44,16 @@ namespace BraraRio.CtrlLib
         #region Construction & Destruction
         public Combobox()
         {
+            _errControl = new ErrorController(this);
+            _settings = new ComboboxSettings();
+            _settings.SettingsChanged += _settings_SettingsChanged;
+            _lastListIndex = -1;
         }
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                _settings.Dispose();
+            base.Dispose(disposing);
         }
         #endregion
         #region Public Properties
@@ -67,6 +74,7 @@ namespace BraraRio.CtrlLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ValidateInput()
         {
+            Validate();
         }
 
         public ErrorController Error
@@ -80,6 +88,28 @@ namespace BraraRio.CtrlLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected virtual void Validate()
         {
+            if (DesignMode)
+                return;
+            _isValidated = ValidateUserInput();
+            if (_isValidated)
+            {
+                _lastValidValue = Text;
+                _errControl.SetError(null, ErrorTypes.None);
+            }
+            else if (SetLastValidValueOnFailed && _lastValidValue != null)
+            {
+                // The last valid value comes back; the input counts as corrected.
+                Text = _lastValidValue;
+                _isValidated = true;
+                _errControl.SetError(null, ErrorTypes.None);
+                ValueCorrected?.Invoke(this, EventArgs.Empty);
+            }
+            else
+            {
+                _errControl.SetError(Text.Trim() == "" ? "Angabe erforderlich!" : "Wert ist nicht in der Liste.", ErrorTypes.Error);
+                ValueInvalide?.Invoke(this, EventArgs.Empty);
+            }
+            BackColor = _isValidated || NoErrorColor ? (Enabled ? Helpers.COLORNORMAL : Helpers.COLORDISABLED) : Helpers.COLORERROR;
         }
         /// <summary>
         /// Reads and writes Settings directly, so Settings must be non-null before this is used.
@@ -118,7 +148,7 @@ namespace BraraRio.CtrlLib
         public string ToolTip
         {
             get { return _tipText; }
-            set { _tipText = value; }
+            set { _tipText = value; if (_handleCreated) SetTooltip(value); }
         }
 
         /// <summary>
@@ -219,62 +249,151 @@ namespace BraraRio.CtrlLib
         #region Protected & Private Methods
         protected override void OnSelectedValueChanged(EventArgs e)
         {
+            base.OnSelectedValueChanged(e);
+            SelectedValueChanged?.Invoke(this, e);
         }
         protected override void OnVisibleChanged(EventArgs e)
         {
+            base.OnVisibleChanged(e);
         }
         protected override void OnHandleCreated(EventArgs e)
         {
+            base.OnHandleCreated(e);
+            _handleCreated = true;
+            _settings_SettingsChanged(_settings, e);
+            SetTooltip(_tipText);
+            SetCueText(_cueBanner);
         }
         protected override void OnTextChanged(EventArgs e)
         {
+            base.OnTextChanged(e);
+            // Typed text must be checked again; a choice from the list is valid as it is.
+            _isValidated = _currentlyInList = SelectedIndex > -1 && GetItemText(SelectedItem) == Text;
         }
         protected override void OnEnter(EventArgs e)
         {
+            base.OnEnter(e);
+            _focusEnter = true;
+            _lastValue = Text;
         }
         protected override void OnLeave(EventArgs e)
         {
+            base.OnLeave(e);
+            _focusEnter = false;
         }
         protected override void OnValidating(CancelEventArgs e)
         {
+            if (!_isValidated)
+                Validate();
+            base.OnValidating(e);
         }
 
         protected override void OnSelectedItemChanged(EventArgs e)
         {
+            base.OnSelectedItemChanged(e);
         }
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
+            base.OnSelectedIndexChanged(e);
+            _lastListIndex = SelectedIndex;
+            if (SelectedIndex > -1)
+                Validate();
         }
         protected override void OnDropDown(EventArgs e)
         {
+            base.OnDropDown(e);
+            _shownSuggenstionList = true;
         }
         protected override void OnDropDownClosed(EventArgs e)
         {
+            base.OnDropDownClosed(e);
+            _shownSuggenstionList = false;
         }
         protected override void OnEnabledChanged(EventArgs e)
         {
+            base.OnEnabledChanged(e);
+            BackColor = Enabled ? Helpers.COLORNORMAL : Helpers.COLORDISABLED;
         }
         protected override void OnKeyDown(KeyEventArgs e)
         {
+            base.OnKeyDown(e);
+            // Enter checks the input; Escape returns to the value on entering the field.
+            if (e.KeyCode == Keys.Enter && !_shownSuggenstionList)
+                Validate();
+            else if (e.KeyCode == Keys.Escape && _focusEnter)
+                Text = _lastValue;
         }
         protected override void OnResize(EventArgs e)
         {
+            base.OnResize(e);
         }
         protected void SetTooltip(string tipText)
         {
+            if (tipText != null)
+                _errControl.SetErrorToolTipText(this, tipText);
         }
         private void SetCueText(string cueBanner)
         {
+            // CB_SETCUEBANNER: hint text of the edit part while it is empty.
+            if (_handleCreated)
+                NativeMethods.SendMessage(Handle, 0x1703, 0, cueBanner);
         }
         /// <summary>
-        /// Returns true for every input.
+        /// Checks the text: an entry of the list is valid; otherwise the extended search looks the text up in
+        /// ExtendedSearch_SearchColumn of the table (a unique entry starting with it) and puts the
+        /// ExtendedSearch_ResultColumn value in its place (ValueCorrected). Empty text is valid unless Required;
+        /// other text only unless ValidateSelectedValue.
         /// </summary>
         public bool ValidateUserInput()
         {
-            return true;
+            string text = Text.Trim();
+            if (text == "")
+                return !Required;
+            int index = FindStringExact(text);
+            if (index > -1)
+            {
+                if (SelectedIndex != index)
+                    SelectedIndex = index;
+                return true;
+            }
+            DataTable table = Settings.ExtendedSearchDataTable;
+            if (table != null && table.Columns.Contains(Settings.ExtendedSearchColumn) && table.Columns.Contains(Settings.ResultColumn))
+            {
+                DataRow found = null;
+                int count = 0;
+                foreach (DataRow row in table.Rows)
+                {
+                    string value = Convert.ToString(row[Settings.ExtendedSearchColumn]);
+                    if (string.Equals(value, text, StringComparison.CurrentCultureIgnoreCase))
+                    {
+                        found = row;
+                        count = 1;
+                        break;
+                    }
+                    if (value.StartsWith(text, StringComparison.CurrentCultureIgnoreCase))
+                    {
+                        found = row;
+                        count++;
+                    }
+                }
+                if (count == 1)
+                {
+                    string result = Convert.ToString(found[Settings.ResultColumn]);
+                    index = FindStringExact(result);
+                    if (index > -1)
+                        SelectedIndex = index;
+                    else
+                        Text = result;
+                    ValueCorrected?.Invoke(this, EventArgs.Empty);
+                    return index > -1 || !ValidateSelectedValue;
+                }
+            }
+            return !ValidateSelectedValue;
         }
         private void _settings_SettingsChanged(object sender,EventArgs e)
         {
+            base.AutoCompleteMode = _settings.AutoCompleteMode;
+            base.AutoCompleteSource = AutoCompleteSource.ListItems;
         }
         #endregion
     }

@@ -69,6 +69,8 @@ namespace BraraRio.CtrlLib
         /// </summary>
         private void CheckBox_CheckedChanged(object sender, System.EventArgs e)
         {
+			if (CheckedChanged != null)
+				CheckedChanged(this, e);
         }
 		/// <summary>
 		/// Called when an userbutton (help, takeon, cancel, ok or custom) is pressed.
@@ -78,12 +80,21 @@ namespace BraraRio.CtrlLib
 		/// </remarks>
 		private void Button_Click(object sender, System.EventArgs e)
         {
+			ButtonBarButtons button = sender == help ? ButtonBarButtons.Help : sender == takeOn ? ButtonBarButtons.TakeOn
+				: sender == cancel ? ButtonBarButtons.Cancel : sender == ok ? ButtonBarButtons.OK : ButtonBarButtons.Custom;
+			if (ButtonClicked != null)
+				ButtonClicked(this, new ButtonClickEventArgs(button));
         }
 		/// <summary>
 		/// Runs whenever the bar is resized, including during layout at design time.
 		/// </summary>
 		protected override void OnResize(EventArgs e)
         {
+			base.OnResize(e);
+			// Buttons and checkbox centred in the height of their panels.
+			foreach (Control panel in Controls)
+				foreach (Control c in panel.Controls)
+					c.Top = (panel.Height - c.Height) / 2;
         }
 		/// <summary>
 		/// Runs when the bar's own tab index changes; the child buttons sit inside the bar's tab
@@ -91,6 +102,11 @@ namespace BraraRio.CtrlLib
 		/// </summary>
 		protected override void OnTabIndexChanged(EventArgs e)
         {
+			base.OnTabIndexChanged(e);
+			// Tab order inside the bar: help, checkbox, custom, OK, cancel, take-on.
+			int index = 0;
+			foreach (Control panel in new Control[] { panelHelp, panelCheck, panelCustomButton, panelOk, panelCancel, panelTakeOn })
+				panel.TabIndex = index++;
         }
 		#endregion
 		#region «Methods»
@@ -102,12 +118,24 @@ namespace BraraRio.CtrlLib
 		/// </remarks>
 		protected override void InitLayout()
         {
+			base.InitLayout();
+			SetDefaultButtons();
         }
 		/// <summary>
 		/// Sets all buttons to their standard size.
 		/// </summary>
 		public void SetDefaultButtons()
         {
+			foreach (BraraRio.CtrlLib.Button but in new[] { help, takeOn, cancel, ok, customButton })
+			{
+				but.Size = new Size(75, 23);
+				but.Left = 3;
+				but.Parent.Width = but.Width + 6;
+			}
+			checkBox.Size = checkBox.PreferredSize;
+			checkBox.Left = 3;
+			panelCheck.Width = checkBox.Width + 6;
+			OnResize(EventArgs.Empty);
         }
 		#endregion
 		#region «Properties»
@@ -119,15 +147,8 @@ namespace BraraRio.CtrlLib
 		[Description("Status der CheckBox.")]
 		public CheckState CheckValue
         {
-			// As written, this always returns Checked, whatever value was last set.
-			get
-            {
-				return CheckState.Checked;
-            }
-			// As written, the assigned value is discarded, so a later read still returns Checked.
-			set
-            {
-            }
+			get { return checkBox.CheckState; }
+			set { checkBox.CheckState = value; }
         }
 
 		/// <summary>
@@ -137,14 +158,8 @@ namespace BraraRio.CtrlLib
 		[Description("Beschriftung der Customschaltfläche.")]
 		public string CustomText
 		{
-			get
-            {
-				// Returns the default string value (null) regardless of what was assigned.
-				return default(string);
-            }
-			set
-            {
-			}
+			get { return customButton.Text; }
+			set { customButton.Text = value; }
         }
 		
 		/// <summary>
@@ -154,14 +169,8 @@ namespace BraraRio.CtrlLib
 		[Description("Beschriftung der CheckBox.")]
 		public string CheckText
 		{
-			get
-            {
-				// Returns null regardless of what was assigned.
-				return default(string);
-            }
-			set
-            {
-			}
+			get { return checkBox.Text; }
+			set { checkBox.Text = value; SetDefaultButtons(); }
         }
 		
 		/// <summary>
@@ -171,15 +180,8 @@ namespace BraraRio.CtrlLib
 		[Description("Tooltip der Hilfe-Schaltfläche.")]
 		public string HelpTip
 		{
-			get
-            {
-				// Returns null regardless of what was assigned, as do the other tooltip getters
-				// below.
-				return default(string);
-            }
-			set
-            {
-			}
+			get { return toolTip.GetToolTip(help); }
+			set { toolTip.SetToolTip(help, value); }
         }
 		
 		/// <summary>
@@ -189,13 +191,8 @@ namespace BraraRio.CtrlLib
 		[Description("Tooltip der Übernehmen-Schaltfläche.")]
 		public string TakeOnTip
 		{
-			get
-            {
-				return default(string);
-            }
-			set
-            {
-			}
+			get { return toolTip.GetToolTip(takeOn); }
+			set { toolTip.SetToolTip(takeOn, value); }
         }
 		
 		/// <summary>
@@ -205,13 +202,8 @@ namespace BraraRio.CtrlLib
 		[Description("Tooltip der Abbrechen-Schaltfläche.")]
 		public string CancelTip
 		{
-			get
-            {
-				return default(string);
-            }
-			set
-            {
-			}
+			get { return toolTip.GetToolTip(cancel); }
+			set { toolTip.SetToolTip(cancel, value); }
         }
 		
 		/// <summary>
@@ -221,13 +213,8 @@ namespace BraraRio.CtrlLib
 		[Description("Tooltip der OK-Schaltfläche.")]
 		public string OKTip
 		{
-			get
-            {
-				return default(string);
-            }
-			set
-            {
-			}
+			get { return toolTip.GetToolTip(ok); }
+			set { toolTip.SetToolTip(ok, value); }
         }
 		
 		/// <summary>
@@ -237,13 +224,8 @@ namespace BraraRio.CtrlLib
 		[Description("Tooltip der Custom-Schaltfläche.")]
 		public string CustomTip
 		{
-			get
-            {
-				return default(string);
-            }
-			set
-            {
-			}
+			get { return toolTip.GetToolTip(customButton); }
+			set { toolTip.SetToolTip(customButton, value); }
         }
 		
 		/// <summary>
@@ -253,13 +235,8 @@ namespace BraraRio.CtrlLib
 		[Description("Tooltip der CheckBox.")]
 		public string CheckTip
 		{
-			get
-            {
-				return default(string);
-            }
-			set
-            {
-			}
+			get { return toolTip.GetToolTip(checkBox); }
+			set { toolTip.SetToolTip(checkBox, value); }
         }
 		
 		/// <summary>
@@ -269,14 +246,8 @@ namespace BraraRio.CtrlLib
 		[Description("Sichtbarkeit der Hilfe-Schaltfläche.")]
 		public bool HelpVisible
 		{
-			get
-            {
-				// Always returns true; a visibility value that was set is not reported back.
-				return true;
-            }
-			set
-            {
-			}
+			get { return !_hidden.Contains(panelHelp); }
+			set { SetShown(panelHelp, value); }
         }
 		
 		/// <summary>
@@ -286,14 +257,8 @@ namespace BraraRio.CtrlLib
 		[Description("Sichtbarkeit der Übernehmen-Schaltfläche.")]
 		public bool TakeOnVisible
 		{
-			get
-            {
-				// Always returns true, as does every other visibility getter in this class.
-				return true;
-            }
-			set
-            {
-			}
+			get { return !_hidden.Contains(panelTakeOn); }
+			set { SetShown(panelTakeOn, value); }
         }
 		
 		/// <summary>
@@ -303,13 +268,8 @@ namespace BraraRio.CtrlLib
 		[Description("Sichtbarkeit der Abbrechen-Schaltfläche.")]
 		public bool CancelVisible
 		{
-			get
-            {
-				return true;
-            }
-			set
-            {
-			}
+			get { return !_hidden.Contains(panelCancel); }
+			set { SetShown(panelCancel, value); }
         }
 		
 		/// <summary>
@@ -319,13 +279,8 @@ namespace BraraRio.CtrlLib
 		[Description("Sichtbarkeit der OK-Schaltfläche.")]
 		public bool OKVisible
 		{
-			get
-            {
-				return true;
-            }
-			set
-            {
-			}
+			get { return !_hidden.Contains(panelOk); }
+			set { SetShown(panelOk, value); }
         }
 		
 		/// <summary>
@@ -335,13 +290,8 @@ namespace BraraRio.CtrlLib
 		[Description("Sichtbarkeit der Custom-Schaltfläche.")]
 		public bool CustomVisible
 		{
-			get
-            {
-				return true;
-            }
-			set
-            {
-			}
+			get { return !_hidden.Contains(panelCustomButton); }
+			set { SetShown(panelCustomButton, value); }
         }
 		
 		/// <summary>
@@ -351,13 +301,8 @@ namespace BraraRio.CtrlLib
 		[Description("Sichtbarkeit der Checkbox.")]
 		public bool CheckVisible
 		{
-			get
-            {
-				return true;
-            }
-			set
-            {
-			}
+			get { return !_hidden.Contains(panelCheck); }
+			set { SetShown(panelCheck, value); }
         }
 		
 		/// <summary>
@@ -367,14 +312,8 @@ namespace BraraRio.CtrlLib
 		[Description("Enabled-Status der Hilfe-Schaltfläche.")]
 		public bool HelpEnabled
 		{
-			get
-            {
-				// Always returns true; the enabled getters do not reflect assigned values.
-				return true;
-            }
-			set
-            {
-			}
+			get { return help.Enabled; }
+			set { help.Enabled = value; }
         }
 		
 		/// <summary>
@@ -384,13 +323,8 @@ namespace BraraRio.CtrlLib
 		[Description("Enabled-Status der Übernehmen-Schaltfläche.")]
 		public bool TakeOnEnabled
 		{
-			get
-            {
-				return true;
-            }
-			set
-            {
-			}
+			get { return takeOn.Enabled; }
+			set { takeOn.Enabled = value; }
         }
 		
 		/// <summary>
@@ -400,13 +334,8 @@ namespace BraraRio.CtrlLib
 		[Description("Enabled-Status der Abbrechen-Schaltfläche.")]
 		public bool CancelEnabled
 		{
-			get
-            {
-				return true;
-            }
-			set
-            {
-			}
+			get { return cancel.Enabled; }
+			set { cancel.Enabled = value; }
         }
 		
 		/// <summary>
@@ -416,13 +345,8 @@ namespace BraraRio.CtrlLib
 		[Description("Enabled-Status der OK-Schaltfläche.")]
 		public bool OKEnabled
 		{
-			get
-            {
-				return true;
-            }
-			set
-            {
-			}
+			get { return ok.Enabled; }
+			set { ok.Enabled = value; }
         }
 		
 		/// <summary>
@@ -432,13 +356,8 @@ namespace BraraRio.CtrlLib
 		[Description("Enabled-Status der Custom-Schaltfläche.")]
 		public bool CustomEnabled
 		{
-			get
-            {
-				return true;
-            }
-			set
-            {
-			}
+			get { return customButton.Enabled; }
+			set { customButton.Enabled = value; }
         }
 		
 		/// <summary>
@@ -448,13 +367,8 @@ namespace BraraRio.CtrlLib
 		[Description("Enabled-Status der CheckBox.")]
 		public bool CheckEnabled
 		{
-			get
-            {
-				return true;
-            }
-			set
-            {
-			}
+			get { return checkBox.Enabled; }
+			set { checkBox.Enabled = value; }
         }
 		
 		/// <summary>
@@ -464,18 +378,8 @@ namespace BraraRio.CtrlLib
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public override System.Drawing.Color ForeColor 
         {
-			// Hidden from the property grid and from designer serialization, so the designer
-			// writes no value for it into form code. The same applies to the overrides that
-			// follow.
-			get
-            {
-				// Returns Color.Empty, so callers cannot read an inherited foreground color
-				// through this type.
-				return System.Drawing.Color.Empty;
-            }
-			set
-            {
-			}
+			get { return base.ForeColor; }
+			set { base.ForeColor = value; }
         }
 		
 		/// <summary>
@@ -485,13 +389,8 @@ namespace BraraRio.CtrlLib
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public override System.Drawing.Image BackgroundImage 
         {
-			get
-            {
-				return null;
-            }
-			set
-            {
-			}
+			get { return base.BackgroundImage; }
+			set { base.BackgroundImage = value; }
         }
 		
 		/// <summary>
@@ -501,13 +400,8 @@ namespace BraraRio.CtrlLib
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public override System.Windows.Forms.ImageLayout BackgroundImageLayout 
         {
-			get
-            {
-				return System.Windows.Forms.ImageLayout.None;
-            }
-			set
-            {
-			}
+			get { return base.BackgroundImageLayout; }
+			set { base.BackgroundImageLayout = value; }
         }
 		
 		/// <summary>
@@ -517,16 +411,8 @@ namespace BraraRio.CtrlLib
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public new System.Windows.Forms.Cursor Cursor 
         {
-			// Declared with new, not override: this hides Control.Cursor only when the control is
-			// accessed through a ButtonBar reference. Code holding a Control reference still
-			// reaches the base property.
-			get
-            {
-				return null;
-            }
-			set
-            {
-			}
+			get { return base.Cursor; }
+			set { base.Cursor = value; }
         }
 		
 		/// <summary>
@@ -536,15 +422,8 @@ namespace BraraRio.CtrlLib
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public override System.Drawing.Font Font 
         {
-			get
-            {
-				// Returns null instead of an inherited font; callers reading Font through a
-				// ButtonBar must handle null.
-				return null;
-            }
-			set
-            {
-			}
+			get { return base.Font; }
+			set { base.Font = value; }
         }
 		
 		/// <summary>
@@ -637,15 +516,8 @@ namespace BraraRio.CtrlLib
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public new bool Enabled 
         {
-			// Declared with new and always returns false, even while the control is usable. Code
-			// holding a Control reference still sees the real base Enabled value.
-			get
-            {
-				return false;
-            }
-			set
-            {
-			}
+			get { return base.Enabled; }
+			set { base.Enabled = value; }
         }
 		
 		/// <summary>
@@ -665,12 +537,43 @@ namespace BraraRio.CtrlLib
 			}
         }
 		#endregion
+		#region «Helpers»
+		/// <summary>
+		/// Panels hidden through the *Visible properties (a panel's own Visible is false while the bar is hidden).
+		/// </summary>
+		private readonly System.Collections.Generic.HashSet<Control> _hidden = new System.Collections.Generic.HashSet<Control>();
+
+		private void SetShown(Control panel, bool value)
+		{
+			if (value)
+				_hidden.Remove(panel);
+			else
+				_hidden.Add(panel);
+			panel.Visible = value;
+		}
+
+		/// <summary>
+		/// A panel docked at the side holding one button whose Click raises ButtonClicked.
+		/// </summary>
+		private BraraRio.CtrlLib.Button AddButton(ref System.Windows.Forms.Panel panel, string panelName, string name, string text, DockStyle dock)
+		{
+			panel = new System.Windows.Forms.Panel { Name = panelName, Dock = dock };
+			BraraRio.CtrlLib.Button but = new BraraRio.CtrlLib.Button { Name = name, Text = text };
+			but.Click += new System.EventHandler(this.Button_Click);
+			panel.Controls.Add(but);
+			this.Controls.Add(panel);
+			return but;
+		}
+		#endregion
 		#region «Dispose»
 		/// <summary>
 		/// Clean up any resources being used.
 		/// </summary>
 		protected override void Dispose( bool disposing )
         {
+			if (disposing && components != null)
+				components.Dispose();
+			base.Dispose(disposing);
         }
 		#endregion
 
@@ -681,6 +584,24 @@ namespace BraraRio.CtrlLib
 		/// </summary>
 		private void InitializeComponent()
         {
+			this.components = new System.ComponentModel.Container();
+			this.toolTip = new System.Windows.Forms.ToolTip(this.components);
+			this.SuspendLayout();
+			// Right (docked from the last added): take-on outermost, then cancel, OK and the custom button; left: help and the checkbox.
+			this.customButton = AddButton(ref this.panelCustomButton, "panelCustomButton", "customButton", string.Empty, DockStyle.Right);
+			this.ok = AddButton(ref this.panelOk, "panelOk", "ok", Strings.OK, DockStyle.Right);
+			this.cancel = AddButton(ref this.panelCancel, "panelCancel", "cancel", Strings.Cancel, DockStyle.Right);
+			this.takeOn = AddButton(ref this.panelTakeOn, "panelTakeOn", "takeOn", "Übernehmen", DockStyle.Right);
+			this.help = AddButton(ref this.panelHelp, "panelHelp", "help", "Hilfe", DockStyle.Left);
+			this.panelCheck = new System.Windows.Forms.Panel { Name = "panelCheck", Dock = DockStyle.Left };
+			this.checkBox = new BraraRio.CtrlLib.Checkbox { Name = "checkBox" };
+			this.checkBox.CheckedChanged += new System.EventHandler(this.CheckBox_CheckedChanged);
+			this.panelCheck.Controls.Add(this.checkBox);
+			this.Controls.Add(this.panelCheck);
+			this.panelCheck.BringToFront();
+			this.Name = "ButtonBar";
+			this.Size = new System.Drawing.Size(480, 32);
+			this.ResumeLayout(false);
         }
 		#endregion
 	}

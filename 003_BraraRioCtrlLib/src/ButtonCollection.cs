@@ -48,6 +48,10 @@ namespace BraraRio.CtrlLib
 		/// <param name="newValue">Spezifies the new item.</param>
 		protected override void OnSetComplete(int index, object oldValue, object newValue)
         {
+			if (ButtonRemoved != null && oldValue != newValue)
+				ButtonRemoved(this, new ButtonCollectionEventArgs(((Button)oldValue).Name, (Button)oldValue));
+			if (ButtonUpdated != null)
+				ButtonUpdated(this, new ButtonCollectionEventArgs(((Button)oldValue).Name, (Button)newValue));
         }
         /// <summary>
         /// Runs after an item is inserted, whether by Add or through IList, and is the point where
@@ -55,12 +59,16 @@ namespace BraraRio.CtrlLib
         /// </summary>
         protected override void OnInsertComplete(int index, object value)
         {
+			if (ButtonAdded != null)
+				ButtonAdded(this, new ButtonCollectionEventArgs(null, (Button)value));
         }
         /// <summary>
         /// Runs after an item is removed by any route.
         /// </summary>
         protected override void OnRemoveComplete(int index, object value)
         {
+			if (ButtonRemoved != null)
+				ButtonRemoved(this, new ButtonCollectionEventArgs(((Button)value).Name, (Button)value));
         }
         /// <summary>
         /// Runs after the list has been emptied; Cleared is raised from here rather than once per
@@ -68,12 +76,18 @@ namespace BraraRio.CtrlLib
         /// </summary>
         protected override void OnClearComplete()
         {
+			if (Cleared != null)
+				Cleared(this, EventArgs.Empty);
         }
         /// <summary>
         /// Runs before the list is emptied, while the items are still present.
         /// </summary>
         protected override void OnClear()
         {
+			// Each button is reported as removed while it is still in the list.
+			if (ButtonRemoved != null)
+				foreach (Button but in List)
+					ButtonRemoved(this, new ButtonCollectionEventArgs(but.Name, but));
         }
 		#endregion
 		#region «Methods»
@@ -83,6 +97,7 @@ namespace BraraRio.CtrlLib
 		/// <param name="button">Der Button, der hinzugefügt werden soll.</param>
 		public void Add(Button button)
         {
+			List.Add(button);
         }
 		/// <summary>
 		/// Erzeugt einen neuen Button mit den festgelegten Eigenschaften, ergänzt ihn an
@@ -93,12 +108,14 @@ namespace BraraRio.CtrlLib
 		/// <param name="enabled">Der Enabled - Status.</param>
 		public void AddButton(string name , Image image , bool enabled)
         {
+			Add(new Button { Name = name, Image = image, Enabled = enabled });
         }
 		/// <summary>
 		/// Text-based overload of AddButton; the other overload takes an image.
 		/// </summary>
 		public void AddButton (string name , string text , bool enabled)
         {
+			Add(new Button { Name = name, Text = text, Enabled = enabled });
         }
 		/// <summary>
 		/// Entfernt den angegebenen Button aus der <see cref="ButtonCollection" />.
@@ -106,17 +123,30 @@ namespace BraraRio.CtrlLib
 		/// <param name="button">Der Button, der entfernt werden soll.</param>
 		public void Remove(Button button)
         {
+			List.Remove(button);
         }
 		/// <summary>
 		/// Removes a button found by name, not by reference.
 		/// </summary>
 		public void RemoveButton (string name)
         {
+			Button but = this[name];
+			if (but != null)
+				Remove(but);
         }
         /// <summary>
         /// indexer for getting a button by name
         /// </summary>
-        public Button this[string name]{get{return null;}}
+        public Button this[string name]
+		{
+			get
+			{
+				foreach (Button but in List)
+					if (but.Name == name)
+						return but;
+				return null;
+			}
+		}
 		/// <summary>
 		/// Ermittelt, ob sich der angegebene Button in der <see cref="ButtonCollection" /> befindet.
 		/// </summary>
@@ -125,8 +155,7 @@ namespace BraraRio.CtrlLib
 		/// <c>False</c>.</returns>
         public bool Contains(Button but)
 		{
-			// As written, this returns true for any argument, including null.
-			return true;
+			return List.Contains(but);
 
         }
 		#endregion

@@ -34,6 +34,7 @@ namespace BraraRio.CtrlLib
             lstBxRpt = new ListBox { Visible = false, IntegralHeight = false, Height = 60 };
             _btnAction.Click += (s, e) => OnButtonClick();
             _txtValue.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) Validate(); };
+            _txtValue.TextChanged += (s, e) => OnTextChanged(e);
             lstBxRpt.SelectedIndexChanged += (s, e) =>
             {
                 if (lstBxRpt.SelectedItem is NameValueItem item)
@@ -59,6 +60,17 @@ namespace BraraRio.CtrlLib
         {
             get { return _txtValue.Text; }
             set { _txtValue.Text = value; }
+        }
+
+        /// <summary>
+        /// Der Text des Eingabefeldes (wie EnterValue); TextChanged meldet seine Änderungen.
+        /// </summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public override string Text
+        {
+            get { return EnterValue; }
+            set { EnterValue = value; }
         }
 
         /// <summary>

@@ -60,7 +60,11 @@ namespace BraraRio.CtrlLib
 		/// </summary>
 		/// <param name="container">A container which implements IContainer.</param>
 		public ButtonExtender(IContainer container)
+			: this()
         {
+			_container = container;
+			if (container != null)
+				container.Add(this);
         }
 
 		/// <summary>
@@ -68,6 +72,8 @@ namespace BraraRio.CtrlLib
 		/// </summary>
 		public ButtonExtender()
         {
+			_extendeeList = new Hashtable();
+			_buttonWidth = 23;
         }
 		#endregion
 		#region «Properties»
@@ -94,6 +100,13 @@ namespace BraraRio.CtrlLib
         /// </summary>
         public void SetButtons(Control extendee , ButtonCollection buts)
         {
+			ButtonCollection own = GetButtons(extendee);
+			if (buts == own)
+				return;
+			own.Clear();
+			if (buts != null)
+				foreach (Button but in new ArrayList(buts))
+					own.Add(but);
         }
 		/// <summary>
 		/// Content serialization makes the designer write the collection's items instead of
@@ -103,37 +116,80 @@ namespace BraraRio.CtrlLib
 		[Category("ButtonExtender")]
 		public ButtonCollection GetButtons(Control extendee)
         {
-			// As written, this returns null.
-			return default(ButtonCollection);
+			// Every control gets its own collection on first use.
+			if (!_extendeeList.ContainsKey(extendee))
+				CreateNewButtonCollection(extendee);
+			return (ButtonCollection)_extendeeList[extendee];
         }
 		private Control GetExtendeeParent(Control extendee)
         {
-			return null;
+			return extendee.Parent;
         }
 		/// <summary>
 		/// Reverse lookup from a collection to the control it is attached to.
 		/// </summary>
 		private Control GetButtonsExtendee(ButtonCollection buts)
         {
+			foreach (DictionaryEntry de in _extendeeList)
+				if (de.Value == buts)
+					return (Control)de.Key;
 			return null;
         }
 		private void CreateNewButtonCollection(Control extendee)
         {
+			ButtonCollection buts = new ButtonCollection();
+			buts.ButtonAdded += buts_ButtonAdded;
+			buts.ButtonUpdated += buts_ButtonUpdated;
+			buts.ButtonRemoved += buts_ButtonRemoved;
+			buts.Cleared += buts_Cleared;
+			_extendeeList[extendee] = buts;
+			extendee.HandleDestroyed += extendee_HandleDestroyed;
+			extendee.VisibleChanged += extendee_VisibleChanged;
+			extendee.EnabledChanged += extendee_EnabledChanged;
+			extendee.Move += extendee_Move;
+			extendee.HandleCreated += extendee_HandleCreated;
+			extendee.Resize += extendee_Resize;
         }
         private void ConfigurateButton (Button button)
         {
+			button.Size = new Size(_buttonWidth, _buttonHeight);
+			if (button.Image != null)
+				button.ImageAlign = ContentAlignment.MiddleCenter;
+			button.Click -= Button_Click;
+			button.Click += Button_Click;
         }
 		/// <summary>
 		/// Tab indexes for the attached buttons, starting from the given value.
 		/// </summary>
 		private void ValidateTabIndexes(ButtonCollection buts , int tabIndex)
         {
+			foreach (Button but in buts)
+				but.TabIndex = tabIndex++;
         }
 		/// <summary>
-		/// Positions buttons relative to the extendee; runs after moves and resizes.
+		/// Positions buttons relative to the extendee; runs after moves and resizes. They stand in
+		/// columns right of the extendee, _padding away, each column as high as the extendee allows.
 		/// </summary>
 		private void ValidateButtonPositions(ButtonCollection buts ,Control extendee)
         {
+			Control parent = GetExtendeeParent(extendee);
+			if (parent == null)
+				return;
+			int x = extendee.Right + _padding;
+			int y = extendee.Top;
+			foreach (Button but in buts)
+			{
+				if (but.Parent != parent)
+					parent.Controls.Add(but);
+				if (y > extendee.Top && y + but.Height > extendee.Bottom)
+				{
+					x += but.Width + 2;
+					y = extendee.Top;
+				}
+				but.Location = new Point(x, y);
+				but.Visible = extendee.Visible;
+				y += but.Height + 2;
+			}
         }
 		#endregion
 		#region «Collectionevents»
@@ -144,18 +200,29 @@ namespace BraraRio.CtrlLib
 		/// <param name="e"></param>
 		private void buts_ButtonAdded(object sender ,ButtonCollectionEventArgs e)
 		{
+			ButtonCollection buts = (ButtonCollection)sender;
+			Control extendee = GetButtonsExtendee(buts);
+			ConfigurateButton(e.Button);
+			ValidateButtonPositions(buts, extendee);
+			ValidateTabIndexes(buts, extendee.TabIndex + 1);
 		}
 		/// <summary>
 		/// Receives the old name in its event arguments so a renamed button can be re-keyed.
 		/// </summary>
 		private void buts_ButtonUpdated(object sender ,ButtonCollectionEventArgs e)
 		{
+			buts_ButtonAdded(sender, e);
 		}
 		private void buts_ButtonRemoved(object sender ,ButtonCollectionEventArgs e)
 		{
+			e.Button.Click -= Button_Click;
+			if (e.Button.Parent != null)
+				e.Button.Parent.Controls.Remove(e.Button);
 		}
 		private void buts_Cleared(object sender , EventArgs e)
 		{
+			ButtonCollection buts = (ButtonCollection)sender;
+			ValidateButtonPositions(buts, GetButtonsExtendee(buts));
 		}
 		#endregion
 		#region «Controlevents»
@@ -166,6 +233,14 @@ namespace BraraRio.CtrlLib
 		/// <param name="e"></param>
 		private void extendee_HandleDestroyed(object sender , EventArgs e)
         {
+			Control extendee = (Control)sender;
+			if (!extendee.IsDisposed && !extendee.Disposing)
+				return;
+			// The buttons go with the control.
+			ButtonCollection buts = (ButtonCollection)_extendeeList[extendee];
+			foreach (Button but in new ArrayList(buts))
+				but.Dispose();
+			_extendeeList.Remove(extendee);
         }
 		/// <summary>
 		/// called when the extendee's visible status changes.
@@ -174,25 +249,32 @@ namespace BraraRio.CtrlLib
 		/// <param name="e"></param>
 		private void extendee_VisibleChanged(object sender , EventArgs e)
 		{
+			Control extendee = (Control)sender;
+			foreach (Button but in (ButtonCollection)_extendeeList[extendee])
+				but.Visible = extendee.Visible;
 		}
 		/// <summary>
 		/// Keeps the attached buttons' enabled state in line with the extendee.
 		/// </summary>
 		private void extendee_EnabledChanged(object sender , EventArgs e)
 		{
-			
+			Control extendee = (Control)sender;
+			foreach (Button but in (ButtonCollection)_extendeeList[extendee])
+				but.Enabled = extendee.Enabled;
 		}
 		/// <summary>
 		/// Attached buttons must follow the extendee when it moves.
 		/// </summary>
 		private void extendee_Move(object sender , EventArgs e)
 		{
+			ValidateButtonPositions((ButtonCollection)_extendeeList[sender], (Control)sender);
 		}
 		/// <summary>
 		/// Runs when the extendee's window handle is created.
 		/// </summary>
 		private void extendee_HandleCreated(object sender , EventArgs e)
         {
+			ValidateButtonPositions((ButtonCollection)_extendeeList[sender], (Control)sender);
         }
 		/// <summary>
 		/// called when the extendee control gets resized.
@@ -201,6 +283,7 @@ namespace BraraRio.CtrlLib
 		/// <param name="e"></param>
 		private void extendee_Resize(object sender , EventArgs e)
         {
+			ValidateButtonPositions((ButtonCollection)_extendeeList[sender], (Control)sender);
         }
 		#endregion
 		#region «Buttonevents»
@@ -211,6 +294,8 @@ namespace BraraRio.CtrlLib
 		/// <param name="e"></param>
 		private void Button_Click(object sender , EventArgs e)
 		{
+			if (ButtonClick != null)
+				ButtonClick(sender, e);
 		}
 		#endregion
 	}

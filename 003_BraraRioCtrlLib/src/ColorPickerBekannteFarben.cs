@@ -140,13 +140,12 @@ namespace BraraRio.CtrlLib
 
         private void DoClick()
         {
-            // The "Keine Farbe" row stores Empty, the same value as Auto. Callers cannot tell the
-            // two apart from the event.
+            // "Keine Farbe" gives Transparent, Auto gives Empty.
             if (listColors.SelectedItems.Count > 0)
             {
                 UltraListViewItem itm = listColors.SelectedItems[0];
                 if (itm.Data is DBNull)
-                    _color = System.Drawing.Color.Empty;
+                    _color = System.Drawing.Color.Transparent;
                 else if (itm.Data is System.Drawing.Color)
                     _color = (System.Drawing.Color)itm.Data;
                 if (ColorChanged != null)

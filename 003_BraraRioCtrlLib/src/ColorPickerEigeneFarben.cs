@@ -27,8 +27,8 @@ namespace BraraRio.CtrlLib
         {
             get
             {
-                // Loaded only once per process, so later changes to the registry are not seen. Any
-                // parsing error leaves the list partly filled or empty, without an exception.
+                // Loaded once and again after each save. Any parsing error leaves the list partly
+                // filled or empty, without an exception.
                 if (_ownColors == null)
                 {
                     _ownColors = new BindingList<Color>();
@@ -70,17 +70,17 @@ namespace BraraRio.CtrlLib
             {
                 //Save value
                 new RegistryUserValue(@"Software\BraraRio\Data\COLORPICKER\CbxColorPalettMaskPathOwn").SetValue(value.Split(';'));
+                _ownColors = null;
             }
         }
 
         /// <summary>
-        /// Declared with new, not as an override, so the base PaintColors still reads the base
-        /// ColorMask and never this one.
+        /// Eigene Farben aus der Registry des Benutzers; PaintColors der Basis liest diese Liste.
         /// </summary>
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         [EditorBrowsable(EditorBrowsableState.Never)]
         [Browsable(false)]
-        new public BindingList<Color> ColorMask
+        protected override BindingList<Color> ColorMask
         {
             get
             {

@@ -129,8 +129,6 @@ namespace BraraRio.CtrlLib
         protected override void OnVisibleChanged(EventArgs e)
         {
             base.OnVisibleChanged(e);
-            // PaintColors adds new panels on every call and never removes the old ones, so
-            // swatches repeat each time the control becomes visible or gets focus.
             if (Visible)
                 PaintColors();
         }
@@ -291,6 +289,16 @@ namespace BraraRio.CtrlLib
                     SetUnHover(e.Element.Control as UltraPanel);
             }
         }
+
+        /// <summary>
+        /// Klick auf ein Farbfeld: Farbe wählen und ColorChanged auslösen.
+        /// </summary>
+        private void pan_Click(object sender, EventArgs e)
+        {
+            Color = ((UltraPanel)((Control)sender).Parent).Appearance.BackColor;
+            if (ColorChanged != null)
+                ColorChanged(Color);
+        }
         #endregion
 
         #region private methothen für Farben
@@ -331,6 +339,7 @@ namespace BraraRio.CtrlLib
         {
             Point loc = new Point();
             int i = 0;
+            ultraPanel1.ClientArea.Controls.Clear();
             foreach (Color c in ColorMask)
             {
                 UltraPanel pan = new UltraPanel();
@@ -346,6 +355,7 @@ namespace BraraRio.CtrlLib
                 pan.ClientArea.DoubleClickAction = PanelDoubleClickAction.MoveToFront;
                 pan.MouseEnterElement += pan_MouseEnterElement;
                 pan.MouseLeaveElement += pan_MouseLeaveElement;
+                pan.ClientArea.Click += pan_Click;
                 // These dark colours get white text for contrast.
                 if (c.ToKnownColor().ToString() == "DarkBlue" ||
                         c.ToKnownColor().ToString() == "Transparent"  ||

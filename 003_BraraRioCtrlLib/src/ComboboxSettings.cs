@@ -27,16 +27,26 @@ namespace BraraRio.CtrlLib
         #region #### Construction ####
         public ComboboxSettings()
         {
+            // Every other instance starts with the defaults and follows their changes.
+            if (_defaultSettings != null)
+            {
+                _defaultSettings.SettingsChanged += _defaultSettings_SettingsChanged;
+                _defaultSettings_SettingsChanged(_defaultSettings, null);
+            }
         }
 
         public void Dispose()
         {
             // Drops all subscribers, so later changes raise no event.
             this.SettingsChanged = null;
+            _defaultSettings.SettingsChanged -= _defaultSettings_SettingsChanged;
         }
 
         private void _defaultSettings_SettingsChanged(object sender, EventArgs e)
         {
+            _autoCompleteMode = _defaultSettings.AutoCompleteMode;
+            _validateSelectedValue = _defaultSettings.ValidateSelectedValue;
+            RaiseSettingsChanged();
         }
         #endregion #### Construction ####
 

@@ -187,13 +187,16 @@ namespace BraraRio.CtrlLib
             uint CB_SETCUEBANNER = 0x1703;
             uint EM_SETCUEBANNER = 0x1501;
 
-            // Exact type comparison: subclasses of TextBox or ComboBox match neither branch and
-            // get no message.
-            if (ttp == typeof(System.Windows.Forms.TextBox))
+            // Die eigenen Textbox und Combobox zeigen den CueBanner selbst.
+            if (ctrl is Textbox)
+                ((Textbox)ctrl).CueBanner = value;
+            else if (ctrl is Combobox)
+                ((Combobox)ctrl).CueBanner = value;
+            else if (ctrl is System.Windows.Forms.TextBox)
             {
-                SendMessageA(ctrl.Handle, EM_SETCUEBANNER, 0, value);
+                NativeMethods.SendMessage(ctrl.Handle, (int)EM_SETCUEBANNER, 0, value);
             }
-            else if (ttp == typeof(System.Windows.Forms.ComboBox))
+            else if (ctrl is System.Windows.Forms.ComboBox)
             {
                 COMBOBOXINFO cti = new COMBOBOXINFO();
                 // cbSize must hold the struct size before the call, because the API reads it to

@@ -38,6 +38,7 @@ namespace BraraRio.CtrlLib
         /// </summary>
         public DateTimebox()
         {
+            _errControl = new ErrorController(this);
         }
 
         /// <summary>
@@ -67,11 +68,11 @@ namespace BraraRio.CtrlLib
             // DateTime.MinValue empty marker. The message follows the UI culture: German for "de",
             // English otherwise.
             if (Required == false && this.Text == "")
-                _errControl.DisplayError(null);
+                _errControl.SetError(null, ErrorTypes.None);
             else if (Required == true && (this.Text == "" || this.Value == DateTime.MinValue))
-                _errControl.DisplayError(System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName == "de" ? "Angabe erforderlich!" : "Entry required!");
+                _errControl.SetError(System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName == "de" ? "Angabe erforderlich!" : "Entry required!", ErrorTypes.Error);
             else
-                _errControl.DisplayError(null);
+                _errControl.SetError(null, ErrorTypes.None);
         }
 
         #endregion
@@ -383,11 +384,7 @@ namespace BraraRio.CtrlLib
         /// <param name="cueBanner">Der Text, der im ControlBox Control angezeigt werden soll.</param>
         private void SetCueText(string cueBanner)
         {
-            Control _txtbox = this.Controls[1];
-
-            if (cueBanner == null)
-                NativeMethods.SendMessage(_txtbox.Handle, NativeMethods.EM_SETCUEBANNER, 0, cueBanner);
-            else
+            if (IsHandleCreated)
                 NativeMethods.SendMessage(this.Handle, NativeMethods.EM_SETCUEBANNER, 0, cueBanner);
         }
         #endregion

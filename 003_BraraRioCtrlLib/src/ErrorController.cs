@@ -18,23 +18,6 @@ namespace BraraRio.CtrlLib
     }
 
     /// <summary>
-    /// Error controller whose control is not known yet.
-    /// </summary>
-    public ErrorController()
-      : this(null)
-    {
-    }
-
-    /// <summary>
-    /// Result states of a validation; every ERROR_ state shows the error mark.
-    /// </summary>
-    public enum eErrorProviderStates
-    {
-      OK,
-      ERROR_BoundsHasNotMatched
-    }
-
-    /// <summary>
     /// Validation settings of the checked control.
     /// </summary>
     public class TargetSettings
@@ -55,30 +38,6 @@ namespace BraraRio.CtrlLib
     public TargetSettings Target
     {
       get { return this._target; }
-    }
-
-    /// <summary>
-    /// Valid input: the error is cleared.
-    /// </summary>
-    public void Validate()
-    {
-      Validate(eErrorProviderStates.OK, null);
-    }
-
-    /// <summary>
-    /// Shows text as error for an ERROR_ state, clears it for OK.
-    /// </summary>
-    public void Validate(eErrorProviderStates state, string text)
-    {
-      SetError(state == eErrorProviderStates.OK ? null : text, state == eErrorProviderStates.OK ? ErrorTypes.None : ErrorTypes.Error);
-    }
-
-    /// <summary>
-    /// Shows text as error; null or empty clears it.
-    /// </summary>
-    public void DisplayError(string text)
-    {
-      SetError(text, ErrorTypes.Error);
     }
 
     /// <summary>

@@ -13,10 +13,11 @@ namespace BraraRio.CtrlLib
         private string _errText;
         #region Construction & Destruction
         /// <summary>
-        /// The constructor leaves the picture unset, so Picture returns null after construction.
+        /// The picture shows the error mark beside the control.
         /// </summary>
         public ErrorExtProps(PictureBox picture)
         {
+            _picture = picture;
         }
         #endregion
         #region Public Properties

@@ -33,10 +33,17 @@ namespace BraraRio.CtrlLib
             return extendee is Control;
         }
         public ErrorExtender(IContainer container)
+            : this()
         {
+            if (container != null)
+                container.Add(this);
         }
         public ErrorExtender()
         {
+            _extendeeList = new Hashtable();
+            _extendeeListResized = new Hashtable();
+            _toolTip = new ToolTipHH();
+            _padding = 3;
         }
         #endregion
         #region Public & Protected Methods
@@ -47,22 +54,26 @@ namespace BraraRio.CtrlLib
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public int GetErrorCount()
         {
-            // Returns zero in every case here, regardless of what ErrorText or ErrorType has been
-            // set.
-            return 0;
+            // Controls that show a mark (a type other than None and a text).
+            return GetErrorExtendees().Count;
         }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public List<Control> GetErrorExtendees()
         {
-            // Returns null rather than an empty list, so callers must check for null before
-            // iterating.
-            return null;
+            List<Control> list = new List<Control>();
+            foreach (DictionaryEntry de in _extendeeList)
+            {
+                ErrorExtProps props = (ErrorExtProps)de.Value;
+                if (props.ErrorType != ErrorTypes.None && !string.IsNullOrEmpty(props.ErrorText))
+                    list.Add((Control)de.Key);
+            }
+            return list;
         }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public ErrorExtProps GetErrorExtendee(Control control)
         {
-            // Returns null for any control, including one that has error settings.
-            return null;
+            // null for a control that never got error settings.
+            return control == null ? null : (ErrorExtProps)_extendeeList[control];
         }
         /// <summary>
         /// Visible serialization makes the designer persist the per-control ErrorType value.
@@ -71,22 +82,29 @@ namespace BraraRio.CtrlLib
         [Category("ErrorExtender")]
         public ErrorTypes GetErrorType(Control extendee)
         {
-            // Yields the default enum member for every control, so earlier SetErrorType calls have
-            // no effect on the result.
-            return default(ErrorTypes);
+            ErrorExtProps props = GetErrorExtendee(extendee);
+            return props == null ? ErrorTypes.None : props.ErrorType;
         }
         public void SetErrorType(Control extendee,ErrorTypes val)
         {
+            if (extendee == null)
+                return;
+            GetExtendedProps(extendee).ErrorType = val;
+            UpdateExtendee(extendee);
         }
         [Category("ErrorExtender")]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public string GetErrorText(Control extendee)
         {
-            // Returns null rather than an empty string for every control.
-            return null;
+            ErrorExtProps props = GetErrorExtendee(extendee);
+            return props == null ? string.Empty : props.ErrorText;
         }
         public void SetErrorText(Control extendee,string val)
         {
+            if (extendee == null)
+                return;
+            GetExtendedProps(extendee).ErrorText = val;
+            UpdateExtendee(extendee);
         }
         /// <summary>
         /// Sets text and type of the error shown beside the control.
@@ -98,45 +116,121 @@ namespace BraraRio.CtrlLib
         }
         private void RemoveExtendee(Control extendee)
         {
+            ErrorExtProps props = GetErrorExtendee(extendee);
+            if (props == null)
+                return;
+            extendee.HandleDestroyed -= extendee_HandleDestroyed;
+            extendee.HandleCreated -= extendee_HandleCreated;
+            extendee.EnabledChanged -= extendee_EnabledChanged;
+            extendee.VisibleChanged -= extendee_VisibleChanged;
+            extendee.Move -= extendee_Move;
+            extendee.Resize -= extendee_Resize;
+            _toolTip.SetToolTipText(props.Picture, null);
+            props.Picture.Dispose();
+            _extendeeList.Remove(extendee);
         }
+        /// <summary>
+        /// Shows the mark with its image and tooltip, or hides it for type None or no text.
+        /// </summary>
         private void UpdateExtendee(Control extendee)
         {
+            ErrorExtProps props = GetErrorExtendee(extendee);
+            if (props == null)
+                return;
+            bool show = props.ErrorType != ErrorTypes.None && !string.IsNullOrEmpty(props.ErrorText);
+            if (show)
+            {
+                props.Picture.Image = GetImage(props.ErrorType);
+                _toolTip.SetToolTipText(props.Picture, props.ErrorText);
+                SetPicturePosition(extendee, props);
+            }
+            props.Picture.Visible = show && extendee.Visible;
         }
         private ErrorExtProps GetExtendedProps(Control extendee)
         {
-            return null;
+            // Created on first use, with the mark and the extendee's events.
+            ErrorExtProps props = GetErrorExtendee(extendee);
+            if (props == null)
+            {
+                PictureBox picture = new PictureBox { Size = new Size(16, 16), SizeMode = PictureBoxSizeMode.Zoom, Visible = false, TabStop = false };
+                picture.Click += picture_Click;
+                props = new ErrorExtProps(picture);
+                _extendeeList[extendee] = props;
+                extendee.HandleDestroyed += extendee_HandleDestroyed;
+                extendee.HandleCreated += extendee_HandleCreated;
+                extendee.EnabledChanged += extendee_EnabledChanged;
+                extendee.VisibleChanged += extendee_VisibleChanged;
+                extendee.Move += extendee_Move;
+                extendee.Resize += extendee_Resize;
+            }
+            return props;
         }
+        /// <summary>
+        /// The mark sits right of the extendee, _padding pixels away, vertically centred.
+        /// </summary>
         private void SetPicturePosition(Control extendee,ErrorExtProps props)
         {
+            Control parent = GetExtendeeParent(extendee);
+            if (parent == null)
+                return;
+            if (props.Picture.Parent != parent)
+                parent.Controls.Add(props.Picture);
+            props.Picture.Location = new Point(extendee.Right + _padding, extendee.Top + (extendee.Height - props.Picture.Height) / 2);
+            props.Picture.BringToFront();
         }
         private Control GetExtendeeParent(Control extendee)
         {
-            return null;
+            return extendee.Parent;
         }
         private Image GetImage(ErrorTypes type)
         {
-            return null;
+            switch (type)
+            {
+                case ErrorTypes.Information:
+                    return SystemIcons.Information.ToBitmap();
+                case ErrorTypes.Warning:
+                case ErrorTypes.maxTop:
+                case ErrorTypes.minBottom:
+                    return SystemIcons.Warning.ToBitmap();
+                case ErrorTypes.locked:
+                    return BraraRio.CtrlLib.Resources.Images._lock;
+                default:
+                    return SystemIcons.Error.ToBitmap();
+            }
         }
         private void extendee_HandleDestroyed(object sender,EventArgs e)
         {
+            Control extendee = (Control)sender;
+            if (extendee.IsDisposed || extendee.Disposing)
+                RemoveExtendee(extendee);
         }
         private void extendee_HandleCreated(object sender,EventArgs e)
         {
+            UpdateExtendee((Control)sender);
         }
         private void extendee_EnabledChanged(object sender,EventArgs e)
         {
+            UpdateExtendee((Control)sender);
         }
         private void extendee_VisibleChanged(object sender,EventArgs e)
         {
+            UpdateExtendee((Control)sender);
         }
         private void extendee_Move(object sender,EventArgs e)
         {
+            UpdateExtendee((Control)sender);
         }
         private void extendee_Resize(object sender,EventArgs e)
         {
+            UpdateExtendee((Control)sender);
         }
+        /// <summary>
+        /// A click on the mark shows its error text at once.
+        /// </summary>
         private void picture_Click(object sender,EventArgs e)
         {
+            Control picture = (Control)sender;
+            _toolTip.Show(_toolTip.GetToolTipText(picture), picture);
         }
         #endregion
     }

@@ -18,6 +18,7 @@ namespace BraraRio.CtrlLib
         #region Construction & Destruction
         public FileOpenbox()
         {
+            InitializeComponent();
         }
         #endregion
         /// <summary>
@@ -45,12 +46,22 @@ namespace BraraRio.CtrlLib
         }
         protected override void OnButtonClick()
         {
+            // The dialog starts at the entered file; the chosen file becomes EnterValue.
+            if (_dialog == null)
+                _dialog = new OpenFileDialog();
+            if (!string.IsNullOrEmpty(EnterValue))
+                _dialog.FileName = EnterValue;
+            if (_dialog.ShowDialog(FindForm()) == DialogResult.OK)
+                EnterValue = _dialog.FileName;
+            base.OnButtonClick();
         }
         private void InitializeComponent()
         {
+            base.TextChanged += textbox_TextChanged;
         }
         private void textbox_TextChanged(object sender,EventArgs e)
         {
+            TextChanged?.Invoke(this, e);
         }
         #endregion
     }

@@ -17,6 +17,7 @@ namespace BraraRio.CtrlLib
         #region Construction & Destruction
         public FileSavebox()
         {
+            InitializeComponent();
         }
         #endregion
         #region Public Properties
@@ -30,6 +31,15 @@ namespace BraraRio.CtrlLib
             get { return _dialog; }
             set { _dialog = value; }
         }
+        /// <summary>
+        /// Die eingegebene bzw. gewählte Datei, null ohne Eingabe.
+        /// </summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public System.IO.FileInfo Value
+        {
+            get { return string.IsNullOrEmpty(EnterValue) ? null : new System.IO.FileInfo(EnterValue); }
+        }
         #endregion
         #region Protected & Private Methods
         /// <summary>
@@ -41,9 +51,18 @@ namespace BraraRio.CtrlLib
         }
         protected override void OnButtonClick()
         {
+            // The dialog starts at the entered file; the chosen file becomes EnterValue.
+            if (_dialog == null)
+                _dialog = new SaveFileDialog();
+            if (!string.IsNullOrEmpty(EnterValue))
+                _dialog.FileName = EnterValue;
+            if (_dialog.ShowDialog(FindForm()) == DialogResult.OK)
+                EnterValue = _dialog.FileName;
+            base.OnButtonClick();
         }
         private void InitializeComponent()
         {
+            Name = "FileSavebox";
         }
         #endregion
     }

@@ -45,8 +45,6 @@ namespace BraraRio.CtrlLib
         /// </summary>
         public InfoBoxIntern()
         {
-            // BackColor2 is set first because the BackColor setter below copies the current
-            // background into BackColor2.
             this.BackColor2 = System.Drawing.Color.LemonChiffon;
             this.BackColor = System.Drawing.Color.LightYellow;
             this.BackColorInternal = System.Drawing.Color.LightYellow;
@@ -85,10 +83,6 @@ namespace BraraRio.CtrlLib
             get { return base.BackColor; }
             set
             {
-                // A Color struct is never null, so every change pushes the previous background
-                // into BackColor2. Setting BackColor alone therefore also changes the second
-                // colour.
-                if (BackColor != null) BackColor2 = base.BackColor;
                 base.BackColor = value;
             }
         }

@@ -474,7 +474,7 @@ namespace BraraRio.CtrlLib
                         props.Label.Visible = extendee.Visible;
                         props.Label.Width = width;
                         props.Label.Height = extendee.Height;
-                        props.Label.Left = extendee.Left + width;
+                        props.Label.Left = extendee.Left + extendee.Width;
                         props.Label.Top = extendee.Top;
                         break;
                     case LabelPositions.Right:

@@ -128,9 +128,7 @@ namespace BraraRio.CtrlLib
                     value = _minValue;
 
                 _maxValue = value;
-                // The setter has already stored the new bound, so value < MaxValue is never true
-                // here and Value is not corrected from this path.
-                if (MinMaxKorrektur && value < MaxValue)
+                if (MinMaxKorrektur && value < Value)
                     Value = value;
             }
         }
@@ -152,9 +150,7 @@ namespace BraraRio.CtrlLib
                     value = MaxValue;
 
                 _minValue = value;
-                // MinValue already holds the new value at this point, so this branch does not fire
-                // either.
-                if (MinMaxKorrektur && value > MinValue)
+                if (MinMaxKorrektur && value > Value)
                     Value = value;
             }
         }
@@ -448,15 +444,22 @@ namespace BraraRio.CtrlLib
 
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
-            // A digit replaces the whole value with that single digit rather than appending it.
-            // Example: typing 3 then 7 leaves 7.
-            if ((e.KeyChar >= '0' && e.KeyChar <= '9'))
+            // A digit (or the decimal separator) goes in at the caret. Example: typing 3 then 7
+            // gives 37.
+            if ((e.KeyChar >= '0' && e.KeyChar <= '9') || (e.KeyChar.ToString() == DecimalSeperator && _decimalPlaces > 0))
             {
                 SetError(error: false, showMaxMin: false);
+                int pos = SelectionStart;
+                string text = base.Text.Remove(pos, SelectionLength).Insert(pos, e.KeyChar.ToString());
                 // Writes _value directly and so bypasses the range check and sign handling in the
-                // Value setter.
-                _value = (InternalValue = decimal.Parse(((char)e.KeyChar).ToString()));
-                OnValueChanged(new EventArgs());
+                // Value setter; RefreshDisplayText corrects the range when the focus leaves.
+                if (decimal.TryParse(text, out decimal result))
+                {
+                    base.Text = text;
+                    SelectionStart = pos + 1;
+                    _value = result;
+                    OnValueChanged(new EventArgs());
+                }
             }
             else if (e.KeyChar == 10 || e.KeyChar == -1)
                 e.Handled = false;
@@ -539,7 +542,7 @@ namespace BraraRio.CtrlLib
         private void SetError(bool error, bool showMaxMin)
         {
             BackColor = error ? Helpers.COLORERROR : (Enabled ? Helpers.COLORNORMAL : Helpers.COLORDISABLED);
-            Error.DisplayError(error && showMaxMin ? string.Format("Erlaubt: {0} bis {1}", MinValue, MaxValue) : null);
+            Error.SetError(error && showMaxMin ? string.Format("Erlaubt: {0} bis {1}", MinValue, MaxValue) : null, error ? ErrorTypes.Error : ErrorTypes.None);
         }
 
         protected override void OnUpButton(EventArgs e)
@@ -585,9 +588,8 @@ namespace BraraRio.CtrlLib
                 // refresh.
                 _avoidRefreshDisplayText = true;
 
-                // Tests the stored Value, not the argument, so the text blanks whenever the
-                // current value is zero and ShowZero is off.
-                if (Value == 0 && !_showZero)
+                // A zero value shows as blank text unless ShowZero is set.
+                if (value == 0 && !_showZero)
                     text = "";
 
                 base.Text = text;
@@ -600,9 +602,8 @@ namespace BraraRio.CtrlLib
             {
                 try
                 {
-                    // Mid on DecimalPlaces.ToString() yields a digit or an empty string, not a
-                    // culture separator; the fallback applies only when Mid throws.
-                    return Microsoft.VisualBasic.Strings.Mid(DecimalPlaces.ToString(), 2, 1);
+                    // The second character of 1.5 in the current culture is its decimal separator.
+                    return Microsoft.VisualBasic.Strings.Mid((1.5).ToString(), 2, 1);
                 }
                 catch
                 {
@@ -617,7 +618,7 @@ namespace BraraRio.CtrlLib
             {
                 try
                 {
-                    return Microsoft.VisualBasic.Strings.Mid(DecimalPlaces.ToString(), 1, 1);
+                    return Microsoft.VisualBasic.Strings.Mid((-1).ToString(), 1, 1);
                 }
                 catch
                 {

@@ -25,40 +25,87 @@ namespace BraraRio.CtrlLib
     /// Default inner padding of 3 on every side.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public Panel() => _padding = new Padding(3, 3, 3, 3);
+    public Panel()
+    {
+      _padding = new Padding(3, 3, 3, 3);
+      _borderWidth = 1;
+      _borderColor = Color.Black;
+      _borderColorHover = SystemColors.Highlight;
+      _borderColorFocused = SystemColors.ActiveBorder;
+      SetStyle(ControlStyles.Selectable | ControlStyles.ResizeRedraw, true);
+      UpdateBorderAndPadding();
+    }
 
+    /// <summary>
+    /// Zeichnet die gewählten Seiten in der Rahmenfarbe des Zustands (fokussiert, Maus darüber, normal).
+    /// </summary>
     protected override void OnPaint(PaintEventArgs e)
     {
+      base.OnPaint(e);
+      if (_borderStyle == Panel.Borders.none || _borderWidth <= 0)
+        return;
+      Color color = ContainsFocus ? _borderColorFocused : (_hover ? _borderColorHover : _borderColor);
+      using (SolidBrush brush = new SolidBrush(color))
+      {
+        if ((_borderStyle & Panel.Borders.Left) != 0)
+          e.Graphics.FillRectangle(brush, 0, 0, _borderWidth, Height);
+        if ((_borderStyle & Panel.Borders.Top) != 0)
+          e.Graphics.FillRectangle(brush, 0, 0, Width, _borderWidth);
+        if ((_borderStyle & Panel.Borders.Right) != 0)
+          e.Graphics.FillRectangle(brush, Width - _borderWidth, 0, _borderWidth, Height);
+        if ((_borderStyle & Panel.Borders.Bottom) != 0)
+          e.Graphics.FillRectangle(brush, 0, Height - _borderWidth, Width, _borderWidth);
+      }
     }
 
     protected override void OnMouseEnter(EventArgs e)
     {
+      base.OnMouseEnter(e);
+      _hover = true;
+      Invalidate();
     }
 
     protected override void OnMouseLeave(EventArgs e)
     {
+      base.OnMouseLeave(e);
+      _hover = false;
+      Invalidate();
     }
 
     protected override void OnMouseClick(MouseEventArgs e)
     {
+      base.OnMouseClick(e);
+      Focus();
     }
 
     protected override void OnGotFocus(EventArgs e)
     {
+      base.OnGotFocus(e);
+      Invalidate();
     }
 
     protected override void OnLostFocus(EventArgs e)
     {
+      base.OnLostFocus(e);
+      Invalidate();
     }
 
+    /// <summary>
+    /// Innenabstand = eigener Padding plus die Rahmenbreite auf jeder Seite mit Rahmen.
+    /// </summary>
     private void UpdateBorderAndPadding()
     {
+      base.Padding = new Padding(
+        _padding.Left + ((_borderStyle & Panel.Borders.Left) != 0 ? _borderWidth : 0),
+        _padding.Top + ((_borderStyle & Panel.Borders.Top) != 0 ? _borderWidth : 0),
+        _padding.Right + ((_borderStyle & Panel.Borders.Right) != 0 ? _borderWidth : 0),
+        _padding.Bottom + ((_borderStyle & Panel.Borders.Bottom) != 0 ? _borderWidth : 0));
     }
 
     public ErrorController Error
     {
       [MethodImpl(MethodImplOptions.NoInlining)]
-      get => _errControl;
+      get => _errControl ?? (_errControl = new ErrorController(this));
     }
 
     /// <summary>

@@ -35,6 +35,7 @@ namespace BraraRio.CtrlLib
             base.OnResize(e);
             pictureLoading.Size = new Size(16, 16);
             pictureLoading.Location = new Point(Width / 2 - pictureLoading.Width / 2, Height / 2 - pictureLoading.Height / 2);
+            lblProgressText.Location = new Point(Width / 2 - lblProgressText.Width / 2, Height - lblProgressText.Height);
         }
 
         /// <summary>
@@ -82,7 +83,7 @@ namespace BraraRio.CtrlLib
         public string ProgressText
         {
             get { return lblProgressText.Text; }
-            set { lblProgressText.Text = value; }
+            set { lblProgressText.Text = value; OnResize(EventArgs.Empty); }
         }
 
         public int ProgressBarMinimum
@@ -143,6 +144,7 @@ namespace BraraRio.CtrlLib
             // 
             // panelLoading.ClientArea
             // 
+            this.panelLoading.ClientArea.Controls.Add(this.lblProgressText);
             this.panelLoading.ClientArea.Controls.Add(this.pictureLoading);
             this.panelLoading.ClientArea.Controls.Add(this.progressBarLoading);
             // 

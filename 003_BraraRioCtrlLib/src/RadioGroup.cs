@@ -91,7 +91,7 @@ namespace BraraRio.CtrlLib
             {
                 _text = value;
 
-                // Rebuilding also clears the disabled and highlight lists.
+                // Rebuilding keeps the disabled and highlight lists.
                 BuildRadio();
             }
             get
@@ -155,11 +155,11 @@ namespace BraraRio.CtrlLib
                     }
                 }
 
-                // Validate DisabledIndex values and raise exception
+                // Gesperrte Optionen sperren
                 foreach( Control c in this.Controls )
                 {
-                    if( ControlExtension.DescendantsTraverse( c, ctl => ctl is Radiobox ).Select( DisabledIndexSelector ).First().Enabled == false )
-                        throw new System.Exception( string.Format( "GroupRadioButton enables default the {0} (see service lib constructor)", this.GetType().ToString() ) );
+                    if( c is Radiobox )
+                        c.Enabled = !_disabledIndex.Contains( (int)c.Tag );
                 }
             }
             get
@@ -187,6 +187,11 @@ namespace BraraRio.CtrlLib
                             _highlightIndex.Add(idx);
                     }
                 }
+                foreach (Control c in this.Controls)
+                {
+                    if (c is Radiobox)
+                        ((Radiobox)c).HighLight = _highlightIndex.Contains((int)c.Tag);
+                }
             }
             get
             {
@@ -199,8 +204,7 @@ namespace BraraRio.CtrlLib
 
         private void BuildRadio()
         {
-            _disabledIndex = new List<int>();
-            _highlightIndex = new List<int>();
+            this.Controls.Clear();
 
             // An empty list only asserts in debug builds; no options are built.
             if(String.IsNullOrEmpty(_text))
@@ -253,8 +257,7 @@ namespace BraraRio.CtrlLib
         #region Events
 
         /// <summary>
-        /// Tops are spaced by exactly _abstand in Controls order, so Abstand is the pitch between
-        /// tops, not the gap: 0, 5, 10 with the default.
+        /// Stacks the options in Controls order with a gap of _abstand between them.
         /// </summary>
         private void radio_Layout(object sender, LayoutEventArgs e)
         {
@@ -262,7 +265,7 @@ namespace BraraRio.CtrlLib
             foreach(Control ctl in this.Controls)
             {
                 ctl.Top = iHeight;
-                iHeight += _abstand;
+                iHeight += ctl.Height + _abstand;
             }
         }
 

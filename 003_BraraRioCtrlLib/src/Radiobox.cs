@@ -14,7 +14,7 @@ namespace BraraRio.CtrlLib
         private bool _mouseDown;
         private bool _highDPI;
         private Rectangle _highDPI_DesignerFirstBounds;
-        private Color _foreColor;
+        private Color _foreColor = SystemColors.WindowText;
 
         public event PaintEventHandler AdditionalPaint;
 

@@ -18,8 +18,8 @@ namespace BraraRio
             {
                 if (_curScaleFactor == null)
                 {
-                    using (Bitmap bmp = new Bitmap(1, 1))
-                    using (Graphics g = Graphics.FromImage(bmp))
+                    // DPI des Bildschirms (ein Bitmap hat immer seine eigene Auflösung, nicht die des Bildschirms).
+                    using (Graphics g = Graphics.FromHwnd(System.IntPtr.Zero))
                         _curScaleFactor = g.DpiX / 96f;
                 }
                 return _curScaleFactor.Value;

@@ -25,11 +25,14 @@ namespace BraraRio.CtrlLib
     {
       // Double-buffered, all painting done in WM_PAINT and redrawn on resize, so the line is drawn
       // again when the size changes.
-      SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.DoubleBuffer | ControlStyles.ResizeRedraw, true);
+      SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.DoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true);
       // The caption label must exist before the colour setters below run, because ForeColor and
       // BackColor read and write the label.
       _lbl = new Label();
+      _lbl.AutoSize = true;
+      _lbl.Visible = false;
       _lbl.Parent = this;
+      _hhSpace = 3;
       LightColor = SystemColors.ControlLightLight;
       DarkColor = SystemColors.ControlDark;
       ForeColor = SystemColors.Highlight;
@@ -40,38 +43,78 @@ namespace BraraRio.CtrlLib
 
     protected override void OnPaintBackground(PaintEventArgs e)
     {
+      base.OnPaintBackground(e);
     }
 
+    /// <summary>
+    /// Zeichnet die Linie (dunkel, darunter bzw. rechts daneben hell): waagrecht in der Mitte rechts neben
+    /// der Beschriftung, senkrecht in der Mitte.
+    /// </summary>
     protected override void OnPaint(PaintEventArgs e)
     {
+      base.OnPaint(e);
+      using (Pen dark = new Pen(_color2))
+      using (Pen light = new Pen(_color1))
+      {
+        if (_displayStyle == Separator.DisplayStyles.Horizontal)
+        {
+          int x = _lbl.Visible ? _lbl.Right + _hhSpace : Padding.Left;
+          int y = Height / 2 - 1;
+          e.Graphics.DrawLine(dark, x, y, Width - Padding.Right - 1, y);
+          e.Graphics.DrawLine(light, x, y + 1, Width - Padding.Right - 1, y + 1);
+        }
+        else
+        {
+          int x = Width / 2 - 1;
+          e.Graphics.DrawLine(dark, x, Padding.Top, x, Height - Padding.Bottom - 1);
+          e.Graphics.DrawLine(light, x + 1, Padding.Top, x + 1, Height - Padding.Bottom - 1);
+        }
+      }
     }
 
     protected override void OnResize(EventArgs e)
     {
+      base.OnResize(e);
+      PlaceLabel();
     }
 
     protected override void OnHandleCreated(EventArgs e)
     {
+      base.OnHandleCreated(e);
+      PlaceLabel();
     }
 
     protected override void OnPaddingChanged(EventArgs e)
     {
+      base.OnPaddingChanged(e);
+      PlaceLabel();
     }
 
     protected override void OnTextChanged(EventArgs e)
     {
+      base.OnTextChanged(e);
+      DisplayStyle = _displayStyle;
+      PlaceLabel();
     }
 
     /// <summary>
-    /// Text, ForeColor and BackColor are forwarded to the caption label; the control's own values
-    /// of these are never used.
+    /// Beschriftung links, senkrecht in der Mitte.
+    /// </summary>
+    private void PlaceLabel()
+    {
+      _lbl.Location = new Point(Padding.Left, (Height - _lbl.Height) / 2);
+      Invalidate();
+    }
+
+    /// <summary>
+    /// Text, ForeColor and BackColor are kept here and handed on to the caption label.
     /// </summary>
     public override string Text
     {
       [MethodImpl(MethodImplOptions.NoInlining)]
       get => _lbl.Text;
       [MethodImpl(MethodImplOptions.NoInlining)]
-      set => _lbl.Text = value;
+      set { _lbl.Text = value; OnTextChanged(EventArgs.Empty); }
     }
 
     [DefaultValue(typeof (Color), "ControlLightLight")]
@@ -104,18 +147,18 @@ namespace BraraRio.CtrlLib
     public override Color ForeColor
     {
       [MethodImpl(MethodImplOptions.NoInlining)]
-      get => _lbl.ForeColor;
+      get => base.ForeColor;
       [MethodImpl(MethodImplOptions.NoInlining)]
-      set => _lbl.ForeColor = value;
+      set { base.ForeColor = value; _lbl.ForeColor = value; }
     }
 
     [DefaultValue(typeof (Color), "Transparent")]
     public override Color BackColor
     {
       [MethodImpl(MethodImplOptions.NoInlining)]
-      get => _lbl.BackColor;
+      get => base.BackColor;
       [MethodImpl(MethodImplOptions.NoInlining)]
-      set => _lbl.BackColor = value;
+      set { base.BackColor = value; _lbl.BackColor = value; }
     }
 
     [DefaultValue(typeof (Separator.DisplayStyles), "Horizontal")]

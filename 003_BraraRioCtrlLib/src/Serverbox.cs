@@ -23,6 +23,7 @@ namespace BraraRio.CtrlLib
         public Serverbox()
             : base()
         {
+            base.TextChanged += textbox_TextChanged;
         }
 
         #endregion Constructors

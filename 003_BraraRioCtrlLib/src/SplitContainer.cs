@@ -12,6 +12,9 @@ namespace BraraRio.CtrlLib
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void OnPaint(PaintEventArgs e)
     {
+      base.OnPaint(e);
+      // Trennbalken mit Griffrand zeichnen.
+      ControlPaint.DrawBorder3D(e.Graphics, SplitterRectangle, Border3DStyle.Etched);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -27,9 +27,16 @@ namespace BraraRio.CtrlLib
             return _toolTip != null ? _toolTip.GetToolTip(ctrl) : string.Empty;
         }
 
-        private static int SendMessage(IntPtr hWnd, int msg, IntPtr wParam, string lParam)
+        /// <summary>
+        /// Neue Custom-Schaltfläche, deren Maus- und Klick-Ereignisse an die Textbox gehen.
+        /// </summary>
+        private CustomButton NewCustomButton()
         {
-            return NativeMethods.SendMessage(hWnd, msg, wParam.ToInt32(), lParam);
+            CustomButton button = new CustomButton();
+            button.MouseDown += _customButton_MouseDown;
+            button.MouseUp += _customButton_MouseUp;
+            button.Click += _customButton_Click;
+            return button;
         }
 
         /// <summary>
@@ -47,10 +54,7 @@ namespace BraraRio.CtrlLib
             if (!e.Handled)
                 return;
             errControl._eventValidateState = false;
-            if (e.HasError)
-                errControl.Validate(ErrorController.eErrorProviderStates.ERROR_BoundsHasNotMatched, "Stimmt mit RegularExpresssion nicht überein.");
-            else
-                errControl.Validate();
+            errControl.SetError(e.HasError ? "Stimmt mit RegularExpresssion nicht überein." : null, e.HasError ? ErrorTypes.Error : ErrorTypes.None);
         }
 
         /// <summary>

@@ -198,7 +198,7 @@ namespace BraraRio.CtrlLib
         {
             SetStyle(System.Windows.Forms.ControlStyles.DoubleBuffer, true);
             SetStyle(System.Windows.Forms.ControlStyles.ResizeRedraw, true);
-            this._errControl = new ErrorController();
+            this._errControl = new ErrorController(this);
         }
 
         /// <summary>
@@ -294,7 +294,7 @@ namespace BraraRio.CtrlLib
                 _customButtonVisible = value;
                 if (_customButton != null) _customButton.Visible = value;
                 if (_customButtonVisible && _customButton != null) _customButton.Invalidate();
-                if (_customButtonVisible && _customButton == null) _customButton = new CustomButton();
+                if (_customButtonVisible && _customButton == null) _customButton = NewCustomButton();
                 // The button lives in the parent's control collection, not inside the textbox, so
                 // it is positioned in parent coordinates.
                 if (_customButtonVisible && _customButton.Parent == null && Parent != null) Parent.Controls.Add(_customButton);
@@ -358,7 +358,7 @@ namespace BraraRio.CtrlLib
                 if (value == null) return;
                 // Setting a tooltip creates the button if it does not exist yet, so a later
                 // OnHandleCreated reuses this instance.
-                if (_customButton == null) _customButton = new CustomButton();
+                if (_customButton == null) _customButton = NewCustomButton();
                 SetTooltip(_customButton, value);
                 if (_customButton != null) _customButton.Refresh();
             }
@@ -556,14 +556,13 @@ namespace BraraRio.CtrlLib
                 else if (InputType == InputTypes.Normal)
                 {
                     // In Normal mode, a CharacterCasing set directly on the base class still wins.
-                    // The value assigned here replaces the trimmed one with the untrimmed value.
                     if (CharacterCasing == CharacterCasing.Lower)
                     {
-                        base.Text = value.ToLower();
+                        base.Text = base.Text.ToLower();
                     }
                     else if (CharacterCasing == CharacterCasing.Upper)
                     {
-                        base.Text = value.ToUpper();
+                        base.Text = base.Text.ToUpper();
                     }
                 }
             }
@@ -678,7 +677,7 @@ namespace BraraRio.CtrlLib
                 // Extension.Add raises several handlers with null event args, so any subscriber to
                 // the key and mouse events must tolerate null e.
                 Textbox.Extension.Add(this);
-                if (_customButton == null) _customButton = new CustomButton();
+                if (_customButton == null) _customButton = NewCustomButton();
                 _customButton.BackColor = Color.FromArgb(242, 240, 228);
                 if (_customButtonVisible)
                 {
@@ -706,7 +705,7 @@ namespace BraraRio.CtrlLib
                 }
                 if (_showDropDown)
                 {
-                    if (_dropDownButton == null) _dropDownButton = new DropDownButton();
+                    if (_dropDownButton == null) { _dropDownButton = new DropDownButton(); _dropDownButton.MouseDown += dropDownButton_MouseDown; }
                     _dropDownButton.Visible = _showDropDown;
                     if (_showDropDown)
                     {
@@ -720,7 +719,7 @@ namespace BraraRio.CtrlLib
                 }
                 if (_showSpin)
                 {
-                    if (_spinButton == null) _spinButton = new SpinButton();
+                    if (_spinButton == null) { _spinButton = new SpinButton(); _spinButton.UpButton += spinButton_UpButton; _spinButton.DownButton += spinButton_DownButton; }
                     _spinButton.Visible = _showSpin;
                     // Placement needs a valid Handle, which is guaranteed here because the handle
                     // was just created.
@@ -729,6 +728,7 @@ namespace BraraRio.CtrlLib
                 }
 
             }
+            SetCueText(CueBanner);
             // This is set even when there is no parent, so it marks only that a handle exists.
             _handleCreated = true;
 
@@ -842,9 +842,7 @@ namespace BraraRio.CtrlLib
                 BeginInvoke((MethodInvoker)delegate
                 {
                     SelectionStart = 0;
-                    // Selection uses the trimmed TextLength, so surrounding spaces may be left
-                    // partly unselected.
-                    SelectionLength = TextLength;
+                    SelectionLength = base.TextLength;
                 });
             }
             // While focused, the side buttons are hidden. OnLeave shows them again only if the box
@@ -1031,24 +1029,24 @@ namespace BraraRio.CtrlLib
                 regValid = !IsRegularExpressionChanged(this);
             }
 
-            // Empty text is never marked as an error here, and an earlier error is not cleared
-            // either. Required has no effect on the outcome in this method.
+            // Empty text is marked only when Required; otherwise an earlier error is cleared.
             if (!string.IsNullOrEmpty(text))
             {
                 if (regValid)
                 {
-                    this._errControl.Validate();
+                    this._validText = string.Empty;
+                    this._errControl.SetError(null, ErrorTypes.None);
                 }
                 else
                 {
                     // If the same text already failed, the error is not raised again, so repeated
-                    // validation does not re-report it. The comparison uses the case-converted
-                    // text, but the stored value is the raw Text.
+                    // validation does not re-report it until valid text has cleared it.
                     if(_validText == text) return;
                     this._validText = Text;
-                    this._errControl.Validate(ErrorController.eErrorProviderStates.ERROR_BoundsHasNotMatched, "Stimmt mit RegularExpresssion nicht überein.");
+                    this._errControl.SetError("Stimmt mit RegularExpresssion nicht überein.", ErrorTypes.Error);
                 }
             }
+            else this._errControl.SetError(_required ? "Angabe erforderlich!" : null, _required ? ErrorTypes.Error : ErrorTypes.None);
         }
 
         #region Methods
@@ -1107,15 +1105,10 @@ namespace BraraRio.CtrlLib
         /// </summary>
         private void SetCueText(string cueBanner)
         {
-            if (DesignMode || _customButton == null) return;
-            if (_customButton.IsHandleCreated && _customButtonVisible)
-            {
-                // EM_SETCUEBANNER sets the grey hint on this textbox's own handle. It is sent only
-                // when the custom button already has a handle and is visible, so with no visible
-                // custom button the cue banner is never set here.
-                SendMessage(base.Handle, 5377, IntPtr.Zero,
-                    (cueBanner == null ? cueBanner : cueBanner.Trim()));
-            }
+            if (DesignMode || !IsHandleCreated) return;
+            // EM_SETCUEBANNER sets the grey hint on this textbox's own handle.
+            NativeMethods.SendMessage(base.Handle, NativeMethods.EM_SETCUEBANNER, 0,
+                (cueBanner == null ? cueBanner : cueBanner.Trim()));
         }
 
         #region Internal Methods and Properties

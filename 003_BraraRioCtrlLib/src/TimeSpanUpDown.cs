@@ -31,6 +31,10 @@ namespace BraraRio.CtrlLib
 
     public TimeSpanUpDown()
     {
+      _minValue = TimeSpanHH.Zero;
+      _maxValue = TimeSpanHH.MaxValue;
+      _value = TimeSpanHH.Zero;
+      InternalValue = _value;
     }
 
     #endregion
@@ -51,51 +55,79 @@ namespace BraraRio.CtrlLib
     {
       get
       {
-        // This always reports true, so it disagrees with DefaultValue(false). The designer will
-        // therefore see the property as changed from its default.
-        return true;
+        return _showZero;
       }
       set
       {
+        _showZero = value;
+        InternalValue = _value;
       }
     }
 
     [Category("NumericUpDown")]
     [Description("Höchste einzugebende Zahl.")]
+    [TypeConverter(typeof(TimeSpanHHConverter)), Editor(typeof(TimeSpanHHTypeEditor), typeof(System.Drawing.Design.UITypeEditor))]
     public TimeSpanHH MaxValue
     {
       get
       {
-        return null;
+        return _maxValue;
       }
       set
       {
+        // MaxValue is never below MinValue.
+        _maxValue = value == null || value < _minValue ? _minValue : value;
       }
     }
 
     [Category("NumericUpDown")]
     [Description("Niedrigste einzugebende Zahl.")]
+    [TypeConverter(typeof(TimeSpanHHConverter)), Editor(typeof(TimeSpanHHTypeEditor), typeof(System.Drawing.Design.UITypeEditor))]
     public TimeSpanHH MinValue
     {
       get
       {
-        return null;
+        return _minValue;
       }
       set
       {
+        // MinValue is never above MaxValue.
+        _minValue = value == null || value > _maxValue ? _maxValue : value;
       }
     }
 
     [Description("Angezeigter Wert des Controls")]
     [Category("NumericUpDown")]
+    [TypeConverter(typeof(TimeSpanHHConverter)), Editor(typeof(TimeSpanHHTypeEditor), typeof(System.Drawing.Design.UITypeEditor))]
     public TimeSpanHH Value
     {
       get
       {
-        return null;
+        return _value;
       }
       set
       {
+        if (value == null)
+          value = TimeSpanHH.Zero;
+        // A value outside the bounds is corrected to the bound and marked.
+        if (value > _maxValue)
+        {
+          value = _maxValue;
+          SetMaxError();
+        }
+        else if (value < _minValue)
+        {
+          value = _minValue;
+          SetMinError();
+        }
+        else
+          ResetError();
+        InternalValue = value;
+        if (value != _value)
+        {
+          _value = value;
+          ValueChanged?.Invoke(this, EventArgs.Empty);
+        }
       }
     }
 
@@ -112,7 +144,7 @@ namespace BraraRio.CtrlLib
     {
       get
       {
-        return new DateTime();
+        return _value.ToDate();
       }
     }
 
@@ -156,7 +188,7 @@ namespace BraraRio.CtrlLib
     {
       get
       {
-        return null;
+        return base.Text;
       }
     }
 
@@ -215,38 +247,83 @@ namespace BraraRio.CtrlLib
 
     protected override void OnKeyDown(KeyEventArgs e)
     {
+      // Up/Down step the hours while the caret stands before the separator, else the minutes.
+      if (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down)
+      {
+        RefreshDisplayText();
+        int sep = base.Text.IndexOf(TimeSeparator);
+        TimeSpanHH step = sep > -1 && SelectionStart > sep ? new TimeSpanHH(0, 1, 0) : new TimeSpanHH(1, 0, 0);
+        Schritt(e.KeyCode == Keys.Up ? step : -step);
+        e.Handled = true;
+        return;
+      }
+      base.OnKeyDown(e);
+    }
+
+    /// <summary>
+    /// Enter and leaving an empty box validate: the typed text becomes Value.
+    /// </summary>
+    protected override void Validate()
+    {
+      RefreshDisplayText();
     }
 
     protected override void OnKeyPress(System.Windows.Forms.KeyPressEventArgs e)
     {
+      base.OnKeyPress(e);
+      string key = e.KeyChar.ToString();
+      if (key == "." || key == "," || key == TimeSeparator)
+      {
+        SetDecimal();
+        e.Handled = true;
+      }
+      else if (key == NegativSign || key == "+")
+      {
+        if (key == NegativSign) SetNegative(); else SetPositive();
+        e.Handled = true;
+      }
+      else if (!char.IsDigit(e.KeyChar) && !char.IsControl(e.KeyChar))
+        e.Handled = true;
     }
 
     protected override void OnTextChanged(EventArgs e)
     {
+      base.OnTextChanged(e);
+      if (!_avoidChangeEvent && TextChanged != null)
+        TextChanged(this, e);
     }
 
     protected override void OnGotFocus(EventArgs e)
     {
+      base.OnGotFocus(e);
     }
 
     protected override void OnLostFocus(EventArgs e)
     {
+      RefreshDisplayText();
+      base.OnLostFocus(e);
     }
 
     protected override void OnDropDown(EventArgs e)
     {
+      base.OnDropDown(e);
     }
 
     protected override void OnUpButton(EventArgs e)
     {
+      Schritt(new TimeSpanHH(0, 1, 0));
+      base.OnUpButton(e);
     }
 
     protected override void OnDownButton(EventArgs e)
     {
+      Schritt(new TimeSpanHH(0, -1, 0));
+      base.OnDownButton(e);
     }
 
     protected override void OnMouseClick(MouseEventArgs e)
     {
+      base.OnMouseClick(e);
     }
 
     #endregion
@@ -259,79 +336,142 @@ namespace BraraRio.CtrlLib
     {
       get
       {
-        return null;
+        return Parse(base.Text);
       }
       set
       {
-      }
-    }
-
-    private string TimeSeparator
-    {
-      get
-      {
-        return null;
-      }
-    }
-
-    private string NumberGroupSeparator
-    {
-      get
-      {
-        return null;
-      }
-    }
-
-    private string NegativSign
-    {
-      get
-      {
-        return null;
+        _avoidChangeEvent = true;
+        base.Text = value.Ticks == 0 && !_showZero ? "" : value.ToString(TimeSpanHH.StringFormat.H_mm);
+        _avoidChangeEvent = false;
       }
     }
 
     /// <summary>
-    /// Returns a bool, which is always true at present.
+    /// Reads text as [-]hours[:minutes]; hours may carry group separators. Null for unreadable text.
+    /// </summary>
+    internal static TimeSpanHH Parse(string text)
+    {
+        text = text.Trim().Replace(NumberGroupSeparator, "");
+        if (text == "")
+          return TimeSpanHH.Zero;
+        bool negativ = text.StartsWith(NegativSign);
+        string[] parts = text.TrimStart(NegativSign[0]).Split(new string[] { TimeSeparator }, StringSplitOptions.None);
+        int hours, minutes = 0;
+        if (parts.Length > 2 || !int.TryParse(parts[0] == "" ? "0" : parts[0], NumberStyles.None, CultureInfo.CurrentCulture, out hours)
+            || (parts.Length == 2 && parts[1] != "" && !int.TryParse(parts[1], NumberStyles.None, CultureInfo.CurrentCulture, out minutes)))
+          return null;
+        TimeSpanHH result = new TimeSpanHH(hours, minutes, 0);
+        return negativ ? -result : result;
+    }
+
+    private static string TimeSeparator
+    {
+      get
+      {
+        return CultureInfo.CurrentCulture.DateTimeFormat.TimeSeparator;
+      }
+    }
+
+    private static string NumberGroupSeparator
+    {
+      get
+      {
+        return NumberFormatInfo.CurrentInfo.NumberGroupSeparator;
+      }
+    }
+
+    private static string NegativSign
+    {
+      get
+      {
+        return NumberFormatInfo.CurrentInfo.NegativeSign;
+      }
+    }
+
+    /// <summary>
+    /// Takes the typed text over as Value; false (and the error mark) when it cannot be read.
     /// </summary>
     private bool RefreshDisplayText()
     {
+      TimeSpanHH value = InternalValue;
+      if (value == null)
+      {
+        Error.SetError("Eingabe als Stunden:Minuten erwartet.", ErrorTypes.Error);
+        return false;
+      }
+      Value = value;
       return true;
+    }
+
+    /// <summary>
+    /// Adds step to Value; at a bound the value stops there.
+    /// </summary>
+    private void Schritt(TimeSpanHH step)
+    {
+      TimeSpanHH value = _value + step;
+      if (value > _maxValue || value < _minValue)
+      {
+        Beep();
+        if (value > _maxValue) SetMaxInfo(); else SetMinInfo();
+        return;
+      }
+      Value = value;
     }
 
     private void SetDecimal()
     {
+      // The separator goes in at the caret once; after that the caret jumps behind it.
+      int sep = base.Text.IndexOf(TimeSeparator);
+      if (sep < 0)
+      {
+        int pos = SelectionStart;
+        base.Text = base.Text.Insert(pos, TimeSeparator);
+        SelectionStart = pos + TimeSeparator.Length;
+      }
+      else
+        SelectionStart = sep + TimeSeparator.Length;
     }
 
     private void SetNegative()
     {
+      if (_minValue < TimeSpanHH.Zero && RefreshDisplayText() && _value > TimeSpanHH.Zero)
+        Value = -_value;
     }
 
     private void SetPositive()
     {
+      if (RefreshDisplayText() && _value < TimeSpanHH.Zero)
+        Value = -_value;
     }
 
     private void SetMaxError()
     {
+      Error.SetError("Höchstwert: " + _maxValue.ToString(TimeSpanHH.StringFormat.H_mm), ErrorTypes.maxTop);
     }
 
     private void SetMinError()
     {
+      Error.SetError("Mindestwert: " + _minValue.ToString(TimeSpanHH.StringFormat.H_mm), ErrorTypes.minBottom);
     }
 
     private void SetMaxInfo()
     {
+      Error.SetError("Höchstwert erreicht: " + _maxValue.ToString(TimeSpanHH.StringFormat.H_mm), ErrorTypes.Information);
     }
 
     private void SetMinInfo()
     {
+      Error.SetError("Mindestwert erreicht: " + _minValue.ToString(TimeSpanHH.StringFormat.H_mm), ErrorTypes.Information);
     }
 
     private void ResetError()
     {
+      Error.SetError(null, ErrorTypes.None);
     }
 
     private void Beep()
     {
+      Console.Beep();
     }
     #endregion
   }
@@ -351,7 +491,7 @@ namespace BraraRio.CtrlLib
     /// </summary>
     public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
     {
-      return null;
+      return value;
     }
   }
 
@@ -360,18 +500,33 @@ namespace BraraRio.CtrlLib
   {
     public override bool CanConvertTo(ITypeDescriptorContext context, Type destinationType)
     {
-      // This answers true for every destination type, but ConvertTo only produces a result for
-      // TimeSpanHH and string.
-      return true;
+      return destinationType == typeof(TimeSpanHH) || destinationType == typeof(string);
+    }
+
+    public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+    {
+      return sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
+    }
+
+    /// <summary>
+    /// Reads text as [-]hours:minutes, like the TimeSpanUpDown input ("7:30", "30:00").
+    /// </summary>
+    public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
+    {
+      if (!(value is string))
+        return base.ConvertFrom(context, culture, value);
+      TimeSpanHH result = TimeSpanUpDown.Parse((string)value);
+      if (result == null)
+        throw new FormatException((string)value);
+      return result;
     }
 
     public override object ConvertTo(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value, Type destinationType)
     {
-      // Both target types get the same result: value.ToString(), whose format is set by TimeSpanHH
-      // and not by this converter. A null value throws here, and any other target type gives null.
-      if (destinationType == typeof(TimeSpanHH) || destinationType == typeof(string))
+      // Both target types get the same result: the H:mm text of the TimeSpanUpDown input.
+      if (value is TimeSpanHH && (destinationType == typeof(TimeSpanHH) || destinationType == typeof(string)))
       {
-        return value.ToString();
+        return ((TimeSpanHH)value).ToString(TimeSpanHH.StringFormat.H_mm);
       }
       return null;
     }

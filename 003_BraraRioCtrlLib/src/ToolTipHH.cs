@@ -46,6 +46,11 @@ namespace BraraRio.CtrlLib
 		/// Control the tooltip is currently showing for; used to know what Hide should close.
 		/// </summary>
 		private System.Windows.Forms.Control _control;
+
+		/// <summary>
+		/// Text, der nach der Verzögerung von ShowOnMousePos gezeigt wird.
+		/// </summary>
+		private string _pendingText;
 		#endregion
 
 		#region Construction
@@ -74,6 +79,14 @@ namespace BraraRio.CtrlLib
 		{
 			// always create a tooltip
 			_toolTip = new C1.Win.C1SuperTooltip.C1SuperTooltip();
+			_builder = new ToolTipHHBuilder(this);
+			_timerToolTip = new System.Windows.Forms.Timer();
+			_timerToolTip.Tick += _timerToolTip_Tick;
+			_timerToolTipAutoAus = new System.Windows.Forms.Timer();
+			_timerToolTipAutoAus.Tick += _timerToolTipAutoAus_Tick;
+			_settings = ToolTipHHSettings.DefaultSettings;
+			_settings.SettingsChanged += _settings_SettingsChanged;
+			_settings_SettingsChanged(_settings, EventArgs.Empty);
 		}
 
 		#endregion
@@ -82,14 +95,12 @@ namespace BraraRio.CtrlLib
 
 		public ToolTipHHSettings Settings
 		{
-			// Returns null, so callers must not dereference Settings without a check.
-			get { return null; } 
+			get { return _settings; } 
 		}
 
 		public ToolTipHHBuilder Builder
 		{
-			// Returns null as well; callers building content must check before use.
-			get { return null; }
+			get { return _builder; }
 		}
 
 		/// <summary>
@@ -100,7 +111,11 @@ namespace BraraRio.CtrlLib
 		/// <summary>
 		/// Tooltips are shown as balloons.
 		/// </summary>
-		public bool IsBalloon { get; set; }
+		public bool IsBalloon
+		{
+			get { return _toolTip.IsBalloon; }
+			set { _toolTip.IsBalloon = value; }
+		}
 
 		/// <summary>
 		/// Milliseconds before the next tooltip shows when the pointer moves on to another control.
@@ -110,7 +125,11 @@ namespace BraraRio.CtrlLib
 		/// <summary>
 		/// Milliseconds the pointer rests on a control before its tooltip shows.
 		/// </summary>
-		public int InitialDelay { get; set; }
+		public int InitialDelay
+		{
+			get { return _toolTip.InitialDelay; }
+			set { _toolTip.InitialDelay = value; }
+		}
 
 		#endregion
 
@@ -120,46 +139,90 @@ namespace BraraRio.CtrlLib
 
 		[Category("ErrorExtender")]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
-		public string GetToolTipText(Control control) { return null; }
+		public string GetToolTipText(Control control) { return _toolTip.GetToolTip(control); }
 
-		public void SetToolTipText(Control control, string text) { }
+		/// <summary>
+		/// Der Text (HTML, z.B. vom Builder) erscheint, wenn die Maus auf dem Control verweilt.
+		/// </summary>
+		public void SetToolTipText(Control control, string text) { _toolTip.SetToolTip(control, text); }
 
 
 		#endregion
 
-		public void Show(Control control) { }
+		public void Show(Control control) { Show(GetToolTipText(control), control); }
 
-		public void Show(Control control, int milliseconds) { }
+		public void Show(Control control, int milliseconds) { Show(GetToolTipText(control), control, milliseconds); }
 
-		public void Show(Control control, Point position) { }
+		public void Show(Control control, Point position) { Show(GetToolTipText(control), control, position); }
 
-		public void Show(Control control, Point position, int milliseconds) { }
+		public void Show(Control control, Point position, int milliseconds) { Show(GetToolTipText(control), control, position, milliseconds); }
 
-		public void Show(string text, Control control) { }
-
-		public void Show(string text, Control control, int milliseconds) { }
-
-		public void Show(string text, Control control, Point position) { }
-
-		public void Show(string text, Control control, Point position, int milliseconds) { }
-
-		public void ShowOnMousePos(Control control, string text) { }
-
-		public void ShowOnMousePos(Control control, string text, bool immediately) { }
-
-		public void Hide() { }
-
-		public void Hide(Control control) { }
+		public void Show(string text, Control control) { Show(text, control, _settings.AutoPopDelay); }
 
 		/// <summary>
-		/// Returns Point.Empty, so callers positioning a tooltip at the mouse get the origin.
+		/// Ohne Position erscheint der Tooltip unter dem Control.
+		/// </summary>
+		public void Show(string text, Control control, int milliseconds) { Show(text, control, new Point(0, control.Height), milliseconds); }
+
+		public void Show(string text, Control control, Point position) { Show(text, control, position, _settings.AutoPopDelay); }
+
+		/// <summary>
+		/// Zeigt den Text an der Position (Client-Koordinaten des Controls); nach milliseconds (> 0) wird er ausgeblendet.
+		/// </summary>
+		public void Show(string text, Control control, Point position, int milliseconds)
+		{
+			_timerToolTip.Stop();
+			GetImageFromBuilder();
+			_control = control;
+			_toolTip.Show(text, control, position);
+			StartAutoAusTimer(milliseconds);
+		}
+
+		public void ShowOnMousePos(Control control, string text) { ShowOnMousePos(control, text, false); }
+
+		/// <summary>
+		/// Zeigt den Text an der Mausposition, sofort oder nach InitialDelay.
+		/// </summary>
+		public void ShowOnMousePos(Control control, string text, bool immediately)
+		{
+			_control = control;
+			_pendingText = text;
+			if (immediately)
+				_timerToolTip_Tick(this, EventArgs.Empty);
+			else
+			{
+				_timerToolTip.Interval = Math.Max(1, InitialDelay);
+				_timerToolTip.Start();
+			}
+		}
+
+		public void Hide()
+		{
+			_timerToolTip.Stop();
+			_timerToolTipAutoAus.Stop();
+			_toolTip.Hide();
+			_control = null;
+		}
+
+		public void Hide(Control control)
+		{
+			if (control == _control)
+				Hide();
+		}
+
+		/// <summary>
+		/// Mausposition in Client-Koordinaten des Controls.
 		/// </summary>
 		public Point GetMousePosition(Control ctl)
 		{
-			return Point.Empty;
+			return ctl.PointToClient(Control.MousePosition);
 		}
 
-		public void RemoveAll() { }
+		public void RemoveAll()
+		{
+			Hide();
+			_toolTip.RemoveAll();
+		}
 
 		/// <summary>
 		/// Returns null when no ToolTipHH is found for the control, which is currently always.
@@ -180,6 +243,14 @@ namespace BraraRio.CtrlLib
 
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing)
+			{
+				_settings.SettingsChanged -= _settings_SettingsChanged;
+				_timerToolTip.Dispose();
+				_timerToolTipAutoAus.Dispose();
+				_toolTip.Dispose();
+			}
+			base.Dispose(disposing);
 		}
 
 		public bool CanExtend(object extendee)
@@ -196,22 +267,40 @@ namespace BraraRio.CtrlLib
 		//Optimierung 26.08.2008
 		private void StartAutoAusTimer(int milliseconds)
 		{
+			_timerToolTipAutoAus.Stop();
+			if (milliseconds > 0)
+			{
+				_timerToolTipAutoAus.Interval = milliseconds;
+				_timerToolTipAutoAus.Start();
+			}
 		}
 
+		/// <summary>
+		/// Die Bilder, die der Builder in die Texte eingesetzt hat, an den Tooltip geben.
+		/// </summary>
 		private void GetImageFromBuilder()
 		{
+			_toolTip.Images = _builder.ImageList;
 		}
 
 		private void _settings_SettingsChanged(object sender, EventArgs e)
 		{
+			_toolTip.IsBalloon = _settings.IsBalloon;
+			_toolTip.AutoPopDelay = _settings.AutoPopDelay;
+			if (_settings.InitialDelay > 0)
+				_toolTip.InitialDelay = _settings.InitialDelay;
 		}
 
 		private void _timerToolTip_Tick(object sender, System.EventArgs e)
 		{
+			_timerToolTip.Stop();
+			if (_control != null)
+				Show(_pendingText, _control, GetMousePosition(_control) + new Size(0, 20));
 		}
 
 		private void _timerToolTipAutoAus_Tick(object sender, System.EventArgs e)
 		{
+			Hide();
 		}
 
 		#endregion

@@ -37,6 +37,7 @@ namespace BraraRio.CtrlLib
 
 		public ToolTipHHBuilder(Component component)
 		{
+			_images = new ImageCollection();
 		}
 
 		#endregion
@@ -52,32 +53,32 @@ namespace BraraRio.CtrlLib
 
 		public string Build(string HTMLContent)
 		{
-			return null;
+			return Build(null, (Image)null, false, HTMLContent, false, (Image)null, (string)null);
 		}
 
 		public string Build(string Caption, string HTMLContent)
 		{
-			return null;
+			return Build(Caption, (Image)null, false, HTMLContent, false, (Image)null, (string)null);
 		}
 
 		public string Build(string Caption, ToolTipHHBuilder.DefaultToolTipIcon CaptionIcon, string HTMLContent)
 		{
-			return null;
+			return Build(Caption, GetDefaultIcon(CaptionIcon), false, HTMLContent, false, (Image)null, (string)null);
 		}
 
 		public string Build(string Caption, Image CaptionIcon, string HTMLContent)
 		{
-			return null;
+			return Build(Caption, CaptionIcon, false, HTMLContent, false, (Image)null, (string)null);
 		}
 
 		public string Build(string Caption, string HTMLContent, DefaultFooterText FooterText)
 		{
-			return null;
+			return Build(Caption, (Image)null, false, HTMLContent, true, GetDefaultIcon(DefaultToolTipIcon.Information), GetDefaultFooterText(FooterText));
 		}
 
 		public string Build(string Caption, string HTMLContent, string FooterText)
 		{
-			return null;
+			return Build(Caption, (Image)null, false, HTMLContent, true, (Image)null, FooterText);
 		}
 		public string Build(string Caption,
 			ToolTipHHBuilder.DefaultToolTipIcon CaptionIcon,
@@ -87,7 +88,7 @@ namespace BraraRio.CtrlLib
 			ToolTipHHBuilder.DefaultToolTipIcon FooterIcon,
 			DefaultFooterText FooterText)
 		{
-			return null;
+			return Build(Caption, GetDefaultIcon(CaptionIcon), CaptionSeparator, HTMLContent, ContentSeparator, GetDefaultIcon(FooterIcon), GetDefaultFooterText(FooterText));
 		}
 		public string Build(string Caption,
 			Image CaptionIcon,
@@ -97,7 +98,7 @@ namespace BraraRio.CtrlLib
 			Image FooterIcon,
 			DefaultFooterText FooterText)
 		{
-			return null;
+			return Build(Caption, CaptionIcon, CaptionSeparator, HTMLContent, ContentSeparator, FooterIcon, GetDefaultFooterText(FooterText));
 		}
 
 		public string Build(string Caption,
@@ -108,7 +109,7 @@ namespace BraraRio.CtrlLib
 			ToolTipHHBuilder.DefaultToolTipIcon FooterIcon,
 			string FooterText)
 		{
-			return null;
+			return Build(Caption, GetDefaultIcon(CaptionIcon), CaptionSeparator, HTMLContent, ContentSeparator, GetDefaultIcon(FooterIcon), FooterText);
 		}
 
 		public string Build(string Caption,
@@ -119,7 +120,37 @@ namespace BraraRio.CtrlLib
 			Image FooterIcon,
 			string FooterText)
 		{
-			return null;
+			// Überschrift (fett, mit Bild), Inhalt, Fußzeile (mit Bild); ein Trenner ist eine Leerzeile.
+			StringBuilder sb = new StringBuilder();
+			if (!string.IsNullOrEmpty(Caption) || CaptionIcon != null)
+			{
+				sb.Append(ImageTag(CaptionIcon)).Append("<b>").Append(Caption).Append("</b><br>");
+				if (CaptionSeparator)
+					sb.Append("<br>");
+			}
+			if (!string.IsNullOrEmpty(HTMLContent))
+				sb.Append(ParseText(HTMLContent));
+			if (!string.IsNullOrEmpty(FooterText) || FooterIcon != null)
+			{
+				sb.Append("<br>");
+				if (ContentSeparator)
+					sb.Append("<br>");
+				sb.Append(ImageTag(FooterIcon)).Append(FooterText);
+			}
+			_toolTipText = sb.ToString();
+			return _toolTipText;
+		}
+
+		/// <summary>
+		/// Legt das Bild in ImageList ab (Schlüssel: sein Pfad im Tag, sonst ein eigener) und liefert den img-Tag.
+		/// </summary>
+		private string ImageTag(Image image)
+		{
+			if (image == null)
+				return string.Empty;
+			string key = GetStringFromImage(image) ?? "img" + image.GetHashCode();
+			_images.Add(key, image);
+			return "<img src='" + key + "'> ";
 		}
 
 		#endregion
@@ -176,7 +207,7 @@ namespace BraraRio.CtrlLib
 		}
 
 		/// <summary>
-		/// Every value currently maps to an empty footer, including unknown enum values.
+		/// Text der vorgegebenen Fußzeile; unbekannte Werte ergeben keine.
 		/// </summary>
 		private string GetDefaultFooterText(DefaultFooterText val)
 		{
@@ -185,7 +216,7 @@ namespace BraraRio.CtrlLib
 			switch (val)
 			{
 				case DefaultFooterText.HinweisAufHilfe:
-					ret = string.Empty;
+					ret = "F1 drücken für weitere Hilfe";
 					break;
 
 				default:
@@ -197,7 +228,7 @@ namespace BraraRio.CtrlLib
 		}
 
 		/// <summary>
-		/// All icons resolve to null, so callers must accept a missing image.
+		/// Bild des Systemsymbols zum Wert.
 		/// </summary>
 		private Image GetDefaultIcon(DefaultToolTipIcon val)
 		{
@@ -206,19 +237,19 @@ namespace BraraRio.CtrlLib
 			switch (val)
 			{
 				case DefaultToolTipIcon.Information:
-					img = null;
+					img = new Bitmap(SystemIcons.Information.ToBitmap(), 16, 16);
 					break;
 
 				case DefaultToolTipIcon.Question:
-					img = null;
+					img = new Bitmap(SystemIcons.Question.ToBitmap(), 16, 16);
 					break;
 
 				case DefaultToolTipIcon.Warning:
-					img = null;
+					img = new Bitmap(SystemIcons.Warning.ToBitmap(), 16, 16);
 					break;
 
 				case DefaultToolTipIcon.Error:
-					img = null;
+					img = new Bitmap(SystemIcons.Error.ToBitmap(), 16, 16);
 					break;
 
 				default:

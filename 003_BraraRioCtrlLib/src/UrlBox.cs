@@ -1,6 +1,6 @@
 using System.ComponentModel;
 using System.Drawing;
-
+using System.Linq;
 
 
 using BraraRio.Shared;
@@ -16,18 +16,28 @@ namespace BraraRio.CtrlLib
 	{
 		#region Constructors
 
-		/// <summary>
-		/// The constructor does nothing and InitializeComponent is never called here.
-		/// </summary>
-		public UrlBox() {}
-
-		//Press on image in the text area
-		protected override void OnButtonClick()
+		public UrlBox()
 		{
+			InitializeComponent();
 		}
 
+		//Press on image in the text area: opens the address with the default program
+		protected override void OnButtonClick()
+		{
+			Validate();
+			if (EnterValue.IsHTTP())
+				BraraRio.Shared.Helpers.ShellExecute(Handle, EnterValue);
+		}
+
+		/// <summary>
+		/// An address without scheme gets "http://" in front.
+		/// </summary>
 		protected override void Validate()
 		{
+			string url = EnterValue.Trim();
+			if (url != "" && !url.IsHTTP())
+				EnterValue = "http://" + url;
+			base.Validate();
 		}
 
 		#endregion
@@ -36,6 +46,7 @@ namespace BraraRio.CtrlLib
 
 		private void InitializeComponent()
 		{
+			Name = "UrlBox";
 		}
 		#endregion
 	}

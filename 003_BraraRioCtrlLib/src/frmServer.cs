@@ -12,7 +12,7 @@ namespace BraraRio.CtrlLib
     /// Dialog that lists network computers of one server type and returns the chosen name in Value;
     /// Value is null after Cancel.
     /// </summary>
-    class frmServer : Form
+    partial class frmServer : Form
     {
         #region variable
 
@@ -53,25 +53,9 @@ namespace BraraRio.CtrlLib
         /// Snapshot of one NetServerEnum result: the entries are copied into managed structs and
         /// the native buffer is freed in the constructor.
         /// </summary>
-        private class Computers : IEnumerable, IDisposable
+        private partial class Computers : IEnumerable, IDisposable
         {
-            #region DLL Imports
-            /// <summary>
-            /// Importieren der benötigeten API-Methode NetServerEnum
-            /// Wird zur Enummerierung der Rechner innerhalb der Windows-Netzwerkumgebung verwendet
-            /// </summary>
-            [DllImport("Netapi32", EntryPoint = "NetServerEnum", CharSet = CharSet.Unicode)]
-            private static extern int NetServerEnum(string servername, int level, out IntPtr bufptr,
-            int prefmaxlen, out int entriesread, out int totalentries, uint servertype,
-                [MarshalAs(UnmanagedType.LPWStr)] string domain, IntPtr resume_handle);
-
-            /// <summary>
-            /// Importieren der benötigeten API-Methode NetApiBufferFree
-            /// Wird zur Enummerierung der Rechner innerhalb der Windows-Netzwerkumgebung verwendet
-            /// </summary>
-            [DllImport("netapi32.dll", EntryPoint = "NetApiBufferFree")]
-            private static extern int NetApiBufferFree(IntPtr buf);
-            #endregion DLL Imports
+            // NetServerEnum und NetApiBufferFree (Netapi32) kommen aus stubs/netapi/NetServerEnum.cs.
 
             #region Variable
 
@@ -267,15 +251,15 @@ namespace BraraRio.CtrlLib
                 IntPtr iPointer;
                 IntPtr iTempPointer;
 
-                // Each named type maps to one server-type bit mask; any other value asks for the
+                // Each named type maps to its server-type bit mask; any other value asks for the
                 // sum 4096 + 524288 = 528384.
                 switch (serverType)
                 {
                     case ServerType.AppleFileProtocol:
-                        serverTypeTemp = 2097152;
+                        serverTypeTemp = 64;
                         break;
                     case ServerType.Novellserver:
-                        serverTypeTemp = 8192;
+                        serverTypeTemp = 128;
                         break;
                     case ServerType.SqlServer:
                         serverTypeTemp = 4;
@@ -284,7 +268,7 @@ namespace BraraRio.CtrlLib
                         serverTypeTemp = 33554432;
                         break;
                     case ServerType.VMSserver:
-                        serverTypeTemp = 2048;
+                        serverTypeTemp = 2097152;
                         break;
                     default:
                         serverTypeTemp = 4096 + 524288;
@@ -477,9 +461,7 @@ namespace BraraRio.CtrlLib
             // The timer is disabled first, so loading runs exactly once.
             tmrMain.Enabled = false;
 
-            // The type is read from Tag, which must hold a ServerType before the first tick;
-            // unboxing anything else throws. The ServerType property is not read here.
-            SetComputerList((ServerType)this.Tag);
+            SetComputerList(_serverType);
             // Lets the filled list paint before the label is hidden.
             Application.DoEvents();
 
@@ -509,11 +491,11 @@ namespace BraraRio.CtrlLib
             if (lstServers.SelectedItems.Count > 0)
             {
                 string strPath = lstServers.SelectedItems[0].Text;
-                _currentServer = strPath.Replace(@"\", Convert.ToString((char)0));
+                _currentServer = strPath.Replace(@"\", string.Empty);
             }
             else if (lstServers.FocusedItem != null)
             {
-                _currentServer = lstServers.FocusedItem.Text.Replace(@"\", Convert.ToString((char)0));
+                _currentServer = lstServers.FocusedItem.Text.Replace(@"\", string.Empty);
             }
         }
 

@@ -20,12 +20,73 @@ namespace Infragistics.Win.UltraWinDock
         public void BeginInit() { Initializing = true; }
 
         public void EndInit() { Initializing = false; }
+
+        /// <summary>The dockable windows docked by this manager, in the order they were docked.</summary>
+        public System.Collections.Generic.List<DockableWindow> Panes { get; } = new System.Collections.Generic.List<DockableWindow>();
+
+        public event PanesEventHandler DoubleClickSplitterBar;
+
+        /// <summary>Puts the window into the area, docks the area at the location and shows both.</summary>
+        public void DockTo(DockableWindow window, WindowDockingArea area, DockedLocation location)
+        {
+            if (window.Parent != area)
+                area.Controls.Add(window);
+            window.Dock = DockStyle.Fill;
+            if (!Panes.Contains(window))
+                Panes.Add(window);
+            if (!area.Panes.Contains(window))
+                area.Panes.Add(window);
+            Dock(window, location);
+        }
+
+        /// <summary>Shows a closed window again, its area docked at the location.</summary>
+        public void Dock(DockableWindow window, DockedLocation location)
+        {
+            window.Closed = false;
+            if (window.Parent is WindowDockingArea area)
+            {
+                area.Dock = location == DockedLocation.DockedLeft ? DockStyle.Left : location == DockedLocation.DockedRight ? DockStyle.Right
+                    : location == DockedLocation.DockedTop ? DockStyle.Top : location == DockedLocation.DockedBottom ? DockStyle.Bottom : DockStyle.None;
+                area.Visible = true;
+            }
+        }
+
+        /// <summary>Unpins the window (auto-hide): its area shrinks to a narrow edge; pinning it again restores the width.</summary>
+        public void AutoHideControl(DockableWindow window, WindowDockingArea area, bool autoHide)
+        {
+            window.Pinned = !autoHide;
+            if (autoHide && area.Width > AutoHideWidth)
+            {
+                area.PinnedWidth = area.Width;
+                area.Width = AutoHideWidth;
+            }
+            else if (!autoHide && area.PinnedWidth > 0)
+                area.Width = area.PinnedWidth;
+        }
+
+        private const int AutoHideWidth = 24;
     }
+
+    public enum DockedLocation { Floating, DockedLeft, DockedRight, DockedTop, DockedBottom }
+
+    public class PanesEventArgs : System.EventArgs
+    {
+        public PanesEventArgs(DockableWindow[] panes) { Panes = panes; }
+        public DockableWindow[] Panes { get; }
+    }
+
+    public delegate void PanesEventHandler(object sender, PanesEventArgs e);
 
     /// <summary>Area on the form that holds docked windows.</summary>
     public class WindowDockingArea : Panel
     {
         public UltraDockManager Owner { get; set; }
+
+        /// <summary>The windows docked in this area.</summary>
+        public System.Collections.Generic.List<DockableWindow> Panes { get; } = new System.Collections.Generic.List<DockableWindow>();
+
+        /// <summary>Width before the area's window was unpinned.</summary>
+        internal int PinnedWidth { get; set; }
     }
 
     /// <summary>A docked window showing its content below a caption bar.</summary>
@@ -41,6 +102,29 @@ namespace Infragistics.Win.UltraWinDock
         }
 
         public UltraDockManager Owner { get; set; }
+
+        private bool _closed;
+
+        /// <summary>True after Close, until the manager docks the window again; the area of a closed window is hidden.</summary>
+        public bool Closed
+        {
+            get { return _closed; }
+            internal set
+            {
+                _closed = value;
+                Visible = !value;
+                if (Parent is WindowDockingArea area)
+                    area.Visible = area.Panes.Exists(p => !p.Closed);
+            }
+        }
+
+        public void Close() { Closed = true; }
+
+        /// <summary>Whether the window offers its pin button.</summary>
+        public bool ShowPin { get; set; } = true;
+
+        /// <summary>False while the window is unpinned (auto-hide).</summary>
+        public bool Pinned { get; set; } = true;
 
         public string Caption
         {
@@ -76,5 +160,44 @@ namespace Infragistics.Win.UltraWinDock
     public class UnpinnedTabArea : Panel
     {
         public UltraDockManager Owner { get; set; }
+    }
+
+    /// <summary>A pane that holds one control; Key names it, Text is its caption.</summary>
+    public class DockableControlPane
+    {
+        public DockableControlPane(string key, string text, Control control)
+        {
+            Key = key;
+            Text = text;
+            Control = control;
+        }
+
+        public string Key { get; }
+        public string Text { get; set; }
+        public Control Control { get; }
+    }
+
+    public class PaneEventArgs : System.EventArgs
+    {
+        public PaneEventArgs(DockableControlPane pane) { Pane = pane; }
+        public DockableControlPane Pane { get; }
+    }
+
+    public class ControlPaneEventArgs : PaneEventArgs
+    {
+        public ControlPaneEventArgs(DockableControlPane pane) : base(pane) { }
+    }
+
+    public class PaneDisplayedEventArgs : PaneEventArgs
+    {
+        public PaneDisplayedEventArgs(DockableControlPane pane) : base(pane) { }
+    }
+
+    public enum PaneButton { Close, Pin, Maximize }
+
+    public class PaneButtonEventArgs : PaneEventArgs
+    {
+        public PaneButtonEventArgs(DockableControlPane pane, PaneButton button) : base(pane) { Button = button; }
+        public PaneButton Button { get; }
     }
 }

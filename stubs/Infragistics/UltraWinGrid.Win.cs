@@ -311,3 +311,40 @@ namespace Infragistics.Win
         bool BeforeCreateChildElements(UIElement parent);
     }
 }
+
+namespace Infragistics.Win
+{
+    /// <summary>Direction of a scroll bar.</summary>
+    public class ScrollBarInfo
+    {
+        public Orientation Orientation { get; set; }
+    }
+
+    /// <summary>The element of a control's own scroll bar.</summary>
+    public class ScrollBarUIElement : UIElement
+    {
+        public ScrollBarUIElement(Control control, Orientation orientation) : base(control)
+        {
+            ScrollBar = new ScrollBarInfo { Orientation = orientation };
+        }
+
+        public ScrollBarInfo ScrollBar { get; }
+    }
+
+    /// <summary>The element of a scroll bar shown inside another element.</summary>
+    public class ScrollBarEmbeddableUIElement : UIElement
+    {
+        public ScrollBarEmbeddableUIElement(Control control, Orientation orientation) : base(control) { Orientation = orientation; }
+        public Orientation Orientation { get; }
+    }
+}
+
+namespace Infragistics.Shared
+{
+    /// <summary>Base of the grid's sub-objects (rows, columns ...).</summary>
+    public abstract class SubObjectBase
+    {
+        /// <summary>Free value the owner attaches.</summary>
+        public object Tag { get; set; }
+    }
+}

@@ -161,7 +161,7 @@ namespace Infragistics.Win.UltraWinGrid
     }
 
     /// <summary>A column of a band: bound to a field of the data source, or unbound (values kept per row).</summary>
-    public class UltraGridColumn
+    public class UltraGridColumn : Infragistics.Shared.SubObjectBase
     {
         private SortIndicator _sortIndicator;
         private int _width;
@@ -197,7 +197,6 @@ namespace Infragistics.Win.UltraWinGrid
         public EmbeddableEditorBase Editor { get; set; }
         /// <summary>The text typed into this column's cell of the filter row.</summary>
         public FilterOperandEditor FilterOperandEditor { get; }
-        public object Tag { get; set; }
 
         public int Width
         {
@@ -733,7 +732,7 @@ namespace Infragistics.Win.UltraWinGrid
     }
 
     /// <summary>A row of the grid; ListObject is the bound item (a DataRowView for tables).</summary>
-    public class UltraGridRow
+    public class UltraGridRow : Infragistics.Shared.SubObjectBase
     {
         private bool _hidden;
         private bool _selected;
@@ -757,7 +756,6 @@ namespace Infragistics.Win.UltraWinGrid
         public int Height { get; set; }
         public bool Expanded { get; set; }
         public bool CellActivateAllowed { get; set; } = true;
-        public object Tag { get; set; }
         public string ToolTipText { get; set; }
         /// <summary>Position in the rows collection (display order).</summary>
         public int Index => ParentCollection.IndexOf(this);
@@ -850,7 +848,7 @@ namespace Infragistics.Win.UltraWinGrid
     }
 
     /// <summary>A cell: the value of its column's field in its row's list object.</summary>
-    public class UltraGridCell
+    public class UltraGridCell : Infragistics.Shared.SubObjectBase
     {
         private bool _selected;
 
@@ -864,7 +862,6 @@ namespace Infragistics.Win.UltraWinGrid
         public UltraGridColumn Column { get; }
         public Appearance Appearance { get; set; } = new Appearance();
         public string ToolTipText { get; set; }
-        public object Tag { get; set; }
         public Activation Activation { get; set; } = Activation.AllowEdit;
         public bool IsInEditMode => Row.Grid != null && Row.Grid.IsInEditMode(this);
 

@@ -99,6 +99,7 @@ namespace Infragistics.Win.UltraWinTabbedMdi
                     _mdiParent.Controls.Add(_strip);
                     _mdiParent.MdiChildActivate += MdiParent_MdiChildActivate;
                 }
+                OnTabsChanged();
             }
         }
 

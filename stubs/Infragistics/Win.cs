@@ -8,6 +8,8 @@ namespace Infragistics.Win
 {
     public enum DefaultableBoolean { Default, True, False }
 
+    public enum HAlign { Default, Left, Center, Right }
+
     public enum UIElementBorderStyle { Default, None, Solid, Inset, Raised, Dotted, Dashed, Rounded1, Rounded4 }
 
     public enum Alpha { Default, Opaque, Transparent, UseAlphaLevel }
@@ -22,11 +24,16 @@ namespace Infragistics.Win
     public class FontData
     {
         public string Name { get; set; }
+        public DefaultableBoolean Bold { get; set; }
+        public DefaultableBoolean Italic { get; set; }
+        public DefaultableBoolean Strikeout { get; set; }
+        public DefaultableBoolean Underline { get; set; }
     }
 
     /// <summary>Colours, image and border of an element; each property keeps its value.</summary>
     public class Appearance
     {
+        public HAlign TextHAlign { get; set; }
         public Color BackColor { get; set; }
         public Color BackColor2 { get; set; }
         public Color BackColor2Disabled { get; set; }
@@ -64,6 +71,8 @@ namespace Infragistics.Win
     {
         public UIElement(Control control) { Control = control; }
         public Control Control { get; }
+        /// <summary>The element this one lies in; null for a control's main element.</summary>
+        public UIElement Parent { get; set; }
     }
 
     /// <summary>The surface element of a panel.</summary>

@@ -22,8 +22,18 @@ namespace BraraRio.ApplicationBasics.Layout
 		private UltraToolbarsManager _ultraToolbarsManager;
 		private System.Windows.Forms.Control _parent;
 		private System.Windows.Forms.Timer tToolBlink;
+		private Shared.ViewStyles _style;
 		
 		#region Constructor, Destructor
+		/// <summary>
+		/// Constructor for a manager whose toolbars are placed in its DockWithinContainer
+		/// </summary>
+		/// <param name="ultraToolbarsManager"></param>
+		public ToolBarBuilder(UltraToolbarsManager ultraToolbarsManager)
+			: this(ultraToolbarsManager, (Control)ultraToolbarsManager?.DockWithinContainer)
+		{
+		}
+
 		/// <summary>
 		/// Constructor for MdiParent (the Toolbars will be placed at form)
 		/// </summary>
@@ -128,9 +138,8 @@ namespace BraraRio.ApplicationBasics.Layout
 
 				try
 				{                    
-                    // The exact type test matches only a plain Form; a derived form class falls to
-                    // the else branch and is cast to UltraToolbarsDockArea.
-                    if (this._parent.GetType() == typeof(Form))
+                    // Forms (also derived ones) and other container controls take the toolbar themselves.
+                    if (this._parent is ContainerControl)
 					    myToolbar.DockWithinContainer = (ContainerControl)this._parent;
                     else 
                         myToolbar.DockWithinContainer = (UltraToolbarsDockArea)this._parent;
@@ -204,9 +213,7 @@ namespace BraraRio.ApplicationBasics.Layout
 		/// <returns>ButtonTool</returns>
 		public ToolBase AddToolbarTool(string toolbarName, string toolName, string toolCaption, ToolType Type) 
 		{
-			// The Type argument is not forwarded here; ToolType.Button is always passed, so this
-			// overload can only create buttons.
-			return AddToolbarTool(toolbarName, toolName, toolCaption, ToolType.Button, "", new Shortcut());
+			return AddToolbarTool(toolbarName, toolName, toolCaption, Type, "", new Shortcut());
 		}
 
 		/// <summary>
@@ -220,8 +227,7 @@ namespace BraraRio.ApplicationBasics.Layout
 		/// <returns>ButtonTool</returns>
 		public ToolBase AddToolbarTool(string toolbarName, string toolName, string toolCaption, ToolType Type, string toolTip) 
 		{
-			// As in the overload above, the passed Type is replaced by ToolType.Button.
-			return AddToolbarTool(toolbarName, toolName, toolCaption, ToolType.Button, toolTip, new Shortcut());
+			return AddToolbarTool(toolbarName, toolName, toolCaption, Type, toolTip, new Shortcut());
 		}
 
 
@@ -242,9 +248,8 @@ namespace BraraRio.ApplicationBasics.Layout
 			if(Toolbar != null)
 			{
 				// The tool is created first in the shared pool and only then placed on the toolbar
-				// by key, so the names must match. The cast to ButtonTool throws for any
-				// non-button type.
-				ButtonTool tool = (ButtonTool) AddTool(toolName, toolCaption, Type, toolTip, Shortcut, null, ToolDisplayStyle.ImageOnlyOnToolbars);
+				// by key, so the names must match.
+				ToolBase tool = AddTool(toolName, toolCaption, Type, toolTip, Shortcut, null, ToolDisplayStyle.ImageOnlyOnToolbars);
 				// The toolbar entry is a new instance of the pooled tool, found by the same name.
 				Toolbar.Tools.AddTool(toolName);
 
@@ -274,9 +279,7 @@ namespace BraraRio.ApplicationBasics.Layout
 			UltraToolbar Toolbar = GetToolbar(toolbarName); 
 			if(Toolbar != null)
 			{
-				// A non-button Type makes AddTool return another tool class, or null, and this
-				// cast then throws or yields null.
-				ButtonTool tool = (ButtonTool) AddTool(toolName, toolCaption, Type, toolTip, Shortcut, Image, DisplayStyle);
+				ToolBase tool = AddTool(toolName, toolCaption, Type, toolTip, Shortcut, Image, DisplayStyle);
 				Toolbar.Tools.AddTool(toolName);
 
 				return tool;
@@ -481,9 +484,7 @@ namespace BraraRio.ApplicationBasics.Layout
 							{
 								if (tl.Key == toolName)
 								{
-									// The index returned is the position of the popup menu on the
-									// toolbar, not the tool's position inside the menu.
-									return myToolbar.Tools.IndexOf(mytool.Key);
+									return mytool.Tools.IndexOf(toolName);
 								}
 							}
 						}
@@ -531,9 +532,10 @@ namespace BraraRio.ApplicationBasics.Layout
 
                 if (myTool != null)
                 {
-                    // The toolbar's docked location is returned, so every tool on the same toolbar
-                    // gets the same point.
-                    return myToolbar.DockedLocation;
+                    // The tool's place on the toolbar, moved by the toolbar's docked location.
+                    Point point = myToolbar.DockedLocation;
+                    point.Offset(myTool.UIElement.Rect.Location);
+                    return point;
                 }
             }
 			// (0,0) is returned both when the toolbar or tool is missing and as a real location,
@@ -723,9 +725,7 @@ namespace BraraRio.ApplicationBasics.Layout
 			
 			if (myTool != null)
 			{
-				// The cast to ButtonTool throws when Type creates another tool class, so in
-				// practice only buttons work here.
-				ButtonTool tool = (ButtonTool) AddTool(toolName, toolCaption, Type, toolTip, Shortcut, null, ToolDisplayStyle.ImageOnlyOnToolbars);
+				ToolBase tool = AddTool(toolName, toolCaption, Type, toolTip, Shortcut, null, ToolDisplayStyle.ImageOnlyOnToolbars);
 				// The menu entry refers to the new tool by its shared Name, which is set from
 				// toolName.
 				myTool.Tools.AddTool(tool.SharedProps.Name);
@@ -754,9 +754,7 @@ namespace BraraRio.ApplicationBasics.Layout
 			
 			if (myTool != null)
 			{
-				// Same restriction as the overload above: any Type other than Button breaks the
-				// cast.
-				ButtonTool tool = (ButtonTool) AddTool(toolName, toolCaption, Type, toolTip, Shortcut, Image, DisplayStyle);
+				ToolBase tool = AddTool(toolName, toolCaption, Type, toolTip, Shortcut, Image, DisplayStyle);
 				myTool.Tools.AddTool(tool.SharedProps.Name);
 
 				return tool; 
@@ -774,10 +772,9 @@ namespace BraraRio.ApplicationBasics.Layout
         {
             set
             {
+                _style = value;
             }
-            // The setter drops the value, so reading always gives the enum default whatever was
-            // set.
-            get { return default(Shared.ViewStyles); }
+            get { return _style; }
         }
 
         /// <summary>

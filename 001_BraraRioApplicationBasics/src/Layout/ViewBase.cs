@@ -112,6 +112,11 @@ namespace BraraRio.ApplicationBasics.Layout
     bool _loaded = false;
     #endregion
 
+    /// <summary>
+    /// Raised after the layout has been read, so the form can apply it.
+    /// </summary>
+    public event SubscribeInvoker ViewChange;
+
     #region Counting Variables
 
     /// <summary>
@@ -354,6 +359,20 @@ namespace BraraRio.ApplicationBasics.Layout
           this.GetType().GetProperty(attributes[i]), node.InnerText
           );
       }
+      this._loaded = true;
+      if (ViewChange != null)
+      {
+        ViewChange();
+      }
+    }
+
+    /// <summary>
+    /// Stores the new size of the window.
+    /// </summary>
+    public void ResizeWindow(int width, int height)
+    {
+      this.Width = width;
+      this.Height = height;
     }
 
     /// <summary>
@@ -450,8 +469,7 @@ namespace BraraRio.ApplicationBasics.Layout
     {
       XmlDocument xmlDoc = new XmlDocument();
 
-      // XmlDocument.Load with a string treats it as a file path or URL, not as XML content.
-      xmlDoc.Load(this._dbo.TblView.GetView(this._dbUserId, this._dbFormKey));
+      xmlDoc.LoadXml(this._dbo.TblView.GetView(this._dbUserId, this._dbFormKey));
       return xmlDoc;
     }
 

@@ -166,10 +166,10 @@ namespace BraraRio.ApplicationBasics.PageSetupDialog
 		/// </summary>
 		public bool AlwaysPersist
 		{
-			// The setter ignores the value; the effective value comes from the control, which the
-			// checkbox sets.
+			// The checkbox hands the value on to the control.
 			set
 			{
+				this.chkAlwaysPersist.Checked = value;
 			}
 			get
 			{

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using BraraRio.Shared;
-using BraraRio.ApplicationBasics.StartForm.Content;
 using Infragistics.Win.UltraWinStatusBar;
 
 namespace BraraRio.ApplicationBasics.StartForm

@@ -192,16 +192,16 @@ namespace BraraRio.ApplicationBasics.StartForm
 			{
 				if( _view.TaskBarWidth == 0 ) //如果等于0需要强制转为非pin
 					return false;
-				return ! this.rightDockableWindow.Closed;
+				return ! this.rightDockableWindow.Closed && this.rightDockableWindow.Pinned;
 			}
 			set {
 					if( value == true )
 					{
 						this.rightDockableWindow.ShowPin = true;
-						this.rightDockableWindow.Pinned = false;
+						this.rightDockableWindow.Pinned = true;
 						dockManager.DockTo( this.rightDockableWindow , this.rightDockingArea , DockedLocation.DockedRight );
 					}
-					else if( this.rightDockableWindow.Pinned == false )
+					else if( this.rightDockableWindow.Pinned == true )
 					{
 						this.rightDockableWindow.Pinned = false;
 						dockManager.AutoHideControl( this.rightDockableWindow , this.rightDockingArea , true );
@@ -314,7 +314,7 @@ namespace BraraRio.ApplicationBasics.StartForm
 												{																										
 													// 从任务栏中删除旧的，因为只是位置需要调整，还是利用原对象即可
 													TaskUIBase ui = (TaskUIBase)taskBar.Controls[taskUI.Name];
-													if ( ui != null )
+													if ( ui != null && ui != taskUI )
 														taskBar.Controls.Remove(ui);
 																												    													
 													// 加入新的子窗体按钮
@@ -428,7 +428,12 @@ namespace BraraRio.ApplicationBasics.StartForm
 		
 		private void _timerTaskbarBlink_Tick(object sender, EventArgs e)
 		{
-			_timerTaskbarBlink.Interval = _timerTaskbarBlink.Interval | 500;  
+			// 闪烁结束；关闭窗体时的延时结束后关闭窗体
+			_timerTaskbarBlink.Enabled = false;
+			bool closing = "closing".Equals(_timerTaskbarBlink.Tag);
+			_timerTaskbarBlink.Tag = null;
+			if ( closing )
+				this.Close();
 		}
 		#endregion
 
@@ -512,6 +517,9 @@ namespace BraraRio.ApplicationBasics.StartForm
 				e.Cancel = true;
 				this._timerTaskbarBlink.Enabled = true;
 			}
+
+			if ( _backEnd != null && !e.Cancel )
+				_backEnd.Closing(e);
 
 			base.OnFormClosing (e);
 		}
@@ -607,6 +615,7 @@ namespace BraraRio.ApplicationBasics.StartForm
 			childForm.Shown += new EventHandler(childForm_Shown);
 			childForm.FormClosed += new FormClosedEventHandler(childForm_FormClosed);
 			this._childs.Add(childForm);
+			childForm.Show();
 		}
 
 		private void childForm_Shown(object sender, EventArgs e)
@@ -691,6 +700,8 @@ namespace BraraRio.ApplicationBasics.StartForm
 			this.tabbedMdi = new Infragistics.Win.UltraWinTabbedMdi.UltraTabbedMdiManager(this.components);
 			this.notifyIcon = new System.Windows.Forms.NotifyIcon(this.components);
 			this.explorer = new BraraRio.ExplorerBar.ExplorerTree();
+			this.leftDockingArea = new Infragistics.Win.UltraWinDock.WindowDockingArea();
+			this.rightDockingArea = new Infragistics.Win.UltraWinDock.WindowDockingArea();
 			this.taskBar = new System.Windows.Forms.Panel();
 			this._timerTaskbarBlink = new System.Windows.Forms.Timer(this.components);
 			panel1.SuspendLayout();
@@ -710,6 +721,24 @@ namespace BraraRio.ApplicationBasics.StartForm
 			this.leftDockableWindow.Controls.Add(this.explorer);
 			this.leftDockableWindow.Name = "leftDockableWindow";
 			this.leftDockableWindow.Owner = this.dockManager;
+			this.leftDockableWindow.Caption = "Navigation";
+			this.rightDockableWindow.Caption = "Task";
+			// 
+			// leftDockingArea
+			// 
+			this.leftDockingArea.Dock = System.Windows.Forms.DockStyle.Left;
+			this.leftDockingArea.Name = "leftDockingArea";
+			this.leftDockingArea.Owner = this.dockManager;
+			this.leftDockingArea.Size = new System.Drawing.Size(220, 593);
+			this.dockManager.DockTo(this.leftDockableWindow, this.leftDockingArea, DockedLocation.DockedLeft);
+			// 
+			// rightDockingArea
+			// 
+			this.rightDockingArea.Dock = System.Windows.Forms.DockStyle.Right;
+			this.rightDockingArea.Name = "rightDockingArea";
+			this.rightDockingArea.Owner = this.dockManager;
+			this.rightDockingArea.Size = new System.Drawing.Size(200, 593);
+			this.dockManager.DockTo(this.rightDockableWindow, this.rightDockingArea, DockedLocation.DockedRight);
 			// 
 			// rightDockableWindow
 			// 
@@ -721,6 +750,7 @@ namespace BraraRio.ApplicationBasics.StartForm
 			// panel1
 			// 
 			panel1.Controls.Add(this.taskBar);
+			panel1.Dock = System.Windows.Forms.DockStyle.Fill;
 			// 
 			// tabbedMdi
 			// 
@@ -739,6 +769,11 @@ namespace BraraRio.ApplicationBasics.StartForm
 			this.statusBar.PanelClick += new Infragistics.Win.UltraWinStatusBar.PanelClickEventHandler(this.StatusBar_PanelClick);
 			this.statusBar.ButtonClick += new Infragistics.Win.UltraWinStatusBar.PanelEventHandler(this.StatusBar_ButtonClick);
 			// 
+			// ultraToolbarsManager1
+			// 
+			this.ultraToolbarsManager1.ToolClick += new Infragistics.Win.UltraWinToolbars.ToolClickEventHandler(this.Form_ToolBarToolClicked);
+			this.ultraToolbarsManager1.ToolValueChanged += delegate(object sender, ToolEventArgs e) { if (this.ToolBarToolValueChanged != null) this.ToolBarToolValueChanged(sender, e); };
+			// 
 			// explorer
 			// 
 			this.explorer.ActiveTabIndex = 0;
@@ -756,6 +791,9 @@ namespace BraraRio.ApplicationBasics.StartForm
 			this.explorer.TabIndex = 8;
 			this.explorer.Text = "explorerTree1";
 			this.explorer.ToolClicked += new Infragistics.Win.UltraWinToolbars.ToolClickEventHandler(this.explorer_ToolClicked);
+			this.explorer.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.explorer.GroupSelected += delegate(ExplorerTreeGroup group) { if (this.ExplorerbarGroupClicked != null) this.ExplorerbarGroupClicked(group); };
+			this.explorer.ItemSelected += delegate(ExplorerTreeGroup group, ExplorerTreeItem item) { if (this.ExplorerbarItemClicked != null) this.ExplorerbarItemClicked(group, item); };
 			// 
 			// taskBar
 			// 
@@ -777,6 +815,10 @@ namespace BraraRio.ApplicationBasics.StartForm
 			// MainForm
 			// 
 			this.ClientSize = new System.Drawing.Size(922, 593);
+			this.Controls.Add(this.leftDockingArea);
+			this.Controls.Add(this.rightDockingArea);
+			this.KeyPreview = true;
+			this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.HandleKeyDown);
 			this.Name = "MainForm";
 			panel1.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.dockManager)).EndInit();
@@ -837,36 +879,42 @@ namespace BraraRio.ApplicationBasics.StartForm
 		{
 		}
 
+		[DefaultValue(220)]
 		[XMLTag("NavWidth")]
 		public int NavigationWidth
 		{
 			get; set;
 		}
 
+		[DefaultValue(30)]
 		[XMLTag("NavUnpinedWidth")]
 		public int NavigationUnpinedWidth
 		{
 			get; set;
 		}
 
+		[DefaultValue(200)]
 		[XMLTag("InfoWidth")]
 		public int TaskBarWidth
 		{
 			get; set;
 		}
 
+		[DefaultValue(30)]
 		[XMLTag("InfoUnpinedWidth")]
 		public int TaskBarUnpinedWidth
 		{
 			get; set;
 		}
 
+		[DefaultValue(false)]
 		[XMLTag("InfoAutoHide")]
 		public bool TaskBarAutoHide
 		{
 			get; set;
 		}
 
+		[DefaultValue("")]
 		[XMLTag("ExplStyle")]
 		public string ExplorerStyle
 		{
@@ -874,6 +922,7 @@ namespace BraraRio.ApplicationBasics.StartForm
 			set { _explorerStyle = value; }
 		}
 
+		[DefaultValue(false)]
 		[XMLTag("ExplAutoHide")]
 		public bool ExplorerAutoHide
 		{
@@ -881,6 +930,7 @@ namespace BraraRio.ApplicationBasics.StartForm
 			set;
 		}
 
+		[DefaultValue("")]
 		[XMLTag("Style")]
 		public string ViewStyle
 		{

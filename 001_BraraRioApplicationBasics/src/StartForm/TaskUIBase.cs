@@ -31,6 +31,7 @@ namespace BraraRio.ApplicationBasics.StartForm
 		private BraraRio.ApplicationBasics.Layout.ToolBarBuilder _toolbarBuilder = null;
 		private System.Windows.Forms.Panel btnContainer;
 		private bool _paused = false;
+		private ITaskStatus _taskStatus = ITaskStatus.Created;
 
 		#endregion Fields 
 
@@ -287,8 +288,8 @@ namespace BraraRio.ApplicationBasics.StartForm
 
 			// DefaultDelay belongs to the shared ToolTipHH component, so setting it here applies
 			// to every button, not just this one.
-			toolTipHH1.DefaultDelay = 500;
-			toolTipHH1.SetToolTip(btn , "This Assembl rer r" );
+			toolTipHH1.InitialDelay = 500;
+			toolTipHH1.SetToolTipText(btn , "This Assembl rer r" );
 			return btn;
 		}
 
@@ -296,6 +297,16 @@ namespace BraraRio.ApplicationBasics.StartForm
         /// Gets a value indicating whether this instance is paused.
         /// </summary>
         /// <value><c>true</c> if this instance is paused; otherwise, <c>false</c>.</value>
+        public System.Threading.SynchronizationContext SynchronizationContext { get; set; }
+
+        /// <summary>
+        /// Gets the state of the task, set by OnStarted, OnNews, OnFinished and OnClose.
+        /// </summary>
+        public ITaskStatus TaskStatus
+		{
+			get { return _taskStatus; }
+		}
+
         public virtual bool Paused
 		{
 			get { return _paused;}
@@ -316,6 +327,7 @@ namespace BraraRio.ApplicationBasics.StartForm
 		{
 			// Started, Finished, GotNews and Closed are raised with null EventArgs, so handlers
 			// must not use e.
+			_taskStatus = ITaskStatus.Started;
 			if (Started != null)
 				Started(this, null);
 		}
@@ -324,6 +336,7 @@ namespace BraraRio.ApplicationBasics.StartForm
         /// </summary>
         public virtual void OnFinished()
 		{
+			_taskStatus = ITaskStatus.Finished;
 			if(Finished != null)
 				Finished(this, null);
 		}
@@ -332,6 +345,7 @@ namespace BraraRio.ApplicationBasics.StartForm
         /// </summary>
         public virtual void OnNews()
 		{
+			_taskStatus = ITaskStatus.News;
 			if(GotNews != null)
 				GotNews(this, null);
 		}
@@ -346,6 +360,7 @@ namespace BraraRio.ApplicationBasics.StartForm
         /// </summary>
         public virtual void OnClose()
 		{
+			_taskStatus = ITaskStatus.Closed;
 			if(Closed != null)
 				Closed(this, null);
 		}

@@ -23,8 +23,13 @@ namespace BraraRio.CtrlLib.EditableGrid
             return true;
         }
 
+        /// <summary>
+        /// Runs the grid's own key handling for a key that the editable grid has passed on.
+        /// </summary>
         public void ProcessKey(KeyEventArgs e)
         {
+            if (!base.ProcessDataGridViewKey(e))
+                base.ProcessDialogKey(e.KeyData);
         }
     }
 }

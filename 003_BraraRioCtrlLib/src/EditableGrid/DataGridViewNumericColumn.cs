@@ -10,14 +10,30 @@ namespace BraraRio.CtrlLib.EditableGrid
   {
     private DataGridViewNumericCell _CellTemplate;
 
+    public DataGridViewNumericColumn()
+      : base(new DataGridViewNumericCell())
+    {
+      this._CellTemplate = (DataGridViewNumericCell) this.CellTemplate;
+    }
+
+    /// <summary>
+    /// The settings go to the template and to the cells already in the grid.
+    /// </summary>
     public int DecimalPlaces
     {
       get
       {
-        return 0;
+        return this._CellTemplate.DecimalPlaces;
       }
       set
       {
+        this._CellTemplate.DecimalPlaces = value;
+        this.DefaultCellStyle.Format = "N" + value;
+        if (this.DataGridView != null && !this.DataGridView.VirtualMode)
+        {
+          for (int i = 0; i < this.DataGridView.RowCount; i++)
+            this._CellTemplate.SetDecimalPlaces(i, value);
+        }
       }
     }
 
@@ -25,10 +41,11 @@ namespace BraraRio.CtrlLib.EditableGrid
     {
       get
       {
-        return 0;
+        return this._CellTemplate.MaxValue;
       }
       set
       {
+        this._CellTemplate.MaxValue = value;
       }
     }
 
@@ -36,11 +53,19 @@ namespace BraraRio.CtrlLib.EditableGrid
     {
       get
       {
-        return 0;
+        return this._CellTemplate.MinValue;
       }
       set
       {
+        this._CellTemplate.MinValue = value;
       }
+    }
+
+    public override object Clone()
+    {
+      DataGridViewNumericColumn column = (DataGridViewNumericColumn) base.Clone();
+      column._CellTemplate = (DataGridViewNumericCell) column.CellTemplate;
+      return column;
     }
   }
 
@@ -53,13 +78,29 @@ namespace BraraRio.CtrlLib.EditableGrid
     private int _EditingControlRowIndex;
     private bool _EditingControlValueChanged;
 
-    public System.Windows.Forms.DataGridView EditingControlDataGridView { get; set; }
+    public System.Windows.Forms.DataGridView EditingControlDataGridView
+    {
+      get { return this._DataGridView; }
+      set { this._DataGridView = value; }
+    }
 
-    public object EditingControlFormattedValue { get; set; }
+    public object EditingControlFormattedValue
+    {
+      get { return this.GetEditingControlFormattedValue(DataGridViewDataErrorContexts.Formatting); }
+      set { if (value is string) ((Textbox) this).Text = (string) value; }
+    }
 
-    public int EditingControlRowIndex { get; set; }
+    public int EditingControlRowIndex
+    {
+      get { return this._EditingControlRowIndex; }
+      set { this._EditingControlRowIndex = value; }
+    }
 
-    public bool EditingControlValueChanged { get; set; }
+    public bool EditingControlValueChanged
+    {
+      get { return this._EditingControlValueChanged; }
+      set { this._EditingControlValueChanged = value; }
+    }
 
     public bool RepositionEditingControlOnValueChange
     {
@@ -73,10 +114,19 @@ namespace BraraRio.CtrlLib.EditableGrid
     public Cursor EditingPanelCursor { get; }
 
     private void NotifyDataGridViewOfValueChange()
-    {}
+    {
+      if (this._EditingControlValueChanged || this._DataGridView == null)
+        return;
+      this._EditingControlValueChanged = true;
+      this._DataGridView.NotifyCurrentCellDirty(true);
+    }
 
     public void ApplyCellStyleToEditingControl(DataGridViewCellStyle dataGridViewCellStyle)
-    {}
+    {
+      this.Font = dataGridViewCellStyle.Font;
+      this.ForeColor = dataGridViewCellStyle.ForeColor;
+      this.TextAlign = HorizontalAlignment.Right;
+    }
 
     public bool EditingControlWantsInputKey(Keys keyData, bool dataGridViewWantsInputKey)
     {
@@ -86,16 +136,26 @@ namespace BraraRio.CtrlLib.EditableGrid
 
     public object GetEditingControlFormattedValue(DataGridViewDataErrorContexts context)
     {
-      return null;
+      return this.Value.ToString();
     }
 
     public void PrepareEditingControlForEdit(bool selectAll)
-    {}
+    {
+      if (selectAll)
+        this.SelectAll();
+      else
+        this.SelectionStart = base.TextLength;
+    }
 
     protected override void OnKeyDown(KeyEventArgs e)
-    {}
+    {
+      base.OnKeyDown(e);
+    }
 
     protected override void OnTextChanged(EventArgs e)
-    {}
+    {
+      base.OnTextChanged(e);
+      this.NotifyDataGridViewOfValueChange();
+    }
   }
 }

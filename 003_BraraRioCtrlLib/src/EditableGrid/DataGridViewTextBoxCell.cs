@@ -91,21 +91,52 @@ namespace BraraRio.CtrlLib.EditableGrid
 
     public override object Clone()
     {
-      return null;
+      DataGridViewTextBoxCell cell = (DataGridViewTextBoxCell) base.Clone();
+      cell.AutoCompleteMode = this._AutoCompleteMode;
+      cell.AutoCompleteSource = this._AutoCompleteSource;
+      cell.AutoCompleteData = this._AutoCompleteData;
+      return cell;
     }
 
     public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
-    {}
-
-    public override void PositionEditingControl(bool setLocation, bool setSize, Rectangle cellBounds, Rectangle cellClip, DataGridViewCellStyle cellStyle, bool singleVerticalBorderAdded, bool singleHorizontalBorderAdded, bool isFirstDisplayedColumn, bool isFirstDisplayedRow)
-    {}
-
-    private Rectangle GetAdjustedEditingControlBounds(Rectangle editingControlBounds, DataGridViewCellStyle cellStyle)
     {
-      return new Rectangle(default(Point), default(Size));
+      base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+      DataGridViewTextBoxControl tb = this.DataGridView.EditingControl as DataGridViewTextBoxControl;
+      if (tb == null)
+        return;
+      tb.Text = initialFormattedValue as string;
+      tb.AutoCompleteMode = this.AutoCompleteMode;
+      tb.AutoCompleteSource = this.AutoCompleteSource;
+      if (this.AutoCompleteData != null)
+        tb.AutoCompleteCustomSource = this.AutoCompleteData;
+      tb.KeyDown -= this.tb_KeyDown;
+      tb.KeyDown += this.tb_KeyDown;
     }
 
+    public override void PositionEditingControl(bool setLocation, bool setSize, Rectangle cellBounds, Rectangle cellClip, DataGridViewCellStyle cellStyle, bool singleVerticalBorderAdded, bool singleHorizontalBorderAdded, bool isFirstDisplayedColumn, bool isFirstDisplayedRow)
+    {
+      Rectangle editingControlBounds = this.PositionEditingPanel(cellBounds, cellClip, cellStyle, singleVerticalBorderAdded, singleHorizontalBorderAdded, isFirstDisplayedColumn, isFirstDisplayedRow);
+      editingControlBounds = this.GetAdjustedEditingControlBounds(editingControlBounds, cellStyle);
+      this.DataGridView.EditingControl.Location = editingControlBounds.Location;
+      this.DataGridView.EditingControl.Size = editingControlBounds.Size;
+    }
+
+    /// <summary>
+    /// The text box fills the cell, one pixel inside its border.
+    /// </summary>
+    private Rectangle GetAdjustedEditingControlBounds(Rectangle editingControlBounds, DataGridViewCellStyle cellStyle)
+    {
+      editingControlBounds.Inflate(-1, -1);
+      return editingControlBounds;
+    }
+
+    /// <summary>
+    /// Enter in the text box ends the edit and keeps the text.
+    /// </summary>
     private void tb_KeyDown(object sender, KeyEventArgs e)
-    {}
+    {
+      if (e.KeyCode == Keys.Enter && this.DataGridView != null)
+        this.DataGridView.EndEdit();
+    }
   }
 }

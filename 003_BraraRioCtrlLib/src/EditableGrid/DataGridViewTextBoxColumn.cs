@@ -10,14 +10,21 @@ namespace BraraRio.CtrlLib.EditableGrid
   {
     private DataGridViewTextBoxCell _CellTemplate;
 
+    public DataGridViewTextBoxColumn()
+      : base(new DataGridViewTextBoxCell())
+    {
+      this._CellTemplate = (DataGridViewTextBoxCell) this.CellTemplate;
+    }
+
     public AutoCompleteMode AutoCompleteMode
     {
       get
       {
-        return default(AutoCompleteMode);
+        return this._CellTemplate.AutoCompleteMode;
       }
       set
       {
+        this._CellTemplate.AutoCompleteMode = value;
       }
     }
 
@@ -25,10 +32,11 @@ namespace BraraRio.CtrlLib.EditableGrid
     {
       get
       {
-        return default(AutoCompleteSource);
+        return this._CellTemplate.AutoCompleteSource;
       }
       set
       {
+        this._CellTemplate.AutoCompleteSource = value;
       }
     }
 
@@ -36,11 +44,19 @@ namespace BraraRio.CtrlLib.EditableGrid
     {
       get
       {
-        return null;
+        return this._CellTemplate.AutoCompleteData;
       }
       set
       {
+        this._CellTemplate.AutoCompleteData = value;
       }
+    }
+
+    public override object Clone()
+    {
+      DataGridViewTextBoxColumn column = (DataGridViewTextBoxColumn) base.Clone();
+      column._CellTemplate = (DataGridViewTextBoxCell) column.CellTemplate;
+      return column;
     }
   }
 
@@ -53,13 +69,29 @@ namespace BraraRio.CtrlLib.EditableGrid
     private int _EditingControlRowIndex;
     private bool _EditingControlValueChanged;
 
-    public System.Windows.Forms.DataGridView EditingControlDataGridView { get; set; }
+    public System.Windows.Forms.DataGridView EditingControlDataGridView
+    {
+      get { return this._DataGridView; }
+      set { this._DataGridView = value; }
+    }
 
-    public object EditingControlFormattedValue { get; set; }
+    public object EditingControlFormattedValue
+    {
+      get { return this.GetEditingControlFormattedValue(DataGridViewDataErrorContexts.Formatting); }
+      set { this.Text = value as string; }
+    }
 
-    public int EditingControlRowIndex { get; set; }
+    public int EditingControlRowIndex
+    {
+      get { return this._EditingControlRowIndex; }
+      set { this._EditingControlRowIndex = value; }
+    }
 
-    public bool EditingControlValueChanged { get; set; }
+    public bool EditingControlValueChanged
+    {
+      get { return this._EditingControlValueChanged; }
+      set { this._EditingControlValueChanged = value; }
+    }
 
     public bool RepositionEditingControlOnValueChange
     {
@@ -73,10 +105,18 @@ namespace BraraRio.CtrlLib.EditableGrid
     public Cursor EditingPanelCursor { get; }
 
     private void NotifyDataGridViewOfValueChange()
-    {}
+    {
+      if (this._EditingControlValueChanged || this._DataGridView == null)
+        return;
+      this._EditingControlValueChanged = true;
+      this._DataGridView.NotifyCurrentCellDirty(true);
+    }
 
     public void ApplyCellStyleToEditingControl(DataGridViewCellStyle dataGridViewCellStyle)
-    {}
+    {
+      this.Font = dataGridViewCellStyle.Font;
+      this.ForeColor = dataGridViewCellStyle.ForeColor;
+    }
 
     public bool EditingControlWantsInputKey(Keys keyData, bool dataGridViewWantsInputKey)
     {
@@ -86,13 +126,21 @@ namespace BraraRio.CtrlLib.EditableGrid
 
     public object GetEditingControlFormattedValue(DataGridViewDataErrorContexts context)
     {
-      return null;
+      return this.Text;
     }
 
     public void PrepareEditingControlForEdit(bool selectAll)
-    {}
+    {
+      if (selectAll)
+        this.SelectAll();
+      else
+        this.SelectionStart = base.TextLength;
+    }
 
     protected override void OnTextChanged(EventArgs e)
-    {}
+    {
+      base.OnTextChanged(e);
+      this.NotifyDataGridViewOfValueChange();
+    }
   }
 }

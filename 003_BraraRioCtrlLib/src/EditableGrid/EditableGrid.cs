@@ -134,6 +134,7 @@ namespace BraraRio.CtrlLib.EditableGrid
     public EditableGrid() : base()
     {
       this.InitializeComponent();
+      this.Initialize();
     }
 
     public void SetCellFocus(int rowIndex, int columnIndex)
@@ -142,47 +143,298 @@ namespace BraraRio.CtrlLib.EditableGrid
       this.dgvData.CurrentCell = this.dgvData[columnIndex, rowIndex];
     }
 
+    /// <summary>
+    /// Grid in virtual mode (the values come from the EditDataBase), sum row below it, timer for the cell entry.
+    /// </summary>
     private void Initialize()
-    {}
+    {
+      this._EventHandlers = new List<Control>();
+      this._CellLeaveIndex = -1;
+      this._RowLeaveIndex = -1;
+      this._CellEnterTimer = new Timer(this.components) { Interval = 10 };
+      this._CellEnterTimer.Tick += new EventHandler(this.CellEnterTimer_Tick);
+      this.dgvData.VirtualMode = true;
+      this.dgvData.AllowUserToDeleteRows = false;
+      this.dgvData.RowHeadersVisible = false;
+      this.dgvData.Dock = DockStyle.Fill;
+      this.dgvSum.ReadOnly = true;
+      this.dgvSum.AllowUserToAddRows = false;
+      this.dgvSum.RowHeadersVisible = false;
+      this.dgvSum.ColumnHeadersVisible = false;
+      this.dgvSum.ScrollBars = ScrollBars.None;
+      this.dgvSum.Dock = DockStyle.Bottom;
+      this.dgvSum.Height = this.dgvSum.RowTemplate.Height + 3;
+      this.dgvSum.DefaultCellStyle.Font = new Font(this.dgvData.DefaultCellStyle.Font, FontStyle.Bold);
+      this.splDistanz.Dock = DockStyle.Bottom;
+      this.splDistanz.Height = 3;
+      this.txtMultiLine.Multiline = true;
+      this.txtMultiLine.TextChanged += new EventHandler(this.txtMultiLine_TextChanged);
+    }
 
+    /// <summary>
+    /// Takes the new data: one grid column and one sum column per Column, as many rows as CurrentRowCount.
+    /// </summary>
     private void ResetData(EditDataBase value)
-    {}
+    {
+      this.UnwireEvents();
+      if (this._EditData != null)
+        this._EditData.Grid = null;
+      this._EditData = value;
+      this.dgvData.RowCount = 0;
+      this.dgvData.Columns.Clear();
+      this.dgvSum.Columns.Clear();
+      this.dockableWindow1.Visible = false;
+      if (value == null)
+        return;
+      value.Grid = this;
+      foreach (Column column in value.Columns.Values)
+      {
+        DataGridViewColumn gridColumn;
+        switch (column.Type)
+        {
+          case ColumnTypes.Numeric:
+            gridColumn = new DataGridViewNumericColumn { MinValue = int.MinValue, MaxValue = int.MaxValue };
+            gridColumn.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            break;
+          case ColumnTypes.DropDown:
+            gridColumn = new DataGridViewComboBoxColumn();
+            break;
+          case ColumnTypes.CheckBox:
+            gridColumn = new DataGridViewCheckBoxColumn();
+            break;
+          default:
+            gridColumn = new DataGridViewTextBoxColumn();
+            break;
+        }
+        gridColumn.Name = column.Key;
+        gridColumn.Tag = column;
+        this.ApplyColumn(gridColumn, column);
+        this.dgvData.Columns.Add(gridColumn);
+        this.dgvSum.Columns.Add(column.Key, column.Caption);
+        this.dgvSum.Columns[column.Key].DefaultCellStyle = gridColumn.DefaultCellStyle.Clone();
+        this.ApplyColumn(gridColumn, column);
+      }
+      this.dgvData.RowCount = value.CurrentRowCount;
+      this.dgvSum.RowCount = 1;
+      this.WireEvents();
+      this.RefreshSum();
+    }
+
+    /// <summary>
+    /// Caption, width, lock, visibility, fill, decimal places and list values of column go to the grid column
+    /// (and the sum column below it).
+    /// </summary>
+    private void ApplyColumn(DataGridViewColumn gridColumn, Column column)
+    {
+      gridColumn.HeaderText = column.Caption;
+      gridColumn.ReadOnly = column.Locked;
+      gridColumn.Visible = !column.Hidden;
+      gridColumn.AutoSizeMode = column.Filled ? DataGridViewAutoSizeColumnMode.Fill : DataGridViewAutoSizeColumnMode.NotSet;
+      if (column.Width > 0)
+        gridColumn.Width = column.Width;
+      if (gridColumn is DataGridViewNumericColumn numeric)
+        numeric.DecimalPlaces = column.DecimalPlaces;
+      if (gridColumn is DataGridViewComboBoxColumn list && column.DropDownValues != null)
+      {
+        list.Items.Clear();
+        list.Items.AddRange(column.DropDownValues.ToArray());
+      }
+      int index = this.dgvData.Columns.IndexOf(gridColumn);
+      if (index > -1 && index < this.dgvSum.Columns.Count)
+      {
+        this.dgvSum.Columns[index].Visible = gridColumn.Visible;
+        this.dgvSum.Columns[index].AutoSizeMode = gridColumn.AutoSizeMode;
+        this.dgvSum.Columns[index].Width = gridColumn.Width;
+      }
+    }
+
+    /// <summary>
+    /// Sum row: the total of every numeric column over all rows.
+    /// </summary>
+    private void RefreshSum()
+    {
+      if (this._EditData == null || this.dgvSum.RowCount == 0)
+        return;
+      for (int c = 0; c < this.dgvData.Columns.Count; c++)
+      {
+        Column column = (Column) this.dgvData.Columns[c].Tag;
+        if (column.Type != ColumnTypes.Numeric)
+          continue;
+        decimal sum = 0m;
+        for (int r = 0; r < this._EditData.CurrentRowCount; r++)
+        {
+          object value = this._EditData.GetRowData(r, column.Index);
+          if (value != null && value != DBNull.Value)
+            sum += Convert.ToDecimal(value);
+        }
+        this.dgvSum[c, 0].Value = sum;
+      }
+    }
+
+    /// <summary>
+    /// Index of the data column shown in grid column gridColumnIndex.
+    /// </summary>
+    private int DataColumnIndex(int gridColumnIndex)
+    {
+      return ((Column) this.dgvData.Columns[gridColumnIndex].Tag).Index;
+    }
 
     private void WireEvents()
-    {}
+    {
+      this.dgvData.CellValueNeeded += new DataGridViewCellValueEventHandler(this.Control_CellValueNeeded);
+      this.dgvData.CellValuePushed += new DataGridViewCellValueEventHandler(this.Control_CellValuePushed);
+      this.dgvData.CellBeginEdit += new DataGridViewCellCancelEventHandler(this.Control_CellBeginEdit);
+      this.dgvData.CellEnter += new DataGridViewCellEventHandler(this.Control_CellEnter);
+      this.dgvData.CellLeave += new DataGridViewCellEventHandler(this.Control_CellLeave);
+      this.dgvData.RowPrePaint += new DataGridViewRowPrePaintEventHandler(this.Control_RowPrePaint);
+      this.dgvData.EditingControlShowing += new DataGridViewEditingControlShowingEventHandler(this.Control_EditingControlShowing);
+      this.dgvData.KeyDown += new KeyEventHandler(this.Control_KeyDown);
+      this._EventHandlers.Add(this.dgvData);
+      this._EditData.CellValueInvalidated += new EventHandler<RowColumnIndexEventArgs>(this.EditData_CellValueInvalidated);
+      foreach (Column column in this._EditData.Columns.Values)
+        column.PropertyChanged += new PropertyChangedEventHandler(this.Column_PropertyChanged);
+    }
 
     private void UnwireEvents()
-    {}
+    {
+      this._CellEnterTimer.Stop();
+      this.dgvData.CellValueNeeded -= new DataGridViewCellValueEventHandler(this.Control_CellValueNeeded);
+      this.dgvData.CellValuePushed -= new DataGridViewCellValueEventHandler(this.Control_CellValuePushed);
+      this.dgvData.CellBeginEdit -= new DataGridViewCellCancelEventHandler(this.Control_CellBeginEdit);
+      this.dgvData.CellEnter -= new DataGridViewCellEventHandler(this.Control_CellEnter);
+      this.dgvData.CellLeave -= new DataGridViewCellEventHandler(this.Control_CellLeave);
+      this.dgvData.RowPrePaint -= new DataGridViewRowPrePaintEventHandler(this.Control_RowPrePaint);
+      this.dgvData.EditingControlShowing -= new DataGridViewEditingControlShowingEventHandler(this.Control_EditingControlShowing);
+      foreach (Control control in this._EventHandlers)
+        control.KeyDown -= new KeyEventHandler(this.Control_KeyDown);
+      this._EventHandlers.Clear();
+      if (this._EditData == null)
+        return;
+      this._EditData.CellValueInvalidated -= new EventHandler<RowColumnIndexEventArgs>(this.EditData_CellValueInvalidated);
+      foreach (Column column in this._EditData.Columns.Values)
+        column.PropertyChanged -= new PropertyChangedEventHandler(this.Column_PropertyChanged);
+    }
 
+    /// <summary>
+    /// Runs after the grid has finished entering the cell: a text cell shows its text in the multi-line pane,
+    /// then the data hears of the entry.
+    /// </summary>
     private void CellEnterTimer_Tick(object sender, EventArgs e)
-    {}
+    {
+      this._CellEnterTimer.Stop();
+      DataGridViewCell cell = this.dgvData.CurrentCell;
+      if (cell == null || this._EditData == null)
+        return;
+      Column column = (Column) this.dgvData.Columns[cell.ColumnIndex].Tag;
+      bool text = column.Type == ColumnTypes.String;
+      if (text)
+      {
+        this.txtMultiLine.Tag = null;
+        this.txtMultiLine.Text = Convert.ToString(this._EditData.GetRowData(cell.RowIndex, column.Index));
+        this.txtMultiLine.ReadOnly = !this._EditData.IsCellEditable(cell.RowIndex, column.Index);
+        this.txtMultiLine.Tag = cell;
+        this.AdditionalInfoHeader = column.Caption;
+      }
+      this.dockableWindow1.Visible = text;
+      this._EditData.OnCellEnter(cell.RowIndex, column.Index);
+    }
 
+    /// <summary>
+    /// Text typed in the multi-line pane goes to the cell it was opened for.
+    /// </summary>
+    private void txtMultiLine_TextChanged(object sender, EventArgs e)
+    {
+      DataGridViewCell cell = this.txtMultiLine.Tag as DataGridViewCell;
+      if (cell == null || this._EditData == null || this.txtMultiLine.ReadOnly)
+        return;
+      this._EditData.SetRowData(cell.RowIndex, this.DataColumnIndex(cell.ColumnIndex), this.txtMultiLine.Text);
+      this.dgvData.InvalidateCell(cell);
+    }
+
+    /// <summary>
+    /// Cells that cannot be edited are drawn in the control colour.
+    /// </summary>
     private void Control_RowPrePaint(object sender, DataGridViewRowPrePaintEventArgs e)
-    {}
+    {
+      DataGridViewRow row = this.dgvData.Rows[e.RowIndex];
+      for (int c = 0; c < row.Cells.Count; c++)
+      {
+        Color color = this._EditData.IsCellEditable(e.RowIndex, this.DataColumnIndex(c)) ? SystemColors.Window : SystemColors.Control;
+        if (row.Cells[c].Style.BackColor != color)
+          row.Cells[c].Style.BackColor = color;
+      }
+    }
 
     private void Control_CellValuePushed(object sender, DataGridViewCellValueEventArgs e)
-    {}
+    {
+      this._EditData.SetRowData(e.RowIndex, this.DataColumnIndex(e.ColumnIndex), e.Value);
+      this.RefreshSum();
+    }
 
     private void Control_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
-    {}
+    {
+      if (e.RowIndex < this._EditData.CurrentRowCount)
+        e.Value = this._EditData.GetRowData(e.RowIndex, this.DataColumnIndex(e.ColumnIndex));
+    }
 
     private void Control_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
-    {}
+    {
+      int column = this.DataColumnIndex(e.ColumnIndex);
+      bool cancel = !this._EditData.IsCellEditable(e.RowIndex, column);
+      if (!cancel)
+        this._EditData.OnCellBeginEdit(e.RowIndex, column, ref cancel);
+      e.Cancel = cancel;
+    }
 
+    /// <summary>
+    /// The data sees every key first; keys it leaves unhandled get the grid's own handling.
+    /// </summary>
     private void Control_KeyDown(object sender, KeyEventArgs e)
-    {}
+    {
+      this._LastKeyEvent = e;
+      DataGridViewCell cell = this.dgvData.CurrentCell;
+      if (cell != null)
+        this._EditData.OnCellKeyDown(cell.RowIndex, this.DataColumnIndex(cell.ColumnIndex), e);
+      if (!e.Handled && sender == this.dgvData)
+        this.dgvData.ProcessKey(e);
+    }
 
     private void Control_CellEnter(object sender, DataGridViewCellEventArgs e)
-    {}
+    {
+      // Entering another row first closes the row left.
+      if (this._RowLeaveIndex > -1 && this._RowLeaveIndex != e.RowIndex && this._RowLeaveIndex < this._EditData.CurrentRowCount)
+        this._EditData.OnRowLeave(this._RowLeaveIndex);
+      this._RowLeaveIndex = e.RowIndex;
+      this._CellEnterTimer.Stop();
+      this._CellEnterTimer.Start();
+    }
 
     private void Control_CellLeave(object sender, DataGridViewCellEventArgs e)
-    {}
+    {
+      this._CellLeaveIndex = e.ColumnIndex;
+      this.txtMultiLine.Tag = null;
+      this._EditData.OnCellLeave(e.RowIndex, this.DataColumnIndex(e.ColumnIndex));
+    }
 
     private void Column_PropertyChanged(object sender, PropertyChangedEventArgs e)
-    {}
+    {
+      foreach (DataGridViewColumn gridColumn in this.dgvData.Columns)
+      {
+        if (gridColumn.Tag == sender)
+          this.ApplyColumn(gridColumn, (Column) sender);
+      }
+    }
 
+    /// <summary>
+    /// The editing control's keys go through Control_KeyDown as well.
+    /// </summary>
     private void Control_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
-    {}
+    {
+      e.Control.KeyDown -= new KeyEventHandler(this.Control_KeyDown);
+      e.Control.KeyDown += new KeyEventHandler(this.Control_KeyDown);
+      if (!this._EventHandlers.Contains(e.Control))
+        this._EventHandlers.Add(e.Control);
+    }
 
     /// <summary>
     /// Invalidating alone only repaints; UpdateCellValue also makes the grid fetch the value again,
@@ -192,10 +444,17 @@ namespace BraraRio.CtrlLib.EditableGrid
     {
       this.dgvData.InvalidateCell(e.ColumnIndex, e.RowIndex);
       this.dgvData.UpdateCellValue(e.ColumnIndex, e.RowIndex);
+      this.RefreshSum();
     }
 
     protected override void Dispose(bool disposing)
     {
+      if (disposing)
+      {
+        this.ResetData(null);
+        if (this.components != null)
+          this.components.Dispose();
+      }
       base.Dispose(disposing);
     }
 
@@ -252,6 +511,8 @@ namespace BraraRio.CtrlLib.EditableGrid
       this.panel1.AutoScroll = true;
       this.panel1.BackColor = Color.White;
       this.panel1.Controls.Add(this.dgvData);
+      this.panel1.Controls.Add(this.splDistanz);
+      this.panel1.Controls.Add(this.dgvSum);
       this.panel1.Dock = DockStyle.Fill;
       this.windowDockingArea1.AccessibleRole = AccessibleRole.Grouping;
       this.windowDockingArea1.BackColor = Color.FromArgb(202, 206, 236);
@@ -269,6 +530,8 @@ namespace BraraRio.CtrlLib.EditableGrid
       this.dockableWindow1.Owner = this.ctlDockManager;
       this.dockableWindow1.Text = "EditDefaults...";
       this.dockableWindow1.Visible = false;
+      this.dockableWindow1.Dock = DockStyle.Bottom;
+      this.dockableWindow1.Height = 134;
       this.dockableWindow1.Controls.Add(this.txtMultiLine);
       this.txtMultiLine.Dock = DockStyle.Right;
       this.txtMultiLine.Location = new Point(279, 0);
@@ -288,6 +551,7 @@ namespace BraraRio.CtrlLib.EditableGrid
       this.txtMultiLine.PerformLayout();
       this._InputGridAutoHideControl.ResumeLayout(false);
       ((ISupportInitialize) this.dgvSum).EndInit();
+      this.Controls.Add(this._InputGridAutoHideControl);
       this.ResumeLayout(false);
     }
   }

@@ -96,6 +96,10 @@ namespace BraraRio.DataCrownCap
         #region Properties
 
         public bool IsSQLServer => _currentSystem == DataSystems.SQLServer;
+        private TblView _tblView;
+        private TblUserLayout _tblUserLayout;
+        public TblView TblView => _tblView ?? (_tblView = new TblView(this));
+        public TblUserLayout TblUserLayout => _tblUserLayout ?? (_tblUserLayout = new TblUserLayout(this));
         public IDbConnection Connection => _currentCap.Connection;
         public string ConnectionString => _connectionString;
 

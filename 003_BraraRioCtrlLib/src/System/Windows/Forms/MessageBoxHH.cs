@@ -172,7 +172,7 @@ namespace System.Windows.Forms
       // Core overload for the built-in icons; every setting is written on each call because the
       // shared dialog keeps whatever the previous call set.
       DialogResult dialogResult = DialogResult.None;
-      msg.Text = Text;
+      msg.Message = Text;
       msg.Caption = Caption;
       msg.ShowClipboardButton = clipboardButton;
       msg.ShowHelpButton = helpButton;
@@ -181,6 +181,7 @@ namespace System.Windows.Forms
       msg.DefaultButton = defaultButton;
       msg.HelpContextID = helpContextID;
       msg.CustomControl = customControl;
+      msg.CustomIcon = null;
       msg.AutoCloseDelay = autoCloseDelay;
       msg.AutoCloseResult = autoCloseResult;
       // Fallback result if the dialog closes without setting DialogResult, taken from the first
@@ -324,7 +325,7 @@ namespace System.Windows.Forms
       // Core overload for a caller-supplied icon: the built-in icon is set to Info and the drawing
       // icon goes in CustomIcon. Otherwise it mirrors the overload above.
       DialogResult dialogResult = DialogResult.None;
-      msg.Text = Text;
+      msg.Message = Text;
       msg.Caption = Caption;
       msg.ShowClipboardButton = clipboardButton;
       msg.ShowHelpButton = helpButton;

@@ -87,7 +87,7 @@ namespace System.Windows.Forms
             MinimizeBox = false;
             MaximizeBox = false;
             ShowInTaskbar = false;
-            _lblCaption.Font = new Font(Font, FontStyle.Bold);
+            _lblCaption.Font = new Font(Font, System.Drawing.FontStyle.Bold);
             Controls.Add(_picture);
             Controls.Add(_lblCaption);
             Controls.Add(_lblMessage);

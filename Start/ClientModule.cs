@@ -1,0 +1,92 @@
+using System;
+using System.Windows.Forms;
+using BraraRio.ApplicationBasics.Layout;
+using BraraRio.ApplicationBasics.PageSetupDialog;
+using BraraRio.ApplicationBasics.StartForm;
+using BraraRio.ExplorerBar;
+using Infragistics.Win.UltraWinToolbars;
+
+namespace BraraRio.Start
+{
+	/// <summary>
+	/// The client module of the main window: fills the navigation, the toolbar and the status bar, and
+	/// opens the parts' forms as tabbed MDI children when their navigation items are clicked.
+	/// </summary>
+	internal class ClientModule : IClientMethods
+	{
+		internal const string GROUP_PROGRAMM = "Programm";
+		internal const string ITEM_SEITE = "Seite einrichten";
+		internal const string TOOLBAR_MAIN = "Standard";
+		internal const string TOOL_FENSTER = "Fenster";
+		internal const string TOOL_SCHLIESSEN = "Schliessen";
+
+		private IFormMethods _form;
+
+		public ToolBarBuilder ToolbarBuilder
+		{
+			get { return _form == null ? null : _form.ToolbarBuilder; }
+		}
+
+		public void Initialize(IFormMethods formInterface)
+		{
+			_form = formInterface;
+			_form.CaptionText = "BraraRio";
+
+			ExplorerTreeGroup group = new ExplorerTreeGroup(GROUP_PROGRAMM, "Programm", null, null);
+			group.Add(ITEM_SEITE, "Seite einrichten", null);
+			_form.ExplorerBarGroups.Add(group);
+
+			ToolbarBuilder.AddToolbar(TOOLBAR_MAIN);
+			ToolbarBuilder.AddToolbarTool(TOOLBAR_MAIN, TOOL_FENSTER, "Fenster", ToolBarBuilder.ToolType.MDIWindowList);
+			ToolbarBuilder.AddToolbarTool(TOOLBAR_MAIN, TOOL_SCHLIESSEN, "Schließen");
+			ToolbarBuilder.GetTool(TOOLBAR_MAIN, TOOL_SCHLIESSEN).SharedProps.DisplayStyle = ToolDisplayStyle.TextOnlyAlways;
+
+			_form.StatusPanels.Add("panelInfo").Text = "Bereit";
+
+			_form.ExplorerbarItemClicked += Form_ExplorerbarItemClicked;
+			_form.ToolBarToolClicked += Form_ToolBarToolClicked;
+		}
+
+		public void Closing(FormClosingEventArgs e)
+		{
+			// Open child forms are closed with the main window; one that refuses keeps it open.
+			foreach (Form child in ((Form)_form).MdiChildren)
+			{
+				child.Close();
+				if (!child.IsDisposed && child.Visible)
+				{
+					e.Cancel = true;
+					return;
+				}
+			}
+		}
+
+		public void SmallSizeModeChanged()
+		{
+			_form.NavigationPinned = !_form.SmallSizeMode;
+		}
+
+		private void Form_ExplorerbarItemClicked(ExplorerTreeGroup group, ExplorerTreeItem item)
+		{
+			Form[] open = _form.FindMDIChildForm(item.Key);
+			if (open.Length > 0)
+			{
+				open[0].Activate();
+				return;
+			}
+			if (item.Key == ITEM_SEITE)
+			{
+				PageSetupDialogHH page = new PageSetupDialogHH();
+				page.Name = item.Key;
+				_form.AddChildForm(page);
+			}
+			_form.StatusPanels["panelInfo"].Text = item.Caption;
+		}
+
+		private void Form_ToolBarToolClicked(object sender, ToolClickEventArgs e)
+		{
+			if (e.Tool.Key == TOOL_SCHLIESSEN && ((Form)_form).ActiveMdiChild != null)
+				((Form)_form).ActiveMdiChild.Close();
+		}
+	}
+}
