@@ -1,4 +1,5 @@
 using System;
+using System.Drawing.Printing;
 using System.Windows.Forms;
 using BraraRio.ApplicationBasics.Layout;
 using BraraRio.ApplicationBasics.PageSetupDialog;
@@ -77,16 +78,55 @@ namespace BraraRio.Start
 			if (item.Key == ITEM_SEITE)
 			{
 				PageSetupDialogHH page = new PageSetupDialogHH();
-				page.Name = item.Key;
-				_form.AddChildForm(page);
+				page.PageSettings = new PageSettings();
+				OpenChild(page, item);
 			}
 			_form.StatusPanels["panelInfo"].Text = item.Caption;
+		}
+
+		/// <summary>
+		/// Opens the form as a tabbed MDI child named after the item, with its task tile on the task bar.
+		/// </summary>
+		private void OpenChild(Form child, ExplorerTreeItem item)
+		{
+			child.Name = item.Key;
+			FensterAufgabe task = new FensterAufgabe(item.Key, item.Caption);
+			task.MouseClick += delegate { child.Activate(); };
+			// Closing the form ends its task; the main window then takes the tile off the task bar.
+			child.Disposed += delegate { task.OnClose(); };
+			_form.AddChildForm(child);
+			((MainForm)_form).RegisterTask(task);
+			task.OnStarted();
 		}
 
 		private void Form_ToolBarToolClicked(object sender, ToolClickEventArgs e)
 		{
 			if (e.Tool.Key == TOOL_SCHLIESSEN && ((Form)_form).ActiveMdiChild != null)
 				((Form)_form).ActiveMdiChild.Close();
+		}
+	}
+
+	/// <summary>
+	/// Task tile of an open child form: shows the form's title; a click on it brings the form to the front.
+	/// </summary>
+	internal class FensterAufgabe : TaskUIBase
+	{
+		private readonly string _title;
+
+		public FensterAufgabe(string name, string title)
+		{
+			_title = title;
+			Name = name;
+			Dock = DockStyle.Top;
+			Height = 29;
+			Label caption = new Label { Text = title, Dock = DockStyle.Fill, TextAlign = System.Drawing.ContentAlignment.MiddleLeft };
+			caption.MouseClick += delegate(object sender, MouseEventArgs e) { OnMouseClick(e); };
+			Controls.Add(caption);
+		}
+
+		public override string Title
+		{
+			get { return _title; }
 		}
 	}
 }

@@ -75,8 +75,30 @@ namespace BraraRio.Browser
       this._useWordWrap = false;
       this._lastExport = "";
       this._copyFromName = "";
-      this._synchMode = ViewSynchMode.vsmNone;
-      this._visibleLevel = DataGrid.PermissionLevels.pleSpectate;
+      this._synchMode = ViewSynchMode.ohneSynch;
+      this._visibleLevel = DataGrid.PermissionLevels.Level0;
+    }
+
+    public View(ViewDataHandlerBase dataHandler, string caption, int userIdCreated, bool isPublic) : this()
+    {
+      this._dataHandler = dataHandler;
+      this._caption = caption;
+      this._userIdCreated = userIdCreated;
+      this._isPublic = isPublic;
+    }
+
+    /// <summary>
+    /// Liest die Ansicht über den Handler (nach ihrer Id) und übernimmt die gespeicherte Konfiguration.
+    /// False ohne Handler oder wenn der Handler nichts liefert.
+    /// </summary>
+    public bool LoadData()
+    {
+      if (this.DataHandler == null)
+        return false;
+      this.DataHandler.SetFilter(this.Id);
+      if (!this.DataHandler.LoadData())
+        return false;
+      return string.IsNullOrEmpty(this.DataHandler.Configuration) || this.XMLLoad(this.DataHandler.Configuration);
     }
 
     public ViewDataHandlerBase DataHandler
@@ -591,8 +613,18 @@ namespace BraraRio.Browser
       }
     }
 
+    /// <summary>Die Zeilen des Grids, in dem die Ansicht zuletzt angezeigt wurde.</summary>
+    internal RowsCollection GridRows { get; private set; }
+
+    /// <summary>Anzahl der Zeilen der Ansicht.</summary>
+    public int Rows
+    {
+      get { return this.GridRows == null ? 0 : this.GridRows.Count; }
+    }
+
     public void UpdateControl(UltraGrid dataGrid, UltraGrid filterGrid, Hashtable placeHolders)
     {
+      this.GridRows = dataGrid.Rows;
     }
 
     public bool XMLLoad(string xml)
@@ -663,7 +695,7 @@ namespace BraraRio.Browser
     {
       if (this.DataHandler != null)
       {
-        IEnumerator<ViewUser> enumerator = ((IEnumerable<ViewUser>) this.DataHandler.Users).GetEnumerator();
+        IEnumerator<ViewUser> enumerator = ((IEnumerable<ViewUser>) this.DataHandler.UsersList).GetEnumerator();
         while (enumerator.MoveNext())
         {
           ViewUser current = enumerator.Current;
@@ -844,7 +876,7 @@ namespace BraraRio.Browser
     {
       get
       {
-        return ViewSynchMode.vsmNone;
+        return ViewSynchMode.ohneSynch;
       }
       set
       {
@@ -855,7 +887,7 @@ namespace BraraRio.Browser
     {
       get
       {
-        return DataGrid.PermissionLevels.pleSpectate;
+        return DataGrid.PermissionLevels.Level0;
       }
       set
       {
@@ -890,9 +922,7 @@ namespace BraraRio.Browser
       this._currentIndex = -1;
       if (this._viewsTable.Rows.Count > 0)
         this._currentIndex = 0;
-      // The result is true when there is no database connection, so the return value does not
-      // indicate whether the load succeeded.
-      return !this.DBO.DB.HasConnection;
+      return this._viewsTable != null;
     }
 
     public override bool PersistData()
@@ -941,7 +971,7 @@ namespace BraraRio.Browser
       // active form, which may be null, and no exception is raised.
       if (sqlBuilder.Execute())
         return;
-      MetaCoreMessageBox.Common.Instance.ShowLibraryMessageBox((IWin32Window) Form.ActiveForm, MessageBoxLibraries.View.GetString("UnableToDeleteMessage"), MessageBoxLibraries.View.GetString("UnableToDeleteTitle"), MetaCoreMessageBoxButtons.OK, MetaCoreMessageBoxIcon.Hand);
+      MessageBoxHH.Show(MessageBoxLibraries.View.GetString("UnableToDeleteMessage"), MessageBoxLibraries.View.GetString("UnableToDeleteTitle"), MsgBoxHH.MsgBoxButtons.OK, MsgBoxHH.MsgBoxIcon.Error);
     }
 
     public override bool MoveNext()

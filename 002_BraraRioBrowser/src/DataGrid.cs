@@ -3,8 +3,6 @@ namespace BraraRio.Browser
     using BraraRio.ApplicationBasics;
     using BraraRio.ApplicationBasics.Layout;
     using BraraRio.CtrlLib;
-    using BraraRio.CtrlLib.Export;
-    using BraraRio.CtrlLib.Export.Exporter;
     using BraraRio.DataCrownCap;
     using BraraRio.Res;
     using BraraRio.Shared;

@@ -72,10 +72,10 @@ namespace BraraRio.Browser
                     using (FileStream fileWriter = new FileStream(_currentFile, FileMode.Create))
                     using (StreamWriter file = new StreamWriter(fileWriter))
                     {
-                        file.WriteLine($"{Helpers.CommentSymbol}{"delimiter=" + _settings.Delimiter}");
-                        file.WriteLine($"{Helpers.CommentSymbol}{"encoding=" + _settings.GetEncoding().WebName}");
-                        file.WriteLine($"{Helpers.CommentSymbol}{HeaderCaptionsTranslator.CultureIdCommentsCSVKey + currentLanguageID}");
-                        file.WriteLine($"{Helpers.CommentSymbol} {string.Format(HeaderCaptionsTranslator.KeysAsHeaderCaptionsCommentCSVKey, currentLanguageID)}");
+                        file.WriteLine($"{ExportHelpers.CommentSymbol}{"delimiter=" + _settings.Separator}");
+                        file.WriteLine($"{ExportHelpers.CommentSymbol}{"encoding=" + _settings.GetEncoding().WebName}");
+                        file.WriteLine($"{ExportHelpers.CommentSymbol}{HeaderCaptionsTranslator.CultureIdCommentsCSVKey + currentLanguageID}");
+                        file.WriteLine($"{ExportHelpers.CommentSymbol} {string.Format(HeaderCaptionsTranslator.KeysAsHeaderCaptionsCommentCSVKey, currentLanguageID)}");
 
                         // write headers
                         string str = string.Empty;
@@ -95,7 +95,7 @@ namespace BraraRio.Browser
                                 col.Header.Caption = headerCaption;
                             }
 
-                            str += $"{Helpers.GetCSVQuoteString(col.Header.Caption, _settings.QuoteAlways, _settings.UseQuote, _settings.Delimiter, _settings.EncodeInQuotedForm)}{_settings.Delimiter}";
+                            str += $"{ExportHelpers.GetCSVQuoteString(col.Header.Caption, _settings.QuoteAlways, _settings.UseQuote, _settings.Separator, _settings.EncodeInQuotedForm)}{_settings.Separator}";
                         }
 
                         str = str.Substring(0, str.Length - 1);
@@ -103,7 +103,7 @@ namespace BraraRio.Browser
                         OnRowExported(0);
 
                         // write grid data to file
-                        foreach (UltraGridRow row in _settings.AllResults ? view : gridData.Rows)
+                        foreach (UltraGridRow row in _settings.AllResults ? view.GridRows : gridData.Rows)
                         {
                             if ((_settings.AllResults && row.VisibleIndex >= 0) || !_settings.AllResults)
                             {
@@ -115,11 +115,11 @@ namespace BraraRio.Browser
                                     {
                                         if (bandKey == "Summary")
                                         {
-                                            str += $"{Helpers.GetCSVQuoteString(ConstructCSVText(GetCSVText(((UltraGridSummaryRow)row).SummaryValues[column].DisplayText)), _settings.QuoteAlways, _settings.UseQuote, _settings.Delimiter, _settings.EncodeInQuotedForm).Trim()}{_settings.Delimiter}";
+                                            str += $"{ExportHelpers.GetCSVQuoteString(ConstructCSVText(GetCSVText(((UltraGridSummaryRow)row).SummaryValues[column].DisplayText)), _settings.QuoteAlways, _settings.UseQuote, _settings.Separator, _settings.EncodeInQuotedForm).Trim()}{_settings.Separator}";
                                         }
                                         else
                                         {
-                                            str += $"{Helpers.GetCSVQuoteString(ConstructCSVText(GetCSVText(row.Cells[gridData.DisplayLayout.Bands[bandKey].Columns[column].Key].Text)), _settings.QuoteAlways, _settings.UseQuote, _settings.Delimiter, _settings.EncodeInQuotedForm).Trim()}{_settings.Delimiter}";
+                                            str += $"{ExportHelpers.GetCSVQuoteString(ConstructCSVText(GetCSVText(row.Cells[gridData.DisplayLayout.Bands[bandKey].Columns[column].Key].Text)), _settings.QuoteAlways, _settings.UseQuote, _settings.Separator, _settings.EncodeInQuotedForm).Trim()}{_settings.Separator}";
                                         }
                                     }
                                 }
@@ -210,6 +210,15 @@ namespace BraraRio.Browser
             return list;
         }
 
+        /// <summary>
+        /// Zellentext für die CSV-Datei: der Einheitentrenner "[|]" zwischen Wert und Einheit wird
+        /// zum Leerzeichen ("12,5[|]kg" wird "12,5 kg").
+        /// </summary>
+        private string ConstructCSVText(string text)
+        {
+            return text.Replace("[|]", " ");
+        }
+
         private string GetCSVText(string text)
         {
             return text.Replace("\r\n", string.Empty);
@@ -219,9 +228,7 @@ namespace BraraRio.Browser
         {
             if (_statusHandler != null)
             {
-                _statusHandler.OnAdjustMin(0);
-                _statusHandler.OnAdjustMax(rows * cols);
-                _statusHandler.OnStatus("CSV - Creating cell values...");
+                _statusHandler.MaximumRows = rows;
             }
         }
 
@@ -229,11 +236,7 @@ namespace BraraRio.Browser
         {
             if (_statusHandler != null)
             {
-                _statusHandler.OnProgress(row);
-                if (_statusHandler.Cancel)
-                {
-                    _cancel = true;
-                }
+                _statusHandler.CurrentRow = row;
             }
         }
     }

@@ -170,9 +170,7 @@ namespace BraraRio.Browser
         {
             if (_statusHandler != null)
             {
-                _statusHandler.Title = string.Format(WDataResources.RM.GetString("BrowserTool.General.exportFmt"), Path.GetFileName(_currentFile));
-                _statusHandler.Groups = rows;
-                _statusHandler.ExecuteUpdateStatus();
+                _statusHandler.MaximumRows = rows;
             }
         }
 
@@ -180,8 +178,7 @@ namespace BraraRio.Browser
         {
             if (_statusHandler != null)
             {
-                _statusHandler.WritedGroup = row;
-                _statusHandler.ExecuteUpdateStatus();
+                _statusHandler.CurrentRow = row;
             }
         }
 

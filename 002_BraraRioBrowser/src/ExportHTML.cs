@@ -59,7 +59,7 @@ namespace BraraRio.Browser
           OnRowExported(0);
 
           // write grid data to file
-          foreach(UltraGridRow row in ExportSettings.AllResults ? view : gridData.Rows)
+          foreach(UltraGridRow row in ExportSettings.AllResults ? view.GridRows : gridData.Rows)
           {
             if((ExportSettings.AllResults && row.VisibleIndex >= 0) || !ExportSettings.AllResults)
             {
@@ -171,7 +171,7 @@ namespace BraraRio.Browser
       {
         UltraGridColumn col = gridData.DisplayLayout.Bands[0].Columns[i];
         if(!col.Hidden)
-        { fileWriter.Write($"<th {((col.Width > 0) ? $"width=\"{col.Width}\"" : "")} align =\"{col.CellAppearance.TextHAlign}\" style =\"color:{GetColorHEXValue(col.Header.Appearance.ForeColor)}; background-color:{GetColorHEXValue(col.Header.Appearance.BackColor)}\">{Helpers.XmlAttributeEncode(col.Header.Caption)}</th>"); }
+        { fileWriter.Write($"<th {((col.Width > 0) ? $"width=\"{col.Width}\"" : "")} align =\"{col.CellAppearance.TextHAlign}\" style =\"color:{GetColorHEXValue(col.Header.Appearance.ForeColor)}; background-color:{GetColorHEXValue(col.Header.Appearance.BackColor)}\">{ExportHelpers.XmlAttributeEncode(col.Header.Caption)}</th>"); }
       }
 
       fileWriter.WriteLine("</tr>");
@@ -228,9 +228,7 @@ namespace BraraRio.Browser
     {
       if(_statusHandler != null)
       {
-        _statusHandler.OnAdjustMin(0);
-        _statusHandler.OnAdjustMax(rows);
-        _statusHandler.OnStatus("HTML - Creating cell values...");
+        _statusHandler.MaximumRows = rows;
       }
     }
 
@@ -238,11 +236,7 @@ namespace BraraRio.Browser
     {
       if(_statusHandler != null)
       {
-        _statusHandler.OnProgress(row);
-        if(_statusHandler.Cancel)
-        {
-          _cancel = true;
-        }
+        _statusHandler.CurrentRow = row;
       }
     }
   }

@@ -76,6 +76,47 @@ namespace BraraRio.Browser
             set { _lastFile = value; }
         }
 
+        /// <summary>Alle Ergebnisse der Ansicht exportieren, nicht nur die Zeilen des Grids.</summary>
+        public bool AllResults { get; set; }
+
+        /// <summary>CSV: jedes Feld in Anführungszeichen.</summary>
+        public bool QuoteAlways { get; set; }
+
+        /// <summary>CSV: Felder mit Trennzeichen, Anführungszeichen oder Zeilenumbruch in Anführungszeichen.</summary>
+        public bool UseQuote { get; set; } = true;
+
+        /// <summary>CSV: Anführungszeichen im Feld verdoppeln.</summary>
+        public bool EncodeInQuotedForm { get; set; } = true;
+
+        /// <summary>Name der Zeichenkodierung der Exportdatei.</summary>
+        public string EncodingName { get; set; } = "utf-8";
+
+        /// <summary>Text für wahr/falsch in Ja/Nein-Spalten.</summary>
+        public string ValueTrue { get; set; } = "Ja";
+        public string ValueFalse { get; set; } = "Nein";
+
+        public System.Text.Encoding GetEncoding()
+        {
+            return System.Text.Encoding.GetEncoding(this.EncodingName);
+        }
+
+        public ExportSettings Copy()
+        {
+            return (ExportSettings)this.MemberwiseClone();
+        }
+
+        /// <summary>Überträgt die Einstellungen in den Knoten exportSettings der gespeicherten Ansicht.</summary>
+        public void PopulateResource(ref RM.exportSettings resource)
+        {
+            if (resource == null)
+                resource = new RM.exportSettings();
+            resource.exportHeader = _exportHeader;
+            resource.exportColors = _exportColors;
+            resource.exportSummaries = _exportSummaries;
+            resource.separator = _separator;
+            resource.lastFile = _lastFile;
+        }
+
         public void XMLLoad(string xml)
         {
         }

@@ -87,9 +87,9 @@ namespace BraraRio.Browser
         {
             IList indexedColumns = new ArrayList();
             // Add Header Keys
-            Debug.Print("NEXT");
-            Debug.Print(gridData.DisplayLayout.Bands[bandKey].Columns.Count.ToString());
-            Debug.Print("DONE");
+            System.Diagnostics.Debug.Print("NEXT");
+            System.Diagnostics.Debug.Print(gridData.DisplayLayout.Bands[bandKey].Columns.Count.ToString());
+            System.Diagnostics.Debug.Print("DONE");
             foreach (UltraGridColumn key in gridData.DisplayLayout.Bands[bandKey].Columns)
             {
                 indexedColumns.Add(key.Index+2);
@@ -139,10 +139,7 @@ namespace BraraRio.Browser
         {
             if (_statusHandler != null)
             {
-                _statusHandler.Title = string.Format(WDataResources.RM.GetString("BrowserTool.General.exportFmt"), Path.GetFileName(_currentFile));
-                _statusHandler.Groups = rows;
-                _statusHandler.Samples = cols;
-                _statusHandler.ExecuteUpdateStatus();
+                _statusHandler.MaximumRows = rows;
             }
         }
 
@@ -150,8 +147,7 @@ namespace BraraRio.Browser
         {
             if (_statusHandler != null)
             {
-                _statusHandler.WritedGroup = row;
-                _statusHandler.ExecuteUpdateStatus();
+                _statusHandler.CurrentRow = row;
             }
         }
     }

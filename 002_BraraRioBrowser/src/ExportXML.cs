@@ -143,13 +143,13 @@ namespace BraraRio.Browser
     private void OnStatusInitialized(int rows, int cols)
     {
       if (null != _statusHandler)
-        _statusHandler.Initialize( rows, cols);
+        _statusHandler.MaximumRows = rows;
     }
 
     private void OnRowExported(int row)
     {
       if (null != _statusHandler)
-        _statusHandler.Status = string.Format(Resources.strExportEnd, row);
+        _statusHandler.CurrentRow = row;
     }
 
     #endregion

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 
-using BraraRio.ApplicationBasics.Localization;
 using BraraRio.Browser.Common;
 using BraraRio.Shared;
 

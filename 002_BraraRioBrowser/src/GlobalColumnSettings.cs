@@ -111,6 +111,26 @@ namespace BraraRio.Browser
       }
     }
 
+    /// <summary>Darstellung der Spalte: normal oder als Formelspalte formatiert.</summary>
+    public enum eFormat
+    {
+      normal,
+      formula
+    }
+
+    public eFormat Format { get; set; }
+
+    /// <summary>Zahlenformat der Spalte.</summary>
+    public System.Globalization.NumberFormatInfo Settings { get; set; }
+
+    public object Clone()
+    {
+      var clone = (GlobalColumnSettings)this.MemberwiseClone();
+      if (this.Settings != null)
+        clone.Settings = (System.Globalization.NumberFormatInfo)this.Settings.Clone();
+      return clone;
+    }
+
     internal bool FormulaContains(string field)
     {
       return this.FormulaContains(field, new List<string>());
@@ -126,8 +146,8 @@ namespace BraraRio.Browser
       if (this._formula == null)
         return false;
       List<string> stringList = new List<string>();
-      foreach (BraraRio.Browser.KeyValuePair keyValuePair in this._parent.FormulaFields)
-        stringList.Add(keyValuePair.PrivateKey);
+      foreach (GlobalColumnSettings formulaColumn in this._parent.FormulaColumns)
+        stringList.Add(formulaColumn.ColName);
       // Captures the text between braces; for example "{A}+{B}" gives A and B, and "{}" gives an
       // empty match, which is skipped.
       MatchCollection matchCollection = new Regex("\\{([^\\}]*)\\}").Matches(this._formula);
@@ -143,7 +163,7 @@ namespace BraraRio.Browser
             if (allreadyCheckedField.Contains(group))
               continue;
             allreadyCheckedField.Add(group);
-            if (this._parent.GetColumnSettings(group).FormulaContains(field, allreadyCheckedField))
+            if (this._parent.GetColSettings(group).FormulaContains(field, allreadyCheckedField))
               return true;
           }
         }

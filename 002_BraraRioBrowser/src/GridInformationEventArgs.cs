@@ -1,10 +1,8 @@
 using System;
 using BraraRio.ApplicationBasics;
 using BraraRio.ApplicationBasics.Layout;
-using BraraRio.ApplicationBasics.Utility;
 using BraraRio.Browser.Common;
 using BraraRio.CtrlLib;
-using BraraRio.CtrlLib.Filtering;
 using BraraRio.Shared;
 using Infragistics.Documents.Excel;
 using Infragistics.Win;

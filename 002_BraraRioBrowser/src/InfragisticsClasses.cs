@@ -15,10 +15,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using BraraRio.Shared;
 using BraraRio.CtrlLib;
-using BraraRio.ApplicationBasics.Core;
 using BraraRio.ApplicationBasics;
 using BraraRio.ApplicationBasics.Layout;
-using BraraRio.ApplicationBasics.Modules;
 using Size = System.Drawing.Size;
 using HorizontalAlign = Infragistics.Win.HAlign;
 

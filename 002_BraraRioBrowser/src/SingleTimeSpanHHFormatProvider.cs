@@ -33,8 +33,8 @@ namespace BraraRio.Browser
     {
       String result = "";
 
-      if (fmt == "S0")          result = TimeSpanHH.Format((TimeSpanHH)arg, TimeSpanHHFormats.StringHHMMSS);
-      else if (fmt == "L0")     result = TimeSpanHH.Format((TimeSpanHH)arg, TimeSpanHHFormats.LongHHMMSS);
+      if (fmt == "S0")          result = ((TimeSpanHH)arg).ToString(TimeSpanHH.StringFormat.HH_mm_ss);
+      else if (fmt == "L0")     result = ((TimeSpanHH)arg).ToString(TimeSpanHH.StringFormat.HH_mm_ss_bbb);
       else                      result = HandleOtherFormats(fmt, arg);
 
       return result;

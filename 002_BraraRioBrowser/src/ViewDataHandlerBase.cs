@@ -126,6 +126,16 @@ namespace BraraRio.Browser
         #endregion
         
         #region Methods
+        /// <summary>Überschrift der Ansicht, die der Handler speichert.</summary>
+        public string Caption { get; set; }
+
+        /// <summary>Löscht die Ansicht mit der Id id.</summary>
+        public void DeleteView(int id)
+        {
+            this.Identifier = id;
+            this.Delete();
+        }
+
         public abstract void ClearProperties();
         public abstract void SetFilter(int id);
         public abstract bool LoadData();

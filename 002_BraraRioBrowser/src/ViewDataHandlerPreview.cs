@@ -7,7 +7,6 @@ using Infragistics.Win.UltraWinToolbars;
 
 using BraraRio;
 
-using BraraRio.Browser.DataModel;
 using BraraRio.ApplicationBasics;
 using BraraRio.Shared;
 

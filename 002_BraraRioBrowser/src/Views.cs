@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
 using BraraRio.ApplicationBasics;
-using BraraRio.Browser.DataModel;
 using BraraRio.Shared;
 using R = BraraRio.Browser.Properties.Resources;
 
@@ -42,7 +41,7 @@ namespace BraraRio.Browser {
                 // Setting the current view also applies its filter to the shared data handler, so
                 // a null value throws here.
                 _currentView = value;
-                _dataHandler.SetFilter(_currentView.Identifier);
+                _dataHandler.SetFilter(_currentView.Id);
             }
         }
 

@@ -109,7 +109,7 @@ namespace BraraRio.Browser
     private void Korrektur()
     {
 
-      ZenviZo.Shared.MessageBoxShow.Show(string.Format(Messages.Eingabefehler, MinValue, this.MaxValue));
+      MessageBoxHH.Show(string.Format(Messages.Eingabefehler, MinValue, this.MaxValue));
     }
 
     protected override void Dispose(bool disposing)

@@ -346,10 +346,12 @@ namespace BraraRio.CtrlLib
 
             this._pageSettings.PrinterSettings.PrinterName = PrinterSettings.InstalledPrinters[this.cboPrinter.SelectedIndex];
 
-            this._pageSettings.Landscape = false;
+            this._pageSettings.Landscape = this.radioLandscape.Checked;
 
             this.ApplyPaper(this._pageSettings.PrinterSettings.DefaultPageSettings.PaperSize);
-            this.FillPritners();
+            // The papers of the new printer replace those of the old one.
+            this.cboPaper.Items.Clear();
+            this.FillPapers();
 
             // Called directly so the paper selection is applied for the new printer.
             this.cboPaper_SelectedIndexChanged(this.cboPaper, new EventArgs());
@@ -370,7 +372,7 @@ namespace BraraRio.CtrlLib
 
             this._pageSettings.PaperSize = paperSizes[this.cboPaper.SelectedIndex];
 
-            this._pageSettings.Landscape = false;
+            this._pageSettings.Landscape = this.radioLandscape.Checked;
 
             this.ApplyPaper(this._pageSettings.PaperSize);
             this.FillPapers();
@@ -386,15 +388,35 @@ namespace BraraRio.CtrlLib
         private void FillForm()
         {
             // The combos are filled first and the radios are set last.
-            this.FillPritners();
-            this.FillPapers();
+            bool landscape;
+            try
+            {
+                landscape = this._pageSettings.Landscape;
+                this.FillPritners();
+                this.FillPapers();
+                this._pageSettings.Landscape = landscape;
+            }
+            catch (InvalidPrinterException)
+            {
+                if (PrinterSettings.InstalledPrinters.Count > 0)
+                {
+                    this._printerFailed?.Invoke(this._pageSettings.PrinterSettings.PrinterName);
+                    return;
+                }
+
+                // Without an installed printer the control says so; paper and orientation need one.
+                this.cboPrinter.Items.Add(new NameValueItem("Kein Drucker installiert", 0L));
+                this.cboPrinter.SelectedIndex = 0;
+                this.radioPortrait.Enabled = this.radioLandscape.Enabled = false;
+                return;
+            }
 
             this.txtMarginTop.Value = this._pageSettings.Margins.Top;
             this.txtMarginRight.Value = this._pageSettings.Margins.Right;
             this.txtMarginBottom.Value = this._pageSettings.Margins.Bottom;
             this.txtMarginLeft.Value = this._pageSettings.Margins.Left;
 
-            if (this._pageSettings.Landscape)
+            if (landscape)
             {
                 this.radioPortrait.Checked = false;
                 this.radioLandscape.Checked = true;
@@ -477,7 +499,7 @@ namespace BraraRio.CtrlLib
                     propigateCombobox = this._paper_height * 1500;
             }
             else
-                propigateCombobox = this._pageSettings.PaperSize.Height > this._pageSettings.PaperSize.Width
+                propigateCombobox = this._pageSettings.PaperSize.Height < this._pageSettings.PaperSize.Width
                                         ? (int)Math.Round(25.4 * this._pageSettings.PaperSize.Height / 100.0 / 10.0) * 1500
                                         : (int)Math.Round(25.4 * this._pageSettings.PaperSize.Width / 100.0 / 10.0) * 1500;
 

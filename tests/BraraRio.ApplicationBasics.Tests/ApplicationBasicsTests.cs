@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using BraraRio.ApplicationBasics.Layout;
@@ -9,6 +11,7 @@ using BraraRio.ApplicationBasics.PageSetupDialog;
 using BraraRio.ApplicationBasics.StartForm;
 using BraraRio.DataCrownCap;
 using BraraRio.ExplorerBar;
+using Infragistics.Win.UltraWinStatusBar;
 using Infragistics.Win.UltraWinToolbars;
 using Xunit;
 
@@ -45,6 +48,8 @@ namespace BraraRio.ApplicationBasics.Tests
             var heard = new List<string>();
             form.ExplorerbarItemClicked += (group, item) => heard.Add(item.Key);
             form.ToolBarToolClicked += (s, e) => heard.Add(e.Tool.Key);
+            form.PanelClicked += (s, e) => heard.Add(e.Panel.Key);
+            form.FrontEndKeyDown += (s, e) => heard.Add(e.KeyCode.ToString());
 
             var g = new ExplorerTreeGroup("G", "Gruppe", null, null);
             g.Add("Kunden", "Kunden", null);
@@ -52,7 +57,13 @@ namespace BraraRio.ApplicationBasics.Tests
             form.ExplorerBar.SelectItemByPath("G\\Kunden");
             module.ToolbarBuilder.AddToolbar("Main");
             module.ToolbarBuilder.AddToolbarTool("Main", "Neu", "Neu");
-            form.Controls.OfType<ToolStrip>().Single(t => t.Items.Count == 1).Items[0].PerformClick();
+            form.Controls.OfType<ToolStrip>().Single(t => t.Items.Count == 1 && !(t is StatusStrip)).Items[0].PerformClick();
+            form.StatusPanels.Add("panelInfo");
+            form.StatusPanels.Add("panel10").Style = PanelStyle.Button;
+            var statusBar = form.Controls.OfType<StatusStrip>().Single();
+            statusBar.Items["panelInfo"].PerformClick();
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { new KeyEventArgs(Keys.F2) });
+            statusBar.Items["panel10"].PerformClick(); // the info mark blinks, and tells the front end (F5)
 
             var tile = new TaskUIBase { Name = "Aufgabe" };
             form.RegisterTask(tile);
@@ -67,10 +78,19 @@ namespace BraraRio.ApplicationBasics.Tests
             Assert.True(form.TaskbarPinned);
             form.TaskbarPinned = false;
             Assert.False(form.TaskbarPinned);
-            Assert.Equal(new[] { "Kunden", "Neu" }, heard);
+            form.NavigationPinned = false;
+            Assert.False(form.NavigationPinned);
+            form.NavigationPinned = true;
+            Assert.True(form.NavigationPinned);
+            Assert.Equal(new[] { "Kunden", "Neu", "panelInfo", "F2", "F5" }, heard);
             Assert.False(tile.IsDisposed);
             Assert.Same(tile, form.GetTasks().Single());
+
+            // While the mark blinks the window closes 2 s late, then for good.
             form.Close();
+            Assert.True(form.Visible);
+            for (int i = 0; i < 60 && form.Visible; i++) { Thread.Sleep(100); Application.DoEvents(); }
+            Assert.False(form.Visible);
         }
 
         [Fact]
@@ -95,16 +115,48 @@ namespace BraraRio.ApplicationBasics.Tests
             Assert.Equal(FormWindowState.Normal, second.WindowState);
         }
 
+        /// <summary>
+        /// Printers come from CUPS (CUPS_SERVER: drucker.sh with "Buero" and "Etiketten"); without
+        /// any the dialog opens and says so.
+        /// </summary>
         [Fact]
-        public void PageSetupDialogOpensAndKeepsAlwaysPersist()
+        public void PageSetupDialogChoosesPrinterPaperOrientationAndMargins()
         {
             var dialog = new PageSetupDialogHH();
+            dialog.PageSettings = new PageSettings();
             dialog.AlwaysPersist = true;
             dialog.Show();
-
-            Assert.True(dialog.Visible);
+            T Find<T>(PageSetupDialogHH d, string name) where T : Control => (T)d.Controls.Find(name, true).Single();
+            var printer = Find<ComboBox>(dialog, "cboPrinter");
+            var paper = Find<ComboBox>(dialog, "cboPaper");
             Assert.True(dialog.AlwaysPersist);
+            if (PrinterSettings.InstalledPrinters.Count == 0)
+            {
+                Assert.Equal("Kein Drucker installiert", printer.Text);
+                dialog.Close();
+                return;
+            }
+            Assert.Equal("A4", paper.Text);
+
+            printer.SelectedItem = printer.Items.Cast<object>().Single(i => i.ToString() == "Etiketten");
+            Assert.Equal(new[] { "A5", "A4" }, paper.Items.Cast<object>().Select(i => i.ToString()));
+            paper.SelectedIndex = 0;
+            Find<RadioButton>(dialog, "radioLandscape").Checked = true;
+            Find<BraraRio.CtrlLib.NumericUpDown>(dialog, "txtMarginLeft").Value = 50;
+            PageSettings chosen = dialog.PageSettings;
             dialog.Close();
+            Assert.Equal("Etiketten", chosen.PrinterSettings.PrinterName);
+            Assert.Equal("A5", chosen.PaperSize.PaperName);
+            Assert.True(chosen.Landscape);
+            Assert.Equal(50, chosen.Margins.Left);
+
+            // Opened again with these settings, the dialog shows them unchanged.
+            var again = new PageSetupDialogHH();
+            again.PageSettings = chosen;
+            Assert.Equal("A5", Find<ComboBox>(again, "cboPaper").Text);
+            Assert.True(Find<RadioButton>(again, "radioLandscape").Checked);
+            Assert.Equal(50, again.PageSettings.Margins.Left);
+            Assert.True(again.PageSettings.Landscape);
         }
 
         [Fact]

@@ -294,9 +294,8 @@ namespace BraraRio.ApplicationBasics.StartForm
 		}
 
 		/// <summary>
-        /// Gets a value indicating whether this instance is paused.
+        /// The main window's context, set when the tile is registered on its task bar.
         /// </summary>
-        /// <value><c>true</c> if this instance is paused; otherwise, <c>false</c>.</value>
         public System.Threading.SynchronizationContext SynchronizationContext { get; set; }
 
         /// <summary>
@@ -307,6 +306,10 @@ namespace BraraRio.ApplicationBasics.StartForm
 			get { return _taskStatus; }
 		}
 
+        /// <summary>
+        /// Gets a value indicating whether this instance is paused.
+        /// </summary>
+        /// <value><c>true</c> if this instance is paused; otherwise, <c>false</c>.</value>
         public virtual bool Paused
 		{
 			get { return _paused;}
