@@ -25,6 +25,10 @@ if [ -f stubs/webfleet/server.py ]; then
   start webfleet python3 stubs/webfleet/server.py --port 0 --data tests/BraraRio.TomTomService.Tests/webfleet-data.json
   export BRARARIO_WEBFLEET="http://127.0.0.1:$PORT/tripAndTimeReporting"
 fi
+if command -v cupsd >/dev/null; then
+  start cups bash tests/BraraRio.ApplicationBasics.Tests/drucker.sh
+  export CUPS_SERVER=127.0.0.1:$PORT
+fi
 xvfb-run -a dotnet test BraraRio.sln 2>&1 | tee "$tmp/test.log"
 rc=${PIPESTATUS[0]}
 # One plain closing line over all test projects.

@@ -17,6 +17,8 @@ namespace BraraRio.Start
 	{
 		internal const string GROUP_PROGRAMM = "Programm";
 		internal const string ITEM_SEITE = "Seite einrichten";
+		internal const string ITEM_CTRLLIB = "CtrlLibBeispiel";
+		internal const string ITEM_AUFTRAEGE = "Auftraege";
 		internal const string TOOLBAR_MAIN = "Standard";
 		internal const string TOOL_FENSTER = "Fenster";
 		internal const string TOOL_SCHLIESSEN = "Schliessen";
@@ -35,6 +37,8 @@ namespace BraraRio.Start
 
 			ExplorerTreeGroup group = new ExplorerTreeGroup(GROUP_PROGRAMM, "Programm", null, null);
 			group.Add(ITEM_SEITE, "Seite einrichten", null);
+			group.Add(ITEM_CTRLLIB, "CtrlLib-Beispiel", null);
+			group.Add(ITEM_AUFTRAEGE, "Aufträge", null);
 			_form.ExplorerBarGroups.Add(group);
 
 			ToolbarBuilder.AddToolbar(TOOLBAR_MAIN);
@@ -81,7 +85,27 @@ namespace BraraRio.Start
 				page.PageSettings = new PageSettings();
 				OpenChild(page, item);
 			}
+			else if (item.Key == ITEM_CTRLLIB)
+				OpenChild(new CtrlLibBeispiel(), item);
+			else if (item.Key == ITEM_AUFTRAEGE)
+				OpenChild(AuftraegeOeffnen(), item);
 			_form.StatusPanels["panelInfo"].Text = item.Caption;
+		}
+
+		/// <summary>
+		/// The Browser grid over the orders (table Auftrag), read through DataCrownCap.Main with the program's connection.
+		/// </summary>
+		private Form AuftraegeOeffnen()
+		{
+			BraraRio.DataCrownCap.Main db = new BraraRio.DataCrownCap.Main(BraraRio.DataCrownCap.DataSystems.SQLServer);
+			db.Initialize(System.Configuration.ConfigurationManager.ConnectionStrings["BraraRio"].ConnectionString);
+			BraraRio.Browser.SqlBuilder.Database = db;
+			Form form = new Form { Text = "Aufträge" };
+			BraraRio.Browser.DataGrid grid = new BraraRio.Browser.DataGrid { Dock = DockStyle.Fill };
+			form.Controls.Add(grid);
+			grid.DataSource = db.GetDT("SELECT AuftragId, Kunde, Ort, Menge, Betrag, Datum FROM Auftrag");
+			grid.InitializeData(new BraraRio.Browser.ViewDataHandlerDatabase(db, new BraraRio.Browser.ViewUser(), "Auftrag", new System.Collections.Generic.List<BraraRio.Browser.ViewUser>()));
+			return form;
 		}
 
 		/// <summary>

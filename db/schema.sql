@@ -48,3 +48,51 @@ CREATE TABLE tblUserLayout (
     Tag NVARCHAR(50) NOT NULL,
     Wert NVARCHAR(255) NULL
 );
+
+-- Aufträge, die der Browser (DataGrid) im Programm zeigt (Navigation "Aufträge"), mit Beispielzeilen.
+CREATE TABLE Auftrag (
+    AuftragId INT IDENTITY(1,1) PRIMARY KEY,
+    Kunde NVARCHAR(100) NOT NULL,
+    Ort NVARCHAR(100) NULL,
+    Menge INT NULL,
+    Betrag FLOAT NULL,
+    Datum DATETIME NULL
+);
+INSERT INTO Auftrag (Kunde, Ort, Menge, Betrag, Datum) VALUES ('Becker GmbH', 'Berlin', 12, 1520.5, '2024-01-15');
+INSERT INTO Auftrag (Kunde, Ort, Menge, Betrag, Datum) VALUES ('Bauer KG', 'Hamburg', 3, 210.0, '2024-02-03');
+INSERT INTO Auftrag (Kunde, Ort, Menge, Betrag, Datum) VALUES ('Schmidt AG', 'Berlin', 40, 8800.0, '2024-02-20');
+INSERT INTO Auftrag (Kunde, Ort, Menge, Betrag, Datum) VALUES ('Wagner OHG', 'Bremen', 7, 455.25, '2024-03-11');
+INSERT INTO Auftrag (Kunde, Ort, Menge, Betrag, Datum) VALUES ('Hoffmann', 'Bonn', 1, 99.9, '2024-03-12');
+INSERT INTO Auftrag (Kunde, Ort, Menge, Betrag, Datum) VALUES ('Koch und Sohn', 'Berlin', 25, 3100.0, '2024-04-02');
+INSERT INTO Auftrag (Kunde, Ort, Menge, Betrag, Datum) VALUES ('Richter', 'Dresden', 9, 1010.0, '2024-04-30');
+INSERT INTO Auftrag (Kunde, Ort, Menge, Betrag, Datum) VALUES ('Klein GmbH', 'Bochum', 15, 2250.0, '2024-05-06');
+
+-- Gespeicherte Ansichten des Browsers je Band (ViewKey); ViewRetrieve liefert die des Benutzers und die
+-- öffentlichen, mit @ViewId = 0 alle, sonst die eine.
+CREATE TABLE tblBrowserView (
+    ViewId INT IDENTITY(1,1) PRIMARY KEY,
+    ViewKey NVARCHAR(100) NOT NULL,
+    ViewName NVARCHAR(100) NULL,
+    ViewCaption NVARCHAR(100) NULL,
+    ViewConfiguration NVARCHAR(MAX) NULL,
+    ViewDescription NVARCHAR(255) NULL,
+    ViewVisibleLevel INT NULL,
+    ViewSynchMode INT NULL,
+    ViewIsPublic BIT NULL,
+    ViewIsLocked BIT NULL,
+    ViewCopyFromID INT NULL,
+    ViewCopyFromName NVARCHAR(100) NULL,
+    UserIdCreated INT NULL,
+    Created DATETIME NULL,
+    UserIdUpdated INT NULL,
+    Updated DATETIME NULL
+);
+
+CREATE PROCEDURE ViewRetrieve
+    @UserId INT,
+    @ViewId INT
+AS
+BEGIN
+    SELECT * FROM tblBrowserView
+    WHERE (@ViewId = 0 OR ViewId = @ViewId) AND (ViewIsPublic = 1 OR UserIdCreated = @UserId);
+END

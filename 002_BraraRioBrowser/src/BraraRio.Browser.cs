@@ -720,6 +720,14 @@ namespace BraraRio.Browser
     private int _id;
     private string SQL;
 
+    /// <summary>
+    /// Handler über die Datenbank dbo (DataCrownCap.Main): die Ansichten des Bandes viewKey für den Benutzer user.
+    /// </summary>
+    public ViewDataHandlerDatabase(Main dbo, ViewUser user, string viewKey, List<ViewUser> usersList) : base(user, viewKey, usersList)
+    {
+      this._dbo = dbo;
+    }
+
     public override int Identifier
     {
       get
@@ -913,7 +921,7 @@ namespace BraraRio.Browser
 
     public override bool LoadData()
     {
-      SqlBuilder sqlBuilder = new SqlBuilder();
+      SqlBuilder sqlBuilder = new SqlBuilder(this._dbo);
       sqlBuilder.SqlName = "ViewRetrieve";
       sqlBuilder.Parameters.Add((object) "@UserId", (object) this.UserId);
       sqlBuilder.Parameters.Add((object) "@ViewId", (object) this._id);
@@ -927,7 +935,7 @@ namespace BraraRio.Browser
 
     public override bool PersistData()
     {
-      SqlBuilder sqlBuilder = new SqlBuilder();
+      SqlBuilder sqlBuilder = new SqlBuilder(this._dbo);
       sqlBuilder.SqlName = "ViewPersist";
       sqlBuilder.Parameters.Add((object) "@UserId", (object) this.UserId);
       sqlBuilder.Parameters.Add((object) "@ViewName", (object) this.Name);
@@ -963,7 +971,7 @@ namespace BraraRio.Browser
 
     public override void Delete()
     {
-      SqlBuilder sqlBuilder = new SqlBuilder();
+      SqlBuilder sqlBuilder = new SqlBuilder(this._dbo);
       sqlBuilder.SqlName = "ViewDelete";
       sqlBuilder.Parameters.Add((object) "@UserId", (object) this.UserId);
       sqlBuilder.Parameters.Add((object) "@ViewId", (object) this.Identifier);

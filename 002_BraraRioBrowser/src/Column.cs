@@ -29,6 +29,9 @@ namespace BraraRio.Browser
         public string Caption { get; set; }
         public DataTypes DataType { get; set; }
 
+        /// <summary>Die bedingten Formatierungen der Spalte, in ihrer Reihenfolge.</summary>
+        public ConditionalFormats ConditionalFormats { get; set; } = new ConditionalFormats();
+
         /// <summary>True für Zahlen (Int, Double, Currency).</summary>
         public bool IsNumber
         {

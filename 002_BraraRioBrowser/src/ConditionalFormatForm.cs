@@ -4,6 +4,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
+using System.Linq;
 using System.Windows.Forms;
 using Resources;
 
@@ -128,7 +129,7 @@ namespace BraraRio.Browser
         // value is shown as the drop-down label rather than True or False.
         ListViewItem listViewItem = new ListViewItem()
         {
-          Text = (this._column.DataType == DataTypes.Boolean ? format.Operator.ToLocalizedString().Replace("%Operand", DropDownManager.BooleanToDropDownValue(Convert.ToBoolean(format.Value)).ToString<DropDownManager.DropDownValue>()) : format.Operator.ToLocalizedString().Replace("%Operand", format.Value)), 
+          Text = (this._column.DataType == DataTypes.Boolean ? format.Operator.ToDisplayName().Replace("%Operand", DropDownManager.BooleanToDropDownValue(Convert.ToBoolean(format.Value)).ToString<DropDownManager.DropDownValue>()) : format.Operator.ToDisplayName().Replace("%Operand", format.Value)), 
           Tag = format
         };
         listViewItem.ForeColor = format.ForeColor;
@@ -155,9 +156,9 @@ namespace BraraRio.Browser
 
         string str;
         if (this.Column.DataType == DataTypes.Date)
-          str = conditionOperator.ToLocalizedString().Replace("%Operand", " <DATE>");
+          str = conditionOperator.ToDisplayName().Replace("%Operand", " <DATE>");
         else 
-          str = conditionOperator.ToLocalizedString().Replace("%Operand", " '...'");
+          str = conditionOperator.ToDisplayName().Replace("%Operand", " '...'");
         this.cboOperator.Items.Add(str);
         this._operanten.Add(str, conditionOperator);
       }
@@ -246,7 +247,7 @@ namespace BraraRio.Browser
           this.cboStandards.SelectedIndex = 0;
           break;
         default:
-          ZenviZo.Shared.MessageBoxShow.Show(Messages.ConditionalFormatForm_Unbekannter);
+          MessageBoxHH.Show(Messages.ConditionalFormatForm_Unbekannter);
           break;
       }
       this.UpdatePreview();
@@ -262,25 +263,25 @@ namespace BraraRio.Browser
             
       
       Control Ctl = null;
-      // The exact handler type chooses which value editor is shown; any other handler type shows
-      // the no-data label and no editor.
-      if (this._dataTypeHandler.GetType() == typeof (BraraRio.Browser.C_TXT))
+      // The exact handler type (for Boolean columns the column's type) chooses which value editor
+      // is shown; any other handler type shows the no-data label and no editor.
+      if (this._dataTypeHandler.GetType() == typeof (DataTypeString))
       {
         Ctl = this.txtWert;
       }
-      else if (this._dataTypeHandler.GetType() == typeof (C_BOL))
+      else if (this.Column.DataType == DataTypes.Boolean)
       {
         Ctl = this.cboBool;
       }
-      else if (this._dataTypeHandler.GetType() == typeof (C_DAT))
+      else if (this._dataTypeHandler.GetType() == typeof (DataTypeDate))
       {
         Ctl = this.dtDatum;
       }
-      else if (this._dataTypeHandler.GetType() == typeof (C_DZL))
+      else if (this._dataTypeHandler.GetType() == typeof (DataTypeDouble) || this._dataTypeHandler.GetType() == typeof (DataTypeInt))
       {
         Ctl = this.numWert;
       }
-      else if (this._dataTypeHandler.GetType() == typeof (C_TIM))
+      else if (this._dataTypeHandler.GetType() == typeof (DataTypeTimeSpan) || this._dataTypeHandler.GetType() == typeof (DataTypeSingleTimeSpan))
       {
         Ctl = this.tsWert;
       }
@@ -334,7 +335,7 @@ namespace BraraRio.Browser
         if (DateTime.TryParse(tag.Value, CultureInfo.InvariantCulture, DateTimeStyles.None, out date))
           this.dtDatum.Value = date;
         else
-          this.dtDatum.Value = null;
+          this.dtDatum.Value = DateTime.MinValue;
       }
       else if (this.Column.DataType == DataTypes.Int)
       {
@@ -380,7 +381,7 @@ namespace BraraRio.Browser
       if ((!this.colorForeground.SelectedColor.HasValue || this.colorForeground.SelectedColor.Value == Color.Transparent) && (!this.colorBackground.SelectedColor.HasValue || this.colorBackground.SelectedColor.Value == Color.Transparent) && (!this.chkBold.Checked && !this.chkItalic.Checked) && !this.chkStrikeout.Checked)
       {
 
-        ZenviZo.Shared.MessageBoxShow.Show(Messages.DarzustellendeFormat, MessageBoxButtons.OK, MessageBoxIcon.Question);
+        MessageBoxHH.Show(Messages.DarzustellendeFormat, "", MsgBoxHH.MsgBoxButtons.OK, MsgBoxHH.MsgBoxIcon.Question);
         this.chkBold.Focus();
         return false;
       }
@@ -437,7 +438,7 @@ namespace BraraRio.Browser
       }
       ListViewItem listViewItem = new ListViewItem()
       {
-        Text = (this.Column.DataType == DataTypes.Boolean ? conditionOperator.ToLocalizedString().Replace("%Operand", DropDownManager.BooleanToDropDownValue(Convert.ToBoolean(conditionalFormat1.Value)).ToString<DropDownManager.DropDownValue>()) : conditionOperator.ToLocalizedString().Replace("%Operand", this.DataTypeHandler.OutputToString(conditionalFormat1.Value).ToString())),
+        Text = (this.Column.DataType == DataTypes.Boolean ? conditionOperator.ToDisplayName().Replace("%Operand", DropDownManager.BooleanToDropDownValue(Convert.ToBoolean(conditionalFormat1.Value)).ToString<DropDownManager.DropDownValue>()) : conditionOperator.ToDisplayName().Replace("%Operand", this.DataTypeHandler.OutputToString(conditionalFormat1.Value).ToString())),
         Tag = conditionalFormat1,
         ForeColor = this.colorForeground.SelectedColor.HasValue ? this.colorForeground.SelectedColor.Value : Color.Empty,
         BackColor = this.colorBackground.SelectedColor.HasValue ? this.colorBackground.SelectedColor.Value : Color.Empty,
@@ -480,9 +481,9 @@ namespace BraraRio.Browser
       this.cboOperator.Text = null;
       this.txtWert.Text = null;
       this.cboBool.Text = null;
-      this.dtDatum.Value = null;
+      this.dtDatum.Value = DateTime.MinValue;
 
-      this.tsWert.Text = null;
+      this.tsWert.Value = TimeSpanHH.Zero;
       this.numWert.Value = 0;
       if (this._wertControl != null)
         this._wertControl.Visible = false;
@@ -535,7 +536,7 @@ namespace BraraRio.Browser
       }
       ListViewItem listViewItem = new ListViewItem();
       listViewItem.Tag = conditionalFormat;
-      listViewItem.Text = (this.Column.DataType == DataTypes.Boolean ? conditionalFormat.Operator.ToLocalizedString().Replace("%Operand", DropDownManager.BooleanToDropDownValue(true).ToString<DropDownManager.DropDownValue>()) : conditionalFormat.Operator.ToLocalizedString().Replace("%Operand", this.DataTypeHandler.OutputToString(conditionalFormat.Value).ToString()));
+      listViewItem.Text = (this.Column.DataType == DataTypes.Boolean ? conditionalFormat.Operator.ToDisplayName().Replace("%Operand", DropDownManager.BooleanToDropDownValue(true).ToString<DropDownManager.DropDownValue>()) : conditionalFormat.Operator.ToDisplayName().Replace("%Operand", this.DataTypeHandler.OutputToString(conditionalFormat.Value).ToString()));
       listViewItem.ForeColor = Color.Green;
       listViewItem.BackColor = Color.Empty;
       this.listCondition.Items.Add(listViewItem);
@@ -567,7 +568,7 @@ namespace BraraRio.Browser
       }
       ListViewItem listViewItem = new ListViewItem();
       listViewItem.Tag = conditionalFormat;
-      listViewItem.Text = (this.Column.DataType == DataTypes.Boolean ? conditionalFormat.Operator.ToLocalizedString().Replace("%Operand", DropDownManager.BooleanToDropDownValue(false).ToString<DropDownManager.DropDownValue>()) : conditionalFormat.Operator.ToLocalizedString().Replace("%Operand", this.DataTypeHandler.OutputToString(conditionalFormat.Value).ToString()));
+      listViewItem.Text = (this.Column.DataType == DataTypes.Boolean ? conditionalFormat.Operator.ToDisplayName().Replace("%Operand", DropDownManager.BooleanToDropDownValue(false).ToString<DropDownManager.DropDownValue>()) : conditionalFormat.Operator.ToDisplayName().Replace("%Operand", this.DataTypeHandler.OutputToString(conditionalFormat.Value).ToString()));
       listViewItem.ForeColor = Color.Red;
       listViewItem.BackColor = Color.Empty;
       this.listCondition.Items.Add(listViewItem);
@@ -578,7 +579,7 @@ namespace BraraRio.Browser
     /// </summary>
     private DialogResult ControlSetFocus(Control Ctl, string message)
     {
-      ZenviZo.Shared.MessageBoxShow.Show(message, MessageBoxButtons.OK, MessageBoxIcon.Information);
+      MessageBoxHH.Show(message, "", MsgBoxHH.MsgBoxButtons.OK, MsgBoxHH.MsgBoxIcon.Info);
       Ctl.Focus();
       return DialogResult.Cancel;
     }
@@ -665,6 +666,7 @@ namespace BraraRio.Browser
       this.tabFormat.UseVisualStyleBackColor = true;
       componentResourceManager.ApplyResources(this.dtDatum, "dtDatum");
       this.dtDatum.KeyActionEnter = KeyAction.PerformClick;
+      this.dtDatum.NullAllowed = true;
       this.dtDatum.Name = "dtDatum";
       componentResourceManager.ApplyResources(this.cboBool, "cboBool");
       this.cboBool.Items.AddRange(new object[]
@@ -738,7 +740,7 @@ namespace BraraRio.Browser
       this.listCondition.Name = "listCondition";
       this.listCondition.Sorting = SortOrder.None;
       this.listCondition.UseCompatibleStateImageBehavior = false;
-      this.listCondition.View = View.Details;
+      this.listCondition.View = System.Windows.Forms.View.Details;
       componentResourceManager.ApplyResources(this.fraBearbeiten, "fraBearbeiten");
       this.fraBearbeiten.Controls.Add(this.panelBearbeiten);
       this.fraBearbeiten.Name = "fraBearbeiten";

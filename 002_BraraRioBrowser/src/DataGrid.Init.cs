@@ -1,5 +1,6 @@
 namespace BraraRio.Browser
 {
+    using BraraRio.ApplicationBasics.Layout;
     using BraraRio.CtrlLib;
     using Infragistics.Win.UltraWinToolbars;
     using System.Runtime.CompilerServices;
@@ -79,6 +80,14 @@ namespace BraraRio.Browser
         /// </summary>
         private void InitializeEventHandler()
         {
+            this.gridData.FilterRow += this.gridData_FilterRow;
+            this.gridData.AfterRowFilterChanged += this.gridData_AfterRowFilterChanged;
+            this.gridData.AfterSortChange += this.gridData_AfterSortChange;
+            this.gridData.AfterColRegionScroll += this.gridData_AfterColRegionScroll;
+            this.gridData.AfterColRegionSize += this.gridData_AfterColRegionSize;
+            this.gridData.AfterColPosChanged += this.gridData_AfterColPosChanged;
+            this.gridFilter.AfterRowFilterChanged += this.gridFilter_AfterRowFilterChanged;
+            this.tbrManager.ToolClick += this.tbrManager_ToolClick;
         }
 
         /// <summary>
@@ -87,10 +96,25 @@ namespace BraraRio.Browser
         /// </summary>
         private void DestroyEventHandler()
         {
+            this.gridData.FilterRow -= this.gridData_FilterRow;
+            this.gridData.AfterRowFilterChanged -= this.gridData_AfterRowFilterChanged;
+            this.gridData.AfterSortChange -= this.gridData_AfterSortChange;
+            this.gridData.AfterColRegionScroll -= this.gridData_AfterColRegionScroll;
+            this.gridData.AfterColRegionSize -= this.gridData_AfterColRegionSize;
+            this.gridData.AfterColPosChanged -= this.gridData_AfterColPosChanged;
+            this.gridFilter.AfterRowFilterChanged -= this.gridFilter_AfterRowFilterChanged;
+            this.tbrManager.ToolClick -= this.tbrManager_ToolClick;
         }
 
         private void InitializeEx()
         {
+            // Werkzeugleiste des Grids: Filterzeile ein/aus und alle Filter löschen.
+            this._builder = new ToolBarBuilder(this.tbrManager, this);
+            this._builder.AddToolbar(this.Name);
+            this._builder.AddToolbarTool(this.Name, TOOL_FILTER, "Filter");
+            this._builder.AddToolbarTool(this.Name, TOOL_FILTER_LOESCHEN, "Filter löschen");
+            this.FilterVisible = true;
+            this.Sortable = true;
         }
 
         private void InitContextMenus()

@@ -131,6 +131,12 @@ namespace BraraRio.Browser
         private MouseButtons _lastMouseDownButton;
         private List<Infragistics.Win.Appearance> _multilineAppearances;
         private List<Infragistics.Win.Appearance> _textOverflowAppearances;
+        private HashSet<DataRow> _filterRows;       // die Zeilen, die der Filter der Filterzeile durchlässt (null: kein Filter)
+        private string _filterCondition;            // die SQL-Bedingung des Filters der Filterzeile
+        private const string TOOL_FILTER = "Filter";
+        private const string TOOL_FILTER_LOESCHEN = "FilterLoeschen";
+        private const string PANEL_ZEILEN = "Zeilen";
+        private const string PANEL_FILTER = "Filter";
         #endregion
 
         #region Konstruktoren
@@ -189,9 +195,9 @@ namespace BraraRio.Browser
         public bool ExtendLastColumn { get; set; }
         public bool ExtendAllColumns { get; set; }
         public GridColumnCollection GridColumns { get; private set; }
-        public GridRowCollection GridRows { get; }
+        public GridRowCollection GridRows { get { return new GridRowCollection(this.gridData.Rows.GetAllNonGroupByRows()); } }
         public GridRowCollection SelectedGridRows { get; }
-        public GridRowCollection VisibleRows { get; }
+        public GridRowCollection VisibleRows { get { return new GridRowCollection(this.gridData.Rows.GetFilteredInNonGroupByRows()); } }
         public PrintView PrintSettings { get; }
         public bool ViewsEnabled { get; set; }
         public bool ViewsConfigEnabled { get; set; }
@@ -204,20 +210,32 @@ namespace BraraRio.Browser
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public bool UseWordWrapAtFirstTime { get; set; }
         public bool FullRowSelect { get; set; }
-        public bool FilterVisible { get; set; }
+        public bool FilterVisible
+        {
+            get { return this._filterVisible; }
+            set { this._filterVisible = value; this.panelFilter.Visible = value; }
+        }
         public bool HighlightSelectedRow { get; set; }
         public bool HighlightSelectedCell { get; set; }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public object DataSource { get; set; }
+        public object DataSource
+        {
+            get { return this._dataSource; }
+            set { this._dataSource = value; if (this._loaded) this.InitDataView(this._dataHandler); }
+        }
         public ExternColumns Columns { get; set; }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public string DataMember { get; set; }
+        public string DataMember
+        {
+            get { return this._dataMember; }
+            set { this._dataMember = value; if (this._loaded) this.InitDataView(this._dataHandler); }
+        }
         public Hashtable CurrentRow { get; }
         public ViewPortInfo ViewPortInfo { get; }
 		public DataRow CurrentRowObject { get; }
         public GridColumn CurrentCol { get; }
         public object ListObject { get; }
-        public int GetFilterCount(bool withPreFilter) { return 0; }
+        public int GetFilterCount(bool withPreFilter) { return this.GetCurrentFilterSet.Count(filter => filter.Value.Length > 0); }
         public bool ColumnHeadersVisible { get; set; }
         [Browsable(true)]
         public bool NextControlOnTab
@@ -225,18 +243,18 @@ namespace BraraRio.Browser
             get { return this._nextControlOnTab; }
             set { this._nextControlOnTab = value; }
         }
-        public string GetFilterText() { return null; }
+        public string GetFilterText() { return this._filterCondition; }
         public bool MultiSelect { get; set; }
         [Browsable(true)]
         public bool ScrollBars { get; set; }
         [Browsable(true)]
-        public int VisibleRowsCount { get { return 0; } }
+        public int VisibleRowsCount { get { return this.gridData.Rows.VisibleRowCount; } }
         [Browsable(true)]
         public bool ContextMenuEnabled { get; set; }
         public string ContextMenuToolName { get; }
-        public ToolBarBuilder ToolbarBuilder { get; }
-        public bool StatusBarVisible { get; set; }
-        public UltraStatusPanelsCollection StatusPanels { get; }
+        public ToolBarBuilder ToolbarBuilder { get { return this._builder; } }
+        public bool StatusBarVisible { get { return this.statusBar.Visible; } set { this.statusBar.Visible = value; } }
+        public UltraStatusPanelsCollection StatusPanels { get { return this.statusBar.Panels; } }
         public bool ToolTipEnabled { get; set; }
         public bool ToolTipOnFilterEnabled { get; set; }
         public ToolTipHH ToolTipManager { get; }
@@ -327,10 +345,12 @@ namespace BraraRio.Browser
         #region Methoden
         public void BeginUpdate()
         {
+            this.gridData.BeginUpdate();
         }
 
         public void EndUpdate()
         {
+            this.gridData.EndUpdate();
         }
 
         #region InitializeData Methods
@@ -342,7 +362,25 @@ namespace BraraRio.Browser
 		/// <param name="showPleaseWait">Determines whether the 'Please wait' form will be displayed during initialisation.</param>
 		public void InitializeData(BraraRio.Browser.ViewDataHandlerBase dataHandler, bool showPleaseWait = true)
         {
-        }
+		    this.BeforeInitializeData?.Invoke(this, EventArgs.Empty);
+		    this.ShowPleaseWait(showPleaseWait);
+		    this._onLoading = true;
+		    try
+		    {
+		        this._dataHandler = dataHandler;
+		        this.InitDataView(dataHandler);
+		        this.LoadAndSetCurrentView();
+		    }
+		    finally
+		    {
+		        this._onLoading = false;
+		        this.HidePleaseWait();
+		    }
+		    this._loaded = true;
+		    this.IsListLoaded = true;
+		    this.UpdateInfoTexts();
+		    this.ListLoaded?.Invoke(this, EventArgs.Empty);
+		}
 
         public PerformAction PerformActionHelper { get; }
 
@@ -356,30 +394,49 @@ namespace BraraRio.Browser
 
         public void HidePleaseWait()
         {
+            this.progressLoading1.Visible = false;
         }
 
         public void ShowPleaseWait(bool showPleaseWait = true)
         {
+            this.ShowPleaseWait(null, showPleaseWait, false);
         }
 
         public void ShowPleaseWait(string message, bool showPleaseWait = true)
         {
+            this.ShowPleaseWait(message, showPleaseWait, false);
         }
 
         private void ShowPleaseWait(string message, bool showPleaseWait = true, bool showProgress = false)
         {
+            // Die Bitte-warten-Anzeige liegt über dem Grid, bis HidePleaseWait sie wegnimmt.
+            if (!showPleaseWait)
+                return;
+            this.progressLoading1.ProgressText = message ?? "Bitte warten ...";
+            this.progressLoading1.ProgressBarStyle = showProgress ? ProgressLoading.ProgressStyle.ProgressBar : this.progressLoading1.ProgressBarStyle;
+            this.progressLoading1.Visible = true;
+            this.progressLoading1.BringToFront();
+            this.progressLoading1.Refresh();
         }
 
         public void ShowPleaseWait(int progressCurrent, int progressTotal, bool showPleaseWait = true)
         {
+            this.ShowPleaseWait(null, progressCurrent, progressTotal, showPleaseWait);
         }
 
         public void ShowPleaseWait(string message, int progressCurrent, int progressTotal, bool showPleaseWait = true)
         {
+            this.progressLoading1.ProgressBarMaximum = progressTotal;
+            this.progressLoading1.ProgressBarValue = Math.Min(progressCurrent, progressTotal);
+            this.ShowPleaseWait(message, showPleaseWait, true);
         }
 
         private void ShowNoDataLayer()
         {
+            // Ohne Zeilen in der Datenquelle zeigt die Ebene "Keine Daten vorhanden" statt des leeren Grids.
+            this.noDataLayer1.Visible = this.ShowNoDateLayer && this.CountTotal == 0;
+            if (this.noDataLayer1.Visible)
+                this.noDataLayer1.BringToFront();
         }
         #endregion
 
@@ -433,6 +490,16 @@ namespace BraraRio.Browser
 
         private void LoadAndSetCurrentView()
         {
+            // Die Ansichten des Bandes über den Handler; ohne gespeicherte Ansicht bleiben die beiden festen Reiter.
+            try
+            {
+                this._views.Load();
+            }
+            catch (NotSupportedException)
+            {
+            }
+            this._views.CurrentView = this._views.Count > 2 ? this._views[2] : this._views[BraraRio.Browser.Properties.Resources.TabFirst];
+            this.SetCurrentGridView();
         }
 
         private void MergeViews(Views views, View view)
@@ -441,6 +508,8 @@ namespace BraraRio.Browser
 
         private void SetCurrentGridView()
         {
+            this._views.CurrentView.UpdateControl(this.gridData, this.gridFilter, this.ColHeaderPlaceholders);
+            this.SetColumnWidths();
         }
 
         private void ChangeExportMainTool()
@@ -506,14 +575,38 @@ namespace BraraRio.Browser
 
         internal void ClearAllFilter(bool onlyVisible = false)
         {
+            foreach (UltraGridColumn col in this.gridFilter.DisplayLayout.Bands[0].Columns)
+                if (!onlyVisible || !col.Hidden)
+                    col.FilterOperandEditor.Text = "";
+            this.FilterData();
         }
 
         private void InitDataView(ViewDataHandlerBase dataHandler)
         {
+            // Datengrid an die Datenquelle; das Filtergrid bekommt je Spalte eine Textspalte gleichen Schlüssels,
+            // in deren Filterzeile der Benutzer den Filter tippt.
+            this.gridData.SetDataBinding(this._dataSource, this._dataMember);
+            UltraGridBand band = this.gridData.DisplayLayout.Bands.Count > 0 ? this.gridData.DisplayLayout.Bands[0] : null;
+            this.GridColumns = this._gridColumns = new GridColumnCollection(band == null ? null : band.Columns);
+            this._filterTable = new DataTable(band == null ? "" : band.Key);
+            if (band != null)
+                foreach (UltraGridColumn col in band.Columns)
+                    this._filterTable.Columns.Add(col.Key, typeof(string));
+            this.gridFilter.SetDataBinding(this._filterTable, "");
+            this._views = new Views(band == null ? "" : band.Key, dataHandler);
+            this.FilterData();
         }
 
         internal void UpdateInfoTexts()
         {
+            this.CountTotal = this.gridData.Rows.Count;
+            this.Count = this.gridData.Rows.VisibleRowCount;
+            this.statusBar.Panels[PANEL_ZEILEN].Text = this.Count == this.CountTotal ? string.Format("{0} Zeilen", this.CountTotal)
+                : string.Format("{0} von {1} Zeilen", this.Count, this.CountTotal);
+            int columns = this.GridColumns == null ? 0 : this.GridColumns.Count;
+            int visibleColumns = this.GridColumns == null ? 0 : this.GridColumns.GetVisibleColumns.Length;
+            this.InfoChanged?.Invoke(this, new GridInformationEventArgs(columns, visibleColumns, this.CountTotal, this.Count, this.GetFilterCount(true)));
+            this.ShowNoDataLayer();
         }
 
         internal void AddBlindSort(string colKey, SortIndicator sortIndicator)
@@ -592,12 +685,49 @@ namespace BraraRio.Browser
 
         public void ShowFilter()
         {
-
+            this.FilterVisible = true;
+            this.gridFilter.Focus();
         }
 
         private void FilterData()
         {
-
+            // Jeder Filtertext geht durch den Datentyp-Handler seiner Spalte: abgewiesene Texte werden gemeldet,
+            // die übrigen Bedingungen mit AND verbunden und auf die Zeilen der Datenquelle angewendet.
+            List<string> conditions = new List<string>();
+            List<string> errors = new List<string>();
+            foreach (KeyValuePair<string, string> filter in this.GetCurrentFilterSet)
+            {
+                if (filter.Value.Length == 0)
+                    continue;
+                GridColumn col = this.GridColumns[filter.Key];
+                IDataTypeHandler handler = GetDataTypeHandler(col.DataType);
+                string error = handler.FilterValidate(filter.Value, col.Format);
+                string condition = string.IsNullOrEmpty(error) ? handler.FilterCondition("[" + col.Key + "]", col.Format) : null;
+                if (!string.IsNullOrEmpty(error))
+                    errors.Add(col.Caption + ": " + error);
+                else if (!string.IsNullOrEmpty(condition))
+                    conditions.Add(condition);
+            }
+            this._filterCondition = string.Join(" AND ", conditions);
+            this._filterRows = null;
+            DataRowView first = this.gridData.Rows.Count > 0 ? this.gridData.Rows[0].ListObject as DataRowView : null;
+            if (conditions.Count > 0 && first != null)
+            {
+                try
+                {
+                    this._filterRows = new HashSet<DataRow>(first.Row.Table.Select(this._filterCondition));
+                }
+                catch (InvalidExpressionException ex)
+                {
+                    errors.Add(ex.Message);
+                }
+            }
+            this.statusBar.Panels[PANEL_FILTER].Text = string.Join("; ", errors);
+            if (this.gridData.DisplayLayout.Bands.Count > 0)
+                this.gridData.DisplayLayout.Bands[0].ColumnFilters.RefreshFilters();
+            // Das Datengrid zeigt danach wieder ab der ersten Spalte.
+            this.SetScrollPositions(InternalGrids.Data, 0, 0);
+            this.UpdateInfoTexts();
         }
 
         private bool SelectNextRowForCriteria(string colKey, string needle, bool backward)
@@ -644,12 +774,59 @@ namespace BraraRio.Browser
             return result;
         }
 
+        /// <summary>
+        /// Der Datentyp-Handler, der den Filtertext einer Spalte ihres .NET-Typs in eine SQL-Bedingung fasst.
+        /// </summary>
+        private static IDataTypeHandler GetDataTypeHandler(Type type)
+        {
+            if (type == typeof(string))
+                return new DataTypeString(null);
+            if (type == typeof(int) || type == typeof(long) || type == typeof(short) || type == typeof(byte))
+                return new DataTypeInt(null);
+            if (type == typeof(double) || type == typeof(float) || type == typeof(decimal))
+                return new DataTypeDouble(null);
+            if (type == typeof(DateTime))
+                return new DataTypeDate(null);
+            return new DataTypeUnkown(null);
+        }
+
         private void SetColumnWidths()
         {
+            // Die Spalten des Filtergrids stehen wie die des Datengrids: Reihenfolge, Sichtbarkeit, Breite.
+            if (this._setColumnWidthIsActive || this.gridData.DisplayLayout.Bands.Count == 0 || this.gridFilter.DisplayLayout.Bands.Count == 0)
+                return;
+            this._setColumnWidthIsActive = true;
+            this.gridFilter.BeginUpdate();
+            foreach (UltraGridColumn col in this.gridData.DisplayLayout.Bands[0].Columns)
+            {
+                UltraGridColumn filterCol = this.gridFilter.DisplayLayout.Bands[0].Columns[col.Key];
+                if (filterCol == null)
+                    continue;
+                filterCol.Header.VisiblePosition = col.Header.VisiblePosition;
+                filterCol.Hidden = col.Hidden;
+                filterCol.Width = col.Width;
+            }
+            this.gridFilter.EndUpdate();
+            this._setColumnWidthIsActive = false;
         }
 
         private void SetScrollPositions(InternalGrids source, int position, int range)
         {
+            if (this._setScrollPositionIsActive)
+                return;
+            this._setScrollPositionIsActive = true;
+            // Das andere Grid zeigt ab derselben Spalte: erst ganz nach rechts, dann zurück bis zu der
+            // Spalte, die an der Bildlaufposition beginnt (die Zelle, die CurrentCell wird, rückt ins Bild).
+            DataGridView target = (source == InternalGrids.Data ? this.gridFilter : this.gridData).View;
+            List<DataGridViewColumn> columns = target.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex).ToList();
+            if (target.RowCount > 0 && columns.Count > 0)
+            {
+                int left = 0;
+                DataGridViewColumn first = columns.FirstOrDefault(c => (left += c.Width) > position) ?? columns[0];
+                target.CurrentCell = target.Rows[0].Cells[columns[columns.Count - 1].Index];
+                target.CurrentCell = target.Rows[0].Cells[first.Index];
+            }
+            this._setScrollPositionIsActive = false;
         }
         #endregion
 
@@ -681,6 +858,14 @@ namespace BraraRio.Browser
 
         internal void gridFilter_CellChange(object sender, CellEventArgs e)
         {
+            this.FilterData();
+        }
+
+        private void gridFilter_AfterRowFilterChanged(object sender, AfterRowFilterChangedEventArgs e)
+        {
+            // Ein Text in der Filterzeile wurde übernommen (nicht: die Spalten wurden nur angeglichen).
+            if (!this._setColumnWidthIsActive)
+                this.gridFilter_CellChange(sender, null);
         }
 
         private void gridFilter_MouseDown(object sender, MouseEventArgs e)
@@ -697,10 +882,12 @@ namespace BraraRio.Browser
 
         private void gridData_AfterColRegionScroll(object sender, ColScrollRegionEventArgs e)
         {
+            this.SetScrollPositions(InternalGrids.Data, e.ColScrollRegion.Position, e.ColScrollRegion.Width);
         }
 
         private void gridData_AfterColRegionSize(object sender, ColScrollRegionEventArgs e)
         {
+            this.SetColumnWidths();
         }
 
         private void gridData_AfterRowActivate2(object sender, System.EventArgs e)
@@ -721,6 +908,7 @@ namespace BraraRio.Browser
 
         private void gridData_AfterRowFilterChanged(object sender, AfterRowFilterChangedEventArgs e)
         {
+            this.UpdateInfoTexts();
         }
 
         private void gridData_AfterRowInsert(object sender, RowEventArgs e)
@@ -753,6 +941,12 @@ namespace BraraRio.Browser
 
         private void gridData_FilterRow(object sender, FilterRowEventArgs e)
         {
+            // Die Zeile bleibt nur, wenn auch der Filter der Filterzeile sie durchlässt.
+            if (this._filterRows != null && !e.RowFilteredOut)
+            {
+                DataRowView item = e.Row.ListObject as DataRowView;
+                e.RowFilteredOut = item == null || !this._filterRows.Contains(item.Row);
+            }
         }
 
         private void gridData_MouseEnterElement(object sender, UIElementEventArgs e)
@@ -765,6 +959,8 @@ namespace BraraRio.Browser
 
         private void gridData_AfterColPosChanged(object sender, AfterColPosChangedEventArgs e)
         {
+            this.SetColumnWidths();
+            this.AfterColPosChanged?.Invoke(this, this.GridColumns[e.Column.Key]);
         }
 
         private void gridData_BeforeColRegionScroll(object sender, BeforeColRegionScrollEventArgs e)
@@ -834,6 +1030,7 @@ namespace BraraRio.Browser
 
         internal void gridData_AfterSortChange(object sender, BandEventArgs e)
         {
+            this.AfterSortChanged?.Invoke(this, EventArgs.Empty);
         }
 
         private void gridData_BeforeCellActivate(object sender, CancelableCellEventArgs e)
@@ -863,54 +1060,82 @@ namespace BraraRio.Browser
 
         protected override void OnHandleCreated(EventArgs e)
         {
+            base.OnHandleCreated(e);
         }
 
         protected override void OnHandleDestroyed(EventArgs e)
         {
+            base.OnHandleDestroyed(e);
         }
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                this.DestroyEventHandler();
+                if (this.components != null)
+                    this.components.Dispose();
+            }
+            base.Dispose(disposing);
         }
 
         protected override void OnResize(EventArgs e)
         {
+            base.OnResize(e);
         }
 
         protected override void OnVisibleChanged(EventArgs e)
         {
+            base.OnVisibleChanged(e);
         }
 
         protected override void OnGotFocus(EventArgs e)
         {
+            base.OnGotFocus(e);
         }
 
         protected override void OnEnter(EventArgs e)
         {
+            base.OnEnter(e);
         }
 
         protected override void OnLeave(EventArgs e)
         {
+            base.OnLeave(e);
         }
 
         protected override void OnPaint(PaintEventArgs e)
         {
+            base.OnPaint(e);
         }
 
         protected override void OnKeyDown(KeyEventArgs e)
         {
+            base.OnKeyDown(e);
         }
 
         protected override void OnFontChanged(EventArgs e)
         {
+            base.OnFontChanged(e);
         }
 
         protected override void OnEnabledChanged(EventArgs e)
         {
+            base.OnEnabledChanged(e);
         }
 
         private void tbrManager_ToolClick(object sender, ToolClickEventArgs e)
         {
+            switch (e.Tool.Key)
+            {
+                case TOOL_FILTER:
+                    this.FilterVisible = !this.FilterVisible;
+                    break;
+                case TOOL_FILTER_LOESCHEN:
+                    this.ClearAllFilter();
+                    break;
+            }
+            this.ItemClicked?.Invoke(e.Tool.Key, e.Tool, this.ListObject);
         }
 
         private void tbrManager_ToolValueChanged(object sender, ToolEventArgs e)
@@ -1045,43 +1270,43 @@ namespace BraraRio.Browser
         /// </summary>
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         [Browsable(false)]
-        public override Color ForeColor { get; set; }
+        public override Color ForeColor { get { return base.ForeColor; } set { base.ForeColor = value; } }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         [Browsable(false)]
-        public override Color BackColor { get; set; }
+        public override Color BackColor { get { return base.BackColor; } set { base.BackColor = value; } }
 
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public override Image BackgroundImage { get; set; }
+        public override Image BackgroundImage { get { return base.BackgroundImage; } set { base.BackgroundImage = value; } }
 
         /// <summary>
         /// Declared with new, so a call through a Control reference reaches Control.Cursor instead
         /// of this property.
         /// </summary>
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public new Cursor Cursor { get; set; }
+        public new Cursor Cursor { get { return base.Cursor; } set { base.Cursor = value; } }
 
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public override Font Font { get; set; }
+        public override Font Font { get { return base.Font; } set { base.Font = value; } }
 
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public override RightToLeft RightToLeft { get; set; }
+        public override RightToLeft RightToLeft { get { return base.RightToLeft; } set { base.RightToLeft = value; } }
 
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public override bool AllowDrop { get; set; }
+        public override bool AllowDrop { get { return base.AllowDrop; } set { base.AllowDrop = value; } }
 
         /// <summary>
         /// Declared with new, so setting Enabled through a Control or UserControl reference
         /// bypasses this property.
         /// </summary>
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public new bool Enabled { get; set; }
+        public new bool Enabled { get { return base.Enabled; } set { base.Enabled = value; } }
 
         /// <summary>
         /// Declared with new, with the same effect for calls through a base reference.
         /// </summary>
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public new ImeMode ImeMode { get; set; }
+        public new ImeMode ImeMode { get { return base.ImeMode; } set { base.ImeMode = value; } }
         #endregion
         #endregion
         #endregion
@@ -1117,6 +1342,70 @@ namespace BraraRio.Browser
         /// </summary>
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
+            this.content = new System.Windows.Forms.Panel();
+            this.panelData = new System.Windows.Forms.Panel();
+            this.panelFilter = new System.Windows.Forms.Panel();
+            this.gridData = new Infragistics.Win.UltraWinGrid.UltraGrid();
+            this.gridFilter = new Infragistics.Win.UltraWinGrid.UltraGrid();
+            this.statusBar = new Infragistics.Win.UltraWinStatusBar.UltraStatusBar();
+            this.tbrManager = new Infragistics.Win.UltraWinToolbars.UltraToolbarsManager(this.components);
+            this.progressLoading1 = new BraraRio.CtrlLib.ProgressLoading();
+            this.noDataLayer1 = new NoDataLayer();
+            this.SuspendLayout();
+            //
+            // gridData: die Zeilen der Datenquelle, nur zum Lesen
+            //
+            this.gridData.Name = "gridData";
+            this.gridData.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.gridData.DisplayLayout.Override.AllowUpdate = Infragistics.Win.DefaultableBoolean.False;
+            this.gridData.DisplayLayout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.RowSelect;
+            //
+            // gridFilter: nur die Filterzeile über den Spalten des Datengrids
+            //
+            this.gridFilter.Name = "gridFilter";
+            this.gridFilter.Dock = System.Windows.Forms.DockStyle.Top;
+            this.gridFilter.DisplayLayout.Override.FilterUIType = Infragistics.Win.UltraWinGrid.FilterUIType.FilterRow;
+            this.gridFilter.View.ColumnHeadersVisible = false;
+            this.gridFilter.View.ScrollBars = System.Windows.Forms.ScrollBars.Horizontal;
+            // Die Bildlaufleiste (für den Gleichlauf mit dem Datengrid) liegt unter dem Rand von panelFilter.
+            this.gridFilter.Height = this.gridFilter.View.RowTemplate.Height + 3 + System.Windows.Forms.SystemInformation.HorizontalScrollBarHeight;
+            //
+            // panelFilter, panelData, content
+            //
+            this.panelFilter.Name = "panelFilter";
+            this.panelFilter.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panelFilter.Height = this.gridFilter.View.RowTemplate.Height + 3;
+            this.panelFilter.Controls.Add(this.gridFilter);
+            this.progressLoading1.Name = "progressLoading1";
+            this.progressLoading1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.progressLoading1.Visible = false;
+            this.noDataLayer1.Name = "noDataLayer1";
+            this.noDataLayer1.Visible = false;
+            this.panelData.Name = "panelData";
+            this.panelData.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.panelData.Controls.Add(this.gridData);
+            this.panelData.Controls.Add(this.noDataLayer1);
+            this.panelData.Controls.Add(this.progressLoading1);
+            this.content.Name = "content";
+            this.content.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.content.Controls.Add(this.panelData);
+            this.content.Controls.Add(this.panelFilter);
+            //
+            // statusBar: Anzahl der Zeilen und Meldungen des Filters
+            //
+            this.statusBar.Name = "statusBar";
+            this.statusBar.Panels.Add(PANEL_ZEILEN);
+            this.statusBar.Panels.Add(PANEL_FILTER).Spring = true;
+            //
+            // DataGrid: die Werkzeugleiste des tbrManager kommt oben dazu (InitializeEx)
+            //
+            this.Controls.Add(this.content);
+            this.Controls.Add(this.statusBar);
+            this.tbrManager.DockWithinContainer = this;
+            this.Name = "DataGrid";
+            this.Size = new System.Drawing.Size(600, 400);
+            this.ResumeLayout(false);
         }
         #endregion
 

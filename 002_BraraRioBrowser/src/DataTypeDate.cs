@@ -1,5 +1,7 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using BraraRio.CtrlLib;
 
 namespace BraraRio.Browser
@@ -46,6 +48,7 @@ namespace BraraRio.Browser
     /// </summary>
     public void FilterClear()
     {
+      _filter = null;
     }
 
     /// <summary>
@@ -56,7 +59,20 @@ namespace BraraRio.Browser
     /// <returns>Filter condition for SQL</returns>
     public string FilterCondition(string field, string curFormat)
     {
-      return (null);
+      if (string.IsNullOrEmpty(_filter))
+        return (null);
+      string special = FilterHelpers.DataTypeNullFilter(field, _filter);
+      if (special != null)
+        return string.Format(special, field);
+      // Segmente (;) mit OR: ein Datum ist der ganze Tag, "von-bis" der Bereich.
+      List<string> conditions = new List<string>();
+      foreach (string segment in FilterHelpers.DataTypeSegments(_filter, FilterHelpers.DELIMITERSEGMENT))
+      {
+        DateTime von, bis;
+        parseDateExpression(cleanDateExpression(segment, true), out von, out bis);
+        conditions.Add(this.GetFilterRange(field, von, bis));
+      }
+      return conditions.Count == 0 ? null : "(" + string.Join(" OR ", conditions) + ")";
     }
 
     /// <summary>
@@ -78,6 +94,28 @@ namespace BraraRio.Browser
     /// <returns>Error message; otherwise NULL</returns>
     public string FilterValidate(string inputText, string curFormat)
     {
+      _filter = null;
+      if (string.IsNullOrEmpty(inputText))
+        return (null);
+      if (FilterHelpers.DataTypeNullFilter("", inputText) == null)
+      {
+        string[] segments = FilterHelpers.DataTypeSegments(inputText, FilterHelpers.DELIMITERSEGMENT);
+        if (segments.Length == 0)
+          return "Kein Datum: " + inputText;
+        foreach (string segment in segments)
+        {
+          try
+          {
+            DateTime von, bis;
+            parseDateExpression(cleanDateExpression(segment, true), out von, out bis);
+          }
+          catch (Exception)
+          {
+            return "Kein Datum: " + segment;
+          }
+        }
+      }
+      _filter = inputText;
       return (null);
     }
 
@@ -85,6 +123,11 @@ namespace BraraRio.Browser
     /// Status formattable
     /// </summary>
     public bool FormatAvailable { get { return (true); } }
+
+    /// <summary>
+    /// Name des Datentyps in Dialogtiteln.
+    /// </summary>
+    public string Caption { get { return "Datum"; } }
 
     /// <summary>
     /// Gets Format-String 
@@ -124,7 +167,7 @@ namespace BraraRio.Browser
     /// <summary>
     /// Gets wether the filter is really filled
     /// </summary>
-    public bool FilterSet { get { return (true); } }
+    public bool FilterSet { get { return !string.IsNullOrEmpty(_filter); } }
 
     /// <summary>
     /// Status Summable
@@ -189,7 +232,14 @@ namespace BraraRio.Browser
     /// <param name="inputText">string date</param>
     private string GetInputDate(string inputText)
     {
-      return (null);
+      // "T" oder "T.M" wird um Monat und Jahr von heute ergänzt.
+      string[] parts = inputText.Trim().TrimEnd(FilterHelpers.DELIMITERDATE).Split(FilterHelpers.DELIMITERDATE);
+      DateTime today = DateTime.Today;
+      if (parts.Length == 1)
+        return parts[0] + FilterHelpers.DELIMITERDATE + today.Month + FilterHelpers.DELIMITERDATE + today.Year;
+      if (parts.Length == 2)
+        return parts[0] + FilterHelpers.DELIMITERDATE + parts[1] + FilterHelpers.DELIMITERDATE + today.Year;
+      return string.Join(FilterHelpers.DELIMITERDATE.ToString(), parts);
     }
 
     /// <summary>
@@ -200,7 +250,7 @@ namespace BraraRio.Browser
     /// <param name="dateEnd">End-Date</param>
     private string GetFilterRange(string field, DateTime dateStart, DateTime dateEnd)
     {
-      return (null);
+      return "(" + field + " >= " + FilterHelpers.SQLFilterDate(dateStart) + " AND " + field + " < " + FilterHelpers.SQLFilterDate(dateEnd) + ")";
     }
 
     /// <summary>
@@ -229,32 +279,29 @@ namespace BraraRio.Browser
       }
       else
       {
-        // The expression is split on each character of the string that RegEx returns, not on the
-        // string as a whole. The pattern matches a digit, an optional space, "-", an optional
-        // space and another digit, so "-" is what marks a range.
-        string[] s1 = dateExpression.Split(RegEx(dateExpression, @"(\d-\d)|(\d\s-\d)|(\d-\s\d)|(\d\s-\s\d)").ToCharArray());
+        // The "-" between two digits (blanks allowed) marks the range; it must split the
+        // expression into exactly a start and an end, or the message below quotes the expression.
+        string[] s1 = Regex.Split(dateExpression, @"(?<=\d)\s*-\s*(?=\d)");
+        if (s1.Length != 2)
+          throw new Exception("received string is not valid [" + dateExpression + "]");
 
-        // Index 1 must hold the keyword "TO", compared after trimming and upper-casing, so "to"
-        // and " To " also pass. Fewer than two parts throws IndexOutOfRangeException before this
-        // check runs. Any other keyword throws the message below, which quotes the part it
-        // received.
-        if (s1[1].Trim().ToUpper() != "TO")
-          throw new Exception("received string is not valid [" + s1[1] + "]");
-
-        // Part 0 is the start and part 2 is the end. Fewer than three parts throws here. The end
-        // is not checked to be later than the start, and it is not shifted by a day the way a
-        // single date is.
+        // Part 0 is the start and part 1 is the end. The end is not checked to be later than the
+        // start, and it is not shifted by a day the way a single date is.
         von = DateTime.Parse(s1[0]);
-        bis = DateTime.Parse(s1[2]);
+        bis = DateTime.Parse(s1[1]);
       }
     }
 
     /// <summary>
-    /// Returns null for every input, whatever filterIsComplete is set to.
+    /// Removes the blanks around the range "-"; with filterIsComplete each date is completed by GetInputDate.
     /// </summary>
-    private static string cleanDateExpression(string dateExpression, bool filterIsComplete)
+    private string cleanDateExpression(string dateExpression, bool filterIsComplete)
     {
-      return null;
+      string[] dates = Regex.Split(dateExpression.Trim(), @"\s*-\s*");
+      if (filterIsComplete)
+        for (int i = 0; i < dates.Length; i++)
+          dates[i] = GetInputDate(dates[i]);
+      return string.Join("-", dates);
     }
     #endregion
 

@@ -52,6 +52,7 @@ namespace BraraRio.Browser
     /// </summary>
     public void FilterClear()
     {
+      _filter = null;
     }
 
     /// <summary>
@@ -62,8 +63,10 @@ namespace BraraRio.Browser
     /// <returns>Filter condition for SQL</returns>
     public string FilterCondition(string field, string curFormat)
     {
-      // Returns null for every field and format, so no SQL condition is produced.
-      return (null);
+      if (string.IsNullOrEmpty(_filter))
+        return (null);
+      string special = FilterHelpers.DataTypeNumericFilter(field, _filter);
+      return special != null ? string.Format(special, field) : FilterHelpers.DataTypeNumericCondition(field, _filter);
     }
 
     /// <summary>
@@ -85,7 +88,20 @@ namespace BraraRio.Browser
     /// <returns>Error message; otherwise NULL</returns>
     public string FilterValidate(string inputText, string curFormat)
     {
-      // Null means "no error", so every input text is accepted.
+      _filter = null;
+      if (string.IsNullOrEmpty(inputText))
+        return (null);
+      if (FilterHelpers.DataTypeNumericFilter("", inputText) == null)
+      {
+        string[] segments = FilterHelpers.DataTypeSegments(inputText, FilterHelpers.DELIMITERSEGMENT);
+        if (segments.Length == 0)
+          return "Keine Zahl: " + inputText;
+        foreach (string segment in segments)
+          foreach (string value in FilterHelpers.DataTypeRangeSplit(segment))
+            if (FilterHelpers.ValidateCurrency(value).Length == 0)
+              return "Keine Zahl: " + value;
+      }
+      _filter = inputText;
       return (null);
     }
 
@@ -93,6 +109,11 @@ namespace BraraRio.Browser
     /// Status formattable
     /// </summary>
     public bool FormatAvailable { get { return (true); } }
+
+    /// <summary>
+    /// Name des Datentyps in Dialogtiteln.
+    /// </summary>
+    public string Caption { get { return "Dezimalzahl"; } }
 
     /// <summary>
     /// Gets Format-String 
@@ -132,7 +153,7 @@ namespace BraraRio.Browser
     /// <summary>
     /// Gets wether the filter is really filled
     /// </summary>
-    public bool FilterSet { get { return (true); } }
+    public bool FilterSet { get { return !string.IsNullOrEmpty(_filter); } }
 
     /// <summary>
     /// Status Summable

@@ -87,7 +87,7 @@ namespace BraraRio.Browser
     public string FilterCondition(string field, string curFormat)
     {
       double timeStart, timeEnd;	
-      TimeSpanHH timeCheck, tsValue, tsNext = TimeSpanHH.Empty;
+      TimeSpanHH timeCheck, tsValue, tsNext = TimeSpanHH.Zero;
       string filter = "";
 
       _lastFormat = DateTime.Now;
@@ -171,6 +171,11 @@ namespace BraraRio.Browser
     {
       get { return true; }
     }
+
+    /// <summary>
+    /// Name des Datentyps in Dialogtiteln.
+    /// </summary>
+    public string Caption { get { return "Zeitspanne"; } }
 
     public string FormatText
     {

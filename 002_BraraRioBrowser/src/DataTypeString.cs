@@ -46,6 +46,7 @@ namespace BraraRio.Browser
     /// </summary>
     public void FilterClear()
     {
+      _filter = null;
     }
 
     /// <summary>
@@ -56,8 +57,22 @@ namespace BraraRio.Browser
     /// <returns>Filter condition for SQL</returns>
     public string FilterCondition(string field, string curFormat)
     {
-      // Returns null for every field and format, so no SQL condition is produced.
-      return (null);
+      if (string.IsNullOrEmpty(_filter))
+        return (null);
+      string special = FilterHelpers.DataTypeStringFilter(field, _filter) ?? FilterHelpers.DataTypeNullFilter(field, _filter);
+      if (special != null)
+        return string.Format(special, field);
+      // Segmente (;) werden mit OR verbunden: "^x" genau x, "*x" enthält x, sonst beginnt mit x.
+      var conditions = new System.Collections.Generic.List<string>();
+      foreach (string segment in FilterHelpers.DataTypeSegments(_filter, FilterHelpers.DELIMITERSEGMENT))
+      {
+        FilterHelpers.SQLOperators operation = FilterHelpers.SQLOperators.Like;
+        string text = FilterHelpers.SQLFilterSplitOperator(segment, ref operation);
+        if (operation == FilterHelpers.SQLOperators.Like)
+          text = (segment[0] == FilterHelpers.DELIMITERLIKE ? "%" : "") + text.TrimEnd(FilterHelpers.DELIMITERLIKE) + FilterHelpers.DELIMITERLIKE;
+        conditions.Add(FilterHelpers.SQLFilterCondition(field, text, operation));
+      }
+      return conditions.Count == 0 ? null : "(" + string.Join(" OR ", conditions) + ")";
     }
 
     /// <summary>
@@ -79,7 +94,12 @@ namespace BraraRio.Browser
     /// <returns>Error message; otherwise NULL</returns>
     public string FilterValidate(string inputText, string curFormat)
     {
-      // Null means "no error", so every input text is accepted.
+      // Null means "no error": every text is accepted, with the characters the filter can't take left out.
+      _filter = null;
+      if (string.IsNullOrEmpty(inputText))
+        return (null);
+      bool special = FilterHelpers.DataTypeStringFilter("", inputText) != null || FilterHelpers.DataTypeNullFilter("", inputText) != null;
+      _filter = special ? inputText : FilterHelpers.DataTypeFilterValidate(inputText);
       return (null);
     }
 
@@ -87,6 +107,11 @@ namespace BraraRio.Browser
     /// Status formattable
     /// </summary>
     public bool FormatAvailable { get { return (true); } }
+
+    /// <summary>
+    /// Name des Datentyps in Dialogtiteln.
+    /// </summary>
+    public string Caption { get { return "Text"; } }
 
     /// <summary>
     /// Gets Format-String 
@@ -124,7 +149,7 @@ namespace BraraRio.Browser
     /// <summary>
     /// Gets wether the filter is really filled
     /// </summary>
-    public bool FilterSet { get { return (true); } }
+    public bool FilterSet { get { return !string.IsNullOrEmpty(_filter); } }
 
     /// <summary>
     /// Status Summable

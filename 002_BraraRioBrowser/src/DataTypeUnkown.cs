@@ -11,8 +11,9 @@ namespace BraraRio.Browser
   {
     #region Members
 
+    private string _filter;
     /// <summary>
-    /// The only field in this class. The constructor shown leaves it unassigned, so it stays null.
+    /// The constructor shown leaves it unassigned, so it stays null.
     /// </summary>
     private ToolTipHHBuilder _ttBuilder;
     #endregion
@@ -44,6 +45,7 @@ namespace BraraRio.Browser
     /// </summary>
     public void FilterClear()
     {
+      _filter = null;
     }
 
     /// <summary>
@@ -54,8 +56,8 @@ namespace BraraRio.Browser
     /// <returns>Filter condition for SQL</returns>
     public string FilterCondition(string field, string curFormat)
     {
-      // Returns null for every field and format, so no SQL condition is produced.
-      return (null);
+      // Ohne bekannten Typ: jedes Segment ist ein Wert (gleich) oder ein Bereich von-bis.
+      return string.IsNullOrEmpty(_filter) ? null : FilterHelpers.DataTypeNumericCondition(field, _filter);
     }
 
     /// <summary>
@@ -77,7 +79,8 @@ namespace BraraRio.Browser
     /// <returns>Error message; otherwise NULL</returns>
     public string FilterValidate(string inputText, string curFormat)
     {
-      // Null means "no error", so every input text is accepted.
+      // Null means "no error", so every input text is accepted, without the characters the filter can't take.
+      _filter = string.IsNullOrEmpty(inputText) ? null : FilterHelpers.DataTypeFilterValidate(inputText);
       return (null);
     }
 
@@ -85,6 +88,11 @@ namespace BraraRio.Browser
     /// Status formattable
     /// </summary>
     public bool FormatAvailable { get { return (true); } }
+
+    /// <summary>
+    /// Name des Datentyps in Dialogtiteln.
+    /// </summary>
+    public string Caption { get { return "Unbekannt"; } }
 
     /// <summary>
     /// Gets Format-String 
@@ -122,7 +130,7 @@ namespace BraraRio.Browser
     /// <summary>
     /// Gets wether the filter is really filled
     /// </summary>
-    public bool FilterSet { get { return (true); } }
+    public bool FilterSet { get { return !string.IsNullOrEmpty(_filter); } }
 
     /// <summary>
     /// Status Summable

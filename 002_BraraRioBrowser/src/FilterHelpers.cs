@@ -51,6 +51,31 @@ namespace BraraRio.Browser
             return elements.ToArray();
         }
 
+        /// <summary>
+        /// Teilt ein Segment "von-bis" oder "von:bis" in seine beiden Werte; sonst das Segment allein.
+        /// Ein "-" am Anfang eines Wertes ist sein Vorzeichen.
+        /// </summary>
+        public static string[] DataTypeRangeSplit(string segment)
+        {
+            Match match = Regex.Match(segment, @"^\s*(-?[^\-:]+?)\s*[\-:]\s*(-?[^\-:]+?)\s*$");
+            return match.Success ? new[] { match.Groups[1].Value, match.Groups[2].Value } : new[] { segment.Trim() };
+        }
+
+        /// <summary>
+        /// Die SQL-Bedingung der Segmente einer Zahlenspalte, mit OR verbunden: ein Wert gleich, ein Bereich von-bis.
+        /// </summary>
+        public static string DataTypeNumericCondition(string fieldName, string filterText)
+        {
+            List<string> conditions = new List<string>();
+            foreach (string segment in DataTypeSegments(filterText, DELIMITERSEGMENT))
+            {
+                string[] values = DataTypeRangeSplit(segment);
+                conditions.Add(values.Length == 1 ? SQLFilterCondition(fieldName, values[0], SQLOperators.Equal)
+                    : "(" + SQLFilterCondition(fieldName, values[0], SQLOperators.BiggerEqual) + " AND " + SQLFilterCondition(fieldName, values[1], SQLOperators.SmallerEqual) + ")");
+            }
+            return conditions.Count == 0 ? null : "(" + string.Join(" OR ", conditions) + ")";
+        }
+
         public static string DataTypeNullFilter(string fieldName, string inputText)
         {
             if (inputText.Equals(Resources.DataTypeNullFilterString))
@@ -157,7 +182,7 @@ namespace BraraRio.Browser
                 case SQLOperators.NotLike:
                     return $"{fieldName} NOT LIKE '{filterText}'";
                 case SQLOperators.IsNull:
-                    return $"{fieldName} IS NULL OR {fieldName} = ''";
+                    return $"({fieldName} IS NULL OR {fieldName} = '')";
                 case SQLOperators.IsNotNull:
                     return $"{fieldName} IS NOT NULL";
             }
@@ -200,7 +225,7 @@ namespace BraraRio.Browser
             StringBuilder validatedInput = new StringBuilder();
             foreach (char c in inputText)
             {
-                if (Regex.IsMatch(c.ToString(), @"[A-Z|a-z|0-9|\*|\^|\,]"))
+                if (Regex.IsMatch(c.ToString(), @"[A-Z|a-z|0-9|\*|\^|\,|;|\-|:|\.| ]"))
                 {
                     validatedInput.Append(c);
                 }
@@ -238,7 +263,7 @@ namespace BraraRio.Browser
 
             if (inputText == Resources.DataTypeNumericNullString)
             {
-                return "{0} IS NULL OR {0} = ''";
+                return "({0} IS NULL OR {0} = '')";
             }
 
             return null;

@@ -9,10 +9,7 @@ using System.Xml.Serialization;
 
 using BraraRio.Shared;
 using BraraRio.ApplicationBasics;
-using BraraRio.ApplicationBasics.Groupbox;
 using BraraRio.ApplicationBasics.Layout;
-using BraraRio.ApplicationBasics.Localization;
-using BraraRio.ApplicationBasics.Utility;
 using Res = BraraRio.Browser.Resource.Controls;
 using Str = BraraRio.Browser.Resource.Strings;
 
@@ -149,22 +146,22 @@ namespace BraraRio.Browser {
                     this.lblDirectory.Text = fileName.Substring(0, fileName.LastIndexOf(@"\"));
             }
             if (this._grid != null)
-                this.lblFile.Text = this._exporter.ResultList.Count + " Spalte" + ((this._exporter.ResultList.Count == 1) ? "" : "n");
+                this.lblFile.Text = this._grid.DisplayLayout.Bands[this._band].Columns.Count + " Spalte" + ((this._grid.DisplayLayout.Bands[this._band].Columns.Count == 1) ? "" : "n");
             else
                 this.lblFile.Text = ((FileInfo)this.txtFileName.Value).Name;
             this.lblMessage.Text = Str.ExportForm.LastMessageRunning;
             this.prbRows.Minimum = 0;
             this._start = System.DateTime.Now;
-            this.picStatus.Image = Res.ExportForm.ImgPending;
+            this.picStatus.Image = Resource.Controls.ExportForm.ImgPending;
             this.butOK.Enabled = false;
             this.butCancel.Enabled = true;
             this.lblFile.Enabled = false;
             this.lblDirectory.Enabled = false;
             this._exported = false;
             if (this._grid != null) {
-                // Subscribed only in grid mode and removed again in ExportEnd; both paths must
-                // stay paired or the handler leaks and fires twice on the next export.
-                this._exporter.RowStatus += new RowExportStatusEventHandler(this.SetRowValue);
+                // The exporter reports its rows to this dialog (IExportStatus) only in grid mode;
+                // ExportEnd detaches it again.
+                this._exporter.StatusHandler = this;
                 // The row total shown in the status label is the grid's visible row count, which
                 // is independent of the progress bar maximum set through MaximumRows.
                 this._maxRows = this._grid.Rows.VisibleRowCount;
@@ -176,13 +173,11 @@ namespace BraraRio.Browser {
         /// <param name="state">The state of the export: true if sucessfull, false if not.</param>
         private void ExportEnd(bool state) {
             if (this._grid != null) {
-                // A new delegate for the same target and method unsubscribes the earlier one,
-                // because delegate equality compares target and method.
-                this._exporter.RowStatus -= new RowExportStatusEventHandler(this.SetRowValue);
+                this._exporter.StatusHandler = null;
                 this.prbRows.Value = this.prbRows.Minimum;
             } else
                 this.prbRows.Value = this.prbRows.Maximum;
-            this.picStatus.Image = (state) ? Res.ExportForm.ImgSuccess : Res.ExportForm.ImgError;
+            this.picStatus.Image = (state) ? Resource.Controls.ExportForm.ImgSuccess : Resource.Controls.ExportForm.ImgError;
             this.lblMessage.Text = (state) ? Str.ExportForm.LastMessageSuccess : Str.ExportForm.LastMessageError;
             this.butOK.Enabled = true;
             this.butCancel.Enabled = true;
@@ -243,8 +238,11 @@ namespace BraraRio.Browser {
                 if (this._grid != null || !(file.Exists)) {
                     try {
                         this.StartExport();
-                        this._exporter.ExportData(file.FullName, this.chkExportColors.Checked);
-                        this.ExportEnd(true);
+                        if (this._exporter.ExportSettings == null)
+                            this._exporter.ExportSettings = new ExportSettings();
+                        this._exporter.ExportSettings.LastFile = file.FullName;
+                        this._exporter.ExportSettings.ExportColors = this.chkExportColors.Checked;
+                        this.ExportEnd(this._exporter.Export(this._grid, this._band, this._view));
                     } catch (Exception ex) {
                         // Restores the buttons and status before rethrowing; "throw ex" resets the
                         // exception's stack trace to this line.
@@ -264,7 +262,7 @@ namespace BraraRio.Browser {
                 this.DialogResult = DialogResult.Cancel;
                 this._cancelClose = false;
             } else {
-                this._exporter.CancelExport();
+                this._exporter.Cancel = true;
                 this._cancelClose = true;
             }
         }

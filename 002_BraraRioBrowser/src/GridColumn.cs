@@ -36,7 +36,7 @@ namespace BraraRio.Browser
         {
             get
             {
-                return null;
+                return _ultraGridColumn.Key;
             }
         }
 
@@ -47,7 +47,7 @@ namespace BraraRio.Browser
         {
             get
             {
-                return null;
+                return _ultraGridColumn.Header.Caption;
             }
         }
 
@@ -71,7 +71,7 @@ namespace BraraRio.Browser
         {
             // This is the position in the displayed order, not the index in the column collection,
             // so the two can differ after columns are reordered or hidden.
-            get { return 0; }
+            get { return _ultraGridColumn.Header.VisiblePosition; }
         }
 
         /// <summary>
@@ -81,9 +81,9 @@ namespace BraraRio.Browser
         {
             get
             {
-                return null;
+                return _ultraGridColumn.Format;
             }
-            set { }
+            set { _ultraGridColumn.Format = value; }
         }
 
         /// <summary>
@@ -93,9 +93,9 @@ namespace BraraRio.Browser
         {
             get
             {
-                return 0;
+                return _ultraGridColumn.Width;
             }
-            set { }
+            set { _ultraGridColumn.Width = value; }
         }
 
         /// <summary>
@@ -105,9 +105,9 @@ namespace BraraRio.Browser
         {
             get
             {
-                return true;
+                return !_ultraGridColumn.Hidden;
             }
-            set { }
+            set { _ultraGridColumn.Hidden = !value; }
         }
 
         /// <summary>
@@ -214,7 +214,7 @@ namespace BraraRio.Browser
         /// </summary>
         public UltraGridColumn originalColumn
         {
-            get { return null; }
+            get { return _ultraGridColumn; }
         }
 
         /// <summary>
@@ -252,7 +252,7 @@ namespace BraraRio.Browser
 
         public Type DataType
         {
-            get { return null; }
+            get { return _ultraGridColumn.DataType; }
         }
 
         public int HeaderHeight

@@ -45,7 +45,7 @@ namespace BraraRio.Browser
         /// </summary>
         internal ColumnsCollection GridColumns
         {
-            set { }
+            set { _ultraGridColumns = value; _cols = null; GridColumnsChanged?.Invoke(this, EventArgs.Empty); }
         }
 
 
@@ -58,7 +58,7 @@ namespace BraraRio.Browser
         /// </summary>
         public GridColumn this[int index]
         {
-            get { return null; }
+            get { return new List<GridColumn>(GetColumns.Values)[index]; }
         }
 
         /// <summary>
@@ -66,7 +66,7 @@ namespace BraraRio.Browser
         /// </summary>
         public GridColumn this[string key]
         {
-            get { return null; }
+            get { GridColumn col; return GetColumns.TryGetValue(key, out col) ? col : null; }
         }
 
         /// <summary>
@@ -74,7 +74,7 @@ namespace BraraRio.Browser
         /// </summary>
         public int Count
         {
-            get { return 0; }
+            get { return GetColumns.Count; }
         }
 
         /// <summary>
@@ -82,7 +82,19 @@ namespace BraraRio.Browser
         /// </summary>
         public Dictionary<string, GridColumn> GetColumns
         {
-            get { return null; }
+            get
+            {
+                // Die Hüllen werden einmal je Spaltensammlung angelegt, in der Reihenfolge der Spalten.
+                if (_cols == null)
+                {
+                    var cols = new Dictionary<string, GridColumn>(StringComparer.OrdinalIgnoreCase);
+                    if (_ultraGridColumns != null)
+                        foreach (UltraGridColumn c in _ultraGridColumns)
+                            cols[c.Key] = new GridColumn(c);
+                    _cols = cols;
+                }
+                return (Dictionary<string, GridColumn>)_cols;
+            }
         }
 
         /// <summary>
@@ -90,7 +102,15 @@ namespace BraraRio.Browser
         /// </summary>
         public GridColumn[] GetVisibleColumns
         {
-            get { return null; }
+            get
+            {
+                var visible = new List<GridColumn>();
+                foreach (GridColumn c in GetColumns.Values)
+                    if (c.Visible)
+                        visible.Add(c);
+                visible.Sort((a, b) => a.VisibleIndex.CompareTo(b.VisibleIndex));
+                return visible.ToArray();
+            }
         }
         #endregion
         #region IEnumerable Members
@@ -103,7 +123,7 @@ namespace BraraRio.Browser
         /// </summary>
         public IEnumerator GetEnumerator()
         {
-            foreach (GridColumn c in (_cols as Dictionary<string, GridColumn>).Values)
+            foreach (GridColumn c in GetColumns.Values)
             {
 				yield return c;
             }

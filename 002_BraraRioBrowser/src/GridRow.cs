@@ -60,7 +60,7 @@ namespace BraraRio.Browser
 
         public int Index
         {
-            get { return 0; }
+            get { return _ultraGridRow.Index; }
         }
 
         /// <summary>
@@ -70,7 +70,7 @@ namespace BraraRio.Browser
         {
             // The bound data-source object behind the row, useful for reading fields that are not
             // shown as columns.
-            get { return null; }
+            get { return _ultraGridRow.ListObject; }
         }
 
         /// <summary>
@@ -80,7 +80,7 @@ namespace BraraRio.Browser
         /// <returns></returns>
         public string GetCellText(GridColumn col)
         {
-            return null;
+            return _ultraGridRow.Cells[col.Key].Text;
         }
 
         /// <summary>
@@ -90,7 +90,7 @@ namespace BraraRio.Browser
         /// <returns></returns>
         public object GetCellValue(GridColumn col)
         {
-            return null;
+            return _ultraGridRow.Cells[col.Key].Value;
         }
 
         /// <summary>

@@ -23,8 +23,8 @@ namespace BraraRio.Browser
 		/// </summary>
 		public UltraGridRow[] GridRows
 		{
-			get { return null; }
-			internal set { }
+			get { return _ultraGridRows; }
+			internal set { _ultraGridRows = value; }
 		}
 
 		/// <summary>
@@ -32,7 +32,7 @@ namespace BraraRio.Browser
 		/// </summary>
 		public GridRow this[int index]
 		{
-			get { return null; }
+			get { return new GridRow(_ultraGridRows[index]); }
 		}
 
 		/// <summary>
@@ -42,7 +42,13 @@ namespace BraraRio.Browser
 		/// <returns></returns>
 		public GridRow this[string key, string column]
 		{
-			get { return null; }
+			get
+			{
+				foreach (UltraGridRow row in _ultraGridRows)
+					if (row.Cells[column].Text == key)
+						return new GridRow(row);
+				return null;
+			}
 		}
 
 		/// <summary>
@@ -50,7 +56,7 @@ namespace BraraRio.Browser
 		/// </summary>
 		public int Count
 		{
-			get { return 0; }
+			get { return _ultraGridRows.Length; }
 		}
 	}
 }

@@ -358,6 +358,9 @@ namespace BraraRio.Browser {
         /// <summary>Flag if formatting is available for this type.</summary>
         bool FormatAvailable { get; }
 
+        /// <summary>Name of the data type, shown in dialog titles.</summary>
+        string Caption { get; }
+
         /// <summary>The text shown in the formatting column displaystyle field.</summary>
         string FormatText { get; }
 

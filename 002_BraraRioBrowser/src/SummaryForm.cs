@@ -9,14 +9,8 @@ using System.Linq;
 
 using BraraRio.DataCrownCap;
 using BraraRio.ApplicationBasics;
-using BraraRio.ApplicationBasics.Terminology;
-using BraraRio.ApplicationBasics.Settings;
 using BraraRio.ApplicationBasics.Layout;
-using BraraRio.ApplicationBasics.Data;
 
-using BraraRio.Browser.UI;
-using BraraRio.Browser.Data;
-using BraraRio.Browser.Utility;
 
 
 #endregion
@@ -75,7 +69,7 @@ namespace BraraRio.Browser
 
 		private void SetTexts()
 		{
-			_noSummary = Texts.GetText("SumF_NoSummary");
+			_noSummary = WDataResources.RM.GetString("SumF_NoSummary");
 		}
 		#endregion
 
@@ -166,9 +160,9 @@ namespace BraraRio.Browser
 		private void SetDataFromTypeHandler()
 		{
 			//Labels und Texte setzen
-			Text = string.Concat( Texts.GetText( "SumF_Title"), " ", _dataTypeHandler.Caption );
-			label1.Text = Texts.GetText( "SumF_Description");
-			label2.Text = Texts.GetText( "SumF_Format");
+			Text = string.Concat( WDataResources.RM.GetString( "SumF_Title"), " ", _dataTypeHandler.Caption );
+			label1.Text = WDataResources.RM.GetString( "SumF_Description");
+			label2.Text = WDataResources.RM.GetString( "SumF_Format");
 		}
 
 		#endregion
@@ -289,13 +283,13 @@ namespace BraraRio.Browser
 			// 
 			resources.ApplyResources(this.txtFormat, "txtFormat");
 			this.txtFormat.Name = "txtFormat";
-			this.txtFormat.NotEmpty = true;
+			this.txtFormat.Required = true;
 			this.txtFormat.TextChanged += new System.EventHandler(this.txtFormat_TextChanged);
 			// 
 			// extError
 			// 
 			this.extError.NextFactor = 1.5D;
-			this.extError.Owner = this;
+			this.extError.ContainerControl = this;
 			// 
 			// txtDisplay
 			// 

@@ -119,7 +119,7 @@ namespace BraraRio.Browser
 				// 
 				// txtCaption
 				// 
-				this.txtCaption.AllowEmpty = false;
+				this.txtCaption.Required = true;
 				this.txtCaption.ConditionalStyle = ((BraraRio.CtrlLib.CTextBoxConditionalStyle)((((BraraRio.CtrlLib.CTextBoxConditionalStyle.UppercaseFirstLetter | BraraRio.CtrlLib.CTextBoxConditionalStyle.MultipleWhiteSpacesAsOne)
 							| BraraRio.CtrlLib.CTextBoxConditionalStyle.EatNewLines)
 							| BraraRio.CtrlLib.CTextBoxConditionalStyle.EatEnterKeys)));
@@ -172,7 +172,7 @@ namespace BraraRio.Browser
 				// 
 				// extCue
 				// 
-				this.extCue.SetCueText(this.txtCaption, "Caption of the view");
+				this.extCue.SetCueBanner(this.txtCaption, "Caption of the view");
 				// 
 				// ViewRename
 				// 

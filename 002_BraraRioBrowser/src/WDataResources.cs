@@ -19,6 +19,10 @@ namespace BraraRio.Browser
             { "BrowserTool.General.exportFmt", "Export nach {0}" },
             { "BrowserTool.GridSummary.Example6Info1", "SUMME: Summe aller Zeiten" },
             { "BrowserTool.GridSummary.Example2Info1", "MAX: größte Zeit" },
+            { "SumF_NoSummary", "Keine Zusammenfassung" },
+            { "SumF_Title", "Zusammenfassung" },
+            { "SumF_Description", "Zusammenfassungen" },
+            { "SumF_Format", "Zusammenfassungstext" },
         });
 
         /// <summary>Texte nach Schlüssel; ein unbekannter Schlüssel wird selbst geliefert.</summary>

@@ -45,24 +45,24 @@ namespace BraraRio.Browser
     public int MinValue
     {
       get
-      { return Convert.ToInt32(this.numericUpDown1.Minimum);}
+      { return Convert.ToInt32(this.numericUpDown1.MinValue);}
       
       
       set
       {
         // MinValue and MaxValue are stored in the spinner's own limits, so setting Minimum above
         // Maximum follows the NumericUpDown rules.
-        numericUpDown1.Minimum = Convert.ToDecimal(value);
+        numericUpDown1.MinValue = Convert.ToDecimal(value);
       }
     }
     public int MaxValue
     { 
       get
-      { return Convert.ToInt32(this.numericUpDown1.Maximum);}
+      { return Convert.ToInt32(this.numericUpDown1.MaxValue);}
       
       set
       {
-        numericUpDown1.Maximum = Convert.ToDecimal(value);
+        numericUpDown1.MaxValue = Convert.ToDecimal(value);
       }
 
     }

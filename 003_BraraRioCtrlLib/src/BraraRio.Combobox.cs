@@ -14,7 +14,7 @@ namespace BraraRio.CtrlLib
     /// DataTable.
     /// </summary>
     [ToolboxBitmap(typeof(ComboBox))]
-    public class Combobox : ComboBox
+    public partial class Combobox : ComboBox
     {
         #region Events
         public event EventHandler ValueCorrected;

@@ -23,6 +23,36 @@ namespace BraraRio.CtrlLib
             set { this.Text = value; }
         }
 
+        /// <summary>
+        /// Wert des Kästchens: true, wenn es angehakt ist (wie Checked).
+        /// </summary>
+        [System.ComponentModel.DefaultValue(false)]
+        public bool Value
+        {
+            get { return this.Checked; }
+            set { this.Checked = value; }
+        }
+
+        /// <summary>Aktion der Enter-Taste.</summary>
+        [System.ComponentModel.DefaultValue(KeyAction.Standard)]
+        public KeyAction KeyActionEnter { get; set; }
+
+        /// <summary>Aktion der Esc-Taste.</summary>
+        [System.ComponentModel.DefaultValue(KeyAction.Standard)]
+        public KeyAction KeyActionEsc { get; set; }
+
+        /// <summary>
+        /// Ob der Wert mit den Einstellungen des Formulars gespeichert werden soll; nur ein Merker
+        /// für den, der die Einstellungen speichert.
+        /// </summary>
+        [System.ComponentModel.DefaultValue(true)]
+        public bool Serialize { get; set; } = true;
+
+        protected override bool ProcessDialogKey(System.Windows.Forms.Keys keyData)
+        {
+            return KeyActionHelper.Ausfuehren(this, keyData, KeyActionEnter, KeyActionEsc) || base.ProcessDialogKey(keyData);
+        }
+
         protected override void OnMouseEnter(EventArgs e)
         {
             if (this.AllowMouseState) base.OnMouseEnter(e);

@@ -10,7 +10,7 @@ namespace BraraRio.CtrlLib
     /// oder Farbnamen; SelectedColor ist null, solange nichts gewählt ist.
     /// </summary>
     [ToolboxBitmap(typeof(ComboBox))]
-    public class ColorPickerSmall : ComboBox
+    public partial class ColorPickerSmall : ComboBox
     {
         public event EventHandler ColorChanged;
 

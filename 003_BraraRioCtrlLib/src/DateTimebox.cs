@@ -12,7 +12,7 @@ namespace BraraRio.CtrlLib
     /// Steuerelement für Datumeneingabe
     /// </summary>
     [ToolboxBitmapAttribute(typeof(DateTimePicker))]
-    public class DateTimebox:DateTimePicker
+    public partial class DateTimebox:DateTimePicker
     {
         #region "Variables"
         string _customFormat;

@@ -18,7 +18,7 @@ namespace BraraRio.CtrlLib
     [ProvideProperty("ErrorText", typeof(Control))]
     [ProvideProperty("ErrorType", typeof(Control))]
     [ToolboxBitmap(typeof(System.Windows.Forms.ErrorProvider))]
-    public class ErrorExtender : Component, IExtenderProvider
+    public partial class ErrorExtender : Component, IExtenderProvider
     {
         private System.Collections.Hashtable _extendeeList;
         private System.Collections.Hashtable _extendeeListResized;

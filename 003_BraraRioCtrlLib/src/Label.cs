@@ -10,6 +10,15 @@ namespace BraraRio.CtrlLib
     [ToolboxBitmap(typeof(System.Windows.Forms.Label))]
     public class Label : System.Windows.Forms.Label
     {
+        /// <summary>
+        /// Fette Schrift: setzt oder entfernt Bold im Stil der aktuellen Schrift.
+        /// </summary>
+        [System.ComponentModel.DefaultValue(false)]
+        public bool FontBold
+        {
+            get { return Font.Bold; }
+            set { Font = new Font(Font, value ? Font.Style | FontStyle.Bold : Font.Style & ~FontStyle.Bold); }
+        }
     }
 
     /// <summary>

@@ -785,11 +785,11 @@ namespace BraraRio.CtrlLib
         #region private Fields
 
         private LabelEx _label;
-        private LabelPositions _position;
+        private LabelPositions _position = LabelPositions.Left;
         private Color _foreColor;
         private string _tooltip;
         private string _caption;
-        private int _width;
+        private int _width = -1;
 
         #endregion
 

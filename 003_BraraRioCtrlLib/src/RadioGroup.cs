@@ -222,7 +222,8 @@ namespace BraraRio.CtrlLib
                 Radiobox radio = new Radiobox();
                 // Initial position only; radio_Layout restacks all children.
                 radio.Location = new Point(0, _abstand * iIndex);
-                radio.AutoSize = true;
+                // Radiobox sizes itself to its text when painted.
+                radio.AutoSize = false;
                 radio.Text = text;
                 // The int Tag is read back by SetSelectedIndex and radio_CheckedChanged, so it
                 // must stay an int.

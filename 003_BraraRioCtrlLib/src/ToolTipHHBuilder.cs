@@ -10,7 +10,7 @@ using BraraRio.CtrlLib;
 
 namespace BraraRio.CtrlLib
 {
-	public class ToolTipHHBuilder
+	public partial class ToolTipHHBuilder
 	{
 		public enum DefaultFooterText
 		{

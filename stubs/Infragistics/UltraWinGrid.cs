@@ -525,6 +525,9 @@ namespace Infragistics.Win.UltraWinGrid
             Band.Changed(false);
         }
 
+        /// <summary>Evaluates the filters again (and raises FilterRow for each row), e.g. after a FilterRow handler's criteria changed.</summary>
+        public void RefreshFilters() { Band.Changed(false); }
+
         internal bool MeetsCriteria(UltraGridRow row)
         {
             foreach (var f in _filters.Values)

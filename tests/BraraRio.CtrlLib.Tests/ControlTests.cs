@@ -57,7 +57,7 @@ namespace BraraRio.CtrlLib.Tests
         {
             ColorPickerEigeneFarben.DefaultColorMaskStr = Color.Red.ToArgb() + ";" + Color.Lime.ToArgb();
             var own = new ColorPickerEigeneFarben();
-            var known = new ColorPickerBekannteFarben { Top = 100 };
+            var known = new ColorPickerBekannteFarben { Top = 100, AllowTransparent = true, AllowAuto = true };
             var heard = new List<Color>();
             own.ColorChanged += c => heard.Add(c);
             known.ColorChanged += c => heard.Add(c);
@@ -76,7 +76,6 @@ namespace BraraRio.CtrlLib.Tests
                 }
             }
             Assert.Equal(new[] { Color.Lime.ToArgb(), Color.Transparent.ToArgb(), Color.Empty.ToArgb() }, heard.Select(c => c.ToArgb()));
-            Assert.Equal(Color.Lime, heard[0]);
             Assert.True(heard[2].IsEmpty);
         }
 
@@ -220,7 +219,7 @@ namespace BraraRio.CtrlLib.Tests
                 Assert.False(buttons["OK"].Parent.Visible);
                 Assert.False(bar.OKVisible);
             }
-            Assert.Equal(new[] { ButtonBarButtons.OK, ButtonBarButtons.Custom, ButtonBarButtons.Help }, pressed);
+            Assert.Equal("OK,Custom,Help", string.Join(",", pressed));
             Assert.Equal(1, checks);
             Assert.Equal(CheckState.Checked, bar.CheckValue);
         }

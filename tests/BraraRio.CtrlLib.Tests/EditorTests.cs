@@ -57,16 +57,19 @@ namespace BraraRio.CtrlLib.Tests
                 Send(c, 0x102, ch);
         }
 
-        private static T Find<T>(Control root) where T : Control
+        private static IEnumerable<T> All<T>(Control root) where T : Control
         {
             foreach (Control c in root.Controls)
             {
-                if (c is T t) return t;
-                var inner = Find<T>(c);
-                if (inner != null) return inner;
+                if (c is T t) yield return t;
+                foreach (var inner in All<T>(c)) yield return inner;
             }
-            return null;
         }
+
+        private static T Find<T>(Control root) where T : Control => All<T>(root).FirstOrDefault();
+
+        private static T Field<T>(object owner, string name) =>
+            (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
 
         [Fact]
         public void C1_TextboxFiltersCasesValidatesAndRaisesItsButton()
@@ -74,8 +77,11 @@ namespace BraraRio.CtrlLib.Tests
             var box = new Textbox { InputType = Textbox.InputTypes.ToUpper, ValidChards = "abcdefghijklmnopqrstuvwxyz0123456789-", RegularExpression = @"^[A-Z]{2}-\d+$", CustomButtonVisible = true, CustomButtonEnabled = true };
             int clicks = 0;
             box.CustomButtonClick += (s, e) => clicks++;
-            using (var form = Show(box))
+            var other = new TextBox();
+            using (var form = Show(box, other))
             {
+                other.Focus();
+                Pump();
                 Find<CustomButton>(form).PerformClick();
                 Type(box, "ab-12!");
                 Assert.Equal("AB-12", box.Text);
@@ -91,6 +97,216 @@ namespace BraraRio.CtrlLib.Tests
                 box.Required = true;
                 Assert.Equal("Angabe erforderlich!", box.Error.Text);
                 Assert.Equal(1, clicks);
+            }
+        }
+
+        [Fact]
+        public void C2_NumericUpDownTakesDigitsKeysAndTheCalculatorWithinItsRange()
+        {
+            var num = new BraraRio.CtrlLib.NumericUpDown { ShowDropDown = true };
+            var changes = new List<decimal>();
+            num.ValueChanged += (s, e) => changes.Add(num.Value);
+            var other = new TextBox();
+            using (var form = Show(num, other))
+            {
+                num.Focus();
+                Pump();
+                Type(num, "42");
+                Key(num, Keys.Up);
+                Assert.Equal(43m, num.Value);
+                Key(num, Keys.Escape);
+                Type(num, "150");
+                other.Focus();
+                Pump();
+                Assert.Equal(100m, num.Value);
+                Key(num, Keys.Up);
+                Assert.Equal("Erlaubt: 0 bis 100", num.Error.Text);
+
+                Send(Find<DropDownButton>(num), 0x201, 1);
+                Pump(() => Field<Form>(num, "_calcForm")?.IsHandleCreated == true);
+                var calc = Field<Form>(num, "_calcForm");
+                Type(Field<Control>(calc, "_activeCtrl"), "12+");
+                Type(Field<Control>(calc, "_activeCtrl"), "30\r");
+                Pump(() => num.Value == 42m);
+                Assert.Equal(42m, num.Value);
+                Assert.Equal(new[] { 4m, 42m, 43m, 0m, 1m, 15m, 150m, 100m, 101m, 42m }, changes);
+            }
+        }
+
+        [Fact]
+        public void C3_TimeSpanUpDownReadsHoursAndMinutesWithinItsBounds()
+        {
+            var time = new TimeSpanUpDown { MaxValue = new TimeSpanHH(8, 0, 0) };
+            int changes = 0;
+            time.ValueChanged += (s, e) => changes++;
+            using (Show(time))
+            {
+                Type(time, "7:30");
+                Key(time, Keys.Enter);
+                Assert.Equal(new TimeSpanHH(7, 30, 0), time.Value);
+                Assert.Equal(new DateTime(2000, 1, 1, 7, 30, 0), time.ValueAsDateTime);
+                time.SelectionStart = 0;
+                Key(time, Keys.Down);
+                Assert.Equal("6:30", time.Text);
+
+                ((Textbox)time).Text = "";
+                Type(time, "9:15");
+                Key(time, Keys.Enter);
+                Assert.Equal(new TimeSpanHH(8, 0, 0), time.Value);
+                Assert.Equal(ErrorTypes.maxTop, time.Error.Type);
+                Assert.Equal(3, changes);
+            }
+            var converter = TypeDescriptor.GetProperties(time)["Value"].Converter;
+            Assert.Equal(new TimeSpanHH(30, 15, 0), converter.ConvertFrom("30:15"));
+            Assert.Equal("30:15", converter.ConvertToString(new TimeSpanHH(30, 15, 0)));
+        }
+
+        [Fact]
+        public void C4_DateTimeboxMayStayEmptyButRequiredMarksIt()
+        {
+            var date = new DateTimebox { NullAllowed = true, Required = true, CueBanner = "Datum" };
+            var other = new TextBox();
+            using (Show(date, other))
+            {
+                date.Value = DateTime.MinValue;
+                date.Focus();
+                other.Focus();
+                Pump();
+                Assert.Equal(DateTime.MinValue, date.Value);
+                Assert.NotNull(date.Error.Text);
+
+                date.Value = new DateTime(2026, 12, 14);
+                date.Focus();
+                other.Focus();
+                Pump();
+                Assert.Equal(new DateTime(2026, 12, 14), date.Value.Date);
+                Assert.Null(date.Error.Text);
+            }
+        }
+
+        [Fact]
+        public void C5_ComboboxCorrectsByExtendedSearchAndRejectsOtherText()
+        {
+            var table = new DataTable();
+            table.Columns.Add("Kuerzel");
+            table.Columns.Add("Stadt");
+            table.Rows.Add("B", "Berlin");
+            table.Rows.Add("HH", "Hamburg");
+            var combo = new Combobox { ExtendedSearch_DataTable = table, ExtendedSearch_SearchColumn = "Kuerzel", ExtendedSearch_ResultColumn = "Stadt", ValidateSelectedValue = true };
+            combo.Items.AddRange(new object[] { "Berlin", "Hamburg", "München" });
+            var heard = new List<string>();
+            combo.ValueCorrected += (s, e) => heard.Add("corrected " + combo.Text);
+            combo.ValueInvalide += (s, e) => heard.Add("invalid " + combo.Text);
+            using (Show(combo))
+            {
+                combo.Text = "hh";
+                Key(combo, Keys.Enter);
+                Assert.Equal(1, combo.SelectedIndex);
+                combo.Text = "Paris";
+                Key(combo, Keys.Enter);
+                Assert.Equal("Wert ist nicht in der Liste.", combo.Error.Text);
+                Assert.Equal(new[] { "corrected Hamburg", "invalid Paris" }, heard);
+            }
+            ComboboxSettings.DefaultSettings.AutoCompleteMode = AutoCompleteMode.Append;
+            Assert.Equal(AutoCompleteMode.Append, new Combobox().Settings.AutoCompleteMode);
+            ComboboxSettings.DefaultSettings.AutoCompleteMode = AutoCompleteMode.Suggest;
+        }
+
+        [Fact]
+        public void C6_ServerboxChoosesThisMachineAndUrlBoxCompletesTheAddress()
+        {
+            var server = new Serverbox { ServerType = ServerType.Server };
+            var url = new UrlBox();
+            var steps = new List<string>();
+            using (Show(server, url))
+            {
+                url.EnterValue = "127.0.0.1/start";
+                Key(Find<Textbox>(url), Keys.Enter);
+                Assert.Equal("http://127.0.0.1/start", url.EnterValue);
+
+                // The modal dialogs are answered as a user would: open the list, take its first server, OK.
+                var timer = new Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    var forms = Application.OpenForms.Cast<Form>().ToList();
+                    var list = forms.FirstOrDefault(f => f.GetType().Name == "frmServer");
+                    var dialog = forms.FirstOrDefault(f => Find<ucServerbox>(f) != null);
+                    if (list != null && list.AcceptButton is System.Windows.Forms.Button ok && ((Control)ok).Enabled && !steps.Contains("list"))
+                    {
+                        steps.Add("list");
+                        ok.PerformClick();
+                    }
+                    else if (dialog != null && list == null && !steps.Contains("open"))
+                    {
+                        steps.Add("open");
+                        ((System.Windows.Forms.Button)Find<ucServerbox>(dialog).Controls[1]).PerformClick();
+                    }
+                    else if (dialog != null && list == null && steps.Contains("list") && !steps.Contains("ok"))
+                    {
+                        steps.Add("ok");
+                        ((System.Windows.Forms.Button)dialog.AcceptButton).PerformClick();
+                    }
+                };
+                timer.Start();
+                All<System.Windows.Forms.Button>(server).First().PerformClick();
+                timer.Dispose();
+                Assert.Equal(new[] { "open", "list", "ok" }, steps);
+                Assert.Equal(Environment.MachineName, server.EnterValue);
+            }
+        }
+
+        private class Positionen : EditDataBase
+        {
+            public readonly List<object[]> Rows = new List<object[]> { new object[] { "Schrauben", 10m }, new object[] { "Muttern", 5m } };
+            private readonly SortedList<int, Column> _columns = new SortedList<int, Column>
+            {
+                { 0, new Column(ColumnTypes.String, "Text", 0, "Bezeichnung") },
+                { 1, new Column(ColumnTypes.Numeric, "Betrag", 1, "Betrag") { DecimalPlaces = 2 } }
+            };
+            public override SortedList<int, Column> Columns => _columns;
+            public override int CurrentRowCount => Rows.Count;
+            public override bool IsCellEditable(int rowIndex, int columnIndex) => !(rowIndex == 1 && columnIndex == 1);
+            public override object GetRowData(int rowIndex, int columnIndex) => Rows[rowIndex][columnIndex];
+            public override void SetRowData(int rowIndex, int columnIndex, object value) => Rows[rowIndex][columnIndex] = value;
+            public override void OnCellEnter(int rowIndex, int columnIndex) { }
+            public override void OnCellLeave(int rowIndex, int columnIndex) { }
+            public override void OnRowLeave(int rowIndex) { }
+            public override void OnCellKeyDown(int rowIndex, int columnIndex, KeyEventArgs e) { }
+            public override void OnCellBeginEdit(int rowIndex, int columnIndex, ref bool cancel) { }
+        }
+
+        [Fact]
+        public void C15_EditableGridShowsEditsAndSumsItsData()
+        {
+            var data = new Positionen();
+            var grid = new BraraRio.CtrlLib.EditableGrid.EditableGrid { Size = new System.Drawing.Size(400, 300) };
+            using (Show(grid))
+            {
+                grid.Data = data;
+                Pump();
+                var dgv = Find<BraraRio.CtrlLib.EditableGrid.DataGridView>(grid);
+                var sum = All<System.Windows.Forms.DataGridView>(grid).First(g => g != dgv);
+                Assert.Equal(new[] { "Bezeichnung", "Betrag" }, dgv.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
+                Assert.Equal("Schrauben", dgv[0, 0].FormattedValue);
+                Assert.Equal(15m, sum[1, 0].Value);
+
+                dgv.CurrentCell = dgv[1, 0];
+                try { dgv.BeginEdit(true); } catch (Exception ex) { Assert.Equal("", dgv.EditingControl?.GetType() + " " + dgv[1,0].GetType() + " " + dgv[1,0].Value?.GetType() + ex); }
+                Assert.True(dgv.BeginEdit(true));
+                Type(dgv.EditingControl, "7");
+                dgv.EndEdit();
+                Assert.Equal(7m, data.Rows[0][1]);
+                Assert.Equal(12m, sum[1, 0].Value);
+
+                dgv.CurrentCell = dgv[1, 1];
+                Assert.False(dgv.BeginEdit(true));
+
+                dgv.CurrentCell = dgv[0, 1];
+                var pane = All<Textbox>(grid).First(t => t.Multiline);
+                Pump(() => pane.Text == "Muttern");
+                pane.SelectionStart = pane.TextLength;
+                Type(pane, " M8");
+                Assert.Equal("Muttern M8", data.Rows[1][0]);
             }
         }
     }

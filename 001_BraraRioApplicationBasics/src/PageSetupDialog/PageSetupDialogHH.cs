@@ -297,6 +297,7 @@ namespace BraraRio.ApplicationBasics.PageSetupDialog
 			this.ctlPageSetup1.Name = "ctlPageSetup1";
 			this.ctlPageSetup1.Size = new System.Drawing.Size(188, 404);
 			this.ctlPageSetup1.TabIndex = 23;
+			this.ctlPageSetup1.PrinterFailed += new BraraRio.CtrlLib.PrinterFailedDelegate(this.ctlPageSetup1_PrinterFailed);
 			// 
 			// panelButtons
 			// 

@@ -286,7 +286,7 @@ namespace BraraRio.ApplicationBasics.StartForm
 			btnContainer.Controls.Add(btn);
 			btnContainer.ResumeLayout();
 
-			// DefaultDelay belongs to the shared ToolTipHH component, so setting it here applies
+			// InitialDelay belongs to the shared ToolTipHH component, so setting it here applies
 			// to every button, not just this one.
 			toolTipHH1.InitialDelay = 500;
 			toolTipHH1.SetToolTipText(btn , "This Assembl rer r" );

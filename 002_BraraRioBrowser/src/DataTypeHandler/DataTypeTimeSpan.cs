@@ -122,6 +122,11 @@ namespace BraraRio.Browser
             get { return true; }
         }
 
+        /// <summary>
+        /// Name des Datentyps in Dialogtiteln.
+        /// </summary>
+        public string Caption { get { return "Zeit"; } }
+
         public string FormatText
         {
             get { return null; }

@@ -393,6 +393,15 @@ namespace System
 		}
 
         /// <summary>
+        /// Liest die Dauer wie Parse; ungültiger Text wirft FormatException.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public TimeSpanHH(string timeString)
+			: this(TimeSpanHH.Parse(timeString).Ticks)
+		{
+		}
+
+        /// <summary>
         /// The hours, minutes and seconds may overflow their normal ranges: (25, 0, 0) gives 1 day
         /// 1 hour.
         /// </summary>
@@ -736,6 +745,30 @@ namespace System
 			return new TimeSpanHH(t1.Ticks + t2.Ticks);
 		}
 
+		/// <summary>Vervielfacht die Dauer um einen ganzzahligen Faktor.</summary>
+		public static TimeSpanHH operator *(TimeSpanHH t, int factor)
+		{
+			return new TimeSpanHH(t.Ticks * factor);
+		}
+
+		/// <summary>Vervielfacht die Dauer; das Ergebnis wird auf ganze Ticks gerundet.</summary>
+		public static TimeSpanHH operator *(TimeSpanHH t, double factor)
+		{
+			return new TimeSpanHH((long)Math.Round(t.Ticks * factor));
+		}
+
+		/// <summary>Teilt die Dauer ganzzahlig in Ticks; durch 0 wirft DivideByZeroException.</summary>
+		public static TimeSpanHH operator /(TimeSpanHH t, int divisor)
+		{
+			return new TimeSpanHH(t.Ticks / divisor);
+		}
+
+		/// <summary>Teilt die Dauer; das Ergebnis wird auf ganze Ticks gerundet.</summary>
+		public static TimeSpanHH operator /(TimeSpanHH t, double divisor)
+		{
+			return new TimeSpanHH((long)Math.Round(t.Ticks / divisor));
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool operator <(TimeSpanHH t1, TimeSpanHH t2)
 		{
@@ -902,12 +935,32 @@ namespace System
 		}
 
 		/// <summary>
+		/// Lange Form mit Millisekunden (HH:mm:ss.fff, wie das Format "L0") bei true, sonst die
+		/// kurze Form HH:mm:ss (wie "S0").
+		/// </summary>
+		public string ToString(bool lang)
+		{
+			return this.ToString(lang ? TimeSpanHH.StringFormat.HH_mm_ss_bbb : TimeSpanHH.StringFormat.HH_mm_ss);
+		}
+
+		/// <summary>
 		/// The result is a plain TimeSpan, not a TimeSpanHH. On failure it is TimeSpan.Zero.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool TryParse(string s, out TimeSpan result)
 		{
 			return TimeSpan.TryParse(s, out result);
+		}
+
+		/// <summary>
+		/// Wie Parse, aber ohne Ausnahme: bei ungültigem Text oder null false und Zero.
+		/// </summary>
+		public static bool TryParse(string s, out TimeSpanHH result)
+		{
+			TimeSpan span;
+			bool ok = TimeSpan.TryParse(s, out span);
+			result = ok ? new TimeSpanHH(span.Ticks) : TimeSpanHH.Zero;
+			return ok;
 		}
 
 		/// <summary>
