@@ -1364,12 +1364,10 @@ namespace BraraRio.Browser
             // gridFilter: nur die Filterzeile über den Spalten des Datengrids
             //
             this.gridFilter.Name = "gridFilter";
-            this.gridFilter.Dock = System.Windows.Forms.DockStyle.Top;
+            this.gridFilter.Dock = System.Windows.Forms.DockStyle.Fill;
             this.gridFilter.DisplayLayout.Override.FilterUIType = Infragistics.Win.UltraWinGrid.FilterUIType.FilterRow;
             this.gridFilter.View.ColumnHeadersVisible = false;
-            this.gridFilter.View.ScrollBars = System.Windows.Forms.ScrollBars.Horizontal;
-            // Die Bildlaufleiste (für den Gleichlauf mit dem Datengrid) liegt unter dem Rand von panelFilter.
-            this.gridFilter.Height = this.gridFilter.View.RowTemplate.Height + 3 + System.Windows.Forms.SystemInformation.HorizontalScrollBarHeight;
+            this.gridFilter.View.ScrollBars = System.Windows.Forms.ScrollBars.None;
             //
             // panelFilter, panelData, content
             //

@@ -291,7 +291,6 @@ namespace BraraRio.CtrlLib.Tests
                 Assert.Equal(15m, sum[1, 0].Value);
 
                 dgv.CurrentCell = dgv[1, 0];
-                try { dgv.BeginEdit(true); } catch (Exception ex) { Assert.Equal("", dgv.EditingControl?.GetType() + " " + dgv[1,0].GetType() + " " + dgv[1,0].Value?.GetType() + ex); }
                 Assert.True(dgv.BeginEdit(true));
                 Type(dgv.EditingControl, "7");
                 dgv.EndEdit();

@@ -121,7 +121,7 @@ namespace BraraRio.CtrlLib.EditableGrid
             bool isFirstDisplayedRow)
         {
             // Get default bounds for the editing control.
-            Rectangle editingControlBounds = PositionEditingPanel(cellBounds, cellClip, cellStyle, singleVerticalBorderAdded, singleHorizontalBorderAdded, isFirstDisplayedColumn, isFirstDisplayedRow);
+            Rectangle editingControlBounds = EditingPanelBounds(cellBounds, cellClip, cellStyle, singleVerticalBorderAdded, singleHorizontalBorderAdded, isFirstDisplayedColumn, isFirstDisplayedRow);
 
             editingControlBounds = GetAdjustedEditingControlBounds(editingControlBounds, cellStyle);
             DataGridView.EditingControl.Location = editingControlBounds.Location;

@@ -100,11 +100,21 @@ namespace BraraRio.CtrlLib.EditableGrid
 
     public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
     {
-      base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
-      DataGridViewTextBoxControl tb = this.DataGridView.EditingControl as DataGridViewTextBoxControl;
+      // The grid's own text box goes through the base; an editing control of this library (numeric, text with
+      // auto-completion) is set up here, so that the grid keeps it.
+      IDataGridViewEditingControl control = this.DataGridView.EditingControl as IDataGridViewEditingControl;
+      if (control == null || control is DataGridViewTextBoxEditingControl)
+      {
+        base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+        return;
+      }
+      control.EditingControlDataGridView = this.DataGridView;
+      control.EditingControlRowIndex = rowIndex;
+      control.EditingControlFormattedValue = initialFormattedValue as string;
+      control.ApplyCellStyleToEditingControl(dataGridViewCellStyle);
+      DataGridViewTextBoxControl tb = control as DataGridViewTextBoxControl;
       if (tb == null)
         return;
-      tb.Text = initialFormattedValue as string;
       tb.AutoCompleteMode = this.AutoCompleteMode;
       tb.AutoCompleteSource = this.AutoCompleteSource;
       if (this.AutoCompleteData != null)
@@ -115,10 +125,25 @@ namespace BraraRio.CtrlLib.EditableGrid
 
     public override void PositionEditingControl(bool setLocation, bool setSize, Rectangle cellBounds, Rectangle cellClip, DataGridViewCellStyle cellStyle, bool singleVerticalBorderAdded, bool singleHorizontalBorderAdded, bool isFirstDisplayedColumn, bool isFirstDisplayedRow)
     {
-      Rectangle editingControlBounds = this.PositionEditingPanel(cellBounds, cellClip, cellStyle, singleVerticalBorderAdded, singleHorizontalBorderAdded, isFirstDisplayedColumn, isFirstDisplayedRow);
+      Rectangle editingControlBounds = this.EditingPanelBounds(cellBounds, cellClip, cellStyle, singleVerticalBorderAdded, singleHorizontalBorderAdded, isFirstDisplayedColumn, isFirstDisplayedRow);
       editingControlBounds = this.GetAdjustedEditingControlBounds(editingControlBounds, cellStyle);
       this.DataGridView.EditingControl.Location = editingControlBounds.Location;
       this.DataGridView.EditingControl.Size = editingControlBounds.Size;
+    }
+
+    /// <summary>
+    /// PositionEditingPanel, or the cell bounds where the runtime has no editing panel (Mono).
+    /// </summary>
+    protected Rectangle EditingPanelBounds(Rectangle cellBounds, Rectangle cellClip, DataGridViewCellStyle cellStyle, bool singleVerticalBorderAdded, bool singleHorizontalBorderAdded, bool isFirstDisplayedColumn, bool isFirstDisplayedRow)
+    {
+      try
+      {
+        return this.PositionEditingPanel(cellBounds, cellClip, cellStyle, singleVerticalBorderAdded, singleHorizontalBorderAdded, isFirstDisplayedColumn, isFirstDisplayedRow);
+      }
+      catch (NotImplementedException)
+      {
+        return cellBounds;
+      }
     }
 
     /// <summary>
