@@ -19,6 +19,7 @@ namespace BraraRio.Start
 		internal const string ITEM_SEITE = "Seite einrichten";
 		internal const string ITEM_CTRLLIB = "CtrlLibBeispiel";
 		internal const string ITEM_AUFTRAEGE = "Auftraege";
+		internal const string ITEM_ARBEITSZEITEN = "Arbeitszeiten";
 		internal const string TOOLBAR_MAIN = "Standard";
 		internal const string TOOL_FENSTER = "Fenster";
 		internal const string TOOL_SCHLIESSEN = "Schliessen";
@@ -39,6 +40,7 @@ namespace BraraRio.Start
 			group.Add(ITEM_SEITE, "Seite einrichten", null);
 			group.Add(ITEM_CTRLLIB, "CtrlLib-Beispiel", null);
 			group.Add(ITEM_AUFTRAEGE, "Aufträge", null);
+			group.Add(ITEM_ARBEITSZEITEN, "Arbeitszeiten", null);
 			_form.ExplorerBarGroups.Add(group);
 
 			ToolbarBuilder.AddToolbar(TOOLBAR_MAIN);
@@ -89,6 +91,8 @@ namespace BraraRio.Start
 				OpenChild(new CtrlLibBeispiel(), item);
 			else if (item.Key == ITEM_AUFTRAEGE)
 				OpenChild(AuftraegeOeffnen(), item);
+			else if (item.Key == ITEM_ARBEITSZEITEN)
+				OpenChild(ArbeitszeitenOeffnen(), item);
 			_form.StatusPanels["panelInfo"].Text = item.Caption;
 		}
 
@@ -105,6 +109,31 @@ namespace BraraRio.Start
 			form.Controls.Add(grid);
 			grid.DataSource = db.GetDT("SELECT AuftragId, Kunde, Ort, Menge, Betrag, Datum FROM Auftrag");
 			grid.InitializeData(new BraraRio.Browser.ViewDataHandlerDatabase(db, new BraraRio.Browser.ViewUser(), "Auftrag", new System.Collections.Generic.List<BraraRio.Browser.ViewUser>()));
+			return form;
+		}
+
+		/// <summary>
+		/// The Browser grid over the WEBFLEET working times of the last twelve months (the range TOTomTomService takes
+		/// for "all"), one column per field of Arbeitszeit; login from the settings, endpoint from system.serviceModel.
+		/// </summary>
+		private Form ArbeitszeitenOeffnen()
+		{
+			BraraRio.DataCrownCap.Main db = new BraraRio.DataCrownCap.Main(BraraRio.DataCrownCap.DataSystems.SQLServer);
+			db.Initialize(System.Configuration.ConfigurationManager.ConnectionStrings["BraraRio"].ConnectionString);
+			BraraRio.Browser.SqlBuilder.Database = db;
+			System.Collections.Specialized.NameValueCollection settings = System.Configuration.ConfigurationManager.AppSettings;
+			BraraRio.TomTomService.TOTomTomService dienst = new BraraRio.TomTomService.TOTomTomService(settings["WebfleetAccount"], settings["WebfleetUser"], settings["WebfleetPassword"]);
+			System.Data.DataTable table = new System.Data.DataTable("Arbeitszeit");
+			System.Reflection.PropertyInfo[] felder = typeof(BraraRio.TomTomService.Arbeitszeit).GetProperties();
+			foreach (System.Reflection.PropertyInfo feld in felder)
+				table.Columns.Add(feld.Name, feld.PropertyType);
+			foreach (BraraRio.TomTomService.Arbeitszeit zeit in dienst.GetArbeitszeiten(DateTime.Now.AddHours(-8760), DateTime.Now))
+				table.Rows.Add(Array.ConvertAll(felder, feld => feld.GetValue(zeit)));
+			Form form = new Form { Text = "Arbeitszeiten" };
+			BraraRio.Browser.DataGrid grid = new BraraRio.Browser.DataGrid { Dock = DockStyle.Fill };
+			form.Controls.Add(grid);
+			grid.DataSource = table;
+			grid.InitializeData(new BraraRio.Browser.ViewDataHandlerDatabase(db, new BraraRio.Browser.ViewUser(), "Arbeitszeit", new System.Collections.Generic.List<BraraRio.Browser.ViewUser>()));
 			return form;
 		}
 
