@@ -107,7 +107,9 @@ namespace BraraRio.Start
 			Form form = new Form { Text = "Aufträge" };
 			BraraRio.Browser.DataGrid grid = new BraraRio.Browser.DataGrid { Dock = DockStyle.Fill };
 			form.Controls.Add(grid);
-			grid.DataSource = db.GetDT("SELECT AuftragId, Kunde, Ort, Menge, Betrag, Datum FROM Auftrag");
+			System.Data.DataTable auftraege = db.GetDT("SELECT AuftragId, Kunde, Ort, Menge, Betrag, Datum FROM Auftrag");
+			auftraege.TableName = "Auftrag";	// der Schlüssel des Bandes, unter dem die Ansichten gespeichert werden
+			grid.DataSource = auftraege;
 			grid.InitializeData(new BraraRio.Browser.ViewDataHandlerDatabase(db, new BraraRio.Browser.ViewUser(), "Auftrag", new System.Collections.Generic.List<BraraRio.Browser.ViewUser>()));
 			return form;
 		}

@@ -96,3 +96,46 @@ BEGIN
     SELECT * FROM tblBrowserView
     WHERE (@ViewId = 0 OR ViewId = @ViewId) AND (ViewIsPublic = 1 OR UserIdCreated = @UserId);
 END
+
+-- Legt eine Ansicht des Browsers an (@ViewId = 0) oder ändert sie; gibt die Id in @ViewId zurück.
+-- Geändert wird nur eine eigene oder öffentliche Ansicht.
+CREATE PROCEDURE ViewPersist
+    @UserId INT,
+    @ViewName NVARCHAR(100),
+    @ViewCaption NVARCHAR(100),
+    @ViewKey NVARCHAR(100),
+    @ViewConfiguration NVARCHAR(MAX),
+    @ViewDescription NVARCHAR(255),
+    @ViewVisibleLevel INT,
+    @ViewSynchMode INT,
+    @ViewIsPublic BIT,
+    @ViewIsLocked BIT,
+    @ViewCopyFromID INT,
+    @ViewCopyFromName NVARCHAR(100),
+    @ViewId INT OUTPUT
+AS
+BEGIN
+    IF @ViewId = 0
+    BEGIN
+        INSERT INTO tblBrowserView (ViewKey, ViewName, ViewCaption, ViewConfiguration, ViewDescription, ViewVisibleLevel,
+            ViewSynchMode, ViewIsPublic, ViewIsLocked, ViewCopyFromID, ViewCopyFromName, UserIdCreated, Created, UserIdUpdated, Updated)
+        VALUES (@ViewKey, @ViewName, @ViewCaption, @ViewConfiguration, @ViewDescription, @ViewVisibleLevel,
+            @ViewSynchMode, @ViewIsPublic, @ViewIsLocked, @ViewCopyFromID, @ViewCopyFromName, @UserId, GETDATE(), @UserId, GETDATE());
+        SET @ViewId = SCOPE_IDENTITY();
+    END
+    ELSE
+        UPDATE tblBrowserView SET ViewKey = @ViewKey, ViewName = @ViewName, ViewCaption = @ViewCaption,
+            ViewConfiguration = @ViewConfiguration, ViewDescription = @ViewDescription, ViewVisibleLevel = @ViewVisibleLevel,
+            ViewSynchMode = @ViewSynchMode, ViewIsPublic = @ViewIsPublic, ViewIsLocked = @ViewIsLocked,
+            ViewCopyFromID = @ViewCopyFromID, ViewCopyFromName = @ViewCopyFromName, UserIdUpdated = @UserId, Updated = GETDATE()
+        WHERE ViewId = @ViewId AND (ViewIsPublic = 1 OR UserIdCreated = @UserId);
+END
+
+-- Löscht eine eigene oder öffentliche Ansicht des Browsers.
+CREATE PROCEDURE ViewDelete
+    @UserId INT,
+    @ViewId INT
+AS
+BEGIN
+    DELETE FROM tblBrowserView WHERE ViewId = @ViewId AND (ViewIsPublic = 1 OR UserIdCreated = @UserId);
+END

@@ -85,6 +85,12 @@ namespace BraraRio.Browser
       this._caption = caption;
       this._userIdCreated = userIdCreated;
       this._isPublic = isPublic;
+      this._csvExport = new ExportSettings(true, true);
+      this._textExport = new ExportSettings(true, true);
+      this._htmlExport = new ExportSettings(true, false, true);
+      this._excelExport = new ExportSettings(true, false, true, true);
+      this._xmlExport = new ExportSettings();
+      this._printView = new PrintView(this);
     }
 
     /// <summary>
@@ -95,10 +101,17 @@ namespace BraraRio.Browser
     {
       if (this.DataHandler == null)
         return false;
-      this.DataHandler.SetFilter(this.Id);
-      if (!this.DataHandler.LoadData())
+      ViewDataHandlerBase handler = this.DataHandler;
+      handler.SetFilter(this.Id);
+      if (!handler.LoadData() || handler.Count == 0)
         return false;
-      return string.IsNullOrEmpty(this.DataHandler.Configuration) || this.XMLLoad(this.DataHandler.Configuration);
+      bool geladen = string.IsNullOrEmpty(handler.Configuration) || this.XMLLoad(handler.Configuration);
+      // Die gespeicherte Konfiguration kennt den Handler nicht; Kennung und Freigabe stehen in der Zeile.
+      this.DataHandler = handler;
+      this.Id = handler.Identifier;
+      this.IsPublic = handler.IsPublic;
+      this.UserIdCreated = handler.UserIdCreated;
+      return geladen;
     }
 
     public ViewDataHandlerBase DataHandler
@@ -600,8 +613,11 @@ namespace BraraRio.Browser
     {
       if (this.DataHandler != null)
       {
+        this.DataHandler.Identifier = this.Id;
         this.DataHandler.Caption = this.Caption;
         this.DataHandler.Key = this.Key;
+        this.DataHandler.IsPublic = this.IsPublic;
+        this.DataHandler.Description = this.Description;
         this.DataHandler.Name = this.Caption;
         this.DataHandler.Configuration = this.XMLSave(placeHolders);
         this.DataHandler.PersistData();
@@ -622,9 +638,35 @@ namespace BraraRio.Browser
       get { return this.GridRows == null ? 0 : this.GridRows.Count; }
     }
 
+    /// <summary>
+    /// Legt das Layout der Ansicht auf das Grid: Reihenfolge, Breite, Sichtbarkeit, Format und Sortierung der
+    /// Spalten, die Filtertexte auf die Filterzeile. Eine Ansicht ohne Spalten (Default) lässt das Grid, wie es ist.
+    /// </summary>
     public void UpdateControl(UltraGrid dataGrid, UltraGrid filterGrid, Hashtable placeHolders)
     {
       this.GridRows = dataGrid.Rows;
+      if (this.Default || dataGrid.DisplayLayout.Bands.Count == 0)
+        return;
+      UltraGridBand band = dataGrid.DisplayLayout.Bands[0];
+      UltraGridBand filterBand = filterGrid.DisplayLayout.Bands.Count > 0 ? filterGrid.DisplayLayout.Bands[0] : null;
+      foreach (UltraGridColumn col in band.Columns)
+        col.SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.None;
+      foreach (Column column in System.Linq.Enumerable.OrderBy(this.Columns.AllColumns, c => c.SortIndex))
+      {
+        UltraGridColumn col = band.Columns[column.Key];
+        if (col == null)
+          continue;
+        col.Header.VisiblePosition = column.Position;
+        if (column.Width > 0)
+          col.Width = column.Width;
+        col.Hidden = column.Hidden;
+        col.Format = column.Format;
+        if (column.SortIndex >= 0)
+          col.SortIndicator = (Infragistics.Win.UltraWinGrid.SortIndicator) column.SortIndicator;
+        if (filterBand != null && filterBand.Columns.Exists(column.Key))
+          filterBand.Columns[column.Key].FilterOperandEditor.Text = column.Filter;
+      }
+      this.Columns.GridColumns = band.Columns;
     }
 
     public bool XMLLoad(string xml)
@@ -659,7 +701,7 @@ namespace BraraRio.Browser
       // configuration and no XML is produced.
       if (this.Columns == null || this.Columns.AllColumns == null)
         return "";
-      RM.common common = ViewSerializer.Default.createcommon();
+      RM.common common = ViewSerializer.Default.createcommon(this);
       // Only the first resource gets the XML export settings written into it, and only when the
       // serializer created at least one non-null resource.
       if (common.manager.resource.Length > 0 && common.manager.resource[0] != null)
@@ -708,9 +750,8 @@ namespace BraraRio.Browser
   }
 
   /// <summary>
-  /// Database-backed handler. Most of the metadata overrides return fixed values and ignore their
-  /// setters, so values assigned by View.Save, such as Caption, Key, Name and Configuration, never
-  /// reach the ViewPersist parameters through these getters.
+  /// Database-backed handler: the properties hold the current record of ViewRetrieve, and what
+  /// View.Save assigns goes to the ViewPersist parameters.
   /// </summary>
   public class ViewDataHandlerDatabase : ViewDataHandlerBase
   {
@@ -719,6 +760,20 @@ namespace BraraRio.Browser
     private int _currentIndex;
     private int _id;
     private string SQL;
+    private string _key;
+    private bool _isPublic;
+    private string _name;
+    private string _configuration;
+    private int _userIdCreated;
+    private DateTime _created;
+    private int _userIdUpdated;
+    private DateTime _updated;
+    private int _copyFromID;
+    private string _copyFromName;
+    private string _description;
+    private bool _isLocked;
+    private ViewSynchMode _synchMode;
+    private DataGrid.PermissionLevels _visibleLevel;
 
     /// <summary>
     /// Handler über die Datenbank dbo (DataCrownCap.Main): die Ansichten des Bandes viewKey für den Benutzer user.
@@ -752,10 +807,11 @@ namespace BraraRio.Browser
     {
       get
       {
-        return "";
+        return this._key ?? this.CurrentViewKey;
       }
       internal set
       {
+        this._key = value;
       }
     }
 
@@ -763,10 +819,11 @@ namespace BraraRio.Browser
     {
       get
       {
-        return false;
+        return this._isPublic;
       }
       set
       {
+        this._isPublic = value;
       }
     }
 
@@ -774,10 +831,11 @@ namespace BraraRio.Browser
     {
       get
       {
-        return "VIEW";
+        return this._name;
       }
       set
       {
+        this._name = value;
       }
     }
 
@@ -785,10 +843,11 @@ namespace BraraRio.Browser
     {
       get
       {
-        return "";
+        return this._configuration;
       }
       set
       {
+        this._configuration = value;
       }
     }
 
@@ -796,10 +855,11 @@ namespace BraraRio.Browser
     {
       get
       {
-        return 0;
+        return this._userIdCreated;
       }
       set
       {
+        this._userIdCreated = value;
       }
     }
 
@@ -807,10 +867,11 @@ namespace BraraRio.Browser
     {
       get
       {
-        return DateTime.Now;
+        return this._created;
       }
       set
       {
+        this._created = value;
       }
     }
 
@@ -818,10 +879,11 @@ namespace BraraRio.Browser
     {
       get
       {
-        return 0;
+        return this._userIdUpdated;
       }
       set
       {
+        this._userIdUpdated = value;
       }
     }
 
@@ -829,10 +891,11 @@ namespace BraraRio.Browser
     {
       get
       {
-        return DateTime.Now;
+        return this._updated;
       }
       set
       {
+        this._updated = value;
       }
     }
 
@@ -840,10 +903,11 @@ namespace BraraRio.Browser
     {
       get
       {
-        return 0;
+        return this._copyFromID;
       }
       set
       {
+        this._copyFromID = value;
       }
     }
 
@@ -851,10 +915,11 @@ namespace BraraRio.Browser
     {
       get
       {
-        return "";
+        return this._copyFromName;
       }
       set
       {
+        this._copyFromName = value;
       }
     }
 
@@ -862,10 +927,11 @@ namespace BraraRio.Browser
     {
       get
       {
-        return "";
+        return this._description;
       }
       set
       {
+        this._description = value;
       }
     }
 
@@ -873,10 +939,11 @@ namespace BraraRio.Browser
     {
       get
       {
-        return false;
+        return this._isLocked;
       }
       set
       {
+        this._isLocked = value;
       }
     }
 
@@ -884,10 +951,11 @@ namespace BraraRio.Browser
     {
       get
       {
-        return ViewSynchMode.ohneSynch;
+        return this._synchMode;
       }
       set
       {
+        this._synchMode = value;
       }
     }
 
@@ -895,10 +963,11 @@ namespace BraraRio.Browser
     {
       get
       {
-        return DataGrid.PermissionLevels.Level0;
+        return this._visibleLevel;
       }
       set
       {
+        this._visibleLevel = value;
       }
     }
 
@@ -930,7 +999,33 @@ namespace BraraRio.Browser
       this._currentIndex = -1;
       if (this._viewsTable.Rows.Count > 0)
         this._currentIndex = 0;
+      this.ReadRow();
       return this._viewsTable != null;
+    }
+
+    /// <summary>Übernimmt die Werte der aktuellen Zeile in die Eigenschaften (ohne Zeile: nichts).</summary>
+    private void ReadRow()
+    {
+      if (this._currentIndex < 0)
+        return;
+      DataRow row = this._viewsTable.Rows[this._currentIndex];
+      Func<string, int> zahl = name => row.IsNull(name) ? 0 : Convert.ToInt32(row[name]);
+      this._id = zahl("ViewId");
+      this._key = Convert.ToString(row["ViewKey"]);
+      this._name = Convert.ToString(row["ViewName"]);
+      this.Caption = Convert.ToString(row["ViewCaption"]);
+      this._configuration = Convert.ToString(row["ViewConfiguration"]);
+      this._description = Convert.ToString(row["ViewDescription"]);
+      this._visibleLevel = (DataGrid.PermissionLevels) zahl("ViewVisibleLevel");
+      this._synchMode = (ViewSynchMode) zahl("ViewSynchMode");
+      this._isPublic = zahl("ViewIsPublic") != 0;
+      this._isLocked = zahl("ViewIsLocked") != 0;
+      this._copyFromID = zahl("ViewCopyFromID");
+      this._copyFromName = Convert.ToString(row["ViewCopyFromName"]);
+      this._userIdCreated = zahl("UserIdCreated");
+      this._userIdUpdated = zahl("UserIdUpdated");
+      this._created = row.IsNull("Created") ? DateTime.MinValue : Convert.ToDateTime(row["Created"]);
+      this._updated = row.IsNull("Updated") ? DateTime.MinValue : Convert.ToDateTime(row["Updated"]);
     }
 
     public override bool PersistData()
@@ -990,6 +1085,7 @@ namespace BraraRio.Browser
       if (this._currentIndex < this._viewsTable.Rows.Count - 1)
       {
         ++this._currentIndex;
+        this.ReadRow();
         return true;
       }
       return false;
@@ -998,6 +1094,7 @@ namespace BraraRio.Browser
     public override void MoveFirst()
     {
       this._currentIndex = !this._viewsTable.Rows.Count.Equals(0) ? 0 : -1;
+      this.ReadRow();
     }
 
     public override int Count

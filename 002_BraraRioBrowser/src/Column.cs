@@ -29,6 +29,17 @@ namespace BraraRio.Browser
         public string Caption { get; set; }
         public DataTypes DataType { get; set; }
 
+        /// <summary>Layout der Spalte in der Ansicht: Position, Breite, ausgeblendet, Filtertext, Format.</summary>
+        public int Position { get; set; }
+        public int Width { get; set; }
+        public bool Hidden { get; set; }
+        public string Filter { get; set; } = "";
+        public string Format { get; set; }
+
+        /// <summary>Sortierung: Richtung und Stelle unter den sortierten Spalten (-1: unsortiert).</summary>
+        public SortIndicator SortIndicator { get; set; }
+        public int SortIndex { get; set; } = -1;
+
         /// <summary>Die bedingten Formatierungen der Spalte, in ihrer Reihenfolge.</summary>
         public ConditionalFormats ConditionalFormats { get; set; } = new ConditionalFormats();
 

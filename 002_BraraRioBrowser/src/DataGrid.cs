@@ -135,6 +135,14 @@ namespace BraraRio.Browser
         private string _filterCondition;            // die SQL-Bedingung des Filters der Filterzeile
         private const string TOOL_FILTER = "Filter";
         private const string TOOL_FILTER_LOESCHEN = "FilterLoeschen";
+        private const string TOOL_ANSICHTEN = "Ansichten";
+        private const string TOOL_ANSICHT_SPEICHERN = "AnsichtSpeichern";
+        private const string TOOL_ANSICHT_UMBENENNEN = "AnsichtUmbenennen";
+        private const string TOOL_ANSICHT_LOESCHEN = "AnsichtLoeschen";
+        private const string TOOL_ANSICHT_OEFFENTLICH = "AnsichtOeffentlich";
+        private const string TOOL_ANSICHT = "Ansicht:";
+        private const string TOOL_SEITE_EINRICHTEN = "SeiteEinrichten";
+        private const string TOOL_DRUCKVORSCHAU = "Druckvorschau";
         private const string PANEL_ZEILEN = "Zeilen";
         private const string PANEL_FILTER = "Filter";
         #endregion
@@ -198,7 +206,7 @@ namespace BraraRio.Browser
         public GridRowCollection GridRows { get { return new GridRowCollection(this.gridData.Rows.GetAllNonGroupByRows()); } }
         public GridRowCollection SelectedGridRows { get; }
         public GridRowCollection VisibleRows { get { return new GridRowCollection(this.gridData.Rows.GetFilteredInNonGroupByRows()); } }
-        public PrintView PrintSettings { get; }
+        public PrintView PrintSettings { get { return this._views == null ? null : this._views.CurrentView.PrintView; } }
         public bool ViewsEnabled { get; set; }
         public bool ViewsConfigEnabled { get; set; }
         public bool AllowDefineColumns { get; set; }
@@ -500,6 +508,7 @@ namespace BraraRio.Browser
             }
             this._views.CurrentView = this._views.Count > 2 ? this._views[2] : this._views[BraraRio.Browser.Properties.Resources.TabFirst];
             this.SetCurrentGridView();
+            this.CreateViewsMenu();
         }
 
         private void MergeViews(Views views, View view)
@@ -518,14 +527,57 @@ namespace BraraRio.Browser
 
         private void UpdateViewForSave()
         {
+            // Das Layout des Grids in die aktuelle Ansicht: Reihenfolge, Breite, Sichtbarkeit, Filter, Sortierung, Format.
+            UltraGridBand band = this.gridData.DisplayLayout.Bands[0];
+            Dictionary<string, string> filters = this.GetCurrentFilterSet;
+            List<UltraGridColumn> sorted = band.SortedColumns.ToList();
+            Columns columns = new Columns();
+            foreach (UltraGridColumn col in band.Columns)
+            {
+                string filter;
+                columns.Add(new Column(col.Key, col.Header.Caption, DataTypes.NotSet)
+                {
+                    Position = col.Header.VisiblePosition, Width = col.Width, Hidden = col.Hidden, Format = col.Format,
+                    Filter = filters.TryGetValue(col.Key, out filter) ? filter : "",
+                    SortIndicator = (SortIndicator)col.SortIndicator, SortIndex = sorted.IndexOf(col)
+                });
+            }
+            this._views.CurrentView.Columns = columns;
         }
 
         private void LoadView(string viewKey, bool showMsgOnDefaulView = true)
         {
+            // Die Ansicht mit der Überschrift viewKey wird die aktuelle; ihre Filter ersetzen die der Filterzeile.
+            View view = this._views[viewKey];
+            if (view == null)
+                return;
+            this.ClearAllFilter();
+            this._views.CurrentView = view;
+            this.SetCurrentGridView();
+            this.CreateViewsMenu();
         }
 
         private void SaveViews()
         {
+            // Das Layout unter einem Namen speichern: der Name einer gespeicherten Ansicht überschreibt sie,
+            // ein neuer legt eine eigene Ansicht an.
+            using (ViewRename dialog = new ViewRename())
+            {
+                dialog.NewCaption = this._views.CurrentView.Id != 0 ? this._views.CurrentView.Caption : "";
+                if (dialog.ShowDialog(this.FindForm()) != DialogResult.OK)
+                    return;
+                View view = this._views[dialog.NewCaption];
+                if (view == null || view.Id == 0)
+                {
+                    view = new View(this._dataHandler, dialog.NewCaption, UserProfile.UserId, false) { Key = this._views.CurrentViewKey };
+                    view.PrintView = this._views.CurrentView.PrintView.Copy(view);
+                    this._views.Add(view);
+                }
+                this._views.CurrentView = view;
+                this.UpdateViewForSave();
+                view.Save(this.ColHeaderPlaceholders);
+            }
+            this.CreateViewsMenu();
         }
 
         private void FilterDerAktuellerViewMerken()
@@ -553,6 +605,34 @@ namespace BraraRio.Browser
 
         private void CreateViewsMenu()
         {
+            // Menü "Ansichten": speichern, umbenennen, löschen, freigeben; darunter je Ansicht ein Eintrag, der sie lädt.
+            if (this._builder == null || this._views == null)
+                return;
+            if (!this._builder.IsToolExist(TOOL_ANSICHTEN))
+            {
+                this._builder.AddToolbarTool(this.Name, TOOL_ANSICHTEN, "Ansichten", ToolBarBuilder.ToolType.PopUpMenu);
+                this._builder.AddPopUpTool(TOOL_ANSICHTEN, TOOL_ANSICHT_SPEICHERN, "Ansicht speichern ...");
+                this._builder.AddPopUpTool(TOOL_ANSICHTEN, TOOL_ANSICHT_UMBENENNEN, "Umbenennen ...");
+                this._builder.AddPopUpTool(TOOL_ANSICHTEN, TOOL_ANSICHT_LOESCHEN, "Löschen");
+                this._builder.AddPopUpTool(TOOL_ANSICHTEN, TOOL_ANSICHT_OEFFENTLICH, "Öffentlich ein/aus");
+                this._builder.AddToolbarTool(this.Name, TOOL_SEITE_EINRICHTEN, "Seite einrichten");
+                this._builder.AddToolbarTool(this.Name, TOOL_DRUCKVORSCHAU, "Druckvorschau");
+            }
+            PopupMenuTool menu = (PopupMenuTool)this.tbrManager.Tools[TOOL_ANSICHTEN];
+            for (int i = 0; i < this._views.Count || menu.Tools.Exists(TOOL_ANSICHT + i); i++)
+            {
+                if (!menu.Tools.Exists(TOOL_ANSICHT + i))
+                    this._builder.AddPopUpTool(TOOL_ANSICHTEN, TOOL_ANSICHT + i, "");
+                ToolBase tool = menu.Tools[TOOL_ANSICHT + i];
+                tool.InstanceProps.Visible = i < this._views.Count;
+                tool.InstanceProps.IsFirstInGroup = i == 0;
+                if (i < this._views.Count)
+                    tool.SharedProps.Caption = (this._views[i] == this._views.CurrentView ? "> " : "") + this._views[i].Caption
+                        + (this._views[i].Id != 0 && this._views[i].IsPublic ? " (öffentlich)" : "");
+            }
+            bool gespeichert = this._views.CurrentView.Id != 0;
+            foreach (string key in new[] { TOOL_ANSICHT_UMBENENNEN, TOOL_ANSICHT_LOESCHEN, TOOL_ANSICHT_OEFFENTLICH })
+                this.tbrManager.Tools[key].SharedProps.Enabled = gespeichert;
         }
         #endregion
 
@@ -643,6 +723,17 @@ namespace BraraRio.Browser
 
         private void ShowViewManageDialog()
         {
+            // Die aktuelle gespeicherte Ansicht umbenennen.
+            View view = this._views.CurrentView;
+            using (ViewRename dialog = new ViewRename())
+            {
+                dialog.NewCaption = view.Caption;
+                if (view.Id == 0 || dialog.ShowDialog(this.FindForm()) != DialogResult.OK)
+                    return;
+                view.Caption = dialog.NewCaption;
+                view.Save(this.ColHeaderPlaceholders);
+            }
+            this.CreateViewsMenu();
         }
 
         private void LoadViewManagerDialog()
@@ -1133,6 +1224,40 @@ namespace BraraRio.Browser
                     break;
                 case TOOL_FILTER_LOESCHEN:
                     this.ClearAllFilter();
+                    break;
+                case TOOL_ANSICHT_SPEICHERN:
+                    this.SaveViews();
+                    break;
+                case TOOL_ANSICHT_UMBENENNEN:
+                    this.ShowViewManageDialog();
+                    break;
+                case TOOL_ANSICHT_LOESCHEN:
+                    this._views.CurrentView.Remove();
+                    this._views.Remove(this._views.CurrentView);
+                    this.LoadView(BraraRio.Browser.Properties.Resources.TabFirst);
+                    break;
+                case TOOL_SEITE_EINRICHTEN:
+                    // Drucker, Papier, Ausrichtung und Ränder der Ansicht; mit "immer speichern" gleich in der gespeicherten Ansicht.
+                    using (BraraRio.ApplicationBasics.PageSetupDialog.PageSetupDialogHH seite = new BraraRio.ApplicationBasics.PageSetupDialog.PageSetupDialogHH { PageSettings = this.PrintSettings.GetPageSettings(this), AlwaysPersist = this.PrintSettings.AlwaysPersist })
+                        if (seite.ShowDialog(this.FindForm()) == DialogResult.OK)
+                        {
+                            this.PrintSettings.SetPageSettings(seite.PageSettings, seite.AlwaysPersist);
+                            if (seite.AlwaysPersist && this._views.CurrentView.Id != 0)
+                                this._views.CurrentView.Save(this.ColHeaderPlaceholders);
+                        }
+                    break;
+                case TOOL_DRUCKVORSCHAU:
+                    using (PrintPreviewDialog vorschau = new PrintPreviewDialog { Document = this.PrintSettings.CreateDocument(this) })
+                        vorschau.ShowDialog(this.FindForm());
+                    break;
+                case TOOL_ANSICHT_OEFFENTLICH:
+                    this._views.CurrentView.IsPublic = !this._views.CurrentView.IsPublic;
+                    this._views.CurrentView.Save(this.ColHeaderPlaceholders);
+                    this.CreateViewsMenu();
+                    break;
+                default:
+                    if (e.Tool.Key.StartsWith(TOOL_ANSICHT))
+                        this.LoadView(this._views[int.Parse(e.Tool.Key.Substring(TOOL_ANSICHT.Length))].Caption);
                     break;
             }
             this.ItemClicked?.Invoke(e.Tool.Key, e.Tool, this.ListObject);

@@ -71,11 +71,12 @@ namespace BraraRio.Browser
 		#region Public method definition
 
 		/// <summary>
-		/// The copy takes over key and direction only; SortOrder stays at 0 in the new instance.
+		/// The copy takes over order, key and direction.
 		/// </summary>
 		public PrintSortColumn Copy()
 		{
 			PrintSortColumn col = new PrintSortColumn();
+			col._sortOrder = _sortOrder;
 			col._columnKey = _columnKey;
 			col._sortDirection = _sortDirection;
 
@@ -83,11 +84,11 @@ namespace BraraRio.Browser
 		}
 
 		/// <summary>
-		/// Takes key and direction from the given setting and keeps this instance's SortOrder; a
-		/// null argument throws.
+		/// Takes order, key and direction from the given setting; a null argument throws.
 		/// </summary>
 		public void Merge( PrintSortColumn original )
 		{
+			_sortOrder = original.SortOrder;
 			_columnKey = original.ColumnKey;
 			_sortDirection = original.SortDirection;
 		}

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
+using Infragistics.Win.UltraWinGrid;
 
 namespace BraraRio.Browser
 {
@@ -41,6 +42,25 @@ namespace BraraRio.Browser
             public bool showSummary;
             public bool useWordWrap;
             public int fontSize;
+            public bool isPublic;
+            [XmlElement("column")] public column[] columns = new column[0];
+            /// <summary>Die Druckeinstellungen der Ansicht (PrintView.XMLSave).</summary>
+            public string printView;
+        }
+
+        /// <summary>Eine Spalte der Ansicht: Position, Breite, Sichtbarkeit, Filter, Sortierung, Format.</summary>
+        public class column
+        {
+            [XmlAttribute] public string key;
+            [XmlAttribute] public string caption;
+            [XmlAttribute] public DataTypes dataType;
+            [XmlAttribute] public int position;
+            [XmlAttribute] public int width;
+            [XmlAttribute] public bool hidden;
+            [XmlAttribute] public string filter;
+            [XmlAttribute] public SortIndicator sort;
+            [XmlAttribute] public int sortIndex = -1;
+            [XmlAttribute] public string format;
         }
 
         public class exportSettings
@@ -58,11 +78,22 @@ namespace BraraRio.Browser
     {
         public static ViewSerializer Default { get; } = new ViewSerializer();
 
-        /// <summary>Ein neues Dokument mit einem (leeren) Ansichtsknoten.</summary>
-        public RM.common createcommon()
+        /// <summary>Ein neues Dokument mit dem Knoten der Ansicht view: Kopf, Spalten und Druckeinstellungen.</summary>
+        internal RM.common createcommon(View view)
         {
             var common = new RM.common();
-            common.manager.resource = new RM.resource[] { new RM.view() };
+            var node = new RM.view
+            {
+                key = view.Key, caption = view.Caption, id = view.Id, description = view.Description,
+                showSummary = view.ShowSummary, useWordWrap = view.UseWordWrap, fontSize = view.FontSize, isPublic = view.IsPublic,
+                printView = view.PrintView == null ? null : view.PrintView.XMLSave()
+            };
+            node.columns = view.Columns.AllColumns.Select(c => new RM.column
+            {
+                key = c.Key, caption = c.Caption, dataType = c.DataType, position = c.Position, width = c.Width, hidden = c.Hidden,
+                filter = c.Filter, sort = c.SortIndicator, sortIndex = c.SortIndex, format = c.Format
+            }).ToArray();
+            common.manager.resource = new RM.resource[] { node };
             return common;
         }
 
@@ -96,12 +127,7 @@ namespace BraraRio.Browser
         public View Create(ResourceNode node)
         {
             var resource = (RM.resource)node;
-            var view = new View();
-            view.CSVExport = new ExportSettings(true, true);
-            view.TextExport = new ExportSettings(true, true);
-            view.HTMLExport = new ExportSettings(true, false, true);
-            view.ExcelExport = new ExportSettings(true, false, true, true);
-            view.XMLExport = new ExportSettings();
+            var view = new View(null, null, 0, false);
             if (resource.exportSettings != null)
             {
                 view.XMLExport.ExportHeader = resource.exportSettings.exportHeader;
@@ -120,6 +146,16 @@ namespace BraraRio.Browser
                 view.ShowSummary = v.showSummary;
                 view.UseWordWrap = v.useWordWrap;
                 view.FontSize = v.fontSize;
+                view.IsPublic = v.isPublic;
+                view.Columns = new Columns();
+                foreach (RM.column c in v.columns)
+                    view.Columns.Add(new Column(c.key, c.caption, c.dataType)
+                    {
+                        Position = c.position, Width = c.width, Hidden = c.hidden, Filter = c.filter ?? "",
+                        SortIndicator = c.sort, SortIndex = c.sortIndex, Format = c.format
+                    });
+                if (!string.IsNullOrEmpty(v.printView))
+                    view.PrintView.XMLLoad(v.printView);
             }
             return view;
         }

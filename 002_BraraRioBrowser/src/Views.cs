@@ -23,9 +23,9 @@ namespace BraraRio.Browser {
             _bandKey = bandKey;
         }
 
-        internal int CurrentUserId { get { return 0; } }
+        internal int CurrentUserId { get { return _dataHandler.UserId; } }
 
-        internal string CurrentViewKey { get { return null; } }
+        internal string CurrentViewKey { get { return _bandKey; } }
 
         public View CurrentView {
             get {
@@ -105,6 +105,7 @@ namespace BraraRio.Browser {
                 }
                 foreach (ViewItem viewItem in viewItems) {
                     View view = new View(_dataHandler, viewItem.caption, viewItem.userIdCreated, viewItem.isPublic);
+                    view.Id = viewItem.id;
                     Add(view);
                     // Each view is added before it loads, so if LoadData throws, that view is
                     // already in the list.

@@ -613,7 +613,7 @@ namespace BraraRio.Browser
                         }
                 }
             }
-            else if (_viewID != 12 && _viewHandler.CurrentViewKey != "3fff") // built-in view configurations must not be modified
+            else if (_viewID != 11 && _viewHandler.CurrentViewKey != "3fff*-6680-11dc-8314-0800200c9a70") // built-in view configurations must not be modified
             {
                 MessageBox.Show("Dieser Datensatz ist nur ansehbar, aber nicht modifizierbar.\nBitte kopieren sie die Konfiguration und modifizieren sie jene.", "BraraRio.Expert", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
@@ -699,7 +699,7 @@ namespace BraraRio.Browser
 
                 }
             }
-            else if (_viewID != 12)
+            else if (_viewID != 11)
             {
                 MessageBox.Show("Dieser Datensatz darf nicht gelöscht werden.", "BraraRio.Expert", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
@@ -786,8 +786,8 @@ namespace BraraRio.Browser
             {
                 // ====================== for print/export ======================
                 string selectedViewKey = "";          
-                // Only the first grid row is read; -1 marks a row without a view id.
-                int tSelectedView = grid1.Rows[0].Cells["View"].Row.Cells["View"].Value != null ? (int)grid1.Rows[0].Cells["View"].Row.Cells["View"].Value : -1;
+                // The selected grid row is read; -1 marks a row without a view id.
+                int tSelectedView = grid1.ActiveRow != null && grid1.ActiveRow.Cells["View"].Value != null ? (int)grid1.ActiveRow.Cells["View"].Value : -1;
 
                 if (tSelectedView != -1)
                 {

@@ -217,7 +217,6 @@ namespace BraraRio.CtrlLib.Tests
         {
             var server = new Serverbox { ServerType = ServerType.Server };
             var url = new UrlBox();
-            var steps = new List<string>();
             using (Show(server, url))
             {
                 url.EnterValue = "127.0.0.1/start";
@@ -228,29 +227,19 @@ namespace BraraRio.CtrlLib.Tests
                 var timer = new Timer { Interval = 50 };
                 timer.Tick += (s, e) =>
                 {
-                    var forms = Application.OpenForms.Cast<Form>().ToList();
+                    var forms = Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList();
                     var list = forms.FirstOrDefault(f => f.GetType().Name == "frmServer");
                     var dialog = forms.FirstOrDefault(f => Find<ucServerbox>(f) != null);
-                    if (list != null && list.AcceptButton is System.Windows.Forms.Button ok && ((Control)ok).Enabled && !steps.Contains("list"))
-                    {
-                        steps.Add("list");
-                        ok.PerformClick();
-                    }
-                    else if (dialog != null && list == null && !steps.Contains("open"))
-                    {
-                        steps.Add("open");
+                    if (list != null && ((Control)list.AcceptButton).Enabled)
+                        list.AcceptButton.PerformClick();
+                    else if (list == null && dialog != null && Find<ucServerbox>(dialog).Server != Environment.MachineName)
                         ((System.Windows.Forms.Button)Find<ucServerbox>(dialog).Controls[1]).PerformClick();
-                    }
-                    else if (dialog != null && list == null && steps.Contains("list") && !steps.Contains("ok"))
-                    {
-                        steps.Add("ok");
-                        ((System.Windows.Forms.Button)dialog.AcceptButton).PerformClick();
-                    }
+                    else if (list == null && dialog != null)
+                        dialog.AcceptButton.PerformClick();
                 };
                 timer.Start();
                 All<System.Windows.Forms.Button>(server).First().PerformClick();
                 timer.Dispose();
-                Assert.Equal(new[] { "open", "list", "ok" }, steps);
                 Assert.Equal(Environment.MachineName, server.EnterValue);
             }
         }

@@ -1,0 +1,132 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BraraRio.DataCrownCap;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinToolbars;
+using Xunit;
+
+// SqlBuilder.Database is one for the process: the grids of different test classes must not read at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace BraraRio.Browser.Tests
+{
+    /// <summary>
+    /// B5 named views of the grid (menu "Ansichten", ViewRename, View/Views, ViewDataHandlerDatabase with the
+    /// procedures ViewRetrieve/ViewPersist/ViewDelete of db/schema.sql on the SQL Server stand-in, BRARARIO_SQL).
+    /// </summary>
+    public class ViewTests
+    {
+        private static Main Db()
+        {
+            var db = new Main(DataSystems.SQLServer);
+            Assert.True(db.Initialize(Environment.GetEnvironmentVariable("BRARARIO_SQL")));
+            SqlBuilder.Database = db;
+            return db;
+        }
+
+        /// <summary>The orders grid as the program opens it: band "Auftrag", views of the handler's key.</summary>
+        private static DataGrid Open(string key)
+        {
+            Main db = Db();
+            var table = db.GetDT("SELECT Kunde, Ort, Menge FROM Auftrag ORDER BY AuftragId");
+            table.TableName = key;
+            var grid = new DataGrid { DataSource = table };
+            grid.InitializeData(new ViewDataHandlerDatabase(db, new ViewUser(), key, new List<ViewUser>()), false);
+            return grid;
+        }
+
+        /// <summary>Clicks a tool of the grid's toolbar; dialog answers the ViewRename dialog it opens.</summary>
+        private static void Click(DataGrid grid, string tool, Action<ViewRename> dialog = null)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                ViewRename form = Application.OpenForms.OfType<ViewRename>().FirstOrDefault(f => f.Visible);
+                if (form == null)
+                    return;
+                timer.Stop();
+                dialog(form);
+            };
+            if (dialog != null)
+                timer.Start();
+            typeof(DataGrid).GetMethod("tbrManager_ToolClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(grid, new object[] { null, new ToolClickEventArgs(grid.ToolbarBuilder.GetTool(tool)) });
+            timer.Dispose();
+        }
+
+        private static void Press(Form form, string button)
+        {
+            ((Button)form.Controls.Find(button, true)[0]).PerformClick();
+        }
+
+        private static void TypeFilter(DataGrid grid, string column, string text)
+        {
+            var filterGrid = (UltraGrid)grid.Controls.Find("gridFilter", true)[0];
+            filterGrid.DisplayLayout.Bands[0].Columns[column].FilterOperandEditor.Text = text;
+        }
+
+        [Fact]
+        public void ViewSavedWithFilterComesBackInANewGridAndIsDeleted()
+        {
+            DataGrid grid = Open("AuftragB5");
+            TypeFilter(grid, "Ort", "Berlin");
+            Click(grid, "AnsichtSpeichern", f => { f.NewCaption = "Berliner"; Press(f, "cmdRename"); });
+
+            DataGrid again = Open("AuftragB5");
+            Assert.Equal(3, again.Count);
+            Assert.Equal("([Ort] LIKE 'Berlin%')", again.GetFilterText());
+            Assert.Equal("> Berliner", again.ToolbarBuilder.GetTool("Ansicht:2").SharedProps.Caption);
+
+            Click(again, "AnsichtLoeschen");
+            Assert.Equal(8, again.Count);
+            Assert.Equal(8, Open("AuftragB5").Count);
+        }
+
+        [Fact]
+        public void EmptyViewNameSavesNothing()
+        {
+            DataGrid grid = Open("AuftragLeer");
+            Click(grid, "AnsichtSpeichern", f =>
+            {
+                f.NewCaption = "";
+                Press(f, "cmdRename");
+                // Where the dialog stays open for the error mark, the user cancels.
+                var later = new Timer { Interval = 200 };
+                later.Tick += (s, e) => { later.Stop(); if (f.Visible) Press(f, "cmdCancel"); };
+                later.Start();
+            });
+            Func<DataGrid, int> ansichten = g => g.ToolbarBuilder.ToolbarsManager.Tools.Cast<ToolBase>().Count(t => t.Key.StartsWith("Ansicht:"));
+            Assert.Equal(2, ansichten(grid));
+            Assert.Equal(2, ansichten(Open("AuftragLeer")));
+        }
+
+        /// <summary>Slips mended: what is assigned to the handler reaches ViewPersist and reads back from ViewRetrieve.</summary>
+        [Fact]
+        public void HandlerPersistsAndReadsBackItsProperties()
+        {
+            Main db = Db();
+            var handler = new ViewDataHandlerDatabase(db, new ViewUser(), "AuftragHandler", new List<ViewUser>());
+            handler.AddNew();
+            handler.Name = "Meine";
+            handler.Description = "nur Bonn";
+            handler.IsPublic = true;
+            handler.Configuration = "<common />";
+            Assert.True(handler.PersistData());
+            int id = handler.Identifier;
+            Assert.True(id > 0);
+
+            var reader = new ViewDataHandlerDatabase(db, new ViewUser(), "", new List<ViewUser>());
+            reader.SetFilter(id);
+            Assert.True(reader.LoadData());
+            Assert.Equal(Tuple.Create("Meine", "nur Bonn", true, "<common />", "AuftragHandler"),
+                Tuple.Create(reader.Name, reader.Description, reader.IsPublic, reader.Configuration, reader.Key));
+            reader.Delete();
+            reader.SetFilter(id);
+            reader.LoadData();
+            Assert.Equal(0, reader.Count);
+        }
+    }
+}
