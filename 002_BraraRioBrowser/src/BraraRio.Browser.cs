@@ -111,6 +111,7 @@ namespace BraraRio.Browser
       this.Id = handler.Identifier;
       this.IsPublic = handler.IsPublic;
       this.UserIdCreated = handler.UserIdCreated;
+      this.PrintView = this.PrintView.Copy(this);
       return geladen;
     }
 

@@ -491,9 +491,35 @@ namespace BraraRio.Browser
         #region Controls
         public void AddControl(Control ctrl, ExtendInfo extInfo)
         {
+            // Die Zusatzinfo: angeheftet rechts neben dem Grid, sonst schwebend in einem eigenen Fenster; Größe und Ort
+            // kommen aus extInfo, Änderungen des Benutzers gehen dorthin zurück (ExtendControlInfos.XMLSave).
+            this.ExtendControlInfos = extInfo ?? new ExtendInfo();
+            this._extend = ctrl;
+            this._extPane = new DockableControlPane("Extend", ctrl.Text, ctrl);
+            ctrl.Dock = DockStyle.Fill;
+            Size size = this.ExtendControlInfos.Size.Width > 0 ? this.ExtendControlInfos.Size : ctrl.Size;
+            Control host;
+            if (this.ExtendControlInfos.Floated)
+            {
+                Form form = new Form { Text = ctrl.Text, FormBorderStyle = FormBorderStyle.SizableToolWindow, ShowInTaskbar = false,
+                    StartPosition = FormStartPosition.Manual, Location = this.ExtendControlInfos.Location, Size = size };
+                form.Controls.Add(ctrl);
+                form.Show(this.FindForm());
+                host = form;
+            }
+            else
+            {
+                this.pnlExtend = new System.Windows.Forms.Panel { Dock = DockStyle.Right, Width = size.Width };
+                this.pnlExtend.Controls.Add(ctrl);
+                this.Controls.Add(this.pnlExtend);
+                host = this.pnlExtend;
+            }
+            this.ExtendedInfoPinned = this.ExtendControlInfos.Pinned;
+            host.SizeChanged += this.Extend_SizeChanged;
+            host.LocationChanged += this.Extend_SizeChanged;
         }
 
-        public ExtendInfo ExtendControlInfos { get; }
+        public ExtendInfo ExtendControlInfos { get; private set; }
         #endregion
 
         private void LoadAndSetCurrentView()
@@ -1315,6 +1341,10 @@ namespace BraraRio.Browser
 
         private void Extend_SizeChanged(object sender, System.EventArgs e)
         {
+            Control host = (Control)sender;
+            this.ExtendControlInfos.Size = host.Size;
+            if (host is Form)
+                this.ExtendControlInfos.Location = host.Location;
         }
         #endregion
 

@@ -155,7 +155,7 @@ namespace BraraRio.Browser
             PageSettings page = new PageSettings();
             if (!string.IsNullOrEmpty(PrinterName))
                 page.PrinterSettings.PrinterName = PrinterName;
-            if (page.PrinterSettings.IsValid)
+            if (page.PrinterSettings.IsValid && PaperKind != PaperKind.Custom)
                 foreach (PaperSize size in page.PrinterSettings.PaperSizes)
                     if (size.Kind == PaperKind)
                         page.PaperSize = size;
@@ -202,7 +202,7 @@ namespace BraraRio.Browser
                     float scale = FitToSize ? Math.Min(1f, e.MarginBounds.Width / (float)Math.Max(1, columns.Sum(c => c.Width))) : ResizeFaktor / 100f;
                     if (next == 0)
                     {
-                        g.DrawString(string.IsNullOrEmpty(AlternativeÜberschrift) ? browser.ListTitle : AlternativeÜberschrift, titleFont, Brushes.Black, x0, y);
+                        g.DrawString(!string.IsNullOrEmpty(AlternativeÜberschrift) ? AlternativeÜberschrift : browser.ListTitle ?? (_gridView == null ? "" : _gridView.Caption), titleFont, Brushes.Black, x0, y);
                         y += titleFont.GetHeight(g) + 4;
                         if ((BemerkungDrucken & ElementDruckArten.ErsteSeite) != 0 && !string.IsNullOrEmpty(Bemerkung))
                             using (Brush b = new SolidBrush(BemerkungFarbe.IsEmpty ? Color.Black : BemerkungFarbe))

@@ -111,7 +111,8 @@ namespace BraraRio.CtrlLib
         /// </summary>
         public void ShowPopup(Point location)
         {
-            this.Size = this.GetPreferredSize(Size.Empty);
+            if (this.AutoSize)
+                this.Size = this.GetPreferredSize(Size.Empty);
             this._popupForm = new Form
                                   {
                                       FormBorderStyle = this.Settings.AllowResize ? FormBorderStyle.SizableToolWindow : FormBorderStyle.None,
@@ -156,6 +157,7 @@ namespace BraraRio.CtrlLib
             {
                 if (value is Form form)
                 {
+                    this.Owner.ClientSize = form.Size;
                     form.TopLevel = false;
                     form.FormBorderStyle = FormBorderStyle.None;
                     form.Dock = DockStyle.Fill;

@@ -20,9 +20,23 @@ namespace BraraRio.CtrlLib
         EatEnterKeys = 8
     }
 
-    public partial class Textbox
+    public partial class Textbox : ISupportInitialize
     {
         private CTextBoxConditionalStyle _conditionalStyle;
+        private bool _initialisierung;
+
+        /// <summary>Bis EndInit wird die Eingabe nicht validiert (Einstellungen des Designers).</summary>
+        public void BeginInit()
+        {
+            _initialisierung = true;
+        }
+
+        /// <summary>Validiert die Eingabe einmal mit den fertigen Einstellungen.</summary>
+        public void EndInit()
+        {
+            _initialisierung = false;
+            Validate();
+        }
 
         /// <summary>Meldet die Textbox im Container an (Designer).</summary>
         public Textbox(IContainer container)

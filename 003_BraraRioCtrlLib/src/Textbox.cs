@@ -711,9 +711,11 @@ namespace BraraRio.CtrlLib
                     {
                         _dropDownButton.Size = GetSizeDropDown();
                         _dropDownButton.Location = new Point(this.Right - LeftMargin - _dropDownButton.Width, Bottom - 2);
-                        // Unlike the custom button, the drop-down and spin buttons are added as
-                        // child controls of the textbox itself.
-                        if (Controls != null && !Controls.Contains(_dropDownButton)) Controls.Add(_dropDownButton);
+                        // Like the custom button, the drop-down button lives in the parent's control
+                        // collection (its location is in parent coordinates); the spin button is a
+                        // child control of the textbox itself.
+                        if (!Parent.Controls.Contains(_dropDownButton)) Parent.Controls.Add(_dropDownButton);
+                        _dropDownButton.BringToFront();
                         _dropDownButton.PerformLayout();
                     }
                 }
@@ -1001,6 +1003,8 @@ namespace BraraRio.CtrlLib
             // Validation never runs in the designer, so design-time property changes cannot raise
             // validation events.
             if (DesignMode) return;
+            // Between BeginInit and EndInit (InitializeComponent) EndInit validates once at the end.
+            if (_initialisierung) return;
             // The handler may set _eventValidateState to false, and then the pattern check below
             // is skipped completely. It receives the error controller by ref, so it can also
             // replace it.
@@ -1042,7 +1046,7 @@ namespace BraraRio.CtrlLib
                     // If the same text already failed, the error is not raised again, so repeated
                     // validation does not re-report it until valid text has cleared it.
                     if(_validText == text) return;
-                    this._validText = Text;
+                    this._validText = text;
                     this._errControl.SetError("Stimmt mit RegularExpresssion nicht überein.", ErrorTypes.Error);
                 }
             }

@@ -288,7 +288,8 @@ namespace BraraRio.CtrlLib
 
     protected override void OnTextChanged(EventArgs e)
     {
-      base.OnTextChanged(e);
+      // As with NumericUpDown, the side buttons stay while a value is shown; the TextChanged field is raised
+      // for typed changes only.
       if (!_avoidChangeEvent && TextChanged != null)
         TextChanged(this, e);
     }

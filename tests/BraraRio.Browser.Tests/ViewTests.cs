@@ -103,6 +103,47 @@ namespace BraraRio.Browser.Tests
             Assert.Equal(2, ansichten(Open("AuftragLeer")));
         }
 
+        /// <summary>B9: the print settings of a view are saved with it and come back with it.</summary>
+        [Fact]
+        public void PrintSettingsAreKeptWithTheView()
+        {
+            DataGrid grid = Open("AuftragB9");
+            Click(grid, "AnsichtSpeichern", f => { f.NewCaption = "Druck"; Press(f, "cmdRename"); });
+            grid.PrintSettings.PageLayout = PageLayouts.Landscape;
+            grid.PrintSettings.MarginLeft = 80;
+            grid.PrintSettings.AlternativeÜberschrift = "Aufträge quer";
+            grid.PrintSettings.BemerkungDrucken = PrintView.ElementDruckArten.ErsteSeite | PrintView.ElementDruckArten.LetzteSeite;
+            Click(grid, "AnsichtSpeichern", f => { f.NewCaption = "Druck"; Press(f, "cmdRename"); });
+
+            PrintView print = Open("AuftragB9").PrintSettings;
+            Assert.Equal(Tuple.Create(PageLayouts.Landscape, 80.0, "Aufträge quer", (PrintView.ElementDruckArten)3),
+                Tuple.Create(print.PageLayout, print.MarginLeft, print.AlternativeÜberschrift, print.BemerkungDrucken));
+        }
+
+        /// <summary>B9: the extended info pane takes its size from ExtendInfo, and the user's resizing goes back there.</summary>
+        [Fact]
+        public void ExtendInfoSizeIsAppliedAndSaved()
+        {
+            var info = new ExtendInfo();
+            info.XMLLoad("<extendInfo version=\"1\"><pinned>true</pinned><floated>false</floated><formsize>150,80</formsize><location>0,0</location></extendInfo>");
+            var grid = new DataGrid();
+            var zusatz = new Label { Text = "Zusatz" };
+            grid.AddControl(zusatz, info);
+            Assert.Equal(150, zusatz.Parent.Width);
+            zusatz.Parent.Width = 220;
+            Assert.Contains("<formsize>220,", grid.ExtendControlInfos.XMLSave());
+        }
+
+        /// <summary>Slip mended: Copy and Merge of a print sort column keep its place in the sort order.</summary>
+        [Fact]
+        public void PrintSortColumnCopyAndMergeKeepSortOrder()
+        {
+            var col = new PrintSortColumn(2, "Ort", BraraRio.Browser.SortIndicator.Descending);
+            var merged = new PrintSortColumn();
+            merged.Merge(col);
+            Assert.Equal(new[] { 2, 2 }, new[] { col.Copy().SortOrder, merged.SortOrder });
+        }
+
         /// <summary>Slips mended: what is assigned to the handler reaches ViewPersist and reads back from ViewRetrieve.</summary>
         [Fact]
         public void HandlerPersistsAndReadsBackItsProperties()

@@ -122,7 +122,7 @@ namespace BraraRio.CtrlLib.Tests
                 Key(num, Keys.Up);
                 Assert.Equal("Erlaubt: 0 bis 100", num.Error.Text);
 
-                Send(Find<DropDownButton>(num), 0x201, 1);
+                Send(Find<DropDownButton>(form), 0x201, 1);
                 Pump(() => Field<Form>(num, "_calcForm")?.IsHandleCreated == true);
                 var calc = Field<Form>(num, "_calcForm");
                 Type(Field<Control>(calc, "_activeCtrl"), "12+");
@@ -217,17 +217,21 @@ namespace BraraRio.CtrlLib.Tests
         {
             var server = new Serverbox { ServerType = ServerType.Server };
             var url = new UrlBox();
-            using (Show(server, url))
+            using (var form = Show(server, url))
             {
                 url.EnterValue = "127.0.0.1/start";
                 Key(Find<Textbox>(url), Keys.Enter);
                 Assert.Equal("http://127.0.0.1/start", url.EnterValue);
 
                 // The modal dialogs are answered as a user would: open the list, take its first server, OK.
-                var timer = new Timer { Interval = 50 };
-                timer.Tick += (s, e) =>
+                // Two timers: one keeps ticking while the other waits in the list dialog that it opened.
+                var deadline = DateTime.Now.AddSeconds(10);
+                var timers = new[] { new Timer { Interval = 50 }, new Timer { Interval = 50 } };
+                EventHandler answer = (s, e) =>
                 {
                     var forms = Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList();
+                    if (DateTime.Now > deadline)
+                        forms.Where(f => f != form).ToList().ForEach(f => f.Close());
                     var list = forms.FirstOrDefault(f => f.GetType().Name == "frmServer");
                     var dialog = forms.FirstOrDefault(f => Find<ucServerbox>(f) != null);
                     if (list != null && ((Control)list.AcceptButton).Enabled)
@@ -237,9 +241,14 @@ namespace BraraRio.CtrlLib.Tests
                     else if (list == null && dialog != null)
                         dialog.AcceptButton.PerformClick();
                 };
-                timer.Start();
+                foreach (var timer in timers)
+                {
+                    timer.Tick += answer;
+                    timer.Start();
+                }
                 All<System.Windows.Forms.Button>(server).First().PerformClick();
-                timer.Dispose();
+                foreach (var timer in timers)
+                    timer.Dispose();
                 Assert.Equal(Environment.MachineName, server.EnterValue);
             }
         }

@@ -165,6 +165,8 @@ namespace BraraRio.CtrlLib.EditableGrid
       this.dgvSum.Dock = DockStyle.Bottom;
       this.dgvSum.Height = this.dgvSum.RowTemplate.Height + 3;
       this.dgvSum.DefaultCellStyle.Font = new Font(this.dgvData.DefaultCellStyle.Font, FontStyle.Bold);
+      this.dgvSum.DefaultCellStyle.SelectionBackColor = SystemColors.Window;
+      this.dgvSum.DefaultCellStyle.SelectionForeColor = SystemColors.ControlText;
       this.splDistanz.Dock = DockStyle.Bottom;
       this.splDistanz.Height = 3;
       this.txtMultiLine.Multiline = true;
