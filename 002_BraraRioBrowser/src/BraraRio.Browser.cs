@@ -722,6 +722,22 @@ namespace BraraRio.Browser
       }
     }
 
+    /// <summary>
+    /// Die Formeln der berechneten Spalten der Ansicht für DataTableDynamic, unter dem Tabellennamen (Key).
+    /// </summary>
+    public Dictionary<string, DataColumnDynamicList> DynamicSettings
+    {
+      get
+      {
+        DataColumnDynamicList spalten = new DataColumnDynamicList();
+        if (this.Columns != null)
+          foreach (Column column in this.Columns.AllColumns)
+            if (column.Calc)
+              spalten.Add(new DataColumnDynamic(column.Key, BraraRio.ApplicationBasics.Data.DataUtils.ToDynamicFormula(column.Formula)));
+        return new Dictionary<string, DataColumnDynamicList> { { this.Key ?? "", spalten } };
+      }
+    }
+
     public bool IsChangeable
     {
       get

@@ -43,6 +43,15 @@ namespace BraraRio.Browser
         /// <summary>Die bedingten Formatierungen der Spalte, in ihrer Reihenfolge.</summary>
         public ConditionalFormats ConditionalFormats { get; set; } = new ConditionalFormats();
 
+        /// <summary>Formel einer berechneten Spalte über [[Spalte]] (null: Spalte der Datenquelle).</summary>
+        public string Formula { get; set; }
+
+        /// <summary>True für eine berechnete Spalte (sie hat eine Formel).</summary>
+        public bool Calc
+        {
+            get { return !string.IsNullOrEmpty(this.Formula); }
+        }
+
         /// <summary>True für Zahlen (Int, Double, Currency).</summary>
         public bool IsNumber
         {

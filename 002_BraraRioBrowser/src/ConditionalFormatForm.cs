@@ -209,10 +209,18 @@ namespace BraraRio.Browser
         this.listCondition.EndUpdate();
         this.UpdatePreview();
       }
+      else if (sender == this.butOK)
+      {
+        this.Speichern();
+      }
+      else if (sender == this.butCancel)
+      {
+        this.DialogResult = DialogResult.Cancel;
+      }
       else
       {
-        // Any other sender, including the OK, Cancel and Help buttons, also lands in this branch
-        // and simply returns.
+        // Any other sender, including the Help button, also lands in this branch and simply
+        // returns.
         if (sender != this.cmdDown || this.listCondition.SelectedIndices.Count == 0 || this.listCondition.SelectedIndices[0] >= this.listCondition.Items.Count - 1)
           return;
         this.listCondition.BeginUpdate();
@@ -227,10 +235,9 @@ namespace BraraRio.Browser
 
     private void button1_Click(object sender, EventArgs e)
     {
-      // Applies the current editor entry and saves the list first; if that entry fails validation,
-      // the preset is still added to the list but is not saved.
-      this.Speichern();
-      switch (this.cboStandards.SelectedIndex)
+      // The combo holds the enum names in enum order, so the index picks the enum value (0, 1, 2,
+      // 4, 8); the background presets move the preset's colour to the background.
+      switch (this.cboStandards.SelectedIndex < 0 ? 0 : (int)Enum.GetValues(typeof(ConditionalFormats.ConditionalFormatsDefaults)).GetValue(this.cboStandards.SelectedIndex))
       {
         case 1:
           this.SzenarioPositiveZahlenGrün();
@@ -238,19 +245,30 @@ namespace BraraRio.Browser
         case 2:
           this.SzenarioNegativeZahlenRot();
           break;
-        // Combo index 4 adds both the green and the red preset. The indices here follow the combo
-        // order, not the enum values, where 4 means a green background.
         case 4:
           this.SzenarioPositiveZahlenGrün();
-          this.cboStandards.SelectedIndex = 3;
+          this.AlsHintergrund();
+          break;
+        case 8:
           this.SzenarioNegativeZahlenRot();
-          this.cboStandards.SelectedIndex = 0;
+          this.AlsHintergrund();
           break;
         default:
           MessageBoxHH.Show(Messages.ConditionalFormatForm_Unbekannter);
-          break;
+          return;
       }
+      // The added preset is selected, so the editor shows it and OK keeps it.
+      this.listCondition.Items[this.listCondition.Items.Count - 1].Selected = true;
       this.UpdatePreview();
+    }
+
+    /// <summary>Die Farbe der zuletzt angefügten Vorlage gilt für den Hintergrund statt für die Schrift.</summary>
+    private void AlsHintergrund()
+    {
+      ListViewItem item = this.listCondition.Items[this.listCondition.Items.Count - 1];
+      ConditionalFormat format = (ConditionalFormat)item.Tag;
+      item.BackColor = format.BackColor = format.ForeColor;
+      item.ForeColor = format.ForeColor = Color.Empty;
     }
 
     private void cboOperator_SelectedIndexChanged(object sender, EventArgs e)
@@ -400,7 +418,6 @@ namespace BraraRio.Browser
         return false;       
       }
 
-      this.listCondition.SelectedItems.Clear();
       ConditionOperator conditionOperator = (ConditionOperator) this._operanten[this.cboOperator.SelectedItem];
       ConditionalFormat conditionalFormat1 = new ConditionalFormat();
       conditionalFormat1.ForeColor = this.colorForeground.SelectedColor.HasValue ? this.colorForeground.SelectedColor.Value : Color.Empty;
@@ -446,12 +463,13 @@ namespace BraraRio.Browser
       };
 
 
-      // With an item selected the entry replaces it; otherwise it is appended. The selection was
-      // cleared above, so in practice it is appended.
+      // With an item selected the entry replaces it; otherwise it is appended. The entry stays
+      // selected, so a second apply (or OK) changes it again instead of adding a copy.
       if (this.listCondition.SelectedIndices.Count > 0)
         this.listCondition.Items[this.listCondition.SelectedIndices[0]] = listViewItem;
       else
         this.listCondition.Items.Add(listViewItem);
+      listViewItem.Selected = true;
       this.UpdatePreview();
       return true;
     }
@@ -485,8 +503,10 @@ namespace BraraRio.Browser
 
       this.tsWert.Value = TimeSpanHH.Zero;
       this.numWert.Value = 0;
-      if (this._wertControl != null)
-        this._wertControl.Visible = false;
+      // The editors are shown while the values are reset (the date box takes MinValue only with a
+      // handle); afterwards only the editor of the chosen operator is shown.
+      foreach (Control editor in new Control[] { this.txtWert, this.cboBool, this.dtDatum, this.tsWert, this.numWert })
+        editor.Visible = false;
       this._wertControl = null;
       this._currentItem = null;
       this.chkBold.Checked = false;
@@ -910,6 +930,28 @@ namespace BraraRio.Browser
       this.panelBearbeiten.PerformLayout();
       this.panel1.ResumeLayout(false);
       this.ResumeLayout(false);
+    }
+  }
+
+  /// <summary>
+  /// Spaltenkopf aus einer .resx (listCondition.Columns): der Text "Überschrift, Breite" wird über
+  /// den Konverter zum ColumnHeader, den InitializeComponent aus den Ressourcen liest.
+  /// </summary>
+  [TypeConverter(typeof(ResxColumnHeader.Converter))]
+  internal class ResxColumnHeader : ColumnHeader
+  {
+    internal class Converter : TypeConverter
+    {
+      public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+      {
+        return sourceType == typeof(string);
+      }
+
+      public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
+      {
+        string[] teile = ((string)value).Split(',');
+        return new ResxColumnHeader { Text = teile[0].Trim(), Width = int.Parse(teile[1], CultureInfo.InvariantCulture) };
+      }
     }
   }
 }

@@ -88,6 +88,8 @@ namespace BraraRio.Browser
             this.gridData.AfterColPosChanged += this.gridData_AfterColPosChanged;
             this.gridFilter.AfterRowFilterChanged += this.gridFilter_AfterRowFilterChanged;
             this.tbrManager.ToolClick += this.tbrManager_ToolClick;
+            this.gridData.MouseUp += this.gridData_MouseUp;
+            this.gridData.KeyDown += this.gridData_KeyDown;
         }
 
         /// <summary>
@@ -104,6 +106,8 @@ namespace BraraRio.Browser
             this.gridData.AfterColPosChanged -= this.gridData_AfterColPosChanged;
             this.gridFilter.AfterRowFilterChanged -= this.gridFilter_AfterRowFilterChanged;
             this.tbrManager.ToolClick -= this.tbrManager_ToolClick;
+            this.gridData.MouseUp -= this.gridData_MouseUp;
+            this.gridData.KeyDown -= this.gridData_KeyDown;
         }
 
         private void InitializeEx()
@@ -113,12 +117,22 @@ namespace BraraRio.Browser
             this._builder.AddToolbar(this.Name);
             this._builder.AddToolbarTool(this.Name, TOOL_FILTER, "Filter");
             this._builder.AddToolbarTool(this.Name, TOOL_FILTER_LOESCHEN, "Filter löschen");
+            this._builder.AddToolbarTool(this.Name, TOOL_EXPORT, "Export", ToolBarBuilder.ToolType.PopUpMenu);
+            foreach (string art in new[] { "CSV", "HTML", "Excel", "XML", "Text" })
+                this._builder.AddPopUpTool(TOOL_EXPORT, TOOL_EXPORT + ":" + art, art + " ...");
+            this._builder.AddToolbarTool(this.Name, TOOL_SUCHEN, "Suchen");
+            this._builder.AddToolbarTool(this.Name, TOOL_GEHE_ZU_ZEILE, "Gehe zu Zeile");
+            this.InitContextMenus();
             this.FilterVisible = true;
             this.Sortable = true;
         }
 
         private void InitContextMenus()
         {
+            // Kontextmenü der Spaltenköpfe (ShowHeaderContextMenu).
+            this._builder.AddContextMenu(TOOL_SPALTE);
+            this._builder.AddPopUpTool(TOOL_SPALTE, TOOL_BEDINGTE_FORMATIERUNG, "Bedingte Formatierung ...");
+            this._builder.AddPopUpTool(TOOL_SPALTE, TOOL_ZUSAMMENFASSUNG, "Zusammenfassung ...");
         }
 
         private void WireShortCuts()

@@ -133,6 +133,8 @@ namespace BraraRio.Browser
         private List<Infragistics.Win.Appearance> _textOverflowAppearances;
         private HashSet<DataRow> _filterRows;       // die Zeilen, die der Filter der Filterzeile durchlässt (null: kein Filter)
         private string _filterCondition;            // die SQL-Bedingung des Filters der Filterzeile
+        private string _headerColumnKey;            // die Spalte, deren Kopf das Kontextmenü geöffnet hat
+        private Dictionary<string, ConditionalFormats> _conditionalFormats = new Dictionary<string, ConditionalFormats>();   // die bedingten Formatierungen je Spalte
         private const string TOOL_FILTER = "Filter";
         private const string TOOL_FILTER_LOESCHEN = "FilterLoeschen";
         private const string TOOL_ANSICHTEN = "Ansichten";
@@ -143,8 +145,14 @@ namespace BraraRio.Browser
         private const string TOOL_ANSICHT = "Ansicht:";
         private const string TOOL_SEITE_EINRICHTEN = "SeiteEinrichten";
         private const string TOOL_DRUCKVORSCHAU = "Druckvorschau";
+        private const string TOOL_SPALTE = "Spalte";                // Kontextmenü eines Spaltenkopfs
+        private const string TOOL_BEDINGTE_FORMATIERUNG = "BedingteFormatierung";
+        private const string TOOL_ZUSAMMENFASSUNG = "Zusammenfassung";
         private const string PANEL_ZEILEN = "Zeilen";
         private const string PANEL_FILTER = "Filter";
+        private const string TOOL_EXPORT = "Export";                // Menü Export, darunter je Art ein Eintrag "Export:CSV" ...
+        private const string TOOL_SUCHEN = "Suchen";
+        private const string TOOL_GEHE_ZU_ZEILE = "GeheZuZeile";
         #endregion
 
         #region Konstruktoren
@@ -457,6 +465,14 @@ namespace BraraRio.Browser
         public bool SetConditionalFormat(string columnKey, ConditionalFormats formatCollection)
         {
             bool success = true;
+            // Die Regeln gelten im Grid (erste zutreffende Regel färbt die Zelle) und bleiben bei der Spalte,
+            // bis die Ansicht gespeichert wird.
+            GridColumn col = this.GridColumns == null ? null : this.GridColumns[columnKey];
+            if (col == null)
+                return false;
+            this._conditionalFormats[columnKey] = formatCollection;
+            formatCollection.UpdateControl(this.gridData, new Column(columnKey, col.Caption, GetDataTypes(col.DataType)));
+            this.gridData.Refresh();
             return success;
         }
 
@@ -543,8 +559,15 @@ namespace BraraRio.Browser
 
         private void SetCurrentGridView()
         {
+            this.CreateUserDataColumns();
             this._views.CurrentView.UpdateControl(this.gridData, this.gridFilter, this.ColHeaderPlaceholders);
             this.SetColumnWidths();
+            // Die bedingten Formatierungen der Ansicht; Spalten ohne eigene Regeln verlieren die bisherigen.
+            foreach (GridColumn col in this.GridColumns)
+            {
+                Column column = this._views.CurrentView.Columns == null ? null : this._views.CurrentView.Columns.AllColumns.Find(c => c.Key == col.Key);
+                this.SetConditionalFormat(col.Key, column == null ? new ConditionalFormats() : column.ConditionalFormats);
+            }
         }
 
         private void ChangeExportMainTool()
@@ -561,14 +584,17 @@ namespace BraraRio.Browser
             foreach (UltraGridColumn col in band.Columns)
             {
                 string filter;
+                ConditionalFormats formats;
                 columns.Add(new Column(col.Key, col.Header.Caption, DataTypes.NotSet)
                 {
                     Position = col.Header.VisiblePosition, Width = col.Width, Hidden = col.Hidden, Format = col.Format,
                     Filter = filters.TryGetValue(col.Key, out filter) ? filter : "",
+                    ConditionalFormats = this._conditionalFormats.TryGetValue(col.Key, out formats) ? formats : new ConditionalFormats(),
                     SortIndicator = (SortIndicator)col.SortIndicator, SortIndex = sorted.IndexOf(col)
                 });
             }
             this._views.CurrentView.Columns = columns;
+            this.KeepUserColumnFormulas(columns);
         }
 
         private void LoadView(string viewKey, bool showMsgOnDefaulView = true)
@@ -627,6 +653,9 @@ namespace BraraRio.Browser
 
         private void ShowHeaderContextMenu(string colKey)
         {
+            // Kontextmenü des Spaltenkopfs: bedingte Formatierung und Zusammenfassung dieser Spalte.
+            this._headerColumnKey = colKey;
+            ((PopupMenuTool)this.tbrManager.Tools[TOOL_SPALTE]).ShowPopup();
         }
 
         private void CreateViewsMenu()
@@ -643,6 +672,7 @@ namespace BraraRio.Browser
                 this._builder.AddPopUpTool(TOOL_ANSICHTEN, TOOL_ANSICHT_OEFFENTLICH, "Öffentlich ein/aus");
                 this._builder.AddToolbarTool(this.Name, TOOL_SEITE_EINRICHTEN, "Seite einrichten");
                 this._builder.AddToolbarTool(this.Name, TOOL_DRUCKVORSCHAU, "Druckvorschau");
+                this._builder.AddToolbarTool(this.Name, TOOL_SPALTE_BERECHNET, "Berechnete Spalte ...");
             }
             PopupMenuTool menu = (PopupMenuTool)this.tbrManager.Tools[TOOL_ANSICHTEN];
             for (int i = 0; i < this._views.Count || menu.Tools.Exists(TOOL_ANSICHT + i); i++)
@@ -729,6 +759,18 @@ namespace BraraRio.Browser
 
         private void ShowUserDefinedColumns()
         {
+            // Der Dialog der berechneten Spalten über der aktuellen Ansicht. Aktuelle Spalte ist die berechnete
+            // Spalte der Tabelle, sonst ein neuer interner Name; gesetzt wird sie, wenn der Dialog bereit ist.
+            View view = this._views.CurrentView;
+            this.CreateUserDataColumns();
+            object aktuelle = ExternColumns.GetInstance(view.Key).Cast<ExternColumn>().FirstOrDefault(c => c.Calc);
+            using (UserColumn dialog = new UserColumn { View = view })
+            {
+                dialog.Shown += (s, e) => dialog.BeginInvoke(new Action(() => dialog.CurrentDataRow = aktuelle ?? "Berechnung"));
+                if (dialog.ShowDialog(this.FindForm()) != DialogResult.OK)
+                    return;
+            }
+            this.SetCurrentGridView();
         }
 
         private void dialog_UserColumnAdded(GlobalColumnSettings column)
@@ -762,6 +804,38 @@ namespace BraraRio.Browser
             this.CreateViewsMenu();
         }
 
+        /// <summary>
+        /// Bearbeitet die bedingten Formatierungen der Spalte; mit OK färben sie die Zellen und kommen beim
+        /// Speichern in die Ansicht.
+        /// </summary>
+        internal void ShowConditionalFormatDialog(string colKey)
+        {
+            GridColumn col = this.GridColumns[colKey];
+            ConditionalFormats formats;
+            Column column = new Column(colKey, col.Caption, GetDataTypes(col.DataType))
+            {
+                ConditionalFormats = this._conditionalFormats.TryGetValue(colKey, out formats) ? formats.Copy() : new ConditionalFormats()
+            };
+            using (ConditionalFormatForm dialog = new ConditionalFormatForm { Column = column, DataTypeHandler = GetDataTypeHandler(col.DataType) })
+                if (dialog.ShowDialog(this.FindForm()) == DialogResult.OK)
+                    this.SetConditionalFormat(colKey, column.ConditionalFormats);
+        }
+
+        /// <summary>
+        /// Wählt die Zusammenfassungen der Spalte; die Fußzeile zeigt sie über die Zeilen, die der Filter durchlässt.
+        /// </summary>
+        internal void ShowSummaryDialog(string colKey)
+        {
+            UltraGridBand band = this.gridData.DisplayLayout.Bands[0];
+            GridColumn col = this.GridColumns[colKey];
+            using (SummaryForm dialog = new SummaryForm { DataTypeHandler = GetDataTypeHandler(col.DataType), SpalteName = col.Caption })
+            {
+                dialog.Summarytext = SummaryFooter.GetSummarytext(band, band.Columns[colKey]);
+                if (dialog.ShowDialog(this.FindForm()) == DialogResult.OK)
+                    SummaryFooter.SetSummaries(band, band.Columns[colKey], dialog.Summarytext);
+            }
+        }
+
         private void LoadViewManagerDialog()
         {
 
@@ -771,8 +845,43 @@ namespace BraraRio.Browser
         {
         }
 
+        /// <summary>
+        /// Exportiert die angezeigten Zeilen über den Exportdialog in die dort gewählte Datei;
+        /// exportType ist die Art: CSV, HTML, Excel, XML oder Text (Einstellungen der aktuellen Ansicht).
+        /// </summary>
         internal void ExportData(string exportType)
         {
+            CancelEventArgs before = new CancelEventArgs();
+            this.BeforeExport?.Invoke(this, before);
+            if (before.Cancel)
+                return;
+            View view = this._views.CurrentView;
+            IExportHandler exporter;
+            ExportSettings settings;
+            switch (exportType)
+            {
+                case "CSV": exporter = new ExportCSV(); settings = view.CSVExport; break;
+                case "HTML": exporter = new ExportHTML(); settings = view.HTMLExport; break;
+                case "Excel": exporter = new ExportExcel(); settings = view.ExcelExport; break;
+                case "XML": exporter = new ExportXML(); settings = view.XMLExport; break;
+                default: exporter = new ExportText(); settings = view.TextExport; break;
+            }
+            exporter.ExportSettings = settings ?? new ExportSettings();
+            // Die Zeilen der Ansicht, die das Grid zeigt (nach Filter); ihre Spalten sind die des Grids.
+            exporter.ExportSettings.AllResults = true;
+            if (view.Columns == null)
+                view.Columns = new Columns();
+            view.Columns.GridColumns = this.gridData.DisplayLayout.Bands[0].Columns;
+            using (frmExport dialog = new frmExport())
+            {
+                dialog.ExportHandler = exporter;
+                dialog.ExportGrid = this.gridData;
+                dialog.BandKey = this.gridData.DisplayLayout.Bands[0].Key;
+                dialog.CurrentView = view;
+                dialog.ShowDialog(this.FindForm());
+            }
+            view.LastExport = exportType;
+            this.AfterExport?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -781,23 +890,113 @@ namespace BraraRio.Browser
         /// <param name="colKey"></param>
         internal void ShowSearchDialog(string colKey)
         {
+            frmSearch dialog = new frmSearch();
+            dialog.GridColumns = this.gridData.DisplayLayout.Bands[0].Columns;
+            dialog.CurrentColumn = colKey ?? (this._searchSafe == null ? null : this._searchSafe.ColumnKey);
+            if (this._searchSafe != null)
+                dialog.Needle = this._searchSafe.Needle;
+            dialog.SearchRequested += this.dialog_SearchRequested;
+            dialog.CancelRequested += this.dialog_CancelRequested;
+            dialog.Show(this.FindForm());
         }
 
+        /// <summary>
+        /// Sucht ab der Zeile nach (rückwärts: vor) der aktiven Zeile bis zum Ende, dann vom anderen Ende
+        /// bis zur aktiven Zeile, und wählt die gefundene Zeile aus.
+        /// </summary>
         private void dialog_SearchRequested(object sender, EventArgs e)
         {
+            frmSearch dialog = (frmSearch)sender;
+            if (this._inSearchRequest || dialog.Needle.Length == 0)
+                return;
+            this._inSearchRequest = true;
+            try
+            {
+                this._searchSafe = new SearchSafe { Needle = dialog.Needle, ColumnKey = dialog.CurrentColumn, Backward = dialog.SearchBackward, ExactMatch = dialog.ExactMatch };
+                int last = this.gridData.Rows.VisibleRowCount - 1;
+                int start = this.gridData.ActiveRow == null ? (dialog.SearchBackward ? last + 1 : -1) : this.gridData.ActiveRow.VisibleIndex;
+                string foundCol = null;
+                UltraGridRow row = dialog.SearchBackward
+                    ? this.CheckRowForSearch(start - 1, 0, true, dialog.CurrentColumn, dialog.Needle, dialog.ExactMatch, ref foundCol)
+                        ?? this.CheckRowForSearch(last, start, true, dialog.CurrentColumn, dialog.Needle, dialog.ExactMatch, ref foundCol)
+                    : this.CheckRowForSearch(start + 1, last, false, dialog.CurrentColumn, dialog.Needle, dialog.ExactMatch, ref foundCol)
+                        ?? this.CheckRowForSearch(0, start, false, dialog.CurrentColumn, dialog.Needle, dialog.ExactMatch, ref foundCol);
+                this.statusBar.Panels[PANEL_FILTER].Text = row == null ? string.Format("\"{0}\" nicht gefunden", dialog.Needle) : "";
+                if (row == null)
+                    return;
+                this.SetSearchPosition(row.Cells[foundCol], dialog);
+                if (!dialog.AnchorWindow)
+                    this.dialog_CancelRequested(dialog, EventArgs.Empty);
+            }
+            finally
+            {
+                this._inSearchRequest = false;
+            }
         }
 
         private void dialog_CancelRequested(object sender, EventArgs e)
         {
+            frmSearch dialog = (frmSearch)sender;
+            dialog.SearchRequested -= this.dialog_SearchRequested;
+            dialog.CancelRequested -= this.dialog_CancelRequested;
+            dialog.Dispose();
         }
 
+        /// <summary>
+        /// Die erste Zeile von startVisibleIndex bis endVisibleIndex (rückwärts: abwärts), in der eine sichtbare
+        /// Spalte (colKey, oder alle Spalten) den Text enthält (exactMatch: genau ist, ohne Groß-/Kleinschreibung);
+        /// foundCol ist dann der Schlüssel der Spalte.
+        /// </summary>
 		private UltraGridRow CheckRowForSearch(int startVisibleIndex, int endVisibleIndex, bool backWard, string colKey, string needle, bool exactMatch, ref string foundCol)
 		{
+			for (int i = startVisibleIndex; backWard ? i >= endVisibleIndex : i <= endVisibleIndex; i += backWard ? -1 : 1)
+			{
+				UltraGridRow row = this.gridData.Rows.GetRowAtVisibleIndex(i);
+				if (row == null)
+					continue;
+				foreach (UltraGridColumn col in row.Band.Columns.Where(c => !c.Hidden).OrderBy(c => c.Header.VisiblePosition))
+				{
+					if (colKey != null && row.Band.Columns.Exists(colKey) && col.Key != colKey)
+						continue;
+					string text = row.Cells[col].Text ?? "";
+					if (exactMatch ? string.Equals(text, needle, StringComparison.CurrentCultureIgnoreCase)
+						: text.IndexOf(needle, StringComparison.CurrentCultureIgnoreCase) >= 0)
+					{
+						foundCol = col.Key;
+						return row;
+					}
+				}
+			}
 			return null;
 		}
 
+        /// <summary>Wählt die Zeile der Zelle aus und macht die Zelle aktiv; der Suchdialog bleibt davor.</summary>
         private void SetSearchPosition(UltraGridCell cell, Form dialog)
         {
+            this.gridData.Selected.Rows.Clear();
+            cell.Row.Selected = true;
+            cell.Activate();
+            if (dialog.Visible)
+                dialog.BringToFront();
+        }
+
+        /// <summary>Fragt nach einer Zeilennummer (1 bis Anzahl der angezeigten Zeilen) und geht dorthin.</summary>
+        internal void ShowGoToRowDialog()
+        {
+            using (frmGoToRow dialog = new frmGoToRow())
+            {
+                dialog.MaxValue = Math.Max(1, this.gridData.Rows.VisibleRowCount);
+                dialog.MinValue = 1;
+                if (dialog.ShowDialog(this.FindForm()) != DialogResult.OK)
+                    return;
+                // Ohne Zeilen gibt es keine Zeile 1: die aktive Zeile bleibt.
+                UltraGridRow row = this.gridData.Rows.GetRowAtVisibleIndex(dialog.UserInput - 1);
+                if (row == null)
+                    return;
+                this.gridData.Selected.Rows.Clear();
+                row.Selected = true;
+                row.Activate();
+            }
         }
 
         public void ShowFilter()
@@ -894,6 +1093,20 @@ namespace BraraRio.Browser
         /// <summary>
         /// Der Datentyp-Handler, der den Filtertext einer Spalte ihres .NET-Typs in eine SQL-Bedingung fasst.
         /// </summary>
+        private static DataTypes GetDataTypes(Type type)
+        {
+            // Der Datentyp der Ansichtsspalte zum .NET-Typ, wie GetDataTypeHandler ihn einteilt.
+            if (type == typeof(string))
+                return DataTypes.String;
+            if (type == typeof(int) || type == typeof(long) || type == typeof(short) || type == typeof(byte))
+                return DataTypes.Int;
+            if (type == typeof(double) || type == typeof(float) || type == typeof(decimal))
+                return DataTypes.Double;
+            if (type == typeof(DateTime))
+                return DataTypes.Date;
+            return type == typeof(bool) ? DataTypes.Boolean : DataTypes.NotSet;
+        }
+
         private static IDataTypeHandler GetDataTypeHandler(Type type)
         {
             if (type == typeof(string))
@@ -1106,6 +1319,10 @@ namespace BraraRio.Browser
 
         private void gridData_MouseUp(object sender, MouseEventArgs e)
         {
+            // Rechtsklick auf einen Spaltenkopf öffnet dessen Kontextmenü.
+            DataGridView.HitTestInfo hit = this.gridData.View.HitTest(e.X, e.Y);
+            if (e.Button == MouseButtons.Right && hit.Type == DataGridViewHitTestType.ColumnHeader)
+                this.ShowHeaderContextMenu(((UltraGridColumn)this.gridData.View.Columns[hit.ColumnIndex].Tag).Key);
         }
 
         private void gridData_MouseDown(object sender, MouseEventArgs e)
@@ -1118,6 +1335,11 @@ namespace BraraRio.Browser
 
         private void gridData_KeyDown(object sender, KeyEventArgs e)
         {
+            // Strg+F: Suchen, Strg+G: Gehe zu Zeile.
+            if (e.Control && e.KeyCode == Keys.F)
+                this.ShowSearchDialog(this.gridData.ActiveCell == null ? null : this.gridData.ActiveCell.Column.Key);
+            else if (e.Control && e.KeyCode == Keys.G)
+                this.ShowGoToRowDialog();
 
         }
 
@@ -1272,6 +1494,15 @@ namespace BraraRio.Browser
                                 this._views.CurrentView.Save(this.ColHeaderPlaceholders);
                         }
                     break;
+                case TOOL_BEDINGTE_FORMATIERUNG:
+                    this.ShowConditionalFormatDialog(this._headerColumnKey);
+                    break;
+                case TOOL_ZUSAMMENFASSUNG:
+                    this.ShowSummaryDialog(this._headerColumnKey);
+                    break;
+                case TOOL_SPALTE_BERECHNET:
+                    this.ShowUserDefinedColumns();
+                    break;
                 case TOOL_DRUCKVORSCHAU:
                     using (PrintPreviewDialog vorschau = new PrintPreviewDialog { Document = this.PrintSettings.CreateDocument(this) })
                         vorschau.ShowDialog(this.FindForm());
@@ -1281,7 +1512,15 @@ namespace BraraRio.Browser
                     this._views.CurrentView.Save(this.ColHeaderPlaceholders);
                     this.CreateViewsMenu();
                     break;
+                case TOOL_SUCHEN:
+                    this.ShowSearchDialog(this.gridData.ActiveCell == null ? null : this.gridData.ActiveCell.Column.Key);
+                    break;
+                case TOOL_GEHE_ZU_ZEILE:
+                    this.ShowGoToRowDialog();
+                    break;
                 default:
+                    if (e.Tool.Key.StartsWith(TOOL_EXPORT + ":"))
+                        this.ExportData(e.Tool.Key.Substring(TOOL_EXPORT.Length + 1));
                     if (e.Tool.Key.StartsWith(TOOL_ANSICHT))
                         this.LoadView(this._views[int.Parse(e.Tool.Key.Substring(TOOL_ANSICHT.Length))].Caption);
                     break;

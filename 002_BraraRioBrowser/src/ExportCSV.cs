@@ -43,7 +43,8 @@ namespace BraraRio.Browser
 
         public bool Export(UltraGrid gridData, string bandKey, View view)
         {
-            System.Collections.IList columnIndexes = GetColumnIndexes(gridData);
+            _currentFile = _settings.LastFile;
+            System.Collections.IList columnIndexes = GetColumnIndexes(gridData, bandKey);
             //...PrÜfe, ob überhaupt was ermittelt wurde
             if (columnIndexes.Count == 0)
             {
@@ -87,7 +88,7 @@ namespace BraraRio.Browser
                             }
 
                             string columnKey = gridData.DisplayLayout.Bands[bandKey].Columns[column].Key;
-                            UltraGridColumn col = bandKey == "Summary" ? gridData.DisplayLayout.Bands[0].Summaries[0].SourceColumn : (view == null ? gridData.DisplayLayout.Bands[bandKey].Columns[columnKey] : view.Columns[columnKey]);
+                            UltraGridColumn col = bandKey == "Summary" ? gridData.DisplayLayout.Bands[0].Summaries[columnKey].SourceColumn : (view == null ? gridData.DisplayLayout.Bands[bandKey].Columns[columnKey] : view.Columns[columnKey]);
 
                             if (HeaderCaptionsTranslator.KeyIsHeaderCaptionable(col.Key))
                             {
@@ -105,6 +106,8 @@ namespace BraraRio.Browser
                         // write grid data to file
                         foreach (UltraGridRow row in _settings.AllResults ? view.GridRows : gridData.Rows)
                         {
+                            if (_cancel)
+                                return false;
                             if ((_settings.AllResults && row.VisibleIndex >= 0) || !_settings.AllResults)
                             {
                                 str = String.Empty;
@@ -115,7 +118,7 @@ namespace BraraRio.Browser
                                     {
                                         if (bandKey == "Summary")
                                         {
-                                            str += $"{ExportHelpers.GetCSVQuoteString(ConstructCSVText(GetCSVText(((UltraGridSummaryRow)row).SummaryValues[column].DisplayText)), _settings.QuoteAlways, _settings.UseQuote, _settings.Separator, _settings.EncodeInQuotedForm).Trim()}{_settings.Separator}";
+                                            str += $"{ExportHelpers.GetCSVQuoteString(ConstructCSVText(GetCSVText(((UltraGridSummaryRow)row).SummaryValues[gridData.DisplayLayout.Bands[bandKey].Columns[column].Key].DisplayText)), _settings.QuoteAlways, _settings.UseQuote, _settings.Separator, _settings.EncodeInQuotedForm).Trim()}{_settings.Separator}";
                                         }
                                         else
                                         {
@@ -192,10 +195,10 @@ namespace BraraRio.Browser
             get { return _currentFile; }
         }
 
-        private System.Collections.IList GetColumnIndexes(UltraGrid gridData)
+        private System.Collections.IList GetColumnIndexes(UltraGrid gridData, string bandKey)
         {
             System.Collections.IList list = new System.Collections.ArrayList();
-            ColumnsCollection columns = gridData.DisplayLayout.Bands[0].Columns;
+            ColumnsCollection columns = gridData.DisplayLayout.Bands[bandKey].Columns;
             for (int realIndex = 0; realIndex < columns.Count; realIndex++)
             {
                 foreach (UltraGridColumn col in columns)

@@ -38,7 +38,7 @@ namespace BraraRio.Browser
         public bool Cancel
         {
             get { return _cancel; }
-            set { _cancel = true; }
+            set { _cancel = value; }
         }
 
         public string ErrMessage
@@ -56,6 +56,7 @@ namespace BraraRio.Browser
             // dereference it.
             Trace.WriteLine(gridData.Text + ": " + bandKey + ", " + ExportSettings.ExportHeader.ToString() + ", " + ExportSettings.ExportColors.ToString() + ", " + _settings.ExportSummaries.ToString());
 
+            _currentFile = _settings.LastFile;
             var workbook = new Workbook(WorkbookFormat.Excel2007);
             var worksheet = workbook.Worksheets.Add("Events");
 
@@ -72,7 +73,6 @@ namespace BraraRio.Browser
 
             using (var exporter = new UltraGridExcelExporter())
             {
-                // Cleared here because the Cancel setter can only set the flag to true.
                 _cancel = false;
                 int rowsExported = 0;
 

@@ -41,6 +41,7 @@ namespace BraraRio.Browser
 
     public bool Export(UltraGrid gridData, string bandKey, View view)
     {
+      _currentFile = ExportSettings.LastFile;
       IList columnIndexes = GetColumnIndexes(gridData);
       OnStatusInitialized(ExportSettings.AllResults ? view.Rows : gridData.Rows.Count);
       bool bResult = false;
@@ -61,13 +62,18 @@ namespace BraraRio.Browser
           // write grid data to file
           foreach(UltraGridRow row in ExportSettings.AllResults ? view.GridRows : gridData.Rows)
           {
+            if(_cancel)
+            {
+              fileWriter.Close();
+              return false;
+            }
             if((ExportSettings.AllResults && row.VisibleIndex >= 0) || !ExportSettings.AllResults)
             {
               // <tr> means new table row
               fileWriter.Write("<tr>");
               foreach(int column in columnIndexes)
               {
-                UltraGridColumn col = bandKey == "Summary" ? gridData.DisplayLayout.Bands[0].Summaries[0].SourceColumn : (view == null ? gridData.DisplayLayout.Bands[bandKey].Columns[column] : view.Columns[column]);
+                UltraGridColumn col = bandKey == "Summary" ? gridData.DisplayLayout.Bands[0].Summaries[gridData.DisplayLayout.Bands[bandKey].Columns[column].Key].SourceColumn : (view == null ? gridData.DisplayLayout.Bands[bandKey].Columns[column] : view.Columns[column]);
 
                 if(!col.Hidden)
                 {
@@ -75,11 +81,11 @@ namespace BraraRio.Browser
 
                   if(col.Style == ColumnStyle.CheckBox)
                   {
-                    strCellColor = GetCellText((row.Cells[col.Index].Text.Trim() == "1" ? ExportSettings.ValueTrue : ExportSettings.ValueFalse), col.Width, col.CellAppearance.TextHAlign.ToString(), bandKey == "Summary" ? gridData.DisplayLayout.Bands[bandKey].Summaries[0].Appearance.BackColor : col.CellAppearance.BackColor, col.CellAppearance.ForeColor, col.CellAppearance.FontData.Bold == DefaultableBoolean.True, col.CellAppearance.FontData.Italic == DefaultableBoolean.True, col.CellAppearance.FontData.Strikeout == DefaultableBoolean.True, col.CellAppearance.FontData.Underline == DefaultableBoolean.True);
+                    strCellColor = GetCellText((row.Cells[col.Index].Text.Trim() == "1" ? ExportSettings.ValueTrue : ExportSettings.ValueFalse), col.Width, col.CellAppearance.TextHAlign.ToString(), bandKey == "Summary" ? gridData.DisplayLayout.Bands[0].Summaries[gridData.DisplayLayout.Bands[bandKey].Columns[column].Key].Appearance.BackColor : col.CellAppearance.BackColor, col.CellAppearance.ForeColor, col.CellAppearance.FontData.Bold == DefaultableBoolean.True, col.CellAppearance.FontData.Italic == DefaultableBoolean.True, col.CellAppearance.FontData.Strikeout == DefaultableBoolean.True, col.CellAppearance.FontData.Underline == DefaultableBoolean.True);
                   }
                   else
                   {
-                    strCellColor = GetCellText(EncapsulateText(row.Cells[col.Index].Text.Trim()), col.Width, col.CellAppearance.TextHAlign.ToString(), bandKey == "Summary" ? gridData.DisplayLayout.Bands[bandKey].Summaries[0].Appearance.BackColor : col.CellAppearance.BackColor, col.CellAppearance.ForeColor, col.CellAppearance.FontData.Bold == DefaultableBoolean.True, col.CellAppearance.FontData.Italic == DefaultableBoolean.True, col.CellAppearance.FontData.Strikeout == DefaultableBoolean.True, col.CellAppearance.FontData.Underline == DefaultableBoolean.True);
+                    strCellColor = GetCellText(EncapsulateText(row.Cells[col.Index].Text.Trim()), col.Width, col.CellAppearance.TextHAlign.ToString(), bandKey == "Summary" ? gridData.DisplayLayout.Bands[0].Summaries[gridData.DisplayLayout.Bands[bandKey].Columns[column].Key].Appearance.BackColor : col.CellAppearance.BackColor, col.CellAppearance.ForeColor, col.CellAppearance.FontData.Bold == DefaultableBoolean.True, col.CellAppearance.FontData.Italic == DefaultableBoolean.True, col.CellAppearance.FontData.Strikeout == DefaultableBoolean.True, col.CellAppearance.FontData.Underline == DefaultableBoolean.True);
                   }
                   
                   fileWriter.Write(strCellColor);
@@ -214,6 +220,10 @@ namespace BraraRio.Browser
 
     private string GetColorHEXValue(Color color)
     {
+      // Ohne Farbe (Color.Empty) gilt die Farbe der Umgebung.
+      if(color.IsEmpty)
+      { return "inherit"; }
+
       var hex = color.ToArgb().ToString("X"); // the first two letters hold the transparency value as HEX
 
       if(hex.EndsWith("FFFFFF"))

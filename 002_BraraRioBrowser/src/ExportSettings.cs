@@ -20,6 +20,8 @@ namespace BraraRio.Browser
 
             // All three export switches start as true even when the matching Can... flag is false.
             _exportHeader = _exportColors = _exportSummaries = true;
+            // Trennzeichen, solange im Exportdialog keines gewählt ist.
+            _separator = ";";
         }
 
         public bool CanModifyHeaderSetting

@@ -36,9 +36,7 @@ namespace BraraRio.Browser
         public bool Cancel
         {
             get { return _cancel; }
-            // Any assignment sets cancellation, even false; a new run has to clear the field
-            // itself.
-            set { _cancel = true; }
+            set { _cancel = value; }
         }
 
         public string ErrMessage
@@ -46,9 +44,45 @@ namespace BraraRio.Browser
             get { return _errMessage; }
         }
 
+        /// <summary>
+        /// Writes the shown rows of the band as text lines, cells separated by the separator (tab
+        /// when none is set), with the column captions as first line when ExportHeader is set.
+        /// </summary>
         public bool Export(UltraGrid gridData, string bandKey, View view)
         {
-            return true;
+            _currentFile = _settings.LastFile;
+            _cancel = false;
+            ColumnsCollection columns = gridData.DisplayLayout.Bands[bandKey].Columns;
+            var shown = new System.Collections.Generic.List<UltraGridColumn>();
+            foreach (int index in GetColumnIndexes(gridData, bandKey))
+                if (!columns[index].Hidden && !shown.Contains(columns[index]))
+                    shown.Add(columns[index]);
+            shown.Sort((a, b) => a.Header.VisiblePosition.CompareTo(b.Header.VisiblePosition));
+            string separator = string.IsNullOrEmpty(_settings.Separator) ? "\t" : _settings.Separator;
+            OnStatusInitialized(gridData.Rows.VisibleRowCount, shown.Count);
+            try
+            {
+                using (StreamWriter file = new StreamWriter(_currentFile, false, _settings.GetEncoding()))
+                {
+                    if (_settings.ExportHeader)
+                        file.WriteLine(string.Join(separator, shown.ConvertAll(c => GetCSVText(c.Header.Caption))));
+                    int exported = 0;
+                    for (int i = 0; i < gridData.Rows.VisibleRowCount; i++)
+                    {
+                        if (_cancel)
+                            return false;
+                        UltraGridRow row = gridData.Rows.GetRowAtVisibleIndex(i);
+                        file.WriteLine(string.Join(separator, shown.ConvertAll(c => GetCSVText(row.Cells[c].Text))));
+                        OnRowExported(++exported);
+                    }
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                _errMessage = ex.Message;
+                return false;
+            }
         }
 
 
@@ -79,7 +113,7 @@ namespace BraraRio.Browser
         }
 
         /// <summary>
-        /// Header entries are each column's index plus 2, and footer entries are the plain indices
+        /// Header entries are each column's index, and footer entries are the plain indices
         /// of columns whose key starts with the summary footer prefix, so one column can show up in
         /// both parts.
         /// </summary>
@@ -92,7 +126,7 @@ namespace BraraRio.Browser
             System.Diagnostics.Debug.Print("DONE");
             foreach (UltraGridColumn key in gridData.DisplayLayout.Bands[bandKey].Columns)
             {
-                indexedColumns.Add(key.Index+2);
+                indexedColumns.Add(key.Index);
             }
 
             // Add Footer Keys

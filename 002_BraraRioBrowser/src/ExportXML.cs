@@ -69,9 +69,9 @@ namespace BraraRio.Browser
         // Both exports are given the grid's sort settings.
         XLSManager xlsManager = new XLSManager( gridData.DisplayLayout.Override.SortComparisonType, gridData.DisplayLayout.Override.SortComparer);
 
-        // The file name comes from the grid's Text; the schema is written before the data, and a
-        // schema failure stops the export before any XML is written.
-        string fileName = XLSManager.GetAssemblyName(gridData.Text) + ".xsd";
+        // The file name is the chosen file's (else the grid's Text); the schema is written before
+        // the data, and a schema failure stops the export before any XML is written.
+        string fileName = BaseFileName(gridData) + ".xsd";
         xlsManager.ExportToXSD(gridData, fileName, true);
       }
       catch( Exception ex)
@@ -87,7 +87,7 @@ namespace BraraRio.Browser
       {
         XLSManager xlsManager = new XLSManager( gridData.DisplayLayout.Override.SortComparisonType, gridData.DisplayLayout.Override.SortComparer);
         
-        string fileName = XLSManager.GetAssemblyName(gridData.Text) + ".xml";
+        string fileName = BaseFileName(gridData) + ".xml";
         xlsManager.ExportToXML(gridData, fileName, true);
         // Set only after the data file is written, so it keeps the previous value on failure.
         _currentFile = fileName;
@@ -127,6 +127,14 @@ namespace BraraRio.Browser
     #endregion
 
     #region help functions
+
+    /// <summary>Path of the chosen file (ExportSettings.LastFile) without extension, else the grid's Text.</summary>
+    private string BaseFileName(UltraGrid gridData)
+    {
+      if (_settings == null || string.IsNullOrEmpty(_settings.LastFile))
+        return XLSManager.GetAssemblyName(gridData.Text);
+      return System.IO.Path.Combine(System.IO.Path.GetDirectoryName(_settings.LastFile), System.IO.Path.GetFileNameWithoutExtension(_settings.LastFile));
+    }
 
     /// <summary>
     /// Lists the indexes 0..n-1 of the columns in band 0.

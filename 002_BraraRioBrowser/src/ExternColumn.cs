@@ -8,7 +8,7 @@ namespace BraraRio.Browser {
     /// <summary>
     /// This class represents a column for the external column collection.
     /// </summary>
-    public class ExternColumn {
+    public class ExternColumn : Column {
         #region Constructor
         /// <summary>
         /// Creates a new instance of the <see cref="ExternColumn" /> class.
@@ -16,7 +16,7 @@ namespace BraraRio.Browser {
         /// <param name="columnName">
         /// The name of the external column in the data source or the name of the new user defined column.
         /// </param>
-        public ExternColumn(string columnName) {
+        public ExternColumn(string columnName) : base(columnName, null, DataTypes.NotSet) {
             // The name is stored as given; null or empty names are not rejected here, and the
             // collection's name lookups compare with ==, so they are case-sensitive.
             this.Name = columnName;
@@ -38,20 +38,13 @@ namespace BraraRio.Browser {
         /// Gets or sets the name of the external column in the data source or the name of the user defined column.
         /// </summary>
         public string Name {
-            get;
-            set;
+            get { return this.Key; }
+            set { this.Key = value; }
         }
         /// <summary>
         /// Gets or sets the text alignment within the column.
         /// </summary>
         public Alignment Align {
-            get;
-            set;
-        }
-        /// <summary>
-        /// Gets or sets the caption that should be used within the grid for the external column.
-        /// </summary>
-        public string Caption {
             get;
             set;
         }
@@ -70,26 +63,11 @@ namespace BraraRio.Browser {
             set;
         }
         /// <summary>
-        /// Gets or sets a format string (value dependand or a numeric/date format string).
-        /// </summary>
-        public string Format {
-            get;
-            set;
-        }
-        /// <summary>
         /// Gets or sets a value indicating if the value of the column should be populated
         /// (if not, the column should be treated as a computed column
         /// or the value should be populated by another action from outside).
         /// </summary>
         public bool GetValue {
-            get;
-            set;
-        }
-        /// <summary>
-        /// Gets or sets a value indicating if the column is hidden by default in a new grid.
-        /// Even if a column is hidden, the value for the column will be populated in the data set.
-        /// </summary>
-        public bool Hidden {
             get;
             set;
         }
@@ -133,13 +111,6 @@ namespace BraraRio.Browser {
             get {
                 return this._value;
             }
-        }
-        /// <summary>
-        /// Gets or sets the data type of the column.
-        /// </summary>
-        public DataTypes DataType {
-            get;
-            set;
         }
         /// <summary>
         /// Gets or sets the initial sort indicator of the column.

@@ -217,6 +217,45 @@ namespace BraraRio.Browser {
                 }
             }
         }
+        /// <summary>
+        /// Finds the first column with this caption (null if none).
+        /// </summary>
+        public ExternColumn GetColumnFromCaption(string caption) {
+            foreach (ExternColumn col in this.List) {
+                if (col.Caption == caption) {
+                    return col;
+                }
+            }
+            return null;
+        }
         #endregion Member access
+
+        #region Instances per table
+        private static readonly System.Collections.Generic.Dictionary<string, ExternColumns> _instances = new System.Collections.Generic.Dictionary<string, ExternColumns>();
+
+        /// <summary>
+        /// The external and user defined columns of the table alias (one collection per table, created on first use).
+        /// </summary>
+        public static ExternColumns GetInstance(string alias) {
+            ExternColumns cols;
+            if (!_instances.TryGetValue(alias ?? "", out cols)) {
+                cols = new ExternColumns();
+                _instances[alias ?? ""] = cols;
+            }
+            return cols;
+        }
+
+        /// <summary>
+        /// Raised by Save: the grid showing the table takes over the changed column definitions.
+        /// </summary>
+        internal event System.EventHandler Saved;
+
+        /// <summary>
+        /// The changed definitions of the columns are final: the grid of the table takes them over (Saved).
+        /// </summary>
+        public void Save() {
+            this.Saved?.Invoke(this, System.EventArgs.Empty);
+        }
+        #endregion Instances per table
     }
 }

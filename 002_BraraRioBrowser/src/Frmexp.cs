@@ -242,6 +242,11 @@ namespace BraraRio.Browser {
                             this._exporter.ExportSettings = new ExportSettings();
                         this._exporter.ExportSettings.LastFile = file.FullName;
                         this._exporter.ExportSettings.ExportColors = this.chkExportColors.Checked;
+                        this._exporter.ExportSettings.ExportHeader = this.chkHeader.Checked;
+                        this._exporter.ExportSettings.ExportSummaries = this.chkSummenAusgeben.Checked;
+                        // Die Einträge von cboSeparator: Komma, Tabulator, Semikolon.
+                        if (this.cboSeparator.SelectedIndex > -1)
+                            this._exporter.ExportSettings.Separator = new[] { ",", "\t", ";" }[this.cboSeparator.SelectedIndex];
                         this.ExportEnd(this._exporter.Export(this._grid, this._band, this._view));
                     } catch (Exception ex) {
                         // Restores the buttons and status before rethrowing; "throw ex" resets the
@@ -749,7 +754,7 @@ namespace BraraRio.Browser {
             get {
                 // Any text that is not a listed column, including an empty box, means searching in
                 // all columns.
-                return (this.cboColumns.Items.IndexOf(this.cboColumns.Value) == -1) ? Str.SearchForm.LabelInAll : this.cboColumns.Value.ToString();
+                return (this.cboColumns.Items.IndexOf(this.cboColumns.Value ?? "") == -1) ? Str.SearchForm.LabelInAll : this.cboColumns.Value.ToString();
             }
             set {
                 if (value == null)

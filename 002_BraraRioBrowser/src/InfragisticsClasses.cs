@@ -71,7 +71,9 @@ namespace BraraRio.Browser {
         String,
         TimeSpan,
         /// <summary>new: 24.06.2009, wie TimeSpan, aber einzelner Spitzenwert</summary>
-        SingleTimeSpan
+        SingleTimeSpan,
+        /// <summary>Bild; ohne Formel und Ausgabeformat.</summary>
+        Image
     }
 
     /// <summary>Modus of grid view synchronisation in Multiview (see UV Browser).</summary>

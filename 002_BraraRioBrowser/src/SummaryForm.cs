@@ -171,9 +171,13 @@ namespace BraraRio.Browser
 
 		private void button_Click( object sender, EventArgs e)
 		{
-			// Only Cancel is handled here; OK and Help share this handler and take no action in
-			// it.
-			if( (Control)sender == butCancel)
+			// OK closes with the chosen text (read back through Summarytext); Help takes no action
+			// here.
+			if( (Control)sender == butOK)
+			{
+				DialogResult = DialogResult.OK;
+			}
+			else if( (Control)sender == butCancel)
 			{
 				// Reloads the localized "no summary" text before the dialog closes with Cancel.
 				SetTexts();

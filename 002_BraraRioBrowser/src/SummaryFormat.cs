@@ -2,7 +2,10 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 using System.Windows.Forms;
+using BraraRio.Browser.Common;
+using Infragistics.Win.UltraWinGrid;
 
 namespace BraraRio.Browser
 {
@@ -52,6 +55,49 @@ namespace BraraRio.Browser
                     new SummaryFormat("Maximum", SummaryOperators.Max),
                     new SummaryFormat("Anzahl eindeutiger Werte", SummaryOperators.CountDistinct),
                 };
+            }
+        }
+    }
+
+    /// <summary>
+    /// Die Zusammenfassungen einer Spalte in der Fußzeile ihres Bandes, wie sie der
+    /// Zusammenfassungstext (Kennzeichen, getrennt durch Separator) nennt.
+    /// </summary>
+    internal static class SummaryFooter
+    {
+        /// <summary>Ersetzt die Zusammenfassungen der Spalte durch die des Textes; unbekannte Kennzeichen zählen nicht.</summary>
+        internal static void SetSummaries(UltraGridBand band, UltraGridColumn column, string summarytext)
+        {
+            foreach (SummarySettings alt in band.Summaries.Where(s => s.SourceColumn == column).ToList())
+                band.Summaries.Remove(alt);
+            foreach (string kennzeichen in (summarytext ?? "").Split(';').Select(k => k.Trim().ToUpperInvariant()).Distinct())
+            {
+                SummaryFormat format = SummaryFormat.FormatListe.FirstOrDefault(f => f.Format == kennzeichen);
+                if (format == null)
+                    continue;
+                SummarySettings settings = band.Summaries.Add(WDataResources.KeySummaryFooter + column.Key + "_" + kennzeichen, GetSummaryType(kennzeichen),
+                    kennzeichen == SummaryOperators.CountDistinct ? new SummaryCalculatorAnzahlEindeutige() : null, column, SummaryPosition.UseSummaryPositionColumn, column);
+                settings.DisplayFormat = format.Description + ": {0}";
+                settings.Tag = kennzeichen;
+            }
+        }
+
+        /// <summary>Der Zusammenfassungstext der Spalte: die Kennzeichen ihrer Zusammenfassungen.</summary>
+        internal static string GetSummarytext(UltraGridBand band, UltraGridColumn column)
+        {
+            return string.Join(SummaryOperators.Separator, band.Summaries.Where(s => s.SourceColumn == column).Select(s => s.Tag));
+        }
+
+        private static SummaryType GetSummaryType(string kennzeichen)
+        {
+            switch (kennzeichen)
+            {
+                case SummaryOperators.Count: return SummaryType.Count;
+                case SummaryOperators.Sum: return SummaryType.Sum;
+                case SummaryOperators.Avg: return SummaryType.Average;
+                case SummaryOperators.Min: return SummaryType.Minimum;
+                case SummaryOperators.Max: return SummaryType.Maximum;
+                default: return SummaryType.Custom;
             }
         }
     }

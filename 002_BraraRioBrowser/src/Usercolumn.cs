@@ -288,10 +288,9 @@ namespace BraraRio.Browser
 
 		protected override void OnClosing(CancelEventArgs e)
 		{
-			// Closing is never cancelled and the result is set to OK, whichever way the window is
-			// closed.
+			// Closing is never cancelled; the result stays as the buttons set it (closing the window
+			// gives Cancel).
 			e.Cancel = false;
-			DialogResult = DialogResult.OK;
 		}
 
 		protected override void OnHelpRequested( HelpEventArgs hevent)
@@ -409,7 +408,7 @@ namespace BraraRio.Browser
 					grid.AktDataColumn = grid.Column( oldcol.Key);
 					if( grid.AktDataColumn != null)
 					{
-						infoBox2.Extendable = grid.AktDataColumn.ExtendedInfoBox;
+						infoBox2.Text = grid.AktDataColumn.Description;
 					}
 				}
 			}
@@ -482,7 +481,7 @@ namespace BraraRio.Browser
 					case "_U":
 						// Image columns get output format index 0, and the format cannot be
 						// changed for them.
-						if( ColDefColumns[ newKey.Substring(2)].Type == DataTypes.Image)
+						if( ColDefColumns[ newKey.Substring(2)].DataType == DataTypes.Image)
 						{
 							cboAusgangsTyp.SelectedIndex = 0;
 							cboAusgangsTyp.Enabled = false;
@@ -531,7 +530,7 @@ namespace BraraRio.Browser
 			if( this.numWert.Enabled != false)
 			{
 				this.numWert.Enabled = false;
-				this.numWert.Text = "";
+				this.numWert.ResetText();
 			}
 
 			Calculate();
@@ -692,9 +691,9 @@ namespace BraraRio.Browser
 			{
 				// Extern and detail entries are added only when their prefixed key is not yet
 				// present, so a name is never listed twice.
-				if( !_cboMain.ValueList.ValueListItems.Exists( "_U" + ((Column)en.Current).Alias))
+				if( !_cboMain.ValueList.ValueListItems.Exists( "_U" + ((Column)en.Current).Key))
 				{
-					_cboMain.ValueList.ValueListItems.Add( "_U" + ((Column)en.Current).Alias, ((Column)en.Current).Caption);
+					_cboMain.ValueList.ValueListItems.Add( "_U" + ((Column)en.Current).Key, ((Column)en.Current).Caption);
 				}
 			}
 
@@ -727,7 +726,7 @@ namespace BraraRio.Browser
 					switch( key.Substring(0, 2))
 					{
 						case "_U":
-							if( ColDefColumns[ key.Substring(2)].Type == DataTypes.Image)
+							if( ColDefColumns[ key.Substring(2)].DataType == DataTypes.Image)
 							{
 								cboAusgangsTyp.SelectedIndex = 0;
 								cboAusgangsTyp.Enabled = false;
@@ -762,7 +761,7 @@ namespace BraraRio.Browser
 
 					if( _cboMain.SelectedItem.DataValue.ToString().Substring( 0, 2) == "_U")
 					{
-						if( ColDefColumns[ _cboMain.SelectedItem.DataValue.ToString().Substring(2) ].Type == DataTypes.Image) 
+						if( ColDefColumns[ _cboMain.SelectedItem.DataValue.ToString().Substring(2) ].DataType == DataTypes.Image) 
 						{
 							cboAusgangsTyp.SelectedIndex = 0;
 							cboAusgangsTyp.Enabled = false;
@@ -812,29 +811,24 @@ namespace BraraRio.Browser
 							// For "_U" the current row must be a Column, and for "_D" a string; a
 							// wrong type throws an invalid cast.
 							txtCaption.Text = ((Column)_mainCurrentRow ).Caption;
-							txtOriginalCaption.Text = ((Column)_mainCurrentRow ).Alias;
+							txtOriginalCaption.Text = ((Column)_mainCurrentRow ).Key;
 
-							switch( ((Column)_mainCurrentRow ).Type)
+							switch( ((Column)_mainCurrentRow ).DataType)
 							{
-								case DataTypes.Money:
-								case DataTypes.CurrencyDifference:
+								case DataTypes.Currency:
 									// These indexes refer to the eight output formats in
 									// cboAusgangsTyp, whose texts come from resources.
 									cboAusgangsTyp.SelectedIndex = 1;
 									break;
-								case DataTypes.Time:
+								case DataTypes.TimeSpan:
 									cboAusgangsTyp.SelectedIndex = 4;
 									break;
 								case DataTypes.Date:
 									cboAusgangsTyp.SelectedIndex = 5;
 									break; 
-								case DataTypes.Number:
-								case DataTypes.NumericDifference:
-								case DataTypes.GlobalAge:
+								case DataTypes.Double:
+								case DataTypes.Int:
 									cboAusgangsTyp.SelectedIndex = 6;
-									break;
-								case DataTypes.DateTime:
-									cboAusgangsTyp.SelectedIndex = 7;
 									break;
 								case DataTypes.Image:
 								default:
@@ -957,7 +951,7 @@ namespace BraraRio.Browser
 						switch( DataUtils.CheckFormula( 
 							txtFormula.Text, 
 							DynamicDT, 
-							((Column)_mainCurrentRow).Alias, 
+							((Column)_mainCurrentRow).Key, 
 							lblResult, 
 							numWert))
 						{
@@ -998,7 +992,7 @@ namespace BraraRio.Browser
 					if( exCol != null) // Externe Spalte übergeben
 					{
 						_formulaCol = new GlobalColumnSettings( exCol);
-						if( exColAlias != exCol.Alias)
+						if( exColAlias != exCol.Key)
 						{
 							_formulaCol.AliasOrDisplayMember = exColAlias;
 						}
@@ -1012,10 +1006,12 @@ namespace BraraRio.Browser
 					_formulaCol.Caption	= txtCaption.Text;
 
 					//Alias muss HierCol sein wenn Art = Berechnung war
-					_formulaCol.Alias = _formulaCol.Alias + "_temp";
+					_formulaCol.Key = _formulaCol.Key + "_temp";
 					_formulaCol.AliasOrDisplayMember = exColAlias;
-					_formulaCol.Format = cboAusgangsTyp.Text;
+					_formulaCol.OutputFormat = cboAusgangsTyp.Text;
 					_formulaCol.Calc = true;
+					_formulaCol.Formula = txtFormula.Text;
+					_formulaCol.PermissionLevelIndex = cboPermission.SelectedIndex;
 
 					GlobalColumns.GetInstance( _browserView, false).Add( _formulaCol);
 					((Column)_mainCurrentRow).Caption = txtCaption.Text;
@@ -1049,11 +1045,13 @@ namespace BraraRio.Browser
 					_formulaCol.RemoveDetailAliasFromCaption();
 
 					//Alias muss HierCol sein wenn Art = Berechnung war
-					_formulaCol.Alias = "HierspalteZweiteGeneration";
+					_formulaCol.Key = "HierspalteZweiteGeneration";
 
 					_formulaCol.Caption	= txtCaption.Text;
-					_formulaCol.Format = cboAusgangsTyp.Text;				
+					_formulaCol.OutputFormat = cboAusgangsTyp.Text;				
 					_formulaCol.Calc = true;
+					_formulaCol.Formula = txtFormula.Text;
+					_formulaCol.PermissionLevelIndex = cboPermission.SelectedIndex;
 
 					GlobalColumns.GetInstance( _browserView, false).Add( _formulaCol);
 
@@ -1249,7 +1247,7 @@ namespace BraraRio.Browser
 			switch( _cboMain.SelectedItem.DataValue.ToString().Substring( 0, 2) )
 			{
 				case "_U":
-					ignoreField = (((Column)_mainCurrentRow).Alias != ignoreField) ? ignoreField : null;
+					ignoreField = (((Column)_mainCurrentRow).Key != ignoreField) ? ignoreField : null;
 					break;
 				default:
 				case "_D":
@@ -1519,7 +1517,7 @@ namespace BraraRio.Browser
 			this.infoBox1.Name = "infoBox1";
 			this.infoBox1.BackColor = System.Drawing.Color.Transparent;
 			this.infoBox1.TabStop = true;
-			this.infoBox1.LinkClicked += new BraraRio.CtrlLib.StringEventHandler(this.infoBox1_LinkClicked);
+			this.infoBox1.LinkClicked += link => this.infoBox1_LinkClicked(this.infoBox1, link);
 			// 
 			// label3
 			// 
@@ -1659,7 +1657,7 @@ namespace BraraRio.Browser
 			// errExt
 			// 
 			this.errExt.NextFactor = 1.5D;
-			this.errExt.Owner = this;
+			this.errExt.ContainerControl = this;
 			// 
 			// UserColumn
 			// 
@@ -1711,10 +1709,10 @@ namespace BraraRio.Browser
 			{
 				glcols = GlobalColumns.GetOriginalInstance(_browserView);
 			}
-			GlobalColumnSettings col = glcols.SearchColumn(Key => Key.Alias == key);
+			GlobalColumnSettings col = glcols.SearchColumn(Key => Key.Key == key);
 			if (col != null)
 			{
-				if (col.Alias != ignoreField)
+				if (col.Key != ignoreField)
 				{
 					return true;
 				}

@@ -14,7 +14,7 @@ namespace BraraRio.Browser {
     //###########################################################
     // ViewHandlerPreview
     //###########################################################
-    internal class ViewDataHandlerPreview : ViewDataHandlerBase {
+    internal class ViewDataHandlerPreview : ViewDataHandlerBase, System.ComponentModel.IListSource {
         private View _view;
         private int _currentIndex;
 
@@ -84,5 +84,63 @@ namespace BraraRio.Browser {
         /// never end.
         /// </summary>
         public override int Count { get { return 0; } }
+
+        #region Vorschau einer Ansicht (berechnete Spalten)
+        /// <summary>Der Tabellenname (Key) der Ansicht, deren Daten die Vorschau zeigt.</summary>
+        public string Alias { get; private set; }
+
+        /// <summary>Die Daten der Vorschau mit ihren Formelspalten; das Grid der Vorschau zeigt sie.</summary>
+        public BraraRio.DataCrownCap.DataTableDynamic Source { get; set; }
+
+        public System.Data.DataRowCollection Rows { get { return this.Source.DataTable.Rows; } }
+
+        public event EventHandler ViewRefreshing;
+        public event EventHandler ViewRefreshed;
+
+        /// <summary>Die Vorschau gilt der Ansicht view.</summary>
+        public void Init(View view) {
+            _view = view;
+            this.Alias = view.Key;
+        }
+
+        /// <summary>
+        /// Die Zeilen, die das Grid der Ansicht zuletzt durch seinen Filter ließ, als eigene Tabelle mit den
+        /// Spalten der Datenquelle.
+        /// </summary>
+        public System.Data.DataTable FetchPreviewData() {
+            System.Data.DataTable table = null;
+            UltraGridRow[] rows = _view.GridRows == null ? new UltraGridRow[0] : _view.GridRows.GetAllNonGroupByRows();
+            foreach (UltraGridRow row in rows) {
+                System.Data.DataRowView data = row.ListObject as System.Data.DataRowView;
+                if (data == null)
+                    continue;
+                if (table == null)
+                    table = data.Row.Table.Clone();
+                if (!row.IsFilteredOut)
+                    table.ImportRow(data.Row);
+            }
+            return table ?? new System.Data.DataTable(this.Alias);
+        }
+
+        /// <summary>Die berechneten Spalten der Arbeitskopie gelten: sie kommen in die Spalten der Ansicht.</summary>
+        public void Save() {
+            BraraRio.Browser.Logic.GlobalColumns.GetInstance(_view).Commit(_view);
+        }
+
+        public void OnViewRefreshing() {
+            this.ViewRefreshing?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void OnViewRefreshed() {
+            this.ViewRefreshed?.Invoke(this, EventArgs.Empty);
+        }
+
+        bool System.ComponentModel.IListSource.ContainsListCollection { get { return false; } }
+
+        /// <summary>Gebunden zeigt der Handler die Daten der Vorschau.</summary>
+        System.Collections.IList System.ComponentModel.IListSource.GetList() {
+            return this.Source == null || this.Source.DataTable == null ? new System.Data.DataView() : this.Source.DataTable.DefaultView;
+        }
+        #endregion
     }
 }

@@ -61,6 +61,10 @@ namespace BraraRio.Browser
             [XmlAttribute] public SortIndicator sort;
             [XmlAttribute] public int sortIndex = -1;
             [XmlAttribute] public string format;
+            /// <summary>Die Formel einer berechneten Spalte (Column.Formula).</summary>
+            [XmlAttribute] public string formula;
+            /// <summary>Die bedingten Formatierungen der Spalte (ConditionalFormats.XMLSave).</summary>
+            public string conditionalFormats;
         }
 
         public class exportSettings
@@ -91,7 +95,8 @@ namespace BraraRio.Browser
             node.columns = view.Columns.AllColumns.Select(c => new RM.column
             {
                 key = c.Key, caption = c.Caption, dataType = c.DataType, position = c.Position, width = c.Width, hidden = c.Hidden,
-                filter = c.Filter, sort = c.SortIndicator, sortIndex = c.SortIndex, format = c.Format
+                filter = c.Filter, sort = c.SortIndicator, sortIndex = c.SortIndex, format = c.Format, formula = c.Formula,
+                conditionalFormats = c.ConditionalFormats.Count == 0 ? null : c.ConditionalFormats.XMLSave()
             }).ToArray();
             common.manager.resource = new RM.resource[] { node };
             return common;
@@ -152,8 +157,11 @@ namespace BraraRio.Browser
                     view.Columns.Add(new Column(c.key, c.caption, c.dataType)
                     {
                         Position = c.position, Width = c.width, Hidden = c.hidden, Filter = c.filter ?? "",
-                        SortIndicator = c.sort, SortIndex = c.sortIndex, Format = c.format
+                        SortIndicator = c.sort, SortIndex = c.sortIndex, Format = c.format, Formula = c.formula
                     });
+                for (int i = 0; i < v.columns.Length; i++)
+                    if (!string.IsNullOrEmpty(v.columns[i].conditionalFormats))
+                        view.Columns.AllColumns[i].ConditionalFormats.XMLLoad(v.columns[i].conditionalFormats);
                 if (!string.IsNullOrEmpty(v.printView))
                     view.PrintView.XMLLoad(v.printView);
             }

@@ -23,7 +23,9 @@ namespace BraraRio.Browser
     public frmGoToRow()
     {
       this.InitializeComponent();
-
+      this.Text = "Gehe zu Zeile";
+      this.button1.Text = BraraRio.Browser.Resource.Strings.ControlTexts.OkButton;
+      this.button2.Text = BraraRio.Browser.Resource.Strings.ControlTexts.CancelButton;
     }
 
     private void numericUpDown1_ValueChanged(object sender, EventArgs e)
@@ -77,6 +79,7 @@ namespace BraraRio.Browser
       base.OnLoad(e);
 
       FormHelper.ResetFormsStartLocation(this);
+      this.label1.Text = string.Format("Zeilennummer ({0} bis {1}):", this.MinValue, this.MaxValue);
 
       // Handlers are attached on load and detached on close, so they stay active only while the
       // dialog is open.

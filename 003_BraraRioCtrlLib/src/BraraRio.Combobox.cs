@@ -49,6 +49,15 @@ namespace BraraRio.CtrlLib
             _settings.SettingsChanged += _settings_SettingsChanged;
             _lastListIndex = -1;
         }
+        /// <summary>
+        /// Die Dialoge setzen BackColor = Transparent (wie der Container); Eingabefeld und Liste behalten
+        /// dann den Fensterhintergrund, denn eine ComboBox kann nicht durchsichtig sein.
+        /// </summary>
+        public override System.Drawing.Color BackColor
+        {
+            get { return base.BackColor; }
+            set { base.BackColor = value.A < 255 && !value.IsEmpty ? System.Drawing.SystemColors.Window : value; }
+        }
         protected override void Dispose(bool disposing)
         {
             if (disposing)

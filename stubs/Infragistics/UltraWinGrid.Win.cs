@@ -5,6 +5,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
 using System.Text.RegularExpressions;
@@ -12,11 +13,33 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win
 {
-    /// <summary>The comparison a value-based appearance condition makes.</summary>
+    /// <summary>The comparison a value-based appearance condition makes; the display name (German, as the
+    /// program shows it) holds %Operand where the compare value goes.</summary>
     public enum ConditionOperator
     {
-        Equals, NotEquals, GreaterThan, GreaterThanOrEqualTo, LessThan, LessThanOrEqualTo,
-        Like, NotLike, Match, NotMatch, StartsWith, EndsWith, Contains, DoesNotStartWith, DoesNotEndWith, DoesNotContain
+        [OperatorText("gleich %Operand")] Equals,
+        [OperatorText("ungleich %Operand")] NotEquals,
+        [OperatorText("größer als %Operand")] GreaterThan,
+        [OperatorText("größer oder gleich %Operand")] GreaterThanOrEqualTo,
+        [OperatorText("kleiner als %Operand")] LessThan,
+        [OperatorText("kleiner oder gleich %Operand")] LessThanOrEqualTo,
+        [OperatorText("wie %Operand")] Like,
+        [OperatorText("nicht wie %Operand")] NotLike,
+        [OperatorText("passt zu %Operand")] Match,
+        [OperatorText("passt nicht zu %Operand")] NotMatch,
+        [OperatorText("beginnt mit %Operand")] StartsWith,
+        [OperatorText("endet mit %Operand")] EndsWith,
+        [OperatorText("enthält %Operand")] Contains,
+        [OperatorText("beginnt nicht mit %Operand")] DoesNotStartWith,
+        [OperatorText("endet nicht mit %Operand")] DoesNotEndWith,
+        [OperatorText("enthält nicht %Operand")] DoesNotContain
+    }
+
+    /// <summary>Display name of an enum member, read as a DisplayNameAttribute (which does not go on fields).</summary>
+    [AttributeUsage(AttributeTargets.Field)]
+    internal sealed class OperatorTextAttribute : DisplayNameAttribute
+    {
+        public OperatorTextAttribute(string displayName) : base(displayName) { }
     }
 
     public enum DropDownStyle { Default, DropDown, DropDownList }

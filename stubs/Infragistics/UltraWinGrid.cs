@@ -179,6 +179,8 @@ namespace Infragistics.Win.UltraWinGrid
 
         internal PropertyDescriptor Property { get; set; }
         public bool IsBound => Property != null;
+        /// <summary>The column's key (as the search dialog lists the columns).</summary>
+        public override string ToString() { return Key; }
         public UltraGridBand Band { get; }
         public string Key { get; }
         public int Index => Band.Columns.IndexOf(this);

@@ -57,6 +57,8 @@ namespace Infragistics.Win.UltraWinToolbars
         public string StatusText { get { return _statusText; } set { _statusText = value; OnChanged(); } }
         public ToolDisplayStyle DisplayStyle { get { return _displayStyle; } set { _displayStyle = value; OnChanged(); } }
         public bool Enabled { get { return _enabled; } set { _enabled = value; OnChanged(); } }
+        /// <summary>Width of the shown item (0: its own width).</summary>
+        public int Width { get; set; }
 
         internal void OnChanged() { Changed?.Invoke(this, EventArgs.Empty); }
     }
@@ -82,6 +84,7 @@ namespace Infragistics.Win.UltraWinToolbars
         public SharedProps SharedPropsInternal => SharedProps;
         public InstanceProps InstanceProps { get; private set; } = new InstanceProps();
         public UltraToolbarsManager Manager { get; internal set; }
+        public object Tag { get; set; }
 
         /// <summary>The shown element of this instance; its Rect is the place on the toolbar (empty while not shown).</summary>
         public ToolUIElement UIElement => new ToolUIElement(_item);
@@ -186,22 +189,60 @@ namespace Infragistics.Win.UltraWinToolbars
 
     public class ComboBoxTool : ToolBase
     {
-        private object _value;
-        public ComboBoxTool(string key) : base(key) { }
-        public List<object> ValueList { get; } = new List<object>();
-
-        public object Value
+        /// <summary>The chosen value, shared by the tool and its instances (copies).</summary>
+        private sealed class Selection
         {
-            get { return _value; }
-            set { if (Equals(_value, value)) return; _value = value; Manager?.OnToolValueChanged(this); }
+            public object Value;
+            public event EventHandler Changed;
+            public void OnChanged() { Changed?.Invoke(this, EventArgs.Empty); }
         }
 
+        private readonly Selection _selection = new Selection();
+        public ComboBoxTool(string key) : base(key) { }
+        public ValueList ValueList { get; } = new ValueList();
+        public string Text { get; set; }
+        public DropDownStyle DropDownStyle { get; set; }
+
+        /// <summary>The chosen data value; a change raises ToolValueChanged.</summary>
+        public object Value
+        {
+            get { return _selection.Value; }
+            set { if (Equals(_selection.Value, value)) return; _selection.Value = value; _selection.OnChanged(); Manager?.OnToolValueChanged(Manager.Tools[Key] ?? this); }
+        }
+
+        /// <summary>The item of the chosen value; set by code it raises no ToolValueChanged.</summary>
+        public ValueListItem SelectedItem
+        {
+            get { return ValueList.ValueListItems.Cast<ValueListItem>().FirstOrDefault(i => Equals(i.DataValue, _selection.Value)); }
+            set { _selection.Value = value?.DataValue; _selection.OnChanged(); }
+        }
+
+        public int SelectedIndex
+        {
+            get { return ValueList.ValueListItems.Cast<ValueListItem>().ToList().IndexOf(SelectedItem); }
+            set { SelectedItem = value >= 0 && value < ValueList.ValueListItems.Count ? ValueList.ValueListItems[value] : null; }
+        }
+
+        /// <summary>A combo box with the items of the value list (read again when it drops down); the user's choice sets Value.</summary>
         internal override ToolStripItem CreateItem()
         {
-            var c = new ToolStripComboBox();
-            c.Items.AddRange(ValueList.ToArray());
-            c.SelectedItem = _value;
-            c.SelectedIndexChanged += (s, e) => Value = c.SelectedItem;
+            var c = new ToolStripComboBox { DropDownStyle = DropDownStyle == DropDownStyle.DropDownList ? ComboBoxStyle.DropDownList : ComboBoxStyle.DropDown };
+            if (SharedProps.Width > 0)
+                c.Width = SharedProps.Width;
+            bool filling = false;
+            EventHandler fill = (s, e) =>
+            {
+                filling = true;
+                c.Items.Clear();
+                c.Items.AddRange(ValueList.ValueListItems.Cast<object>().ToArray());
+                c.SelectedItem = SelectedItem;
+                filling = false;
+            };
+            fill(null, null);
+            _selection.Changed += fill;
+            c.Disposed += (s, e) => _selection.Changed -= fill;
+            c.DropDown += fill;
+            c.SelectedIndexChanged += (s, e) => { if (!filling && c.SelectedItem is ValueListItem) Value = ((ValueListItem)c.SelectedItem).DataValue; };
             return c;
         }
     }
@@ -236,6 +277,22 @@ namespace Infragistics.Win.UltraWinToolbars
             // A placeholder entry lets the arrow open the menu before it is filled.
             d.DropDownItems.Add(new ToolStripMenuItem());
             return d;
+        }
+
+        /// <summary>Shows the menu's visible entries as a context menu at the mouse position.</summary>
+        public void ShowPopup()
+        {
+            var menu = new ContextMenuStrip();
+            foreach (ToolBase t in Tools)
+                if (t.InstanceProps.Visible)
+                {
+                    if (t.InstanceProps.IsFirstInGroup && menu.Items.Count > 0)
+                        menu.Items.Add(new ToolStripSeparator());
+                    menu.Items.Add(t.BuildItem());
+                }
+            menu.Closed += (s, e) => menu.BeginInvoke((Action)menu.Dispose);
+            Manager?.OnBeforeToolDropdown(this);
+            menu.Show(Cursor.Position);
         }
     }
 
@@ -290,6 +347,12 @@ namespace Infragistics.Win.UltraWinToolbars
             _tools.Add(tool);
         }
 
+        public void AddRange(ToolBase[] tools)
+        {
+            foreach (ToolBase tool in tools)
+                Add(tool);
+        }
+
         public IEnumerator<ToolBase> GetEnumerator() => _tools.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => _tools.GetEnumerator();
     }
@@ -319,6 +382,13 @@ namespace Infragistics.Win.UltraWinToolbars
             _tools.Add(instance);
             Changed?.Invoke(this, EventArgs.Empty);
             return instance;
+        }
+
+        /// <summary>Places an instance of each of these pooled tools (by key) at the end.</summary>
+        public void AddRange(ToolBase[] tools)
+        {
+            foreach (ToolBase tool in tools)
+                AddTool(tool.Key);
         }
 
         /// <summary>Moves the tool to newIndex, counted after it has been taken out.</summary>

@@ -8,12 +8,14 @@ using BraraRio.CtrlLib;
 using BraraRio.CtrlLib.EditableGrid;
 using Xunit;
 
+// Mono's WinForms runs one X11 connection: no two test classes may drive forms at the same time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace BraraRio.CtrlLib.Tests
 {
     /// <summary>
     /// C1-C6, C15: the editors on a shown form, fed with keys and clicks as a user would.
     /// </summary>
-    [Collection("WinForms")]
     public class EditorTests
     {
         private static Form Show(params Control[] controls)

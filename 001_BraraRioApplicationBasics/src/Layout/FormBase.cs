@@ -54,11 +54,21 @@ namespace BraraRio.ApplicationBasics.Layout
 		}
 
 		/// <summary>
-		/// The first toolbar of the form (null while there is none).
+		/// The first toolbar of the form; a form without one gets it on first use.
 		/// </summary>
 		public UltraToolbar ToolBar
 		{
-			get { return ultraToolbarsManager1.Toolbars.Count > 0 ? ultraToolbarsManager1.Toolbars[0] : null; }
+			get { return ultraToolbarsManager1.Toolbars.Count > 0 ? ultraToolbarsManager1.Toolbars[0] : _toolbarBuilder.AddToolbar(this.Name); }
+		}
+
+		/// <summary>
+		/// Die Statusleiste meldet, dass Daten ausgewählt (gelesen) werden.
+		/// </summary>
+		protected void SetStatusSelect()
+		{
+			if (!statusBar.Panels.Exists("panelStatus"))
+				statusBar.Panels.Add("panelStatus").Spring = true;
+			statusBar.Panels["panelStatus"].Text = "Daten werden ausgewählt ...";
 		}
 
 		public virtual ViewStyles ViewStyle

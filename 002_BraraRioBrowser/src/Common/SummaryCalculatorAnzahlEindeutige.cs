@@ -24,12 +24,14 @@ namespace BraraRio.Browser.Common
         /// </summary>
         public void AggregateCustomSummary(SummarySettings summarySettings, UltraGridRow row)
         {
-
+            if (_cache.Add(row.Cells[summarySettings.SourceColumn].Value))
+                _total++;
         }
 
         public void BeginCustomSummary(SummarySettings summarySettings, RowsCollection rows)
         {
-
+            _cache = new HashSet<object>();
+            _total = 0;
         }
 
         /// <summary>
@@ -37,7 +39,7 @@ namespace BraraRio.Browser.Common
         /// </summary>
         public object EndCustomSummary(SummarySettings summarySettings, RowsCollection rows)
         {
-            return null;
+            return _total;
         }
 
         #endregion

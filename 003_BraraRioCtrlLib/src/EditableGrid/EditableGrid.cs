@@ -210,7 +210,6 @@ namespace BraraRio.CtrlLib.EditableGrid
         }
         gridColumn.Name = column.Key;
         gridColumn.Tag = column;
-        this.ApplyColumn(gridColumn, column);
         this.dgvData.Columns.Add(gridColumn);
         this.dgvSum.Columns.Add(column.Key, column.Caption);
         this.dgvSum.Columns[column.Key].DefaultCellStyle = gridColumn.DefaultCellStyle.Clone();

@@ -61,15 +61,52 @@ namespace BraraRio.DataCrownCap
                 _dt.Disposed += new EventHandler(_dt_Disposed);
             }
 
+            this.Init();
+        }
+
+        /// <summary>
+        /// Konstruktor ohne Tabelle: DataTable und DynamicSettings werden danach gesetzt,
+        /// ShowExternColumns übernimmt die Formelspalten einer Tabelle und Init berechnet sie.
+        /// </summary>
+        public DataTableDynamic()
+        {
+            _listDynColumn = new DataColumnDynamicList();
+        }
+        #endregion Constructors        
+
+        /// <summary>
+        /// Je Funktion von Function.AllFunctions eine Spalte (einmal), dann werden alle Zeilen berechnet.
+        /// </summary>
+        public void Init()
+        {
             foreach (Function fct in Function.AllFunctions)
             {
                 // Each column is named after the equation, with the formula "#" plus that
                 // equation. The result type is double and the default is 0.
-                this.AddDynColumn(fct.Equation, "#" + fct.Equation, typeof(double), 0);
+                if (!_listDynColumn.Exists(c => c.Name == fct.Equation))
+                    this.AddDynColumn(fct.Equation, "#" + fct.Equation, typeof(double), 0);
             }
             this.DoWork();
         }
-        #endregion Constructors        
+
+        /// <summary>
+        /// Die Formelspalten je Tabelle (Alias), aus denen ShowExternColumns die einer Tabelle übernimmt.
+        /// </summary>
+        public Dictionary<string, DataColumnDynamicList> DynamicSettings { get; set; }
+
+        /// <summary>
+        /// Übernimmt die Formelspalten der Tabelle alias aus DynamicSettings, die noch fehlen, und legt
+        /// ihre Spalten in der DataTable an; berechnet werden sie mit Init.
+        /// </summary>
+        public void ShowExternColumns(string alias)
+        {
+            DataColumnDynamicList settings;
+            if (this.DynamicSettings == null || alias == null || !this.DynamicSettings.TryGetValue(alias, out settings))
+                return;
+            foreach (DataColumnDynamic col in settings)
+                if (!_listDynColumn.Exists(c => c.Name == col.Name))
+                    this.AddDynColumn(col.Name, col.Formula, col.ResultType, col.DefaultValue);
+        }
 
         /// <summary>
         /// Diese Funktion berechnet alle möglichen Formeln der DynamicColumn
@@ -99,9 +136,8 @@ namespace BraraRio.DataCrownCap
         /// <returns>gibt true zurück wenn der Wert gespeichert wurde, im Fehlerfall false</returns>
         public bool CalculateDynCol(DataRow row, DataColumnDynamic col)
         {
-            // The DataColumn is looked up by the dynamic column's Name, but the value is written
-            // through its Caption. Both must resolve to the same column.
-            string colName = row.Table.Columns[col.Name].Caption;
+            // The value is written to the DataColumn of the dynamic column's Name (its caption may differ).
+            string colName = col.Name;
             double result;
             try
             {
@@ -223,6 +259,18 @@ namespace BraraRio.DataCrownCap
         public DataTable DataTable
         {
             get { return _dt; }
+            set
+            {
+                // Die Handler der bisherigen Tabelle werden gelöst, die neue bekommt die Spalten der Liste.
+                this.Dispose();
+                _dt = value;
+                if (_dt != null)
+                {
+                    _listDynColumn.ForEach(AddDataColumn);
+                    _dt.ColumnChanged += new DataColumnChangeEventHandler(_dt_ColumnChanged);
+                    _dt.Disposed += new EventHandler(_dt_Disposed);
+                }
+            }
         }
         /// <summary>
         /// ermöglicht den schreibenden und lesenden Zugriff auf die Liste aller DynamicColumns

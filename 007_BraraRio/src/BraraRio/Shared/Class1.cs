@@ -29,5 +29,7 @@ namespace BraraRio.Shared
         Vista = 7,
         Windows7 = 8,
         Office2010 = 9,
+        /// <summary>Seitenweise Anzeige (Dialoge ohne sofortiges Übernehmen).</summary>
+        Paging = 10,
     }
 }
