@@ -67,6 +67,11 @@ namespace BraraRio.Browser
         
         this.ForeColor = Color.FromArgb(XMLHelper.GetAttributeValue(element, "ForeColor", Color.Black.ToArgb()));
         this.BackColor = Color.FromArgb(XMLHelper.GetAttributeValue(element, "BackgroundColor", Color.Black.ToArgb()));
+        // A colour that was not set (Color.Empty) is stored as 0; it comes back unset, not as transparent black.
+        if (this.ForeColor.ToArgb() == 0)
+            this.ForeColor = Color.Empty;
+        if (this.BackColor.ToArgb() == 0)
+            this.BackColor = Color.Empty;
         this.Bold = XMLHelper.GetAttributeValue(element, "Bold", this.Bold);
         this.Italic = XMLHelper.GetAttributeValue(element, "Italic", this.Italic);
         this.Strikeout = XMLHelper.GetAttributeValue(element, "Strikeout", this.Strikeout);

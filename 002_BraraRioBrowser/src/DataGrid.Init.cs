@@ -88,6 +88,7 @@ namespace BraraRio.Browser
             this.gridData.AfterColPosChanged += this.gridData_AfterColPosChanged;
             this.gridFilter.AfterRowFilterChanged += this.gridFilter_AfterRowFilterChanged;
             this.tbrManager.ToolClick += this.tbrManager_ToolClick;
+            this.gridData.DoubleClickCell += this.gridData_DoubleClickCell;
             this.gridData.MouseUp += this.gridData_MouseUp;
             this.gridData.KeyDown += this.gridData_KeyDown;
         }
@@ -106,6 +107,7 @@ namespace BraraRio.Browser
             this.gridData.AfterColPosChanged -= this.gridData_AfterColPosChanged;
             this.gridFilter.AfterRowFilterChanged -= this.gridFilter_AfterRowFilterChanged;
             this.tbrManager.ToolClick -= this.tbrManager_ToolClick;
+            this.gridData.DoubleClickCell -= this.gridData_DoubleClickCell;
             this.gridData.MouseUp -= this.gridData_MouseUp;
             this.gridData.KeyDown -= this.gridData_KeyDown;
         }

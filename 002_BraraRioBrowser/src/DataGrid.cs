@@ -1361,6 +1361,9 @@ namespace BraraRio.Browser
 
         private void gridData_DoubleClickCell(object sender, DoubleClickCellEventArgs e)
         {
+            // Die Zelle des Doppelklicks wird aktiv; der Doppelklick geht an die Abonnenten des Grids.
+            this.gridData.ActiveCell = e.Cell;
+            this.DoubleClick?.Invoke(this, EventArgs.Empty);
         }
 
         private void gridData_Enter(object sender, System.EventArgs e)

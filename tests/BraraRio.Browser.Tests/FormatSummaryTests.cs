@@ -22,14 +22,16 @@ namespace BraraRio.Browser.Tests
     /// </summary>
     public class FormatSummaryTests
     {
-        private static DataGrid Open()
+        private static DataGrid Open(string key = "Auftrag")
         {
             Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
             var db = new Main(DataSystems.SQLServer);
             Assert.True(db.Initialize(Environment.GetEnvironmentVariable("BRARARIO_SQL")));
             SqlBuilder.Database = db;
-            var grid = new DataGrid { DataSource = db.GetDT("SELECT Kunde, Ort, Menge, Betrag, Datum FROM Auftrag ORDER BY AuftragId") };
-            grid.InitializeData(new ViewDataHandlerDatabase(db, new ViewUser(), "Auftrag", new List<ViewUser>()), false);
+            var table = db.GetDT("SELECT Kunde, Ort, Menge, Betrag, Datum FROM Auftrag ORDER BY AuftragId");
+            table.TableName = key;
+            var grid = new DataGrid { DataSource = table };
+            grid.InitializeData(new ViewDataHandlerDatabase(db, new ViewUser(), key, new List<ViewUser>()), false);
             return grid;
         }
 
@@ -38,9 +40,10 @@ namespace BraraRio.Browser.Tests
             return (T)parent.Controls.Find(name, true)[0];
         }
 
-        /// <summary>Clicks an entry of the header menu of column; dialog answers the form the click opens.</summary>
+        /// <summary>Clicks a tool (an entry of the header menu of column); dialog answers the form the click opens.</summary>
         private static void HeaderMenu(DataGrid grid, string column, string tool, Action<Form> dialog)
         {
+            Exception error = null;
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
@@ -48,13 +51,15 @@ namespace BraraRio.Browser.Tests
                 if (f == null)
                     return;
                 timer.Stop();
-                dialog(f);
+                try { dialog(f); }
+                catch (Exception ex) { error = ex; f.Close(); }
             };
             timer.Start();
             typeof(DataGrid).GetField("_headerColumnKey", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(grid, column);
             typeof(DataGrid).GetMethod("tbrManager_ToolClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(grid, new object[] { null, new ToolClickEventArgs(grid.ToolbarBuilder.GetTool(tool)) });
             timer.Dispose();
+            Assert.Null(error);
         }
 
         private static Color Back(DataGrid grid, int row, string column)
@@ -63,9 +68,9 @@ namespace BraraRio.Browser.Tests
         }
 
         [Fact]
-        public void ConditionalFormatSavedWithOkColoursMatchingCells()
+        public void ConditionalFormatSavedWithOkColoursMatchingCellsAndIsKeptWithTheView()
         {
-            DataGrid grid = Open();
+            DataGrid grid = Open("AuftragB6");
             HeaderMenu(grid, "Betrag", "BedingteFormatierung", f =>
             {
                 Ctl<Combobox>(f, "cboOperator").SelectedItem = "größer als  '...'";
@@ -76,6 +81,10 @@ namespace BraraRio.Browser.Tests
             // Betrag: 1520,5 210 8800 455,25 99,9 3100 1010 2250
             Assert.Equal(new[] { true, false, true, false, false, true, true, true },
                 Enumerable.Range(0, 8).Select(i => Back(grid, i, "Betrag") == Color.Red));
+            HeaderMenu(grid, null, "AnsichtSpeichern", f => { ((ViewRename)f).NewCaption = "Rot"; Ctl<Button>(f, "cmdRename").PerformClick(); });
+            DataGrid again = Open("AuftragB6");
+            Assert.Equal(Color.Red.ToArgb(), Back(again, 0, "Betrag").ToArgb());
+            Assert.True(again.gridData.Rows[0].Cells["Betrag"].GetOnScreenAppearance().ForeColor.IsEmpty);
         }
 
         [Fact]
@@ -106,6 +115,7 @@ namespace BraraRio.Browser.Tests
             {
                 Ctl<Combobox>(f, "cboStandards").SelectedIndex = preset;
                 Ctl<BraraRio.CtrlLib.Button>(f, "cmdÜbernehmen").PerformClick();
+                Application.DoEvents();
                 Ctl<Checkbox>(f, "chkBold").Checked = true;
                 Ctl<BraraRio.CtrlLib.Button>(f, "cmdAddNew").PerformClick();
                 Ctl<Button>(f, "butOK").PerformClick();

@@ -29,7 +29,7 @@ namespace BraraRio.ApplicationBasics.Terminology
 		/// <summary>Fragt den Benutzer mit dem Text des Schlüssels (OK/Abbrechen).</summary>
 		public static DialogResult AskUser(IWin32Window owner, string key)
 		{
-			return MessageBox.Show(owner, GetText(key), Application.ProductName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+			return MessageBoxHH.Show(GetText(key), Application.ProductName, MsgBoxHH.MsgBoxButtons.OK | MsgBoxHH.MsgBoxButtons.Cancel, MsgBoxHH.MsgBoxIcon.Question);
 		}
 	}
 }
