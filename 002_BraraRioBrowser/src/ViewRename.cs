@@ -55,14 +55,14 @@ namespace BraraRio.Browser
 			// flagged on OK rather than while typing.
 			this.extError.EnableErrorMarker = true;
 			
-			// Validation failure keeps the dialog open: the OK button's DialogResult would
-			// otherwise close it, so it is reset to None before returning.
+			// Validation failure keeps the dialog open: the OK button has no DialogResult of its own,
+			// the result OK is set (and the dialog closed) only once the caption is valid.
 			if (!this.extError.ValidateControls())
 			{
 				this.DialogResult = DialogResult.None;
 				return;
 			}
-			this.Close ();
+			this.DialogResult = DialogResult.OK;
 		}
 		
 		private void cmdCancel_Click(object sender, System.EventArgs e)
@@ -133,7 +133,6 @@ namespace BraraRio.Browser
 				// 
 				// cmdRename
 				// 
-				this.cmdRename.DialogResult = System.Windows.Forms.DialogResult.OK;
 				this.cmdRename.Location = new System.Drawing.Point(161, 75);
 				this.cmdRename.Name = "cmdRename";
 				this.cmdRename.Size = new System.Drawing.Size(75, 23);

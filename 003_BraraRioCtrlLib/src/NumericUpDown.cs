@@ -108,6 +108,8 @@ namespace BraraRio.CtrlLib
             set
             {
                 _showZero = value;
+                // The shown text follows at once: a box already holding 0 shows or blanks it now.
+                InternalValue = _value;
             }
         }
 

@@ -89,15 +89,17 @@ namespace BraraRio.Browser.Tests
         public void EmptyViewNameSavesNothing()
         {
             DataGrid grid = Open("AuftragLeer");
+            bool stayedOpen = false;
             Click(grid, "AnsichtSpeichern", f =>
             {
                 f.NewCaption = "";
                 Press(f, "cmdRename");
-                // Where the dialog stays open for the error mark, the user cancels.
+                // The dialog stays open for the error mark; the user cancels.
                 var later = new Timer { Interval = 200 };
-                later.Tick += (s, e) => { later.Stop(); if (f.Visible) Press(f, "cmdCancel"); };
+                later.Tick += (s, e) => { later.Stop(); stayedOpen = f.Visible; if (f.Visible) Press(f, "cmdCancel"); };
                 later.Start();
             });
+            Assert.True(stayedOpen);
             Func<DataGrid, int> ansichten = g => g.ToolbarBuilder.ToolbarsManager.Tools.Cast<ToolBase>().Count(t => t.Key.StartsWith("Ansicht:"));
             Assert.Equal(2, ansichten(grid));
             Assert.Equal(2, ansichten(Open("AuftragLeer")));

@@ -132,6 +132,8 @@ namespace BraraRio.CtrlLib.Tests
                 Pump(() => num.Value == 42m);
                 Assert.Equal(42m, num.Value);
                 Assert.Equal(new[] { 4m, 42m, 43m, 0m, 1m, 15m, 150m, 100m, 101m, 42m }, changes);
+                // A box holding 0 shows it once ShowZero is set (as ConditionalFormatForm's value box).
+                Assert.Equal(0m, decimal.Parse(((Control)new BraraRio.CtrlLib.NumericUpDown { ShowZero = true }).Text));
             }
         }
 
