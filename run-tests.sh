@@ -29,7 +29,7 @@ if command -v cupsd >/dev/null; then
   start cups bash tests/BraraRio.ApplicationBasics.Tests/drucker.sh
   export CUPS_SERVER=127.0.0.1:$PORT
 fi
-timeout 2400 xvfb-run -a dotnet test BraraRio.sln 2>&1 | tee "$tmp/test.log"
+timeout 2400 xvfb-run -a dotnet test BraraRio.sln -m:1 2>&1 | tee "$tmp/test.log"
 rc=${PIPESTATUS[0]}
 # One plain closing line over all test projects.
 awk '/^(Passed|Failed)!/ { for (i = 1; i <= NF; i++) { if ($i == "Passed:") p += $(i+1); if ($i == "Failed:") f += $(i+1) } }

@@ -91,6 +91,8 @@ namespace BraraRio.Browser
             this.gridData.DoubleClickCell += this.gridData_DoubleClickCell;
             this.gridData.MouseUp += this.gridData_MouseUp;
             this.gridData.KeyDown += this.gridData_KeyDown;
+            this.gridData.InitializeRow += this.gridData_InitializeRow;
+            DataGrid._trimmingSettings.PropertyChanged += this._trimmingSettings_PropertyChanged;
         }
 
         /// <summary>
@@ -110,6 +112,8 @@ namespace BraraRio.Browser
             this.gridData.DoubleClickCell -= this.gridData_DoubleClickCell;
             this.gridData.MouseUp -= this.gridData_MouseUp;
             this.gridData.KeyDown -= this.gridData_KeyDown;
+            this.gridData.InitializeRow -= this.gridData_InitializeRow;
+            DataGrid._trimmingSettings.PropertyChanged -= this._trimmingSettings_PropertyChanged;
         }
 
         private void InitializeEx()

@@ -1393,7 +1393,7 @@ namespace BraraRio.Browser
 
         private void gridData_InitializeRow(object sender, InitializeRowEventArgs e)
         {
-
+            this.SetEcken(e.Row);
         }
 
         private void Row_SubObjectDisposed(SubObjectBase notifier)
@@ -1617,22 +1617,56 @@ namespace BraraRio.Browser
         #endregion
 
         #region *** TextTrimming and Multiline ***
+        private readonly Dictionary<string, Infragistics.Win.Appearance> _appearances = new Dictionary<string, Infragistics.Win.Appearance>();
+
+        /// <summary>Wendet die (globalen) Einstellungen zu Textkürzung und Ecken-Markierung auf alle Zeilen an.</summary>
         public void RefreshTextTrimmingAndMultilineCorner()
         {
+            TextTrimmingAndMultilineSettings s = DataGrid._trimmingSettings;
+            this.gridData.DisplayLayout.Override.CellAppearance.TextTrimming = s.UseEllipsis ? TextTrimming.EllipsisCharacter : TextTrimming.None;
+            this.GetAppearance("EckeUeberlauf").Image = s.UseCornerOnTextOverflow ? GetEcke(s.CornerColorOnTextOverflow) : null;
+            this.GetAppearance("EckeMehrzeilig").Image = s.UseCornerOnMultilineText ? GetEcke(s.CornerColorOnMultilineText) : null;
+            foreach (UltraGridRow row in this.gridData.Rows)
+                this.SetEcken(row);
+            this.gridData.Refresh();
+        }
+
+        /// <summary>Markiert die Zellen einer Zeile mit mehrzeiligem oder zu breitem Text mit der Ecke.</summary>
+        private void SetEcken(UltraGridRow row)
+        {
+            foreach (UltraGridCell cell in row.Cells)
+            {
+                string text = cell.Text ?? string.Empty;
+                object ecke = null;
+                if (text.IndexOf('\n') >= 0)
+                    ecke = this.GetAppearance("EckeMehrzeilig").Image;
+                else if (cell.Column.Width > 0 && TextRenderer.MeasureText(text, this.gridData.Font).Width > cell.Column.Width)
+                    ecke = this.GetAppearance("EckeUeberlauf").Image;
+                cell.Appearance.Image = ecke;
+            }
         }
 
         public Infragistics.Win.Appearance GetAppearance(string name)
         {
-            return null;
+            Infragistics.Win.Appearance appearance;
+            if (!this._appearances.TryGetValue(name, out appearance))
+                this._appearances[name] = appearance = new Infragistics.Win.Appearance();
+            return appearance;
         }
 
+        /// <summary>Kleines Dreieck für die rechte obere Ecke einer Zelle in der angegebenen Farbe.</summary>
         public static Bitmap GetEcke(Color backColor)
         {
-            return null;
+            Bitmap bmp = new Bitmap(6, 6);
+            using (Graphics g = Graphics.FromImage(bmp))
+            using (SolidBrush brush = new SolidBrush(backColor))
+                g.FillPolygon(brush, new[] { new Point(0, 0), new Point(6, 0), new Point(6, 6) });
+            return bmp;
         }
 
         private void _trimmingSettings_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
+            this.RefreshTextTrimmingAndMultilineCorner();
         }
         #endregion
 

@@ -96,6 +96,8 @@ namespace Infragistics.Win.UltraWinGrid
         public Appearance ActiveCellAppearance { get; } = new Appearance();
         public Appearance HeaderAppearance { get; } = new Appearance();
         public Appearance SummaryValueAppearance { get; } = new Appearance();
+        /// <summary>Settings for all cells; the grid reads its TextTrimming.</summary>
+        public Appearance CellAppearance { get; } = new Appearance();
     }
 
     public class BandsCollection : IEnumerable<UltraGridBand>
@@ -1226,6 +1228,7 @@ namespace Infragistics.Win.UltraWinGrid
             _view.CellValueNeeded += View_CellValueNeeded;
             _view.CellValuePushed += View_CellValuePushed;
             _view.CellFormatting += View_CellFormatting;
+            _view.CellPainting += View_CellPainting;
             _view.CellClick += View_CellClick;
             _view.CellDoubleClick += View_CellDoubleClick;
             _view.CellBeginEdit += View_CellBeginEdit;
@@ -1688,6 +1691,29 @@ namespace Infragistics.Win.UltraWinGrid
                 e.CellStyle.BackColor = SystemColors.Highlight;
                 e.CellStyle.ForeColor = SystemColors.HighlightText;
             }
+        }
+
+        /// <summary>Draws the text without "..." when the cells' TextTrimming is None, and a cell's appearance
+        /// image in its upper right corner.</summary>
+        private void View_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
+        {
+            UltraGridCell cell;
+            UltraGridColumn column;
+            if (!TryGetCell(e.RowIndex, e.ColumnIndex, out cell, out column))
+                return;
+            var image = cell.GetOnScreenAppearance().Image as Image;
+            var ellipsis = DisplayLayout.Override.CellAppearance.TextTrimming != TextTrimming.None;
+            if (image == null && ellipsis)
+                return;
+            e.Paint(e.ClipBounds, e.PaintParts & ~DataGridViewPaintParts.ContentForeground);
+            if (ellipsis)
+                e.PaintContent(e.ClipBounds);
+            else
+                TextRenderer.DrawText(e.Graphics, Convert.ToString(e.FormattedValue), e.CellStyle.Font, e.CellBounds, e.CellStyle.ForeColor,
+                    TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine | TextFormatFlags.NoPrefix);
+            if (image != null)
+                e.Graphics.DrawImage(image, e.CellBounds.Right - image.Width - 1, e.CellBounds.Top + 1);
+            e.Handled = true;
         }
 
         private void View_CellClick(object sender, DataGridViewCellEventArgs e)

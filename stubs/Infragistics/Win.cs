@@ -30,6 +30,8 @@ namespace Infragistics.Win
         public DefaultableBoolean Underline { get; set; }
     }
 
+    public enum TextTrimming { Default, None, EllipsisCharacter }
+
     /// <summary>Colours, image and border of an element; each property keeps its value.</summary>
     public class Appearance
     {
@@ -49,6 +51,8 @@ namespace Infragistics.Win
         public int BorderThickness { get; set; } = 1;
         public short AlphaLevel { get; set; }
         public object Image { get; set; }
+        /// <summary>How text too wide for the element is cut; Default and EllipsisCharacter end it with "...".</summary>
+        public TextTrimming TextTrimming { get; set; }
 
         /// <summary>Fills the rectangle with BackColor, or with the gradient to BackColor2 when one is set.</summary>
         public void FillBackground(Graphics g, Rectangle r)

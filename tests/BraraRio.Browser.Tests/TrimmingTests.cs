@@ -1,0 +1,39 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using BraraRio.DataCrownCap;
+using Infragistics.Win.UltraWinGrid;
+using Xunit;
+
+namespace BraraRio.Browser.Tests
+{
+    /// <summary>B9 (BRARARIO_SQL) the global TextTrimmingAndMultilineSettings reach the grid: multi-line text gets the corner mark.</summary>
+    public class TrimmingTests
+    {
+        [Fact]
+        public void MultilineCellGetsCornerWhenSettingIsOn()
+        {
+            var table = new DataTable();
+            table.Columns.Add("Notiz");
+            table.Rows.Add("Zeile 1\nZeile 2");
+            table.Rows.Add("kurz");
+            using (var grid = new DataGrid())
+            {
+                var db = new Main(DataSystems.SQLServer);
+                Assert.True(db.Initialize(Environment.GetEnvironmentVariable("BRARARIO_SQL")));
+                SqlBuilder.Database = db;
+                grid.DataSource = table;
+                grid.InitializeData(new ViewDataHandlerDatabase(db, new ViewUser(), "Auftrag", new List<ViewUser>()), false);
+                var gridData = (UltraGrid)grid.Controls.Find("gridData", true)[0];
+                try
+                {
+                    DataGrid.TextTrimmingAndMultilineSettings.UseCornerOnMultilineText = true;
+                    Assert.NotNull(gridData.Rows[0].Cells["Notiz"].GetOnScreenAppearance().Image);
+                    Assert.Null(gridData.Rows[1].Cells["Notiz"].GetOnScreenAppearance().Image);
+                }
+                finally { DataGrid.TextTrimmingAndMultilineSettings.UseCornerOnMultilineText = false; }
+                Assert.Null(gridData.Rows[0].Cells["Notiz"].GetOnScreenAppearance().Image);
+            }
+        }
+    }
+}
