@@ -43,6 +43,9 @@ namespace BraraRio.Browser
         /// <summary>Die bedingten Formatierungen der Spalte, in ihrer Reihenfolge.</summary>
         public ConditionalFormats ConditionalFormats { get; set; } = new ConditionalFormats();
 
+        /// <summary>Die Zusammenfassungen der Spalte als Zusammenfassungstext (SummaryFooter).</summary>
+        public string Summaries { get; set; }
+
         /// <summary>Formel einer berechneten Spalte über [[Spalte]] (null: Spalte der Datenquelle).</summary>
         public string Formula { get; set; }
 

@@ -68,9 +68,9 @@ namespace BraraRio.Browser
         private Views _views;
         /// <summary>
         /// Static, so every DataGrid instance shares one settings object and a change made through
-        /// one grid applies to all.
+        /// one grid applies to all; kept in the program's profile (LoadTrimmingSettings).
         /// </summary>
-        private static TextTrimmingAndMultilineSettings _trimmingSettings = new TextTrimmingAndMultilineSettings();
+        private static TextTrimmingAndMultilineSettings _trimmingSettings = LoadTrimmingSettings();
         /// <summary>
         /// Static list shared by all instances; see PermissionLevelTranslation.
         /// </summary>
@@ -562,11 +562,13 @@ namespace BraraRio.Browser
             this.CreateUserDataColumns();
             this._views.CurrentView.UpdateControl(this.gridData, this.gridFilter, this.ColHeaderPlaceholders);
             this.SetColumnWidths();
-            // Die bedingten Formatierungen der Ansicht; Spalten ohne eigene Regeln verlieren die bisherigen.
+            // Die bedingten Formatierungen und Zusammenfassungen der Ansicht; Spalten ohne eigene verlieren die bisherigen.
+            UltraGridBand band = this.gridData.DisplayLayout.Bands[0];
             foreach (GridColumn col in this.GridColumns)
             {
                 Column column = this._views.CurrentView.Columns == null ? null : this._views.CurrentView.Columns.AllColumns.Find(c => c.Key == col.Key);
                 this.SetConditionalFormat(col.Key, column == null ? new ConditionalFormats() : column.ConditionalFormats);
+                SummaryFooter.SetSummaries(band, band.Columns[col.Key], column == null ? null : column.Summaries);
             }
         }
 
@@ -590,7 +592,8 @@ namespace BraraRio.Browser
                     Position = col.Header.VisiblePosition, Width = col.Width, Hidden = col.Hidden, Format = col.Format,
                     Filter = filters.TryGetValue(col.Key, out filter) ? filter : "",
                     ConditionalFormats = this._conditionalFormats.TryGetValue(col.Key, out formats) ? formats : new ConditionalFormats(),
-                    SortIndicator = (SortIndicator)col.SortIndicator, SortIndex = sorted.IndexOf(col)
+                    SortIndicator = (SortIndicator)col.SortIndicator, SortIndex = sorted.IndexOf(col),
+                    Summaries = SummaryFooter.GetSummarytext(band, col)
                 });
             }
             this._views.CurrentView.Columns = columns;
@@ -1629,6 +1632,28 @@ namespace BraraRio.Browser
             foreach (UltraGridRow row in this.gridData.Rows)
                 this.SetEcken(row);
             this.gridData.Refresh();
+        }
+
+        private const string TRIMMING_SECTION = "TextTrimmingAndMultiline";
+
+        /// <summary>Die Einstellungen aus dem Profil des Programms; jede Änderung wird dort gespeichert.</summary>
+        private static TextTrimmingAndMultilineSettings LoadTrimmingSettings()
+        {
+            var profil = new BraraRio.Shared.Profile.ProfileManager(BraraRio.Shared.Profile.ProfileTypes.XMLFile, "");
+            var s = new TextTrimmingAndMultilineSettings
+            {
+                UseEllipsis = profil.GetValue(TRIMMING_SECTION, "UseEllipsis", false),
+                UseCornerOnTextOverflow = profil.GetValue(TRIMMING_SECTION, "UseCornerOnTextOverflow", false),
+                CornerColorOnTextOverflow = Color.FromArgb(profil.GetValue(TRIMMING_SECTION, "CornerColorOnTextOverflow", Color.Empty.ToArgb())),
+                UseCornerOnMultilineText = profil.GetValue(TRIMMING_SECTION, "UseCornerOnMultilineText", false),
+                CornerColorOnMultilineText = Color.FromArgb(profil.GetValue(TRIMMING_SECTION, "CornerColorOnMultilineText", Color.Empty.ToArgb()))
+            };
+            s.PropertyChanged += (sender, e) =>
+            {
+                object wert = typeof(TextTrimmingAndMultilineSettings).GetProperty(e.PropertyName).GetValue(s);
+                profil.SetValue(TRIMMING_SECTION, e.PropertyName, wert is Color ? ((Color)wert).ToArgb() : wert);
+            };
+            return s;
         }
 
         /// <summary>Markiert die Zellen einer Zeile mit mehrzeiligem oder zu breitem Text mit der Ecke.</summary>

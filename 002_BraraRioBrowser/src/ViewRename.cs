@@ -127,13 +127,13 @@ namespace BraraRio.Browser
 				this.txtCaption.Location = new System.Drawing.Point(9, 27);
 				this.txtCaption.MaxLength = 64;
 				this.txtCaption.Name = "txtCaption";
-				this.txtCaption.Size = new System.Drawing.Size(392, 20);
+				this.txtCaption.Size = new System.Drawing.Size(315, 20);
 				this.txtCaption.TabIndex = 0;
 				this.txtCaption.Tag = "Caption";
 				// 
 				// cmdRename
 				// 
-				this.cmdRename.Location = new System.Drawing.Point(161, 75);
+				this.cmdRename.Location = new System.Drawing.Point(161, 95);
 				this.cmdRename.Name = "cmdRename";
 				this.cmdRename.Size = new System.Drawing.Size(75, 23);
 				this.cmdRename.TabIndex = 1;
@@ -143,7 +143,7 @@ namespace BraraRio.Browser
 				// cmdCancel
 				// 
 				this.cmdCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-				this.cmdCancel.Location = new System.Drawing.Point(257, 75);
+				this.cmdCancel.Location = new System.Drawing.Point(257, 95);
 				this.cmdCancel.Name = "cmdCancel";
 				this.cmdCancel.Size = new System.Drawing.Size(75, 23);
 				this.cmdCancel.TabIndex = 2;
@@ -156,7 +156,7 @@ namespace BraraRio.Browser
 				this.tabControls.Location = new System.Drawing.Point(5, 5);
 				this.tabControls.Name = "tabControls";
 				this.tabControls.SelectedIndex = 0;
-				this.tabControls.Size = new System.Drawing.Size(359, 60);
+				this.tabControls.Size = new System.Drawing.Size(359, 80);
 				this.tabControls.TabIndex = 29;
 				// 
 				// tpgMain
@@ -165,7 +165,7 @@ namespace BraraRio.Browser
 				this.tpgMain.Controls.Add(this.txtCaption);
 				this.tpgMain.Location = new System.Drawing.Point(4, 22);
 				this.tpgMain.Name = "tpgMain";
-				this.tpgMain.Size = new System.Drawing.Size(351, 34);
+				this.tpgMain.Size = new System.Drawing.Size(351, 54);
 				this.tpgMain.TabIndex = 0;
 				this.tpgMain.Text = "Details";
 				// 
@@ -178,7 +178,7 @@ namespace BraraRio.Browser
 				this.AcceptButton = this.cmdRename;
 				this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 				this.CancelButton = this.cmdCancel;
-				this.ClientSize = new System.Drawing.Size(375, 110);
+				this.ClientSize = new System.Drawing.Size(375, 130);
 				this.Controls.Add(this.tabControls);
 				this.Controls.Add(this.cmdCancel);
 				this.Controls.Add(this.cmdRename);

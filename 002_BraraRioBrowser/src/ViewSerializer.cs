@@ -63,6 +63,8 @@ namespace BraraRio.Browser
             [XmlAttribute] public string format;
             /// <summary>Die Formel einer berechneten Spalte (Column.Formula).</summary>
             [XmlAttribute] public string formula;
+            /// <summary>Die Zusammenfassungen der Spalte (Column.Summaries).</summary>
+            [XmlAttribute] public string summaries;
             /// <summary>Die bedingten Formatierungen der Spalte (ConditionalFormats.XMLSave).</summary>
             public string conditionalFormats;
         }
@@ -95,7 +97,7 @@ namespace BraraRio.Browser
             node.columns = view.Columns.AllColumns.Select(c => new RM.column
             {
                 key = c.Key, caption = c.Caption, dataType = c.DataType, position = c.Position, width = c.Width, hidden = c.Hidden,
-                filter = c.Filter, sort = c.SortIndicator, sortIndex = c.SortIndex, format = c.Format, formula = c.Formula,
+                filter = c.Filter, sort = c.SortIndicator, sortIndex = c.SortIndex, format = c.Format, formula = c.Formula, summaries = c.Summaries,
                 conditionalFormats = c.ConditionalFormats.Count == 0 ? null : c.ConditionalFormats.XMLSave()
             }).ToArray();
             common.manager.resource = new RM.resource[] { node };
@@ -157,7 +159,7 @@ namespace BraraRio.Browser
                     view.Columns.Add(new Column(c.key, c.caption, c.dataType)
                     {
                         Position = c.position, Width = c.width, Hidden = c.hidden, Filter = c.filter ?? "",
-                        SortIndicator = c.sort, SortIndex = c.sortIndex, Format = c.format, Formula = c.formula
+                        SortIndicator = c.sort, SortIndex = c.sortIndex, Format = c.format, Formula = c.formula, Summaries = c.summaries
                     });
                 for (int i = 0; i < v.columns.Length; i++)
                     if (!string.IsNullOrEmpty(v.columns[i].conditionalFormats))

@@ -1616,8 +1616,7 @@ namespace Infragistics.Win.UltraWinGrid
                     int c = _activeCell != null ? Math.Max(0, _shownColumns.IndexOf(_activeCell.Column)) : 0;
                     _view.CurrentCell = _view.Rows[DisplayIndex(_activeRow)].Cells[c];
                 }
-                _footer.Visible = band != null && band.Summaries.Count > 0;
-                _footer.Invalidate();
+                UpdateFooter(band);
             }
             finally
             {
@@ -1817,7 +1816,18 @@ namespace Infragistics.Win.UltraWinGrid
                 handler(this, new UIElementEventArgs(new CellUIElement(this, cell)));
         }
 
-        /// <summary>Draws each summary's text under its position column (or the source column).</summary>
+        private const int FooterLineHeight = 18;
+
+        /// <summary>Shows the footer while the band has summaries, as high as the most summaries under one column.</summary>
+        private void UpdateFooter(UltraGridBand band)
+        {
+            _footer.Visible = band != null && band.Summaries.Count > 0;
+            if (band != null && band.Summaries.Count > 0)
+                _footer.Height = 4 + FooterLineHeight * band.Summaries.GroupBy(s => s.SummaryPositionColumn ?? s.SourceColumn).Max(g => g.Count());
+            _footer.Invalidate();
+        }
+
+        /// <summary>Draws each summary's text under its position column (or the source column), one line per summary of a column.</summary>
         private void Footer_Paint(object sender, PaintEventArgs e)
         {
             if (_rows?.Band == null)
@@ -1827,21 +1837,23 @@ namespace Infragistics.Win.UltraWinGrid
             var lefts = new Dictionary<UltraGridColumn, Rectangle>();
             foreach (DataGridViewColumn dc in _view.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex))
             {
-                lefts[(UltraGridColumn)dc.Tag] = new Rectangle(left - _view.HorizontalScrollingOffset, 0, dc.Width, _footer.Height);
+                lefts[(UltraGridColumn)dc.Tag] = new Rectangle(left - _view.HorizontalScrollingOffset, 2, dc.Width, FooterLineHeight);
                 left += dc.Width;
             }
             foreach (var value in _rows.SummaryValues.Where(v => !v.SummarySettings.Hidden))
             {
                 var s = value.SummarySettings;
                 Rectangle r;
-                if (!lefts.TryGetValue(s.SummaryPositionColumn ?? s.SourceColumn ?? _shownColumns.FirstOrDefault() ?? new UltraGridColumn(s.Band, "", null), out r))
+                var position = s.SummaryPositionColumn ?? s.SourceColumn ?? _shownColumns.FirstOrDefault() ?? new UltraGridColumn(s.Band, "", null);
+                if (!lefts.TryGetValue(position, out r))
                     continue;
+                lefts[position] = new Rectangle(r.X, r.Bottom, r.Width, r.Height);
                 if (!s.Appearance.BackColor.IsEmpty && s.Appearance.BackColor.A > 0)
                     using (var b = new SolidBrush(s.Appearance.BackColor)) e.Graphics.FillRectangle(b, r);
                 var flags = s.SummaryPosition == SummaryPosition.Left ? TextFormatFlags.Left
                     : s.SummaryPosition == SummaryPosition.Center ? TextFormatFlags.HorizontalCenter : TextFormatFlags.Right;
                 TextRenderer.DrawText(e.Graphics, value.SummaryText, Font, r,
-                    s.Appearance.ForeColor.IsEmpty ? SystemColors.ControlText : s.Appearance.ForeColor, flags | TextFormatFlags.VerticalCenter);
+                    s.Appearance.ForeColor.IsEmpty ? SystemColors.ControlText : s.Appearance.ForeColor, flags | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine | TextFormatFlags.EndEllipsis);
             }
         }
         #endregion

@@ -88,9 +88,9 @@ namespace BraraRio.Browser.Tests
         }
 
         [Fact]
-        public void SummaryChosenInDialogShowsInFooterForFilteredRows()
+        public void SummaryChosenInDialogShowsInFooterForFilteredRowsAndIsKeptWithTheView()
         {
-            DataGrid grid = Open();
+            DataGrid grid = Open("AuftragB7");
             HeaderMenu(grid, "Ort", "Zusammenfassung", f =>
             {
                 ListView list = Ctl<ListView>(f, "listFormat");
@@ -100,6 +100,8 @@ namespace BraraRio.Browser.Tests
             Assert.Equal("Anzahl eindeutiger Werte: 6", grid.gridData.Rows.SummaryValues[0].SummaryText);
             Ctl<Infragistics.Win.UltraWinGrid.UltraGrid>(grid, "gridFilter").DisplayLayout.Bands[0].Columns["Kunde"].FilterOperandEditor.Text = "*GmbH";
             Assert.Equal("Anzahl eindeutiger Werte: 2", grid.gridData.Rows.SummaryValues[0].SummaryText);
+            HeaderMenu(grid, null, "AnsichtSpeichern", f => { ((ViewRename)f).NewCaption = "GmbH"; Ctl<Button>(f, "cmdRename").PerformClick(); });
+            Assert.Equal("Anzahl eindeutiger Werte: 2", Open("AuftragB7").gridData.Rows.SummaryValues[0].SummaryText);
         }
 
         /// <summary>Slips mended: the preset list index picks its enum preset; applying an edited rule replaces it.</summary>

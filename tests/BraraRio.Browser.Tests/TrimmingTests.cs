@@ -2,12 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using BraraRio.DataCrownCap;
+using BraraRio.Shared.Profile;
 using Infragistics.Win.UltraWinGrid;
 using Xunit;
 
 namespace BraraRio.Browser.Tests
 {
-    /// <summary>B9 (BRARARIO_SQL) the global TextTrimmingAndMultilineSettings reach the grid: multi-line text gets the corner mark.</summary>
+    /// <summary>
+    /// B9 (BRARARIO_SQL) the global TextTrimmingAndMultilineSettings reach the grid: multi-line text gets the corner
+    /// mark; a change is saved in the program's profile.
+    /// </summary>
     public class TrimmingTests
     {
         [Fact]
@@ -30,6 +34,7 @@ namespace BraraRio.Browser.Tests
                     DataGrid.TextTrimmingAndMultilineSettings.UseCornerOnMultilineText = true;
                     Assert.NotNull(gridData.Rows[0].Cells["Notiz"].GetOnScreenAppearance().Image);
                     Assert.Null(gridData.Rows[1].Cells["Notiz"].GetOnScreenAppearance().Image);
+                    Assert.True(new ProfileManager(ProfileTypes.XMLFile, "").GetValue("TextTrimmingAndMultiline", "UseCornerOnMultilineText", false));
                 }
                 finally { DataGrid.TextTrimmingAndMultilineSettings.UseCornerOnMultilineText = false; }
                 Assert.Null(gridData.Rows[0].Cells["Notiz"].GetOnScreenAppearance().Image);
