@@ -125,7 +125,13 @@ namespace Infragistics.Win.UltraWinToolbars
             update(null, null);
             SharedProps.Changed += update;
             item.Disposed += (s, e) => SharedProps.Changed -= update;
-            item.Click += (s, e) => Manager?.OnToolClick(this);
+            item.Click += (s, e) =>
+            {
+                // The menus the item was chosen from close before the tool acts (a dialog it opens would leave them drawn).
+                for (var menu = item.GetCurrentParent() as ToolStripDropDown; menu != null; menu = menu.OwnerItem?.GetCurrentParent() as ToolStripDropDown)
+                    menu.Close();
+                Manager?.OnToolClick(this);
+            };
             return item;
         }
     }
