@@ -568,7 +568,7 @@ namespace BraraRio.Browser
             {
                 Column column = this._views.CurrentView.Columns == null ? null : this._views.CurrentView.Columns.AllColumns.Find(c => c.Key == col.Key);
                 this.SetConditionalFormat(col.Key, column == null ? new ConditionalFormats() : column.ConditionalFormats);
-                SummaryFooter.SetSummaries(band, band.Columns[col.Key], column == null ? null : column.Summaries);
+                SummaryFooter.SetSummaries(band, col.originalColumn, column == null ? null : column.Summaries);
             }
         }
 

@@ -1821,10 +1821,18 @@ namespace Infragistics.Win.UltraWinGrid
         /// <summary>Shows the footer while the band has summaries, as high as the most summaries under one column.</summary>
         private void UpdateFooter(UltraGridBand band)
         {
-            _footer.Visible = band != null && band.Summaries.Count > 0;
-            if (band != null && band.Summaries.Count > 0)
-                _footer.Height = 4 + FooterLineHeight * band.Summaries.GroupBy(s => s.SummaryPositionColumn ?? s.SourceColumn).Max(g => g.Count());
+            // Visible reads false while the grid's form is hidden, so the height goes by the summaries themselves.
+            bool shown = band != null && band.Summaries.Count > 0;
+            _footer.Visible = shown;
+            if (shown)
+                _footer.Height = 4 + FooterLineHeight * band.Summaries.GroupBy(FooterColumn).Max(g => g.Count());
             _footer.Invalidate();
+        }
+
+        /// <summary>The column a summary is shown under: its position column, its source column, else the first shown column.</summary>
+        private UltraGridColumn FooterColumn(SummarySettings s)
+        {
+            return s.SummaryPositionColumn ?? s.SourceColumn ?? _shownColumns.FirstOrDefault();
         }
 
         /// <summary>Draws each summary's text under its position column (or the source column), one line per summary of a column.</summary>
@@ -1844,8 +1852,8 @@ namespace Infragistics.Win.UltraWinGrid
             {
                 var s = value.SummarySettings;
                 Rectangle r;
-                var position = s.SummaryPositionColumn ?? s.SourceColumn ?? _shownColumns.FirstOrDefault() ?? new UltraGridColumn(s.Band, "", null);
-                if (!lefts.TryGetValue(position, out r))
+                var position = FooterColumn(s);
+                if (position == null || !lefts.TryGetValue(position, out r))
                     continue;
                 lefts[position] = new Rectangle(r.X, r.Bottom, r.Width, r.Height);
                 if (!s.Appearance.BackColor.IsEmpty && s.Appearance.BackColor.A > 0)
