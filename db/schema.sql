@@ -139,3 +139,14 @@ AS
 BEGIN
     DELETE FROM tblBrowserView WHERE ViewId = @ViewId AND (ViewIsPublic = 1 OR UserIdCreated = @UserId);
 END
+
+-- Wochentag wie Access' Weekday(Datum, ErsterTag): 1 für den ersten Tag der Woche. Der Parser (004) schreibt
+-- Weekday(Datum) als dbo.Access_WeekDay(<erster Wochentag des Servers>, Datum); @FirstWeekday zählt wie
+-- SET DATEFIRST (1 = Montag ... 7 = Sonntag). Der 01.01.1900 war ein Montag, so hängt das Ergebnis nicht
+-- von der DATEFIRST-Einstellung der Sitzung ab.
+CREATE FUNCTION dbo.Access_WeekDay (@FirstWeekday INT, @Datum DATETIME)
+RETURNS INT
+AS
+BEGIN
+    RETURN (DATEDIFF(day, '19000101', @Datum) + 8 - @FirstWeekday) % 7 + 1;
+END

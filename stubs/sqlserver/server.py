@@ -1,7 +1,8 @@
 #!/usr/bin/env python3
 # Stand-in for Microsoft SQL Server, which can't run here. It speaks the part of TDS 7.4 that
 # System.Data.SqlClient (Mono) uses: pre-login without encryption, login, SQL batches, RPC
-# (sp_executesql and named stored procedures with output parameters), transactions, errors and
+# (sp_executesql and named stored procedures with output parameters), scalar functions of the
+# schema, transactions, errors and
 # result sets. Each statement is translated from the T-SQL the project uses to SQLite and run
 # there (Python's sqlite3); the answers are what SQLite computed.
 #   python3 server.py --port PORT --schema db/schema.sql [--db FILE]
@@ -475,23 +476,25 @@ def parse_one(t, i):
             n += 1
         els, n = parse_one(t, n + 1) if n < len(t) and kw(t[n]) == 'ELSE' else (None, n)
         return ('if', t[i + 1:j], then, els), n
-    if k in ('CREATE', 'ALTER') and k2 in ('PROC', 'PROCEDURE', 'OR'):
+    if k in ('CREATE', 'ALTER') and k2 in ('PROC', 'PROCEDURE', 'FUNCTION', 'OR'):
         return parse_proc(t, i)
     j = stmt_end(t, i + 1, k)
     return ('sql', t[i:j]), j
 
 
 def parse_proc(t, i):
-    """CREATE PROCEDURE name @p type [= default] [OUTPUT], ... AS body -> ('proc', name, params, body)."""
-    while kw(t[i]) not in ('PROC', 'PROCEDURE'):
+    """CREATE PROCEDURE name @p type [= default] [OUTPUT], ... AS body -> ('proc', name, params, body);
+    CREATE FUNCTION name (@p type, ...) RETURNS type AS body -> ('func', name, params, body)."""
+    while kw(t[i]) not in ('PROC', 'PROCEDURE', 'FUNCTION'):
         i += 1
+    what = 'func' if kw(t[i]) == 'FUNCTION' else 'proc'
     i, name = i + 1, ''
     while i < len(t) and (t[i][0] in ('id', 'qid') or t[i][1] == '.') and kw(t[i]) != 'AS':
         name, i = t[i][1] if t[i][1] != '.' else name, i + 1
     a = i
     while kw(t[i]) != 'AS':
         i = (close_of(t, i) if t[i][1] == '(' else i) + 1
-    ptoks = t[a + 1:i - 1] if i > a and t[a][1] == '(' else t[a:i]
+    ptoks = t[a + 1:close_of(t, a)] if i > a and t[a][1] == '(' else t[a:i]
     params = []
     for p in split_top(ptoks, ','):
         if p:
@@ -504,7 +507,7 @@ def parse_proc(t, i):
         body = [body]
     else:
         body, n = parse_list(t, i + 1, False)
-    return ('proc', name, params, body), n
+    return (what, name, params, body), n
 
 
 def stmt_from(t):  # index of the FROM (or WHERE ...) that ends a SELECT list
@@ -557,6 +560,8 @@ class Session:
             self.db.create_function(name, n, udf(f))
         self.context = {}
         self.db.create_function('session_context', 1, self.context.get)
+        for f in [p for p in PROCS.values() if p[0] == 'func']:
+            self.function(f)
         self.nocount = self.fmtonly = self.browse = False
         self.tran, self.txid, self.inproc, self.out = 0, 0, 0, bytearray()
 
@@ -576,10 +581,23 @@ class Session:
                 self.exec(st[2], vars)
             elif st[3]:
                 self.exec(st[3], vars)
-        elif st[0] == 'proc':
+        elif st[0] in ('proc', 'func'):
             PROCS[st[1].lower()] = st
+            if st[0] == 'func':
+                self.function(st)
         else:
             self.sql(st[1], vars)
+
+    def function(self, f):
+        """A scalar function of the schema as an SQLite function: its body runs with the arguments as parameters."""
+        def run(*a):
+            vars = {p[0]: v for p, v in zip(f[2], a)}
+            try:
+                for st in f[3]:
+                    self.exec(st, vars)
+            except Ret as r:
+                return r.args[0]
+        self.db.create_function(f[1], len(f[2]), udf(run))
 
     def query(self, sql, used=(), vars=None):
         for n in used:
@@ -895,7 +913,7 @@ def load_schema(path):
     fresh = not s.db.execute("SELECT 1 FROM sqlite_master WHERE type='table' AND name NOT LIKE 'sqlite%'").fetchone()
     for batch in re.split(r'^\s*GO\s*;?\s*$', open(path, encoding='utf-8-sig').read(), flags=re.M | re.I):
         for st in parse_list(tokenize(batch), 0, False)[0]:
-            if fresh or st[0] == 'proc' or (st[0] == 'sql' and kw(st[1][0]) == 'CREATE'):
+            if fresh or st[0] in ('proc', 'func') or (st[0] == 'sql' and kw(st[1][0]) == 'CREATE'):
                 try:
                     s.exec(st, {})
                 except TdsError as e:

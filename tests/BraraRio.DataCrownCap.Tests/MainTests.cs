@@ -73,6 +73,15 @@ namespace BraraRio.DataCrownCap.Tests
         }
 
         [Fact]
+        public void WeekdayCountsFromTheFirstDayOfTheWeek()
+        {
+            // D2: the Parser sends Weekday( to dbo.Access_WeekDay of db/schema.sql, Sunday first (DATEFIRST 7).
+            var db = Connect();
+            Assert.Equal(2, db.ExecuteScalar("SELECT Weekday(Datum) FROM Auftrag WHERE AuftragId = 1")); // Mo 15.01.2024
+            Assert.Equal(7, db.ExecuteScalar("SELECT Weekday(Datum) FROM Auftrag WHERE AuftragId = 2")); // Sa 03.02.2024
+        }
+
+        [Fact]
         public void PersistProcedureGivesNewRowItsId()
         {
             var db = Connect();
