@@ -1,8 +1,6 @@
 using System;
-using System.Drawing.Printing;
 using System.Windows.Forms;
 using BraraRio.ApplicationBasics.Layout;
-using BraraRio.ApplicationBasics.PageSetupDialog;
 using BraraRio.ApplicationBasics.StartForm;
 using BraraRio.ExplorerBar;
 using Infragistics.Win.UltraWinToolbars;
@@ -16,7 +14,6 @@ namespace BraraRio.Start
 	internal class ClientModule : IClientMethods
 	{
 		internal const string GROUP_PROGRAMM = "Programm";
-		internal const string ITEM_SEITE = "Seite einrichten";
 		internal const string ITEM_CTRLLIB = "CtrlLibBeispiel";
 		internal const string ITEM_AUFTRAEGE = "Auftraege";
 		internal const string ITEM_ARBEITSZEITEN = "Arbeitszeiten";
@@ -37,7 +34,6 @@ namespace BraraRio.Start
 			_form.CaptionText = "BraraRio";
 
 			ExplorerTreeGroup group = new ExplorerTreeGroup(GROUP_PROGRAMM, "Programm", null, null);
-			group.Add(ITEM_SEITE, "Seite einrichten", null);
 			group.Add(ITEM_CTRLLIB, "CtrlLib-Beispiel", null);
 			group.Add(ITEM_AUFTRAEGE, "Aufträge", null);
 			group.Add(ITEM_ARBEITSZEITEN, "Arbeitszeiten", null);
@@ -81,18 +77,23 @@ namespace BraraRio.Start
 				open[0].Activate();
 				return;
 			}
-			if (item.Key == ITEM_SEITE)
-			{
-				PageSetupDialogHH page = new PageSetupDialogHH();
-				page.PageSettings = new PageSettings();
-				OpenChild(page, item);
-			}
-			else if (item.Key == ITEM_CTRLLIB)
+			if (item.Key == ITEM_CTRLLIB)
 				OpenChild(new CtrlLibBeispiel(), item);
 			else if (item.Key == ITEM_AUFTRAEGE)
 				OpenChild(AuftraegeOeffnen(), item);
 			else if (item.Key == ITEM_ARBEITSZEITEN)
-				OpenChild(ArbeitszeitenOeffnen(), item);
+			{
+				try
+				{
+					OpenChild(ArbeitszeitenOeffnen(), item);
+				}
+				catch (BraraRio.TomTomService.TomTomServiceException ex)
+				{
+					// A refused login or query: the service's message, and no form.
+					MessageBoxHH.Show(ex.Message, item.Caption, MsgBoxHH.MsgBoxButtons.OK, MsgBoxHH.MsgBoxIcon.Error);
+					return;
+				}
+			}
 			_form.StatusPanels["panelInfo"].Text = item.Caption;
 		}
 

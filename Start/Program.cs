@@ -22,7 +22,16 @@ namespace BraraRio.Start
 			int userId = int.Parse(ConfigurationManager.AppSettings["UserId"]);
 
 			BraraRio.DataCrownCap.Main dataAccess = new BraraRio.DataCrownCap.Main(DataSystems.SQLServer);
-			dataAccess.Initialize(connectionString);
+			try
+			{
+				dataAccess.Initialize(connectionString);
+			}
+			catch (ApplicationException ex)
+			{
+				// Without the database there is no main window: the message is shown and the program ends.
+				MessageBoxHH.Show(ex.Message, "BraraRio", MsgBoxHH.MsgBoxButtons.OK, MsgBoxHH.MsgBoxIcon.Error);
+				return;
+			}
 
 			ClientModule module = new ClientModule();
 			MainForm form = new MainForm(module);

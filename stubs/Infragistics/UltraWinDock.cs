@@ -1,6 +1,7 @@
 // Stand-in for the Infragistics WinForms suite, namespace Infragistics.Win.UltraWinDock (dock manager,
 // docking areas, dockable windows, auto-hide and unpinned tab areas), which cannot be had here. Plain
-// containers that show their children; only the members the parts call.
+// containers that show their children (a docking area can be made wider or narrower at its inner edge); only
+// the members the parts call.
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -77,10 +78,51 @@ namespace Infragistics.Win.UltraWinDock
 
     public delegate void PanesEventHandler(object sender, PanesEventArgs e);
 
-    /// <summary>Area on the form that holds docked windows.</summary>
+    /// <summary>Area on the form that holds docked windows; a left or right area has a splitter at its inner edge
+    /// that the user drags to change its width.</summary>
     public class WindowDockingArea : Panel
     {
+        private const int SplitterWidth = 4;
+        private const int MinWidth = 24;
+        private int _dragX = -1, _dragWidth;   // while dragging: the mouse's screen x and the width at the start
+
         public UltraDockManager Owner { get; set; }
+
+        /// <summary>Keeps the splitter's strip free at the inner edge.</summary>
+        protected override void OnDockChanged(System.EventArgs e)
+        {
+            base.OnDockChanged(e);
+            Padding = new Padding(Dock == DockStyle.Right ? SplitterWidth : 0, 0, Dock == DockStyle.Left ? SplitterWidth : 0, 0);
+        }
+
+        private bool OnSplitter(int x)
+        {
+            return Dock == DockStyle.Left ? x >= Width - SplitterWidth : Dock == DockStyle.Right && x < SplitterWidth;
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            if (e.Button == MouseButtons.Left && OnSplitter(e.X))
+            {
+                _dragX = MousePosition.X;
+                _dragWidth = Width;
+            }
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            Cursor = _dragX >= 0 || OnSplitter(e.X) ? Cursors.VSplit : Cursors.Default;
+            if (_dragX >= 0)
+                Width = System.Math.Max(MinWidth, _dragWidth + (Dock == DockStyle.Left ? 1 : -1) * (MousePosition.X - _dragX));
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            _dragX = -1;
+        }
 
         /// <summary>The windows docked in this area.</summary>
         public System.Collections.Generic.List<DockableWindow> Panes { get; } = new System.Collections.Generic.List<DockableWindow>();

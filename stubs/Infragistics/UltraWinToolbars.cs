@@ -47,6 +47,8 @@ namespace Infragistics.Win.UltraWinToolbars
         private bool _enabled = true;
         internal event EventHandler Changed;
 
+        public SharedProps() { AppearancesSmall.Appearance.ImageChanged += (s, e) => OnChanged(); }
+
         public string Name { get; set; }
         public string Category { get; set; }
         public Shortcut Shortcut { get; set; }

@@ -50,7 +50,10 @@ namespace Infragistics.Win
         public Alpha BorderAlpha { get; set; }
         public int BorderThickness { get; set; } = 1;
         public short AlphaLevel { get; set; }
-        public object Image { get; set; }
+        private object _image;
+        /// <summary>Raised when Image is set, so a shown element can show the new image.</summary>
+        internal event EventHandler ImageChanged;
+        public object Image { get { return _image; } set { _image = value; ImageChanged?.Invoke(this, EventArgs.Empty); } }
         /// <summary>How text too wide for the element is cut; Default and EllipsisCharacter end it with "...".</summary>
         public TextTrimming TextTrimming { get; set; }
 

@@ -11,6 +11,7 @@ using BraraRio.ApplicationBasics.PageSetupDialog;
 using BraraRio.ApplicationBasics.StartForm;
 using BraraRio.DataCrownCap;
 using BraraRio.ExplorerBar;
+using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinStatusBar;
 using Infragistics.Win.UltraWinToolbars;
 using Xunit;
@@ -99,6 +100,7 @@ namespace BraraRio.ApplicationBasics.Tests
             var db = new Main(DataSystems.SQLServer);
             Assert.True(db.Initialize(Environment.GetEnvironmentVariable("BRARARIO_SQL")));
             int userId = new Random().Next(1000, int.MaxValue);
+            WindowDockingArea Area(MainForm f, DockStyle side) => f.Controls.OfType<WindowDockingArea>().Single(a => a.Dock == side);
 
             var first = new MainForm();
             first.InitializeViewManager(userId, "MainForm", db);
@@ -106,6 +108,8 @@ namespace BraraRio.ApplicationBasics.Tests
             first.WindowState = FormWindowState.Normal;
             first.Bounds = new Rectangle(40, 30, 700, 500);
             first.Font = new Font(first.Font.FontFamily, 9);
+            Area(first, DockStyle.Left).Width = 260;    // as the user drags the splitters of navigation and task bar
+            Area(first, DockStyle.Right).Width = 150;
             first.Close();
 
             var second = new MainForm();
@@ -113,6 +117,8 @@ namespace BraraRio.ApplicationBasics.Tests
             Assert.Equal(new Rectangle(40, 30, 700, 500), second.Bounds);
             Assert.Equal(9, second.Font.Size);
             Assert.Equal(FormWindowState.Normal, second.WindowState);
+            Assert.Equal(260, Area(second, DockStyle.Left).Width);
+            Assert.Equal(150, Area(second, DockStyle.Right).Width);
         }
 
         /// <summary>
@@ -180,6 +186,28 @@ namespace BraraRio.ApplicationBasics.Tests
             Assert.Equal(BraraRio.Shared.ViewStyles.Office2003, builder.Style);
             form.Show();
             Assert.NotEqual(builder.GetToolPoint("Main", "Neu"), builder.GetToolPoint("Main", "Suche"));
+
+            // "Neu" blinks twice (its image off and on again) and stops with its image; ToolBlinkStop ends a blink at once.
+            var bild = new Bitmap(16, 16);
+            builder.GetTool("Neu").SharedProps.AppearancesSmall.Appearance.Image = bild;
+            var neu = form.Controls.OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).Single(i => i.Name == "Neu");
+            int aus = 0;
+            builder.ToolBlink("Neu", 2);
+            for (int i = 0; i < 60; i++)
+            {
+                bool an = neu.Image != null;
+                Thread.Sleep(50);
+                Application.DoEvents();
+                if (an && neu.Image == null) aus++;
+            }
+            Assert.Equal(2, aus);
+            Assert.Same(bild, neu.Image);
+            builder.ToolBlink("Neu", 10);
+            for (int i = 0; i < 20 && neu.Image != null; i++) { Thread.Sleep(50); Application.DoEvents(); }
+            Assert.Null(neu.Image);
+            builder.ToolBlinkStop();
+            for (int i = 0; i < 12; i++) { Thread.Sleep(50); Application.DoEvents(); }
+            Assert.Same(bild, neu.Image);
             form.Close();
         }
     }

@@ -119,9 +119,9 @@ namespace BraraRio.ApplicationBasics.Layout
 		}
 
 		/// <summary>
-		/// Puts the window where the layout says.
+		/// Puts the window where the layout says; derived forms apply their own layout values too.
 		/// </summary>
-		protected void HandleViewChange()
+		protected virtual void HandleViewChange()
 		{
 			ViewBase view = GetViewObject();
 			this.StartPosition = FormStartPosition.Manual;

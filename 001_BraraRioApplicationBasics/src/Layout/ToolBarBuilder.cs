@@ -551,6 +551,18 @@ namespace BraraRio.ApplicationBasics.Layout
 		/// <param name="blinkCount"></param>
 		public void ToolBlink(string toolName, int blinkCount) 
 		{
+			ToolBase myTool = GetTool(toolName);
+			if (myTool == null)
+				return;
+			ToolBlinkStop();
+			if (this.tToolBlink == null)
+			{
+				this.tToolBlink = new System.Windows.Forms.Timer();
+				this.tToolBlink.Interval = 500;
+				this.tToolBlink.Tick += new EventHandler(t_Tick);
+			}
+			this.tToolBlink.Tag = new BlinkInfo(myTool, blinkCount);
+			this.tToolBlink.Start();
 		}
 		
 		/// <summary>
@@ -558,16 +570,28 @@ namespace BraraRio.ApplicationBasics.Layout
 		/// </summary>
 		public void ToolBlinkStop() 
 		{
+			BlinkInfo info = this.tToolBlink == null ? null : this.tToolBlink.Tag as BlinkInfo;
+			if (info != null)
+			{
+				this.tToolBlink.Stop();
+				this.tToolBlink.Tag = null;
+				info.Tool.SharedProps.AppearancesSmall.Appearance.Image = info.IconOri;
+			}
 		}
 
 		
 		/// <summary>
-		/// Only stops the blink timer; nothing shown creates or starts tToolBlink, so if this ran
-		/// before that it would throw.
+		/// One blink step of the tool in tToolBlink.Tag (started by ToolBlink): its image goes off and on
+		/// again; after the last step the blink stops with the image as it was.
 		/// </summary>
 		private void t_Tick(object sender, System.EventArgs e)
 		{
-			this.tToolBlink.Stop();
+			BlinkInfo info = (BlinkInfo)this.tToolBlink.Tag;
+			info.Count++;
+			if (info.Count >= info.CountTotal)
+				ToolBlinkStop();
+			else
+				info.Tool.SharedProps.AppearancesSmall.Appearance.Image = info.Count % 2 == 1 ? null : info.IconOri;
 		}
 		
 		
@@ -995,6 +1019,7 @@ namespace BraraRio.ApplicationBasics.Layout
 			public BlinkInfo(ToolBase tool, int count) 
 			{
 				this._Tool = tool;
+				this._IconOri = tool.SharedProps.AppearancesSmall.Appearance.Image as Bitmap;
 				this._Count = 0;
 				// Each blink is two ticks, on and off, so for example count 3 gives CountTotal 6.
 				this._CountTotal = count + count; // Count doppelt faktor 2

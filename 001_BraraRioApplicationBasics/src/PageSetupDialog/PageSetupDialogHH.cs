@@ -227,7 +227,8 @@ namespace BraraRio.ApplicationBasics.PageSetupDialog
 
 		private void cmdHelp_Click(object sender, EventArgs e)
 		{
-			helpProvider1.ShowHelp();
+			if (!helpProvider1.ShowHelp())
+				MessageBoxHH.Show("No help file is installed.", this.Text);
 		}
 
 		/// <summary>

@@ -526,7 +526,22 @@ namespace BraraRio.ApplicationBasics.StartForm
 
 		protected override void OnFormClosed(FormClosedEventArgs e)
 		{
+			// 导航栏和任务栏的宽度（固定或自动隐藏时）存入布局
+			if ( this.NavigationPinned )
+				this._view.NavigationWidth = this.leftDockingArea.Width;
+			if ( this.rightDockableWindow.Pinned )
+				this._view.TaskBarWidth = this.rightDockingArea.Width;
+			else
+				this._view.TaskBarUnpinedWidth = this.rightDockingArea.Width;
 			base.OnFormClosed (e);
+		}
+
+		// 读出布局后恢复导航栏和任务栏的宽度
+		protected override void HandleViewChange()
+		{
+			base.HandleViewChange();
+			this.leftDockingArea.Width = this._view.NavigationWidth;
+			this.rightDockingArea.Width = this._view.TaskBarWidth;
 		}
 		
 		private void HandleKeyDown(object sender, KeyEventArgs e)

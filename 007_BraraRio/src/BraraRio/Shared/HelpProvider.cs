@@ -287,11 +287,15 @@ namespace BraraRio.Shared
     public bool ShowHelpWindow(Form form) => ShowHelpWindow((Control)form);
 
     /// <summary>
-    /// Zeigt die Hilfedatei (bzw. die Online-Hilfe) ohne bestimmtes Thema.
+    /// Zeigt die Hilfedatei (bzw. die Online-Hilfe) ohne bestimmtes Thema; false, wenn keine genannt ist.
     /// </summary>
-    public void ShowHelp()
+    public bool ShowHelp()
     {
-      Help.ShowHelp(null, UseOnlineHelp ? HelpOnlineURL : HelpFile);
+      string file = UseOnlineHelp ? HelpOnlineURL : HelpFile;
+      if (string.IsNullOrEmpty(file))
+        return false;
+      Help.ShowHelp(null, file);
+      return true;
     }
 
     /// <summary>
