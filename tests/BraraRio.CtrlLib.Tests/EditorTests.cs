@@ -59,6 +59,17 @@ namespace BraraRio.CtrlLib.Tests
                 Send(c, 0x102, ch);
         }
 
+        /// <summary>A key through the message loop: PreProcessMessage (dialog keys) first, then WM_KEYDOWN and WM_CHAR.</summary>
+        private static void Press(Control c, Keys key, char ch = '\0')
+        {
+            var m = Message.Create(c.Handle, 0x100, new IntPtr((int)key), IntPtr.Zero);
+            if (c.PreProcessMessage(ref m))
+                return;
+            Send(c, 0x100, (int)key);
+            if (ch != '\0')
+                Send(c, 0x102, ch);
+        }
+
         private static IEnumerable<T> All<T>(Control root) where T : Control
         {
             foreach (Control c in root.Controls)
@@ -273,7 +284,22 @@ namespace BraraRio.CtrlLib.Tests
             public override void OnCellEnter(int rowIndex, int columnIndex) { }
             public override void OnCellLeave(int rowIndex, int columnIndex) { }
             public override void OnRowLeave(int rowIndex) { }
-            public override void OnCellKeyDown(int rowIndex, int columnIndex, KeyEventArgs e) { }
+            public override void OnCellKeyDown(int rowIndex, int columnIndex, KeyEventArgs e)
+            {
+                // Einfg fügt eine Zeile an, Strg+Entf löscht die Zeile.
+                if (e.KeyData == Keys.Insert)
+                {
+                    Rows.Add(new object[] { "Scheiben", 2m });
+                    AddGridViewRow(Rows.Last());
+                    e.Handled = true;
+                }
+                else if (e.KeyData == (Keys.Control | Keys.Delete))
+                {
+                    Rows.RemoveAt(rowIndex);
+                    GridRows.RemoveAt(rowIndex);
+                    e.Handled = true;
+                }
+            }
             public override void OnCellBeginEdit(int rowIndex, int columnIndex, ref bool cancel) { }
         }
 
@@ -293,21 +319,28 @@ namespace BraraRio.CtrlLib.Tests
                 Assert.Equal(15m, sum[1, 0].Value);
 
                 dgv.CurrentCell = dgv[1, 0];
-                Assert.True(dgv.BeginEdit(true));
-                Type(dgv.EditingControl, "7");
-                dgv.EndEdit();
+                Press(dgv, Keys.D7, '7');
+                Press(dgv.EditingControl, Keys.Enter);
                 Assert.Equal(7m, data.Rows[0][1]);
                 Assert.Equal(12m, sum[1, 0].Value);
+
+                dgv.CurrentCell = dgv[0, 0];
+                Press(dgv, Keys.Insert);
+                Assert.Equal("Scheiben", dgv[0, 2].FormattedValue);
+                Assert.Equal(14m, sum[1, 0].Value);
+                Press(dgv, Keys.Control | Keys.Delete);
+                Assert.Equal(new object[] { "Muttern", "Scheiben" }, data.Rows.Select(r => r[0]));
+                Assert.Equal(7m, sum[1, 0].Value);
 
                 dgv.CurrentCell = dgv[1, 1];
                 Assert.False(dgv.BeginEdit(true));
 
-                dgv.CurrentCell = dgv[0, 1];
+                dgv.CurrentCell = dgv[0, 0];
                 var pane = All<Textbox>(grid).First(t => t.Multiline);
                 Pump(() => pane.Text == "Muttern");
                 pane.SelectionStart = pane.TextLength;
                 Type(pane, " M8");
-                Assert.Equal("Muttern M8", data.Rows[1][0]);
+                Assert.Equal("Muttern M8", data.Rows[0][0]);
             }
         }
     }

@@ -7,11 +7,16 @@ namespace BraraRio.CtrlLib.EditableGrid
     public class DataGridView : global::System.Windows.Forms.DataGridView
     {
         /// <summary>
-        /// Claims every dialog key, so Tab, Enter and Escape never reach the grid's default
-        /// handling.
+        /// Claims Tab, Enter and Escape (also from the editing control): they go to KeyDown, where the
+        /// editable grid hands them to its data and then to ProcessKey. Other keys, typed text among
+        /// them, go on as usual.
         /// </summary>
         protected override bool ProcessDialogKey(Keys keyData)
         {
+            Keys key = keyData & Keys.KeyCode;
+            if (key != Keys.Tab && key != Keys.Enter && key != Keys.Escape)
+                return base.ProcessDialogKey(keyData);
+            OnKeyDown(new KeyEventArgs(keyData));
             return true;
         }
 

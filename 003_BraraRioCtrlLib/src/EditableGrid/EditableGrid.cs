@@ -144,7 +144,7 @@ namespace BraraRio.CtrlLib.EditableGrid
     }
 
     /// <summary>
-    /// Grid in virtual mode (the values come from the EditDataBase), sum row below it, timer for the cell entry.
+    /// Grid holding the values of the EditDataBase (rows come with AddGridViewRow), sum row below it, timer for the cell entry.
     /// </summary>
     private void Initialize()
     {
@@ -153,7 +153,6 @@ namespace BraraRio.CtrlLib.EditableGrid
       this._RowLeaveIndex = -1;
       this._CellEnterTimer = new Timer(this.components) { Interval = 10 };
       this._CellEnterTimer.Tick += new EventHandler(this.CellEnterTimer_Tick);
-      this.dgvData.VirtualMode = true;
       this.dgvData.AllowUserToDeleteRows = false;
       this.dgvData.RowHeadersVisible = false;
       this.dgvData.Dock = DockStyle.Fill;
@@ -174,7 +173,7 @@ namespace BraraRio.CtrlLib.EditableGrid
     }
 
     /// <summary>
-    /// Takes the new data: one grid column and one sum column per Column, as many rows as CurrentRowCount.
+    /// Takes the new data: one grid column and one sum column per Column, as many rows as CurrentRowCount with their values.
     /// </summary>
     private void ResetData(EditDataBase value)
     {
@@ -216,6 +215,11 @@ namespace BraraRio.CtrlLib.EditableGrid
         this.ApplyColumn(gridColumn, column);
       }
       this.dgvData.RowCount = value.CurrentRowCount;
+      for (int r = 0; r < value.CurrentRowCount; r++)
+      {
+        for (int c = 0; c < this.dgvData.Columns.Count; c++)
+          this.dgvData[c, r].Value = value.GetRowData(r, this.DataColumnIndex(c));
+      }
       this.dgvSum.RowCount = 1;
       this.WireEvents();
       this.RefreshSum();
@@ -282,8 +286,9 @@ namespace BraraRio.CtrlLib.EditableGrid
 
     private void WireEvents()
     {
-      this.dgvData.CellValueNeeded += new DataGridViewCellValueEventHandler(this.Control_CellValueNeeded);
-      this.dgvData.CellValuePushed += new DataGridViewCellValueEventHandler(this.Control_CellValuePushed);
+      this.dgvData.CellValueChanged += new DataGridViewCellEventHandler(this.Control_CellValueChanged);
+      this.dgvData.RowsAdded += new DataGridViewRowsAddedEventHandler(this.Control_RowsAdded);
+      this.dgvData.RowsRemoved += new DataGridViewRowsRemovedEventHandler(this.Control_RowsRemoved);
       this.dgvData.CellBeginEdit += new DataGridViewCellCancelEventHandler(this.Control_CellBeginEdit);
       this.dgvData.CellEnter += new DataGridViewCellEventHandler(this.Control_CellEnter);
       this.dgvData.CellLeave += new DataGridViewCellEventHandler(this.Control_CellLeave);
@@ -299,8 +304,9 @@ namespace BraraRio.CtrlLib.EditableGrid
     private void UnwireEvents()
     {
       this._CellEnterTimer.Stop();
-      this.dgvData.CellValueNeeded -= new DataGridViewCellValueEventHandler(this.Control_CellValueNeeded);
-      this.dgvData.CellValuePushed -= new DataGridViewCellValueEventHandler(this.Control_CellValuePushed);
+      this.dgvData.CellValueChanged -= new DataGridViewCellEventHandler(this.Control_CellValueChanged);
+      this.dgvData.RowsAdded -= new DataGridViewRowsAddedEventHandler(this.Control_RowsAdded);
+      this.dgvData.RowsRemoved -= new DataGridViewRowsRemovedEventHandler(this.Control_RowsRemoved);
       this.dgvData.CellBeginEdit -= new DataGridViewCellCancelEventHandler(this.Control_CellBeginEdit);
       this.dgvData.CellEnter -= new DataGridViewCellEventHandler(this.Control_CellEnter);
       this.dgvData.CellLeave -= new DataGridViewCellEventHandler(this.Control_CellLeave);
@@ -348,8 +354,7 @@ namespace BraraRio.CtrlLib.EditableGrid
       DataGridViewCell cell = this.txtMultiLine.Tag as DataGridViewCell;
       if (cell == null || this._EditData == null || this.txtMultiLine.ReadOnly)
         return;
-      this._EditData.SetRowData(cell.RowIndex, this.DataColumnIndex(cell.ColumnIndex), this.txtMultiLine.Text);
-      this.dgvData.InvalidateCell(cell);
+      cell.Value = this.txtMultiLine.Text;
     }
 
     /// <summary>
@@ -366,16 +371,23 @@ namespace BraraRio.CtrlLib.EditableGrid
       }
     }
 
-    private void Control_CellValuePushed(object sender, DataGridViewCellValueEventArgs e)
+    private void Control_CellValueChanged(object sender, DataGridViewCellEventArgs e)
     {
-      this._EditData.SetRowData(e.RowIndex, this.DataColumnIndex(e.ColumnIndex), e.Value);
+      this._EditData.SetRowData(e.RowIndex, this.DataColumnIndex(e.ColumnIndex), this.dgvData[e.ColumnIndex, e.RowIndex].Value);
       this.RefreshSum();
     }
 
-    private void Control_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
+    /// <summary>
+    /// A row added (AddGridViewRow) or removed (GridRows) by the data: the sum follows.
+    /// </summary>
+    private void Control_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
     {
-      if (e.RowIndex < this._EditData.CurrentRowCount)
-        e.Value = this._EditData.GetRowData(e.RowIndex, this.DataColumnIndex(e.ColumnIndex));
+      this.RefreshSum();
+    }
+
+    private void Control_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e)
+    {
+      this.RefreshSum();
     }
 
     private void Control_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
@@ -438,14 +450,11 @@ namespace BraraRio.CtrlLib.EditableGrid
     }
 
     /// <summary>
-    /// Invalidating alone only repaints; UpdateCellValue also makes the grid fetch the value again,
-    /// which virtual mode needs to show new data.
+    /// The cell takes the data's new value (and the sum follows through CellValueChanged).
     /// </summary>
     private void EditData_CellValueInvalidated(object sender, RowColumnIndexEventArgs e)
     {
-      this.dgvData.InvalidateCell(e.ColumnIndex, e.RowIndex);
-      this.dgvData.UpdateCellValue(e.ColumnIndex, e.RowIndex);
-      this.RefreshSum();
+      this.dgvData[e.ColumnIndex, e.RowIndex].Value = this._EditData.GetRowData(e.RowIndex, this.DataColumnIndex(e.ColumnIndex));
     }
 
     protected override void Dispose(bool disposing)
