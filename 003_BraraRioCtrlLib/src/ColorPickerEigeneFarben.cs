@@ -80,7 +80,7 @@ namespace BraraRio.CtrlLib
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         [EditorBrowsable(EditorBrowsableState.Never)]
         [Browsable(false)]
-        protected override BindingList<Color> ColorMask
+        protected internal override BindingList<Color> ColorMask
         {
             get
             {

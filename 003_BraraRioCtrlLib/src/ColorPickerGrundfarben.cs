@@ -69,7 +69,7 @@ namespace BraraRio.CtrlLib
         [EditorBrowsable(EditorBrowsableState.Never)]
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        protected virtual BindingList<Color> ColorMask
+        protected internal virtual BindingList<Color> ColorMask
         {
             get
             {

@@ -80,6 +80,35 @@ namespace BraraRio.CtrlLib.Tests
         }
 
         [Fact]
+        public void C7_ColorPickerSmallTakesTheColourChosenInItsPickers()
+        {
+            ColorPickerEigeneFarben.DefaultColorMaskStr = Color.Coral.ToArgb().ToString();
+            var small = new ColorPickerSmall();
+            small.Items.AddRange(new object[] { "Black", "Red" });
+            int changed = 0;
+            small.ColorChanged += (s, e) => changed++;
+            using (Host(small))
+            {
+                // "Weitere Farben ..." from the list, then the last swatch of Grundfarben and of Eigene Farben.
+                foreach (int page in new[] { 0, 1 })
+                {
+                    Raise(small, "OnDropDown", EventArgs.Empty);
+                    small.SelectedIndex = small.Items.Count - 1;
+                    Application.DoEvents();
+                    var tabs = Application.OpenForms.Cast<Form>().SelectMany(f => All(f)).OfType<TabControl>().Single();
+                    tabs.SelectedIndex = page;
+                    Application.DoEvents();
+                    var swatches = ((UltraPanel)tabs.TabPages[page].Controls[0].Controls[0]).ClientArea.Controls.Cast<UltraPanel>();
+                    Raise(swatches.Last().ClientArea, "OnClick", EventArgs.Empty);
+                    Assert.Equal(page == 0 ? Color.Red.ToArgb() : Color.Coral.ToArgb(), small.SelectedColor.Value.ToArgb());
+                }
+            }
+            Assert.Equal(2, changed);
+            Assert.Equal(Color.Coral.ToArgb(), small.CustomColor.ToArgb());
+            Assert.Empty(Application.OpenForms.Cast<Form>().SelectMany(f => All(f)).OfType<TabControl>());
+        }
+
+        [Fact]
         public void C8_ShowPutsTheMessageInTheBoxAndReturnsTheButtonPressed()
         {
             string message = null, caption = null, accept = null;
