@@ -98,7 +98,7 @@ namespace BraraRio.CtrlLib
         /// </summary>
         private void FarbenZeigen()
         {
-            var popup = new PopupContainerControl { OpenOn = this, Size = new Size(320, 260) };
+            var popup = new PopupContainerControl { OpenOn = this, Size = new Size(360, 260) };
             popup.Settings.AllowResize = false;
             var grund = new ColorPickerGrundfarben { Dock = DockStyle.Fill };
             grund.ColorMask = new BindingList<Color>(Items.Cast<object>().Where(i => !WeitereFarben.Equals(i)).Select(ToColor).ToList());
