@@ -286,9 +286,9 @@ namespace BraraRio.Browser
           throw new Exception("received string is not valid [" + dateExpression + "]");
 
         // Part 0 is the start and part 1 is the end. The end is not checked to be later than the
-        // start, and it is not shifted by a day the way a single date is.
+        // start; like a single date it is shifted by a day, so its whole day is in the range.
         von = DateTime.Parse(s1[0]);
-        bis = DateTime.Parse(s1[1]);
+        bis = DateTime.Parse(s1[1]).AddDays(1);
       }
     }
 

@@ -225,7 +225,7 @@ namespace BraraRio.Browser
             StringBuilder validatedInput = new StringBuilder();
             foreach (char c in inputText)
             {
-                if (Regex.IsMatch(c.ToString(), @"[A-Z|a-z|0-9|\*|\^|\,|;|\-|:|\.| ]"))
+                if (Regex.IsMatch(c.ToString(), @"[\p{L}|0-9|\*|\^|\,|;|\-|:|\.| ]"))
                 {
                     validatedInput.Append(c);
                 }

@@ -64,15 +64,19 @@ namespace BraraRio.Browser.Tests
             Assert.Contains("Keine ganze Zahl", grid.StatusPanels["Filter"].Text);
         }
 
-        /// <summary>Slips mended: segment and range delimiters survive validation; a date range "von-bis".</summary>
+        /// <summary>Slips mended: segment and range delimiters survive validation; a date range "von-bis" with its
+        /// last day; a decimal read with "." as on the server; letters with umlauts kept (a row "Müller &amp; Co" added).</summary>
         [Theory]
         [InlineData("Ort", "Bre*;Bo*", "([Ort] LIKE 'Bre%' OR [Ort] LIKE 'Bo%')", 3)]
         [InlineData("Kunde", "*GmbH", "([Kunde] LIKE '%GmbH%')", 2)]
         [InlineData("Menge", "5-15;40", "(([Menge] >= '5' AND [Menge] <= '15') OR [Menge] = '40')", 5)]
-        [InlineData("Datum", "1.2.2024-12.3.2024", "(([Datum] >= '2024-2-1' AND [Datum] < '2024-3-12'))", 3)]
+        [InlineData("Datum", "1.2.2024-12.3.2024", "(([Datum] >= '2024-2-1' AND [Datum] < '2024-3-13'))", 4)]
+        [InlineData("Betrag", "1520.5", "([Betrag] = '1520.5')", 2)]
+        [InlineData("Ort", "Mün", "([Ort] LIKE 'Mün%')", 1)]
         public void FilterConditionsPerDataType(string column, string text, string condition, int rows)
         {
             DataGrid grid = ShowAuftraege();
+            ((System.Data.DataTable)grid.DataSource).Rows.Add("Müller & Co", "München", null, 1520.5, null);
             TypeFilter(grid, column, text);
             Assert.Equal(condition, grid.GetFilterText());
             Assert.Equal(rows, grid.Count);
