@@ -237,7 +237,7 @@ namespace BraraRio.Browser
         {
             View view = this._views.CurrentView;
             BraraRio.Browser.Logic.GlobalColumns.GetInstance(view).Commit(view);
-            this.SetCurrentGridView();
+            this.SetCurrentGridView(true);
         }
 
         /// <summary>Die Spalten, die eine Ansicht speichert, behalten die Formeln der berechneten Spalten.</summary>

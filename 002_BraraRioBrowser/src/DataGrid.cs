@@ -557,8 +557,10 @@ namespace BraraRio.Browser
         {
         }
 
-        private void SetCurrentGridView()
+        private void SetCurrentGridView(bool keepGrid = false)
         {
+            // keepGrid: die Spalten im Grid behalten ihre bedingten Formatierungen und Zusammenfassungen.
+            Dictionary<string, string> summaries = keepGrid ? this.GridColumns.Cast<GridColumn>().ToDictionary(c => c.Key, c => SummaryFooter.GetSummarytext(c.originalColumn.Band, c.originalColumn)) : new Dictionary<string, string>();
             this.CreateUserDataColumns();
             this._views.CurrentView.UpdateControl(this.gridData, this.gridFilter, this.ColHeaderPlaceholders);
             this.SetColumnWidths();
@@ -567,8 +569,10 @@ namespace BraraRio.Browser
             foreach (GridColumn col in this.GridColumns)
             {
                 Column column = this._views.CurrentView.Columns == null ? null : this._views.CurrentView.Columns.AllColumns.Find(c => c.Key == col.Key);
-                this.SetConditionalFormat(col.Key, column == null ? new ConditionalFormats() : column.ConditionalFormats);
-                SummaryFooter.SetSummaries(band, col.originalColumn, column == null ? null : column.Summaries);
+                ConditionalFormats formats;
+                string summary;
+                this.SetConditionalFormat(col.Key, keepGrid && this._conditionalFormats.TryGetValue(col.Key, out formats) ? formats : column == null ? new ConditionalFormats() : column.ConditionalFormats);
+                SummaryFooter.SetSummaries(band, col.originalColumn, summaries.TryGetValue(col.Key, out summary) ? summary : column == null ? null : column.Summaries);
             }
         }
 
@@ -773,7 +777,7 @@ namespace BraraRio.Browser
                 if (dialog.ShowDialog(this.FindForm()) != DialogResult.OK)
                     return;
             }
-            this.SetCurrentGridView();
+            this.SetCurrentGridView(true);
         }
 
         private void dialog_UserColumnAdded(GlobalColumnSettings column)

@@ -68,7 +68,15 @@ namespace BraraRio.Browser.Tests
         public void CalculatedColumnIsComputedInTheGridAndComesBackWithTheSavedView()
         {
             DataGrid grid = Open("AuftragB8");
+            // Ungespeichert im Grid gesetzt: sie bleiben, wenn die berechnete Spalte dazukommt.
+            var formats = new ConditionalFormats();
+            formats.Add(ConditionalFormats.ConditionalFormatsDefaults.PositiveWertInGrün);
+            grid.SetConditionalFormat("Menge", formats);
+            var band = grid.gridData.DisplayLayout.Bands[0];
+            SummaryFooter.SetSummaries(band, band.Columns["Betrag"], "SUM");
             Click<UserColumn>(grid, "SpalteBerechnet", d => Formula(d, "Doppelt", "[[Menge]] * 2"));
+            Assert.Equal("SUM", SummaryFooter.GetSummarytext(band, band.Columns["Betrag"]));
+            Assert.Equal(System.Drawing.Color.Green, grid.gridData.Rows[0].Cells["Menge"].GetOnScreenAppearance().ForeColor);
             object[] erwartet = Values(grid, "Menge").Select(m => (object)(Convert.ToDouble(m) * 2)).ToArray();
             Assert.Equal(erwartet, Values(grid, "HierspalteZweiteGeneration"));
             Assert.Equal("Doppelt", grid.Column("HierspalteZweiteGeneration").Caption);
