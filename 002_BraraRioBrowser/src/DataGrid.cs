@@ -1036,20 +1036,17 @@ namespace BraraRio.Browser
             DataRowView first = this.gridData.Rows.Count > 0 ? this.gridData.Rows[0].ListObject as DataRowView : null;
             if (conditions.Count > 0 && first != null)
             {
-                // Die Bedingung ist SQL: ihre Zahlen haben den Punkt als Dezimalzeichen, wie auf dem Server.
-                System.Globalization.CultureInfo locale = first.Row.Table.Locale;
+                // Die Bedingung ist SQL: ihre Zahlen haben den Punkt als Dezimalzeichen, wie auf dem Server. Sie wird
+                // auf einer Kopie mit der invarianten Kultur ausgewertet (die Kultur der Daten bleibt).
+                DataTable table = first.Row.Table, copy = table.Copy();
+                copy.Locale = System.Globalization.CultureInfo.InvariantCulture;
                 try
                 {
-                    first.Row.Table.Locale = System.Globalization.CultureInfo.InvariantCulture;
-                    this._filterRows = new HashSet<DataRow>(first.Row.Table.Select(this._filterCondition));
+                    this._filterRows = new HashSet<DataRow>(copy.Select(this._filterCondition).Select(r => table.Rows[copy.Rows.IndexOf(r)]));
                 }
                 catch (InvalidExpressionException ex)
                 {
                     errors.Add(ex.Message);
-                }
-                finally
-                {
-                    first.Row.Table.Locale = locale;
                 }
             }
             this.statusBar.Panels[PANEL_FILTER].Text = string.Join("; ", errors);
