@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 
 
 using Infragistics.Win;
@@ -137,6 +138,25 @@ namespace BraraRio.Browser
                             {
                                 continue;
                             }
+                        }
+
+                        // Summen ausgeben: die Zusammenfassungen der Spalten darunter, je Spalte eine je Zeile.
+                        for (int level = 0; _settings.ExportSummaries; level++)
+                        {
+                            bool found = false;
+                            str = String.Empty;
+                            foreach (int column in columnIndexes)
+                            {
+                                UltraGridColumn col = gridData.DisplayLayout.Bands[bandKey].Columns[column];
+                                if (col.Hidden)
+                                    continue;
+                                SummaryValue value = gridData.Rows.SummaryValues.Where(v => !v.SummarySettings.Hidden && (v.SummarySettings.SummaryPositionColumn ?? v.SummarySettings.SourceColumn) == col).ElementAtOrDefault(level);
+                                found |= value != null;
+                                str += $"{ExportHelpers.GetCSVQuoteString(ConstructCSVText(GetCSVText(value == null ? "" : value.DisplayText)), _settings.QuoteAlways, _settings.UseQuote, _settings.Separator, _settings.EncodeInQuotedForm).Trim()}{_settings.Separator}";
+                            }
+                            if (!found)
+                                break;
+                            file.WriteLine(str.Substring(0, str.Length - 1));
                         }
 
                         file.Close();

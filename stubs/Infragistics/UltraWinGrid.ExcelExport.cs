@@ -1,6 +1,7 @@
 // Stand-in for the Infragistics WinForms suite, namespace Infragistics.Win.UltraWinGrid.ExcelExport
 // (UltraGridExcelExporter and its event arguments), which cannot be had here. Writes what the grid shows
-// into a worksheet of Documents.Excel: a header row, one row per shown grid row, and a row of summaries.
+// into a worksheet of Documents.Excel: a header row, one row per shown grid row, and the summaries below
+// (several of one column one under the other).
 using System;
 using System.ComponentModel;
 using System.Linq;
@@ -106,14 +107,17 @@ namespace Infragistics.Win.UltraWinGrid.ExcelExport
             }
             if (band.Summaries.Count > 0)
             {
+                // Several summaries of one column stand one below the other, as in the footer.
+                var lines = new int[columns.Count + 1];
                 foreach (var summary in grid.Rows.SummaryValues.Where(v => !v.SummarySettings.Hidden))
                 {
                     var position = summary.SummarySettings.SummaryPositionColumn ?? summary.SummarySettings.SourceColumn;
                     int c = position == null ? 0 : columns.IndexOf(position);
                     if (c < 0)
                         continue;
-                    worksheet.Rows[rowIndex].Cells[c].Value = summary.SummaryText;
-                    SummaryCellExported?.Invoke(this, new SummaryCellExportedEventArgs(summary, worksheet, rowIndex, c));
+                    int r = rowIndex + lines[c]++;
+                    worksheet.Rows[r].Cells[c].Value = summary.SummaryText;
+                    SummaryCellExported?.Invoke(this, new SummaryCellExportedEventArgs(summary, worksheet, r, c));
                 }
             }
             return worksheet.Workbook;

@@ -74,7 +74,8 @@ namespace BraraRio.Browser.Tests
             Ctl<UltraGrid>(grid, "gridFilter").DisplayLayout.Bands[0].Columns[column].FilterOperandEditor.Text = text;
         }
 
-        /// <summary>Each export writes the rows the filtered grid shows (3 of 8) into the file chosen in the dialog.</summary>
+        /// <summary>Each export writes the rows the filtered grid shows (3 of 8) into the file chosen in the dialog;
+        /// CSV and Excel also both summaries of Menge below them ("Summen ausgeben" is ticked).</summary>
         [Theory]
         [InlineData("CSV", ".csv")]
         [InlineData("Text", ".txt")]
@@ -84,9 +85,11 @@ namespace BraraRio.Browser.Tests
         public void ExportWritesTheShownRowsToTheChosenFile(string art, string ext)
         {
             DataGrid grid = Open();
+            var band = grid.gridData.DisplayLayout.Bands[0];
+            SummaryFooter.SetSummaries(band, band.Columns["Menge"], "SUM; MAX");
             Filter(grid, "Ort", "Berlin");
             string file = Export(grid, art, ext);
-            string[] kunden;
+            string[] kunden, summen = null;
             switch (art)
             {
                 case "HTML":
@@ -98,7 +101,8 @@ namespace BraraRio.Browser.Tests
                     {
                         var sheet = package.Workbook.Worksheets[1];
                         Assert.Equal("Kunde", sheet.Cells[1, 1].Text);
-                        kunden = Enumerable.Range(2, sheet.Dimension.End.Row - 1).Select(r => sheet.Cells[r, 1].Text).ToArray();
+                        kunden = Enumerable.Range(2, 3).Select(r => sheet.Cells[r, 1].Text).ToArray();
+                        summen = Enumerable.Range(5, sheet.Dimension.End.Row - 4).Select(r => sheet.Cells[r, 3].Text).ToArray();
                     }
                     break;
                 case "XML":
@@ -108,10 +112,12 @@ namespace BraraRio.Browser.Tests
                 default:
                     string[] lines = File.ReadAllLines(file).Where(l => !l.StartsWith("#")).ToArray();
                     Assert.StartsWith("Kunde", lines[0]);
-                    kunden = lines.Skip(1).Select(l => l.Split(';', '\t')[0]).ToArray();
+                    kunden = lines.Skip(1).Take(3).Select(l => l.Split(';', '\t')[0]).ToArray();
+                    summen = art == "CSV" ? lines.Skip(4).Select(l => l.Split(';')[2]).ToArray() : null;
                     break;
             }
             Assert.Equal(new[] { "Becker GmbH", "Schmidt AG", "Koch und Sohn" }, kunden);
+            Assert.Equal(art == "CSV" || art == "Excel" ? new[] { "Summe: 77", "Maximum: 40" } : null, summen);
         }
 
         /// <summary>frmSearch from the toolbar selects the next row whose cell matches (column, direction, exact).</summary>
