@@ -110,7 +110,7 @@ namespace BraraRio.Start
 			System.Data.DataTable auftraege = db.GetDT("SELECT AuftragId, Kunde, Ort, Menge, Betrag, Datum FROM Auftrag");
 			auftraege.TableName = "Auftrag";	// der Schlüssel des Bandes, unter dem die Ansichten gespeichert werden
 			grid.DataSource = auftraege;
-			grid.InitializeData(new BraraRio.Browser.ViewDataHandlerDatabase(db, new BraraRio.Browser.ViewUser(), "Auftrag", new System.Collections.Generic.List<BraraRio.Browser.ViewUser>()));
+			grid.InitializeData(new BraraRio.Browser.ViewDataHandlerDatabase(db, new BraraRio.Browser.ViewUser(int.Parse(System.Configuration.ConfigurationManager.AppSettings["UserId"]), "", BraraRio.Browser.DataGrid.PermissionLevels.Level0), "Auftrag", new System.Collections.Generic.List<BraraRio.Browser.ViewUser>()));
 			return form;
 		}
 
@@ -135,7 +135,7 @@ namespace BraraRio.Start
 			BraraRio.Browser.DataGrid grid = new BraraRio.Browser.DataGrid { Dock = DockStyle.Fill };
 			form.Controls.Add(grid);
 			grid.DataSource = table;
-			grid.InitializeData(new BraraRio.Browser.ViewDataHandlerDatabase(db, new BraraRio.Browser.ViewUser(), "Arbeitszeit", new System.Collections.Generic.List<BraraRio.Browser.ViewUser>()));
+			grid.InitializeData(new BraraRio.Browser.ViewDataHandlerDatabase(db, new BraraRio.Browser.ViewUser(int.Parse(settings["UserId"]), "", BraraRio.Browser.DataGrid.PermissionLevels.Level0), "Arbeitszeit", new System.Collections.Generic.List<BraraRio.Browser.ViewUser>()));
 			return form;
 		}
 

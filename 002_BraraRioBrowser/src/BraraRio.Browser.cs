@@ -816,7 +816,7 @@ namespace BraraRio.Browser
     {
       get
       {
-        return UserProfile.UserId;
+        return this.CurrentUser.ID;
       }
     }
 

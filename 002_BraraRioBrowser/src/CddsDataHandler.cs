@@ -19,11 +19,11 @@ namespace BraraRio.Browser
     /// </summary>
     internal class CddsDataHandler : IDisposable
     {
-        public IEnumerable<ViewItem> ViewRead(string bandKey)
+        public IEnumerable<ViewItem> ViewRead(string bandKey, int userId)
         {
             var sqlBuilder = new SqlBuilder();
             sqlBuilder.SqlName = "ViewRetrieve";
-            sqlBuilder.Parameters.Add("@UserId", UserProfile.UserId);
+            sqlBuilder.Parameters.Add("@UserId", userId);
             sqlBuilder.Parameters.Add("@ViewId", 0);
             var items = new List<ViewItem>();
             foreach (DataRow row in sqlBuilder.SqlTable.Rows)

@@ -628,7 +628,7 @@ namespace BraraRio.Browser
                 View view = this._views[dialog.NewCaption];
                 if (view == null || view.Id == 0)
                 {
-                    view = new View(this._dataHandler, dialog.NewCaption, UserProfile.UserId, false) { Key = this._views.CurrentViewKey };
+                    view = new View(this._dataHandler, dialog.NewCaption, this._views.CurrentUserId, false) { Key = this._views.CurrentViewKey };
                     view.PrintView = this._views.CurrentView.PrintView.Copy(view);
                     this._views.Add(view);
                 }

@@ -97,12 +97,6 @@ namespace BraraRio.Browser
         }
     }
 
-    /// <summary>Der angemeldete Benutzer des Programms.</summary>
-    public static class UserProfile
-    {
-        public static int UserId { get; set; }
-    }
-
     /// <summary>Die Meldungstexte der Ansichten.</summary>
     internal static class MessageBoxLibraries
     {

@@ -96,7 +96,7 @@ namespace BraraRio.Browser {
             Add(previewView);
 
             using (CddsDataHandler cddsDataHandler = new CddsDataHandler()) {
-                IEnumerable<ViewItem> viewItems = cddsDataHandler.ViewRead(_bandKey);
+                IEnumerable<ViewItem> viewItems = cddsDataHandler.ViewRead(_bandKey, _dataHandler.UserId);
                 // A band with no stored views is an error, and the two fixed tabs stay in the list
                 // when this throws.
                 if (viewItems.FirstOrDefault() == null) {

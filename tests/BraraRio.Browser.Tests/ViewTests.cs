@@ -27,14 +27,14 @@ namespace BraraRio.Browser.Tests
             return db;
         }
 
-        /// <summary>The orders grid as the program opens it: band "Auftrag", views of the handler's key.</summary>
-        private static DataGrid Open(string key)
+        /// <summary>The orders grid as the program opens it: band "Auftrag", views of the handler's key, of user.</summary>
+        private static DataGrid Open(string key, int user = 0)
         {
             Main db = Db();
             var table = db.GetDT("SELECT Kunde, Ort, Menge FROM Auftrag ORDER BY AuftragId");
             table.TableName = key;
             var grid = new DataGrid { DataSource = table };
-            grid.InitializeData(new ViewDataHandlerDatabase(db, new ViewUser(), key, new List<ViewUser>()), false);
+            grid.InitializeData(new ViewDataHandlerDatabase(db, new ViewUser(user, "", DataGrid.PermissionLevels.Level0), key, new List<ViewUser>()), false);
             return grid;
         }
 
@@ -68,21 +68,23 @@ namespace BraraRio.Browser.Tests
             filterGrid.DisplayLayout.Bands[0].Columns[column].FilterOperandEditor.Text = text;
         }
 
+        /// <summary>The view belongs to the grid's user: another user does not get it.</summary>
         [Fact]
         public void ViewSavedWithFilterComesBackInANewGridAndIsDeleted()
         {
-            DataGrid grid = Open("AuftragB5");
+            DataGrid grid = Open("AuftragB5", 1);
             TypeFilter(grid, "Ort", "Berlin");
             Click(grid, "AnsichtSpeichern", f => { f.NewCaption = "Berliner"; Press(f, "cmdRename"); });
+            Assert.Equal(8, Open("AuftragB5", 2).Count);
 
-            DataGrid again = Open("AuftragB5");
+            DataGrid again = Open("AuftragB5", 1);
             Assert.Equal(3, again.Count);
             Assert.Equal("([Ort] LIKE 'Berlin%')", again.GetFilterText());
             Assert.Equal("> Berliner", again.ToolbarBuilder.GetTool("Ansicht:2").SharedProps.Caption);
 
             Click(again, "AnsichtLoeschen");
             Assert.Equal(8, again.Count);
-            Assert.Equal(8, Open("AuftragB5").Count);
+            Assert.Equal(8, Open("AuftragB5", 1).Count);
         }
 
         [Fact]
