@@ -1692,8 +1692,8 @@ namespace Infragistics.Win.UltraWinGrid
             }
         }
 
-        /// <summary>Draws the text without "..." when the cells' TextTrimming is None, and a cell's appearance
-        /// image in its upper right corner.</summary>
+        /// <summary>Draws the text as text ("&amp;" is no mnemonic prefix), without "..." when the cells' TextTrimming
+        /// is None, and a cell's appearance image in its upper right corner.</summary>
         private void View_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
             UltraGridCell cell;
@@ -1702,14 +1702,10 @@ namespace Infragistics.Win.UltraWinGrid
                 return;
             var image = cell.GetOnScreenAppearance().Image as Image;
             var ellipsis = DisplayLayout.Override.CellAppearance.TextTrimming != TextTrimming.None;
-            if (image == null && ellipsis)
-                return;
             e.Paint(e.ClipBounds, e.PaintParts & ~DataGridViewPaintParts.ContentForeground);
-            if (ellipsis)
-                e.PaintContent(e.ClipBounds);
-            else
-                TextRenderer.DrawText(e.Graphics, Convert.ToString(e.FormattedValue), e.CellStyle.Font, e.CellBounds, e.CellStyle.ForeColor,
-                    TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine | TextFormatFlags.NoPrefix);
+            TextRenderer.DrawText(e.Graphics, Convert.ToString(e.FormattedValue), e.CellStyle.Font, e.CellBounds,
+                (e.State & DataGridViewElementStates.Selected) != 0 ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor,
+                TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine | TextFormatFlags.NoPrefix | (ellipsis ? TextFormatFlags.EndEllipsis : 0));
             if (image != null)
                 e.Graphics.DrawImage(image, e.CellBounds.Right - image.Width - 1, e.CellBounds.Top + 1);
             e.Handled = true;
