@@ -557,8 +557,10 @@ namespace BraraRio.Browser
         {
         }
 
-        private void SetCurrentGridView()
+        private void SetCurrentGridView(bool keepGrid = false)
         {
+            // keepGrid: die Spalten im Grid behalten ihre bedingten Formatierungen und Zusammenfassungen.
+            Dictionary<string, string> summaries = keepGrid ? this.GridColumns.Cast<GridColumn>().ToDictionary(c => c.Key, c => SummaryFooter.GetSummarytext(c.originalColumn.Band, c.originalColumn)) : new Dictionary<string, string>();
             this.CreateUserDataColumns();
             this._views.CurrentView.UpdateControl(this.gridData, this.gridFilter, this.ColHeaderPlaceholders);
             this.SetColumnWidths();
@@ -567,8 +569,10 @@ namespace BraraRio.Browser
             foreach (GridColumn col in this.GridColumns)
             {
                 Column column = this._views.CurrentView.Columns == null ? null : this._views.CurrentView.Columns.AllColumns.Find(c => c.Key == col.Key);
-                this.SetConditionalFormat(col.Key, column == null ? new ConditionalFormats() : column.ConditionalFormats);
-                SummaryFooter.SetSummaries(band, col.originalColumn, column == null ? null : column.Summaries);
+                ConditionalFormats formats;
+                string summary;
+                this.SetConditionalFormat(col.Key, keepGrid && this._conditionalFormats.TryGetValue(col.Key, out formats) ? formats : column == null ? new ConditionalFormats() : column.ConditionalFormats);
+                SummaryFooter.SetSummaries(band, col.originalColumn, summaries.TryGetValue(col.Key, out summary) ? summary : column == null ? null : column.Summaries);
             }
         }
 
@@ -624,7 +628,7 @@ namespace BraraRio.Browser
                 View view = this._views[dialog.NewCaption];
                 if (view == null || view.Id == 0)
                 {
-                    view = new View(this._dataHandler, dialog.NewCaption, UserProfile.UserId, false) { Key = this._views.CurrentViewKey };
+                    view = new View(this._dataHandler, dialog.NewCaption, this._views.CurrentUserId, false) { Key = this._views.CurrentViewKey };
                     view.PrintView = this._views.CurrentView.PrintView.Copy(view);
                     this._views.Add(view);
                 }
@@ -773,7 +777,7 @@ namespace BraraRio.Browser
                 if (dialog.ShowDialog(this.FindForm()) != DialogResult.OK)
                     return;
             }
-            this.SetCurrentGridView();
+            this.SetCurrentGridView(true);
         }
 
         private void dialog_UserColumnAdded(GlobalColumnSettings column)
@@ -1032,9 +1036,13 @@ namespace BraraRio.Browser
             DataRowView first = this.gridData.Rows.Count > 0 ? this.gridData.Rows[0].ListObject as DataRowView : null;
             if (conditions.Count > 0 && first != null)
             {
+                // Die Bedingung ist SQL: ihre Zahlen haben den Punkt als Dezimalzeichen, wie auf dem Server. Sie wird
+                // auf einer Kopie mit der invarianten Kultur ausgewertet (die Kultur der Daten bleibt).
+                DataTable table = first.Row.Table, copy = table.Copy();
+                copy.Locale = System.Globalization.CultureInfo.InvariantCulture;
                 try
                 {
-                    this._filterRows = new HashSet<DataRow>(first.Row.Table.Select(this._filterCondition));
+                    this._filterRows = new HashSet<DataRow>(copy.Select(this._filterCondition).Select(r => table.Rows[copy.Rows.IndexOf(r)]));
                 }
                 catch (InvalidExpressionException ex)
                 {
