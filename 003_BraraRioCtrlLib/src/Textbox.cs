@@ -685,13 +685,14 @@ namespace BraraRio.CtrlLib
                     _customButton.Enabled = _customButtonEnabled;
                     SetCueText(CueBanner);
                     _customButton.Location = new Point(this.Right - LeftMargin - _customButton.Width, Location.Y);
-                    _customButton.BringToFront();
                     _customButton.DoubleBuffered = true;
                     _customButton.Invalidate();
                     if (!Parent.Controls.Contains(_customButton))
                     {
                         Parent.Controls.Add(this._customButton);
                     }
+                    // Added after the textbox, the button lies below it until brought to the front.
+                    _customButton.BringToFront();
                     _customButton.TabIndex = TabIndex + 1;
                     if (_customButton.InvokeRequired)
                     {

@@ -11,8 +11,17 @@ namespace C1.Win.C1SuperTooltip
 {
     public class C1SuperTooltip : Component, ISupportInitialize
     {
-        public C1SuperTooltip() { }
-        public C1SuperTooltip(IContainer container) { container?.Add(this); }
+        public C1SuperTooltip()
+        {
+            _hideTimer.Tick += (s, e) => Hide();
+            _showTimer.Tick += (s, e) =>
+            {
+                _showTimer.Stop();
+                if (_hoverControl != null)
+                    Show(GetToolTip(_hoverControl), _hoverControl, _hoverControl.PointToClient(Cursor.Position + new Size(0, 20)), AutoPopDelay);
+            };
+        }
+        public C1SuperTooltip(IContainer container) : this() { container?.Add(this); }
 
         public bool Active { get; set; } = true;
         public Rectangle ClientRectangle { get; set; }
@@ -61,13 +70,6 @@ namespace C1.Win.C1SuperTooltip
                 _window = new Form { FormBorderStyle = FormBorderStyle.None, ShowInTaskbar = false, StartPosition = FormStartPosition.Manual, TopMost = true };
                 _label.SizeChanged += (s, e) => _window.ClientSize = _label.Size;
                 _window.Controls.Add(_label);
-                _hideTimer.Tick += (s, e) => Hide();
-                _showTimer.Tick += (s, e) =>
-                {
-                    _showTimer.Stop();
-                    if (_hoverControl != null)
-                        Show(GetToolTip(_hoverControl), _hoverControl, _hoverControl.PointToClient(Cursor.Position + new Size(0, 20)), AutoPopDelay);
-                };
             }
             _label.Images = Images;
             _label.Text = text;

@@ -115,13 +115,21 @@ namespace BraraRio.CtrlLib.Tests
                 tip.SetToolTipText(button, html);
                 Assert.Equal(html, tip.GetToolTipText(button));
 
-                tip.Show(button);
-                Application.DoEvents();
-                var window = Application.OpenForms.Cast<Form>().Single(f => f.Controls.OfType<C1SuperLabel>().Any());
-                Assert.True(window.Visible);
+                // The pointer resting on the control shows the tip, before any Show.
+                tip.InitialDelay = 1;
+                Raise(button, "OnMouseEnter", EventArgs.Empty);
+                Form window = null;
+                for (int i = 0; i < 100 && window == null; i++, System.Threading.Thread.Sleep(10))
+                {
+                    Application.DoEvents();
+                    window = Application.OpenForms.Cast<Form>().SingleOrDefault(f => f.Visible && f.Controls.OfType<C1SuperLabel>().Any());
+                }
+                Assert.NotNull(window);
                 Assert.Equal(html, window.Controls.OfType<C1SuperLabel>().Single().Text);
                 tip.Hide();
                 Assert.False(window.Visible);
+                tip.Show(button);
+                Assert.True(window.Visible);
             }
         }
 
@@ -238,6 +246,9 @@ namespace BraraRio.CtrlLib.Tests
                 Assert.True(radios[2].HighLight);
                 Assert.True(radios[1].Top >= radios[0].Bottom && radios[2].Top >= radios[1].Bottom);
                 Assert.Equal(SystemColors.WindowText, radios[0].ForeColor);
+                // The caption lies whole in the control, centred on the image: none of it runs into the bottom rows.
+                var caption = Draw(radios[0]);
+                Assert.DoesNotContain(Enumerable.Range(caption.Height, caption.Width - caption.Height), x => caption.GetPixel(x, caption.Height - 1).GetBrightness() < 0.5f || caption.GetPixel(x, caption.Height - 2).GetBrightness() < 0.5f);
 
                 group.SelectedIndex = 2;
                 Assert.True(radios[2].Checked);

@@ -84,7 +84,9 @@ namespace BraraRio.CtrlLib.Tests
             {
                 other.Focus();
                 Pump();
-                Find<CustomButton>(form).PerformClick();
+                // The click goes to what lies on top where the button is drawn.
+                var at = Find<CustomButton>(form).Bounds;
+                ((CustomButton)form.GetChildAtPoint(at.Location + new System.Drawing.Size(at.Width / 2, at.Height / 2))).PerformClick();
                 Type(box, "ab-12!");
                 Assert.Equal("AB-12", box.Text);
                 Key(box, Keys.Enter);
