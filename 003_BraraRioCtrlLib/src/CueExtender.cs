@@ -136,9 +136,9 @@ namespace BraraRio.CtrlLib
             // sichtbar ist).
             if (ctrl.Handle != (IntPtr)0)
             {
-                // The cue is shown only for controls that expose a ReadOnly property set to false;
-                // a null value, a missing property or a read-only control clears it.
-                if (value != null && ctrl.GetType().GetProperty("ReadOnly") != null && Convert.ToBoolean(ctrl.GetType().InvokeMember("ReadOnly", System.Reflection.BindingFlags.GetProperty, null, ctrl, null)) == false)
+                // The cue is shown unless the control's ReadOnly property (a ComboBox has none) is
+                // true; a null value or a read-only control clears it.
+                if (value != null && (ctrl.GetType().GetProperty("ReadOnly") == null || Convert.ToBoolean(ctrl.GetType().InvokeMember("ReadOnly", System.Reflection.BindingFlags.GetProperty, null, ctrl, null)) == false))
                     SetCueText(ctrl, value);
                 else
                     SetCueText(ctrl, null);
@@ -163,7 +163,7 @@ namespace BraraRio.CtrlLib
                 // Controls that never went through SetCueBanner are ignored.
                 if (_extendeeList.ContainsKey(c))
                 {
-                    if (GetCueBanner(c) != null && c.GetType().GetProperty("ReadOnly") != null && Convert.ToBoolean(c.GetType().InvokeMember("ReadOnly", System.Reflection.BindingFlags.GetProperty, null, c, null)) == false)
+                    if (GetCueBanner(c) != null && (c.GetType().GetProperty("ReadOnly") == null || Convert.ToBoolean(c.GetType().InvokeMember("ReadOnly", System.Reflection.BindingFlags.GetProperty, null, c, null)) == false))
                         SetCueText(c, GetCueBanner(c));
                     else
                         SetCueText(c, null);
@@ -176,8 +176,7 @@ namespace BraraRio.CtrlLib
         /// Folgende Methoden werden z.Zt. verwendet:
         /// 
         /// Textbox: ::SendMessage (SendMessage-Methode der Win-API) mit EM_SETCUEBANNER 
-        /// Combobox: ::GetComboBoxInfo (GetComboBoxInfo-Methode der Win-API (User32.dll))
-        ///           ::SendMessage (SendMessage-Methode der Win-API) mit CB_SETCUEBANNER)
+        /// Combobox: ::SendMessage (SendMessage-Methode der Win-API) mit CB_SETCUEBANNER an die ComboBox selbst
         /// </summary>
         /// <param name="ctrl">Winforms-Control (TextBox oder ComboBox)</param>
         /// <param name="value">CueText für das Winforms-Control</param>
@@ -198,16 +197,8 @@ namespace BraraRio.CtrlLib
             }
             else if (ctrl is System.Windows.Forms.ComboBox)
             {
-                COMBOBOXINFO cti = new COMBOBOXINFO();
-                // cbSize must hold the struct size before the call, because the API reads it to
-                // know the layout.
-                cti.cbSize = (int)Marshal.SizeOf(cti);
-
-                bool bl = GetComboBoxInfo(((ComboBox)ctrl).Handle, ref cti);
-
-                // The cue goes to the combo's edit child returned in hwndItem, not to the combo
-                // handle itself.
-                SendMessageA(cti.hwndItem, CB_SETCUEBANNER, 0, value);
+                // CB_SETCUEBANNER belongs to the combo box itself (its edit child takes EM_SETCUEBANNER).
+                NativeMethods.SendMessage(ctrl.Handle, (int)CB_SETCUEBANNER, 0, value);
             }
         }
         #endregion

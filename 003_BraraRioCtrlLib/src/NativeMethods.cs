@@ -26,6 +26,9 @@ namespace BraraRio.CtrlLib
             IntPtr text = lParam == null ? IntPtr.Zero : Marshal.StringToHGlobalUni(lParam);
             try
             {
+                // Mono's ComboBox ignores the cue banner: the stand-in in stubs/comctl keeps and draws it.
+                if (msg == ComboBoxCueBanner.CB_SETCUEBANNER && ctrl is ComboBox)
+                    return ComboBoxCueBanner.Set((ComboBox)ctrl, text);
                 Message m = Message.Create(hWnd, msg, new IntPtr(wParam), text);
                 ctrl.WindowTarget.OnMessage(ref m);
                 return m.Result.ToInt32();

@@ -187,12 +187,22 @@ namespace BraraRio.CtrlLib.Tests
         {
             var own = new Textbox { Location = new Point(10, 10), Width = 150 };
             var box = new System.Windows.Forms.TextBox { Location = new Point(10, 60), Width = 150 };
-            using (Host(own, box))
+            var combo = new ComboBox { Location = new Point(10, 110), Width = 150 };
+            using (Host(own, box, combo))
             using (var cue = new CueExtender())
             using (var buttons = new ButtonExtender())
             {
                 cue.SetCueBanner(own, "Suchen");
                 Assert.Equal("Suchen", own.CueBanner);
+                // The empty combo box shows its cue in grey on screen.
+                cue.SetCueBanner(combo, "Auswahl");
+                Application.DoEvents();
+                using (var shot = new Bitmap(combo.Width - 25, combo.Height - 4))
+                {
+                    using (var g = Graphics.FromImage(shot))
+                        g.CopyFromScreen(combo.PointToScreen(new Point(2, 2)), Point.Empty, shot.Size);
+                    Assert.Contains(Enumerable.Range(0, shot.Width), x => Enumerable.Range(0, shot.Height).Any(y => shot.GetPixel(x, y).GetBrightness() < 0.8f));
+                }
 
                 object clicked = null;
                 buttons.ButtonClick += (s, e) => clicked = s;
