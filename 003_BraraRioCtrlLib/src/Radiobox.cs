@@ -229,13 +229,14 @@ namespace BraraRio.CtrlLib
             StringFormat format = new StringFormat();
             int num4 = 0;
             int y = 0;
-            // The parity of the image height sets the layout. Even: text near-aligned, its first
-            // line centred on the image; 16 with a 13-pixel font gives y = 1. Odd: the image moves
-            // right by half the height and the text is centered; 15 gives x = 7. The text always
-            // starts at x = image height.
+            // The parity of the image height sets the layout. Even: text near-aligned and centred
+            // on the middle of the control; one line (16 high) is centred on y = 8, the image's
+            // middle. Odd: the image moves right by half the height and the text is centered; 15
+            // gives x = 7. The text always starts at x = image height.
             if( height1 % 2 == 0 )
             {
-                y = ( height1 - this.Font.Height ) / 2;
+                y = this.Height / 2;
+                format.LineAlignment = StringAlignment.Center;
                 format.Alignment = StringAlignment.Near;
             }
             else
