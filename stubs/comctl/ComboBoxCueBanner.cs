@@ -36,7 +36,11 @@ namespace BraraRio.CtrlLib
         internal static int Set(ComboBox combo, IntPtr lParam)
         {
             if (!Shown.TryGetValue(combo, out ComboBoxCueBanner cue))
+            {
+                if (lParam == IntPtr.Zero)
+                    return 1;
                 Shown[combo] = cue = new ComboBoxCueBanner(combo);
+            }
             cue._cue = lParam == IntPtr.Zero ? null : Marshal.PtrToStringUni(lParam);
             cue._field.Invalidate();
             return 1;
