@@ -144,13 +144,21 @@ namespace BraraRio.CtrlLib.Tests
                 tip.SetToolTipText(button, html);
                 Assert.Equal(html, tip.GetToolTipText(button));
 
-                tip.Show(button);
-                Application.DoEvents();
-                var window = Application.OpenForms.Cast<Form>().Single(f => f.Controls.OfType<C1SuperLabel>().Any());
-                Assert.True(window.Visible);
+                // The pointer resting on the control shows the tip, before any Show.
+                tip.InitialDelay = 1;
+                Raise(button, "OnMouseEnter", EventArgs.Empty);
+                Form window = null;
+                for (int i = 0; i < 100 && window == null; i++, System.Threading.Thread.Sleep(10))
+                {
+                    Application.DoEvents();
+                    window = Application.OpenForms.Cast<Form>().SingleOrDefault(f => f.Visible && f.Controls.OfType<C1SuperLabel>().Any());
+                }
+                Assert.NotNull(window);
                 Assert.Equal(html, window.Controls.OfType<C1SuperLabel>().Single().Text);
                 tip.Hide();
                 Assert.False(window.Visible);
+                tip.Show(button);
+                Assert.True(window.Visible);
             }
         }
 
@@ -208,12 +216,22 @@ namespace BraraRio.CtrlLib.Tests
         {
             var own = new Textbox { Location = new Point(10, 10), Width = 150 };
             var box = new System.Windows.Forms.TextBox { Location = new Point(10, 60), Width = 150 };
-            using (Host(own, box))
+            var combo = new ComboBox { Location = new Point(10, 110), Width = 150 };
+            using (Host(own, box, combo))
             using (var cue = new CueExtender())
             using (var buttons = new ButtonExtender())
             {
                 cue.SetCueBanner(own, "Suchen");
                 Assert.Equal("Suchen", own.CueBanner);
+                // The empty combo box shows its cue in grey on screen.
+                cue.SetCueBanner(combo, "Auswahl");
+                Application.DoEvents();
+                using (var shot = new Bitmap(combo.Width - 25, combo.Height - 4))
+                {
+                    using (var g = Graphics.FromImage(shot))
+                        g.CopyFromScreen(combo.PointToScreen(new Point(2, 2)), Point.Empty, shot.Size);
+                    Assert.Contains(Enumerable.Range(0, shot.Width), x => Enumerable.Range(0, shot.Height).Any(y => shot.GetPixel(x, y).GetBrightness() < 0.8f));
+                }
 
                 object clicked = null;
                 buttons.ButtonClick += (s, e) => clicked = s;
@@ -267,6 +285,9 @@ namespace BraraRio.CtrlLib.Tests
                 Assert.True(radios[2].HighLight);
                 Assert.True(radios[1].Top >= radios[0].Bottom && radios[2].Top >= radios[1].Bottom);
                 Assert.Equal(SystemColors.WindowText, radios[0].ForeColor);
+                // The caption lies whole in the control, centred on the image: none of it runs into the bottom rows.
+                var caption = Draw(radios[0]);
+                Assert.DoesNotContain(Enumerable.Range(caption.Height, caption.Width - caption.Height), x => caption.GetPixel(x, caption.Height - 1).GetBrightness() < 0.5f || caption.GetPixel(x, caption.Height - 2).GetBrightness() < 0.5f);
 
                 group.SelectedIndex = 2;
                 Assert.True(radios[2].Checked);
