@@ -167,6 +167,9 @@ namespace BraraRio.Browser
         /// <summary>Übernimmt Drucker, Papier, Ausrichtung und Ränder aus dem Seite-einrichten-Dialog.</summary>
         internal void SetPageSettings(PageSettings page, bool alwaysPersist)
         {
+            // Ohne gültigen Drucker (keiner installiert) hat die Seite keine Werte: die Einstellungen bleiben, wie sie sind.
+            if (!page.PrinterSettings.IsValid)
+                return;
             PrinterName = page.PrinterSettings.PrinterName;
             if (page.PaperSize != null)
                 PaperKind = page.PaperSize.Kind;
