@@ -319,6 +319,8 @@ namespace BraraRio.CtrlLib.Tests
                 Assert.Equal(new[] { "Bezeichnung", "Betrag" }, dgv.Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
                 Assert.Equal("Schrauben", dgv[0, 0].FormattedValue);
                 Assert.Equal(15m, sum[1, 0].Value);
+                data.Columns[1].Caption = "Preis";
+                Assert.Equal("Preis", dgv.Columns[1].HeaderText);
 
                 dgv.CurrentCell = dgv[1, 0];
                 Press(dgv, Keys.D7, '7');

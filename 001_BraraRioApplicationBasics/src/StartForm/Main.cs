@@ -527,12 +527,15 @@ namespace BraraRio.ApplicationBasics.StartForm
 		protected override void OnFormClosed(FormClosedEventArgs e)
 		{
 			// 导航栏和任务栏的宽度（固定或自动隐藏时）存入布局
+			// 非固定时存窗口本身的宽度（NavigationPinned 和 OnResizeEnd 设的也是它）
 			if ( this.NavigationPinned )
 				this._view.NavigationWidth = this.leftDockingArea.Width;
+			else
+				this._view.NavigationUnpinedWidth = dockManager.Panes[0].ClientSize.Width;
 			if ( this.rightDockableWindow.Pinned )
 				this._view.TaskBarWidth = this.rightDockingArea.Width;
 			else
-				this._view.TaskBarUnpinedWidth = this.rightDockingArea.Width;
+				this._view.TaskBarUnpinedWidth = this.rightDockableWindow.ClientSize.Width;
 			base.OnFormClosed (e);
 		}
 

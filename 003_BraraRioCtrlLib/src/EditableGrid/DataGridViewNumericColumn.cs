@@ -32,7 +32,7 @@ namespace BraraRio.CtrlLib.EditableGrid
         if (this.DataGridView != null && !this.DataGridView.VirtualMode)
         {
           for (int i = 0; i < this.DataGridView.RowCount; i++)
-            this._CellTemplate.SetDecimalPlaces(i, value);
+            ((DataGridViewNumericCell)this.DataGridView[this.Index, i]).DecimalPlaces = value;
         }
       }
     }

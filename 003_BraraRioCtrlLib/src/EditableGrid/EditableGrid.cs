@@ -450,11 +450,15 @@ namespace BraraRio.CtrlLib.EditableGrid
     }
 
     /// <summary>
-    /// The cell takes the data's new value (and the sum follows through CellValueChanged).
+    /// The cell takes the data's new value, which the data already holds (so it doesn't go back through
+    /// CellValueChanged to SetRowData), and the sum follows.
     /// </summary>
     private void EditData_CellValueInvalidated(object sender, RowColumnIndexEventArgs e)
     {
+      this.dgvData.CellValueChanged -= new DataGridViewCellEventHandler(this.Control_CellValueChanged);
       this.dgvData[e.ColumnIndex, e.RowIndex].Value = this._EditData.GetRowData(e.RowIndex, this.DataColumnIndex(e.ColumnIndex));
+      this.dgvData.CellValueChanged += new DataGridViewCellEventHandler(this.Control_CellValueChanged);
+      this.RefreshSum();
     }
 
     protected override void Dispose(bool disposing)
