@@ -90,18 +90,10 @@ namespace BraraRio.Browser
       _filter = null;
       if (string.IsNullOrEmpty(inputText))
         return (null);
-      if (FilterHelpers.DataTypeNumericFilter("", inputText) == null)
-      {
-        string[] segments = FilterHelpers.DataTypeSegments(inputText, FilterHelpers.DELIMITERSEGMENT);
-        if (segments.Length == 0)
-          return "Keine ganze Zahl: " + inputText;
-        foreach (string segment in segments)
-          foreach (string value in FilterHelpers.DataTypeRangeSplit(segment))
-            if (!FilterHelpers.ContainsInteger(value))
-              return "Keine ganze Zahl: " + value;
-      }
-      _filter = inputText;
-      return (null);
+      string error = FilterHelpers.DataTypeNumericValidate(inputText, FilterHelpers.ContainsInteger, "Keine ganze Zahl: ");
+      if (error == null)
+        _filter = inputText;
+      return error;
     }
 
     /// <summary>

@@ -62,6 +62,24 @@ namespace BraraRio.Browser
         }
 
         /// <summary>
+        /// Prüft die Filtereingabe einer Zahlenspalte: ohne Sonderfilter muss jeder Wert jedes Segments und Bereichs
+        /// gültig sein. Liefert die Fehlermeldung (error mit dem Wert) oder null.
+        /// </summary>
+        public static string DataTypeNumericValidate(string inputText, Func<string, bool> valid, string error)
+        {
+            if (DataTypeNumericFilter("", inputText) != null)
+                return null;
+            string[] segments = DataTypeSegments(inputText, DELIMITERSEGMENT);
+            if (segments.Length == 0)
+                return error + inputText;
+            foreach (string segment in segments)
+                foreach (string value in DataTypeRangeSplit(segment))
+                    if (!valid(value))
+                        return error + value;
+            return null;
+        }
+
+        /// <summary>
         /// Die SQL-Bedingung der Segmente einer Zahlenspalte, mit OR verbunden: ein Wert gleich, ein Bereich von-bis.
         /// </summary>
         public static string DataTypeNumericCondition(string fieldName, string filterText)
