@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinToolbars
@@ -421,7 +422,7 @@ namespace Infragistics.Win.UltraWinToolbars
     /// <summary>A toolbar, shown as a ToolStrip docked in its container.</summary>
     public class UltraToolbar
     {
-        private readonly ToolStrip _strip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden };
+        private readonly ToolStrip _strip = new ToolbarStrip { GripStyle = ToolStripGripStyle.Hidden };
         private Control _container;
 
         internal UltraToolbar(string key, UltraToolbarsManager manager)
@@ -458,6 +459,17 @@ namespace Infragistics.Win.UltraWinToolbars
                     _strip.Dock = DockStyle.Top;
                     _container.Controls.Add(_strip);
                 }
+            }
+        }
+
+        /// <summary>Escape in one of its drop-downs leaves the strip Mono's keyboard-active one, whose handle the next
+        /// click reads: the strip gives that up when it is disposed.</summary>
+        private sealed class ToolbarStrip : ToolStrip
+        {
+            protected override void Dispose(bool disposing)
+            {
+                typeof(ToolStrip).GetProperty("KeyboardActive", BindingFlags.NonPublic | BindingFlags.Instance)?.SetValue(this, false);
+                base.Dispose(disposing);
             }
         }
 

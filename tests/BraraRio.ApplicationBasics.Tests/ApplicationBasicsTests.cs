@@ -210,5 +210,36 @@ namespace BraraRio.ApplicationBasics.Tests
             Assert.Same(bild, neu.Image);
             form.Close();
         }
+
+        [Fact]
+        public void ToolbarLeftWithEscapeInItsMenuCanBeDisposed()
+        {
+            var form = new DerivedForm();
+            var builder = new ToolBarBuilder(new UltraToolbarsManager(), form);
+            builder.AddToolbar("Main");
+            builder.AddToolbarTool("Main", "Ansichten", "Ansichten", ToolBarBuilder.ToolType.PopUpMenu);
+            builder.AddPopUpTool("Ansichten", "Standard", "Standard");
+            form.Show();
+            var menu = form.Controls.OfType<ToolStrip>().SelectMany(t => t.Items.OfType<ToolStripDropDownItem>()).Single();
+            menu.ShowDropDown();
+            Application.DoEvents();
+            // Escape in the open menu, as Mono's message loop hands it on; then the window goes.
+            typeof(Control).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu.DropDown, new object[] { Keys.Escape });
+            Assert.False(menu.DropDown.Visible);
+            form.Dispose();
+
+            // A click in another window reaches the message loop (Mono's own queue, as X hands it in), which goes on.
+            var other = new Form();
+            var xplatUI = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
+            var msg = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
+            var post = xplatUI.GetMethod("PostMessage", BindingFlags.NonPublic | BindingFlags.Static, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null);
+            other.Shown += (s, e) =>
+            {
+                post.Invoke(null, new object[] { other.Handle, Enum.ToObject(msg, 0x201), IntPtr.Zero, IntPtr.Zero });
+                other.BeginInvoke((Action)other.Close);
+            };
+            other.ShowDialog();
+            other.Dispose();
+        }
     }
 }

@@ -8,6 +8,7 @@ using BraraRio.CtrlLib;
 using C1.Win.C1SuperTooltip;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinListView;
+using Microsoft.Win32;
 using Xunit;
 
 namespace BraraRio.CtrlLib.Tests
@@ -15,8 +16,19 @@ namespace BraraRio.CtrlLib.Tests
     /// <summary>
     /// C7 to C14, C16, C17: the dialogs, extenders and visual controls on a form under Mono.
     /// </summary>
-    public class ControlTests
+    public class ControlTests : IDisposable
     {
+        /// <summary>The user's own colours as the test found them (null: none saved); two tests save others.</summary>
+        private readonly string[] _ownColours = (string[])new RegistryUserValue(@"Software\BraraRio\Data\COLORPICKER\CbxColorPalettMaskPathOwn").GetValue();
+
+        public void Dispose()
+        {
+            ColorPickerEigeneFarben.DefaultColorMaskStr = string.Join(";", _ownColours ?? new string[0]);
+            if (_ownColours == null)
+                using (var key = Registry.CurrentUser.OpenSubKey(@"Software\BraraRio\Data\COLORPICKER", true))
+                    key.DeleteValue("CbxColorPalettMaskPathOwn");
+        }
+
         private static Form Host(params Control[] controls)
         {
             var form = new Form { Size = new Size(700, 500), StartPosition = FormStartPosition.Manual };
