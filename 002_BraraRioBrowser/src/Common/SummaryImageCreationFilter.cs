@@ -31,7 +31,7 @@ namespace BraraRio.Browser.Common
         /// elements</returns>
         public bool BeforeCreateChildElements(UIElement parent)
         {
-            return true;
+            return false;
         }
 
         #endregion
