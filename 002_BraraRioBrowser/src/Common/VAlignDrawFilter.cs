@@ -26,7 +26,7 @@ namespace BraraRio.Browser.Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool DrawElement(DrawPhase drawPhase, ref UIElementDrawParams drawParams)
         {
-            return true;
+            return false;
         }
     }
 }
