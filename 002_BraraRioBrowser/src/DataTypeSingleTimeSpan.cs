@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
+using System.Globalization;
 using BraraRio.Browser;
 
 using Infragistics.Win;
@@ -144,7 +145,7 @@ namespace BraraRio.Browser
 
     /// <summary>
     /// Returns null for input that is rejected and "" for empty input. Two or one piece is accepted
-    /// even when the TryParse on the piece fails, because its result is ignored.
+    /// only when every piece parses.
     /// </summary>
     public string FilterValidate(string inputText, string curFormat)
 	{
@@ -158,7 +159,9 @@ namespace BraraRio.Browser
 			string[] pieces = cleanTimeExpression(inputText).Split('-');
 			if (pieces.Length == 2 || pieces.Length == 1)
 			{
-				TimeSpanHH.TryParse( pieces[0], out timeCheck );
+				if (!TimeSpanHH.TryParse( pieces[0], out timeCheck )
+					|| (pieces.Length == 2 && !TimeSpanHH.TryParse( pieces[1], out timeCheck )))
+					return null;
 			}
 			else
 				return null;
@@ -348,12 +351,12 @@ namespace BraraRio.Browser
 
       if (timeStart < timeEnd)
       {
-        filter = "(" + field + " >= " + timeStart + " and " + field + " <= " + timeEnd + ")";  
+        filter = "(" + field + " >= " + timeStart.ToString(CultureInfo.InvariantCulture) + " and " + field + " <= " + timeEnd.ToString(CultureInfo.InvariantCulture) + ")";  
         return filter;
       }
       else
       {
-        filter = "(" + field + " <= " + timeStart + " or " + field + " >= " + timeEnd + ")";    
+        filter = "(" + field + " <= " + timeEnd.ToString(CultureInfo.InvariantCulture) + " or " + field + " >= " + timeStart.ToString(CultureInfo.InvariantCulture) + ")";    
         return filter;
       }
     }
@@ -368,7 +371,7 @@ namespace BraraRio.Browser
       Match     m1		= Regex.Match( timeExpression, @"\d+(:\d+)*(\.\d*)?d", RegexOptions.Compiled );
       while (m1.Success)
       {
-        double dblVal	= Double.Parse( m1.Value.Replace( "d", "" ) ) * 8.0;
+        double dblVal	= Double.Parse( m1.Value.Replace( "d", "" ), CultureInfo.InvariantCulture ) * 8.0;
         pieces.Add( new TimeSpanHH( (long)( dblVal * TimeSpanHH.TicksPerHour)).ToString() );
         m1 = m1.NextMatch();
       }	
