@@ -227,9 +227,8 @@ namespace BraraRio.Browser
                         }
                         else
                         {
-                            // Any non-int value is cast to double here, so other boxed number
-                            // types throw InvalidCastException.
-                            cell.Value = string.Format("{0:F2} {1}", (double)value, unit);
+                            // Any non-int value is converted to double here.
+                            cell.Value = string.Format("{0:F2} {1}", Convert.ToDouble(value), unit);
                         }
                     }
                     break;
