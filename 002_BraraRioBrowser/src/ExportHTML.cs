@@ -224,7 +224,7 @@ namespace BraraRio.Browser
       if(color.IsEmpty)
       { return "inherit"; }
 
-      var hex = color.ToArgb().ToString("X"); // the first two letters hold the transparency value as HEX
+      var hex = color.ToArgb().ToString("X8"); // the first two letters hold the transparency value as HEX
 
       if(hex.EndsWith("FFFFFF"))
       {
