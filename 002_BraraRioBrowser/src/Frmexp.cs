@@ -261,9 +261,9 @@ namespace BraraRio.Browser {
         }
 
         private void butCancel_Click(object sender, System.EventArgs e) {
-            // An enabled OK button means no export is running, so Cancel closes the dialog;
+            // An unset start time means no export is running, so Cancel closes the dialog;
             // otherwise it aborts the export and blocks the close that CancelButton would trigger.
-            if (this.butOK.Enabled) {
+            if (this._start == new DateTime()) {
                 this.DialogResult = DialogResult.Cancel;
                 this._cancelClose = false;
             } else {
