@@ -81,10 +81,11 @@ namespace BraraRio.Browser
     {
       get
       {
+        var saved = _formulaCols.Select(c => new { c.ColName, c.Format }).ToList();
         // Clears every format first, so only columns listed in _formulaCols keep a non-normal
         // format afterwards.
         _colSettings.ForEach(col => col.Format = GlobalColumnSettings.eFormat.normal);
-        foreach (var col in _formulaCols)
+        foreach (var col in saved)
           _colSettings.FirstOrDefault(c => c.ColName == col.ColName).Format = col.Format;
         return _formulaCols;
       }
