@@ -59,7 +59,7 @@ namespace BraraRio.Browser
 
       // now if there was a defined order for important columns but the other ones have not been ordered
       int lastIndex = columns.Count;
-      foreach(ExternColumn col in from column in extCols where (!predicate(column) && column.Order == -1) orderby column.Order select column)
+      foreach(ExternColumn col in from column in extCols where !predicate(column) orderby column.Order select column)
       {
         UltraGridColumn column = columns[col.Caption];
         if(column != null)
