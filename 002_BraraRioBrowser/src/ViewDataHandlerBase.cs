@@ -17,7 +17,7 @@ namespace BraraRio.Browser
         private string _viewKey;
         private List<ViewUser> _usersList;
         private GlobalSettings _globalSettings;
-        private bool _allowPrinting = false;
+        private bool _allowPrinting = true;
         private bool _allowPrintingExtended = false;
         private bool _printPreviewIsOpened = false;
 
@@ -93,10 +93,10 @@ namespace BraraRio.Browser
         /// </summary>
         public bool AllowPrinting
         {
-            // Always returns true; the value stored by the setter is never read.
+            // Returns the value stored by the setter; true until set.
             get
             {
-                return true;
+                return _allowPrinting;
             }
             set { _allowPrinting = value; }
         }
