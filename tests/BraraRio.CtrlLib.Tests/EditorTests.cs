@@ -291,7 +291,8 @@ namespace BraraRio.CtrlLib.Tests
                 // Einfg fügt eine Zeile an, Strg+Entf löscht die Zeile.
                 if (e.KeyData == Keys.Insert)
                 {
-                    Rows.Add(new object[] { "Scheiben", 2m });
+                    // Die Menge kommt hier als ganze Zahl (int), wie aus einer Ganzzahlspalte der Daten.
+                    Rows.Add(new object[] { "Scheiben", 2 });
                     AddGridViewRow(Rows.Last());
                     e.Handled = true;
                 }
@@ -332,6 +333,11 @@ namespace BraraRio.CtrlLib.Tests
                 Press(dgv, Keys.Insert);
                 Assert.Equal("Scheiben", dgv[0, 2].FormattedValue);
                 Assert.Equal(14m, sum[1, 0].Value);
+                dgv.CurrentCell = dgv[1, 2];
+                Assert.True(dgv.BeginEdit(true));
+                Assert.Equal(2m, ((DataGridViewNumericUpDownEditingControl)dgv.EditingControl).Value);
+                dgv.EndEdit();
+                dgv.CurrentCell = dgv[0, 0];
                 Press(dgv, Keys.Control | Keys.Delete);
                 Assert.Equal(new object[] { "Muttern", "Scheiben" }, data.Rows.Select(r => r[0]));
                 Assert.Equal(7m, sum[1, 0].Value);

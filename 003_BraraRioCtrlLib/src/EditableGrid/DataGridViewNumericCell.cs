@@ -100,8 +100,10 @@ namespace BraraRio.CtrlLib.EditableGrid
             DataGridViewNumericUpDownEditingControl ctl =
                 (DataGridViewNumericUpDownEditingControl)DataGridView.EditingControl;
 
-            // The cell value must be a decimal; a null or other boxed type throws on this cast.
-            ctl.Value = (decimal)GetValue(rowIndex);
+            // A decimal value is used as is; other values are parsed, and anything unreadable starts at 0.
+            object value = GetValue(rowIndex);
+            decimal number;
+            ctl.Value = value is decimal ? (decimal)value : (decimal.TryParse(Convert.ToString(value), out number) ? number : 0m);
             // Order matters: the value is set before the limits, so it is compared against the
             // control's earlier limits.
             ctl.MinValue = _MinValue;
@@ -171,8 +173,8 @@ namespace BraraRio.CtrlLib.EditableGrid
                 (DataGridViewNumericCell)row.Cells[base.ColumnIndex];
 
             cell.DecimalPlaces = value;
-            // Writes the same cell back into its own slot after changing its decimal places.
-            row.Cells[base.ColumnIndex] = cell;
+            // Repaints the cell after changing its decimal places.
+            base.DataGridView.InvalidateCell(cell);
 
         }
 
