@@ -17,6 +17,7 @@ namespace BraraRio.CtrlLib
         public ProgressLoading()
         {
             InitializeComponent();
+            ProgressBarStyle = _style;
         }
 
         /// <summary>
