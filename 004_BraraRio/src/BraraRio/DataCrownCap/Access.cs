@@ -86,6 +86,7 @@ namespace BraraRio.DataCrownCap
         public override void Fill(string sql, DataTable table, DataTableMapping tableMapping)
         {
             OleDbDataAdapter adp = new OleDbDataAdapter(sql, (OleDbConnection) _connection);
+            adp.TableMappings.Add(tableMapping);
             adp.Fill( table);
         }
 
@@ -93,6 +94,7 @@ namespace BraraRio.DataCrownCap
         {
             OleDbDataAdapter adp = new OleDbDataAdapter(sql, (OleDbConnection)_connection);
             adp.MissingSchemaAction = schemaAction;
+            adp.TableMappings.Add(tableMapping);
             adp.Fill(table);
         }
 
@@ -235,15 +237,7 @@ namespace BraraRio.DataCrownCap
 
         public override int ExecuteNonQuery(string sql)
         {
-            OleDbCommand cmd;
-            if (sql.Length < 20)
-            {
-                cmd = new OleDbCommand("SELECT * FROM " + sql, (OleDbConnection) _connection);
-            }
-            else
-            {
-                cmd = new OleDbCommand(sql, (OleDbConnection) _connection);
-            }
+            OleDbCommand cmd = new OleDbCommand(sql, (OleDbConnection) _connection);
             if(InTransaction)
                     cmd.Transaction = (OleDbTransaction) _transaction;
 
