@@ -44,7 +44,7 @@ namespace System.Linq
             SHFILEINFO shfi = new SHFILEINFO();
             // The icon flag is passed although only szTypeName is read; the returned handle value
             // is ignored.
-            IntPtr result = SHGetFileInfo(fileInfo.FullName, 0, ref shfi, (uint)Marshal.SizeOf(shfi), ShellIconSize.SmallIcon);
+            IntPtr result = SHGetFileInfo(fileInfo.FullName, 0, ref shfi, (uint)Marshal.SizeOf(shfi), (ShellIconSize)((uint)ShellIconSize.SmallIcon | 0x000000400));
             
             var typ = shfi.szTypeName;
             _cacheAppName[fileInfo.Extension] = typ;
