@@ -19,8 +19,8 @@ using Xunit;
 namespace BraraRio.ApplicationBasics.Tests
 {
     /// <summary>
-    /// A1 MainForm, A2 ViewBase (against the SQL Server stand-in, BRARARIO_SQL), A3 PageSetupDialogHH,
-    /// A5 ToolBarBuilder.
+    /// MainForm, ViewBase (against the SQL Server stand-in, BRARARIO_SQL), PageSetupDialogHH,
+    /// ToolBarBuilder.
     /// </summary>
     public class ApplicationBasicsTests
     {

@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Starts a private CUPS (Debian cups-daemon, cups-client) on a free port of 127.0.0.1 with two printers
-# without a device (file:///dev/null) for the page setup test (A3): "Buero" (A4, A3, Letter) and
+# without a device (file:///dev/null) for the page setup test: "Buero" (A4, A3, Letter) and
 # "Etiketten" (A5, A4). Prints "listening on PORT" and keeps CUPS running until it is stopped.
 # The tests reach it through CUPS_SERVER=127.0.0.1:PORT.
 set -euo pipefail

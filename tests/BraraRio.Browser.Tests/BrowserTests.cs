@@ -9,8 +9,8 @@ using Xunit;
 namespace BraraRio.Browser.Tests
 {
     /// <summary>
-    /// B1 DataGrid over the rows of db/schema.sql's Auftrag table, read through DataCrownCap.Main from the SQL
-    /// Server stand-in (BRARARIO_SQL); B2 the filter row and the DataType handlers' SQL conditions.
+    /// DataGrid over the rows of db/schema.sql's Auftrag table, read through DataCrownCap.Main from the SQL
+    /// Server stand-in (BRARARIO_SQL); the filter row and the DataType handlers' SQL conditions.
     /// </summary>
     public class BrowserTests
     {

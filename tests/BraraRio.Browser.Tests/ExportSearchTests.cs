@@ -16,7 +16,7 @@ using Xunit;
 namespace BraraRio.Browser.Tests
 {
     /// <summary>
-    /// B3 export through frmExport from the grid's toolbar (menu "Export"), B4 frmSearch and frmGoToRow, over
+    /// Export through frmExport from the grid's toolbar (menu "Export"), frmSearch and frmGoToRow, over
     /// the Auftrag rows of the SQL Server stand-in (BRARARIO_SQL).
     /// </summary>
     public class ExportSearchTests

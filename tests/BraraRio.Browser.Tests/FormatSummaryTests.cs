@@ -17,7 +17,7 @@ using Xunit;
 namespace BraraRio.Browser.Tests
 {
     /// <summary>
-    /// B6 conditional formatting (ConditionalFormatForm) and B7 summaries (SummaryForm), opened from the menu of a
+    /// Conditional formatting (ConditionalFormatForm) and summaries (SummaryForm), opened from the menu of a
     /// column header of the grid over the Auftrag rows of the SQL Server stand-in (BRARARIO_SQL).
     /// </summary>
     public class FormatSummaryTests

@@ -9,7 +9,7 @@ using Xunit;
 namespace BraraRio.Browser.Tests
 {
     /// <summary>
-    /// B9 (BRARARIO_SQL) the global TextTrimmingAndMultilineSettings reach the grid: multi-line text gets the corner
+    /// The global TextTrimmingAndMultilineSettings reach the grid (BRARARIO_SQL): multi-line text gets the corner
     /// mark; a change is saved in the program's profile.
     /// </summary>
     public class TrimmingTests

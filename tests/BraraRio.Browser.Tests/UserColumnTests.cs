@@ -12,7 +12,7 @@ using Xunit;
 namespace BraraRio.Browser.Tests
 {
     /// <summary>
-    /// B8 calculated columns: the grid's tool "Berechnete Spalte ..." opens UserColumn, its formula over [[column]]
+    /// Calculated columns: the grid's tool "Berechnete Spalte ..." opens UserColumn, its formula over [[column]]
     /// tokens is computed through DataTableDynamic into the grid and kept with the saved view (BRARARIO_SQL).
     /// </summary>
     public class UserColumnTests

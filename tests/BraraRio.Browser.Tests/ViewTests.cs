@@ -14,7 +14,7 @@ using Xunit;
 namespace BraraRio.Browser.Tests
 {
     /// <summary>
-    /// B5 named views of the grid (menu "Ansichten", ViewRename, View/Views, ViewDataHandlerDatabase with the
+    /// Named views of the grid (menu "Ansichten", ViewRename, View/Views, ViewDataHandlerDatabase with the
     /// procedures ViewRetrieve/ViewPersist/ViewDelete of db/schema.sql on the SQL Server stand-in, BRARARIO_SQL).
     /// </summary>
     public class ViewTests
@@ -107,7 +107,7 @@ namespace BraraRio.Browser.Tests
             Assert.Equal(2, ansichten(Open("AuftragLeer")));
         }
 
-        /// <summary>B9: the print settings of a view are saved with it and come back with it.</summary>
+        /// <summary>The print settings of a view are saved with it and come back with it.</summary>
         [Fact]
         public void PrintSettingsAreKeptWithTheView()
         {
@@ -124,7 +124,7 @@ namespace BraraRio.Browser.Tests
                 Tuple.Create(print.PageLayout, print.MarginLeft, print.AlternativeÜberschrift, print.BemerkungDrucken));
         }
 
-        /// <summary>B9: the extended info pane takes its size from ExtendInfo, and the user's resizing goes back there.</summary>
+        /// <summary>The extended info pane takes its size from ExtendInfo, and the user's resizing goes back there.</summary>
         [Fact]
         public void ExtendInfoSizeIsAppliedAndSaved()
         {

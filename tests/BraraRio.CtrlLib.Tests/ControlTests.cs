@@ -14,7 +14,7 @@ using Xunit;
 namespace BraraRio.CtrlLib.Tests
 {
     /// <summary>
-    /// C7 to C14, C16, C17: the dialogs, extenders and visual controls on a form under Mono.
+    /// The dialogs, extenders and visual controls on a form under Mono.
     /// </summary>
     public class ControlTests : IDisposable
     {
@@ -65,7 +65,7 @@ namespace BraraRio.CtrlLib.Tests
         }
 
         [Fact]
-        public void C7_SwatchClickRaisesColourFromRegistryAndNoColourDiffersFromAuto()
+        public void SwatchClickRaisesColourFromRegistryAndNoColourDiffersFromAuto()
         {
             ColorPickerEigeneFarben.DefaultColorMaskStr = Color.Red.ToArgb() + ";" + Color.Lime.ToArgb();
             var own = new ColorPickerEigeneFarben();
@@ -92,7 +92,7 @@ namespace BraraRio.CtrlLib.Tests
         }
 
         [Fact]
-        public void C7_ColorPickerSmallTakesTheColourChosenInItsPickers()
+        public void ColorPickerSmallTakesTheColourChosenInItsPickers()
         {
             ColorPickerEigeneFarben.DefaultColorMaskStr = Color.Coral.ToArgb().ToString();
             var small = new ColorPickerSmall();
@@ -121,7 +121,7 @@ namespace BraraRio.CtrlLib.Tests
         }
 
         [Fact]
-        public void C8_ShowPutsTheMessageInTheBoxAndReturnsTheButtonPressed()
+        public void ShowPutsTheMessageInTheBoxAndReturnsTheButtonPressed()
         {
             string message = null, caption = null, accept = null;
             var timer = new Timer { Interval = 100 };
@@ -145,7 +145,7 @@ namespace BraraRio.CtrlLib.Tests
         }
 
         [Fact]
-        public void C9_ToolTipBuiltShownAndHiddenOnAControl()
+        public void ToolTipBuiltShownAndHiddenOnAControl()
         {
             var button = new System.Windows.Forms.Button { Text = "Speichern" };
             using (Host(button))
@@ -175,7 +175,7 @@ namespace BraraRio.CtrlLib.Tests
         }
 
         [Fact]
-        public void C10_InfoBoxCaptionReplacementColoursImageAndLink()
+        public void InfoBoxCaptionReplacementColoursImageAndLink()
         {
             var info = new InfoBox { Size = new Size(300, 120), TextCaption = "Hilfe {HelpContextID}", Text = "Siehe <a href='k1'>hier</a>", Image = InfoBox.InfoImage.Warning };
             string clicked = null;
@@ -198,7 +198,7 @@ namespace BraraRio.CtrlLib.Tests
         }
 
         [Fact]
-        public void C11_ErrorMarkAndRightToLeftCaption()
+        public void ErrorMarkAndRightToLeftCaption()
         {
             var box = new System.Windows.Forms.TextBox { Location = new Point(100, 20), Width = 120 };
             var rtl = new System.Windows.Forms.TextBox { Location = new Point(100, 60), Width = 120, RightToLeft = RightToLeft.Yes };
@@ -224,7 +224,7 @@ namespace BraraRio.CtrlLib.Tests
         }
 
         [Fact]
-        public void C11_CueReachesOwnTextboxAndExtenderButtonsClick()
+        public void CueReachesOwnTextboxAndExtenderButtonsClick()
         {
             var own = new Textbox { Location = new Point(10, 10), Width = 150 };
             var box = new System.Windows.Forms.TextBox { Location = new Point(10, 60), Width = 150 };
@@ -260,7 +260,7 @@ namespace BraraRio.CtrlLib.Tests
         }
 
         [Fact]
-        public void C12_ButtonBarReportsTheButtonPressedAndTheCheckbox()
+        public void ButtonBarReportsTheButtonPressedAndTheCheckbox()
         {
             var bar = new ButtonBar { Dock = DockStyle.Bottom, CustomText = "Extra", CheckText = "Merken" };
             var pressed = new List<ButtonBarButtons>();
@@ -284,7 +284,7 @@ namespace BraraRio.CtrlLib.Tests
         }
 
         [Fact]
-        public void C13_RadioGroupOptionsDisabledHighlightedSpacedAndSelected()
+        public void RadioGroupOptionsDisabledHighlightedSpacedAndSelected()
         {
             var group = new RadioGroup { DisabledIndex = "1", HighlightIndex = "2", RadioText = "Eins;Zwei;Drei", Size = new Size(150, 90) };
             RadioGroupEventArgs last = null;
@@ -311,7 +311,7 @@ namespace BraraRio.CtrlLib.Tests
         }
 
         [Fact]
-        public void C14_BorderChosenByClickAndItsImage()
+        public void BorderChosenByClickAndItsImage()
         {
             var border = new BorderControl();
             using (Host(border))
@@ -328,7 +328,7 @@ namespace BraraRio.CtrlLib.Tests
         }
 
         [Fact]
-        public void C16_ProgressShowsTextAndSteps()
+        public void ProgressShowsTextAndSteps()
         {
             var progress = new ProgressLoading { ProgressBarStyle = ProgressLoading.ProgressStyle.ProgressBar, ProgressBarStep = 10 };
             using (Host(progress))
@@ -345,7 +345,7 @@ namespace BraraRio.CtrlLib.Tests
         }
 
         [Fact]
-        public void C17_SeparatorPanelSpinAndSplitterDrawAndReact()
+        public void SeparatorPanelSpinAndSplitterDrawAndReact()
         {
             var separator = new Separator { Text = "Abschnitt", Size = new Size(300, 20), DarkColor = Color.Red };
             var panel = new BraraRio.CtrlLib.Panel { BorderStyle = BraraRio.CtrlLib.Panel.Borders.All, Borderwidth = 2, Location = new Point(0, 40), Size = new Size(100, 60) };

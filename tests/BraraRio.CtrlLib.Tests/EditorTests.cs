@@ -14,7 +14,7 @@ using Xunit;
 namespace BraraRio.CtrlLib.Tests
 {
     /// <summary>
-    /// C1-C6, C15: the editors on a shown form, fed with keys and clicks as a user would.
+    /// The editors on a shown form, fed with keys and clicks as a user would.
     /// </summary>
     public class EditorTests
     {
@@ -85,7 +85,7 @@ namespace BraraRio.CtrlLib.Tests
             (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(owner);
 
         [Fact]
-        public void C1_TextboxFiltersCasesValidatesAndRaisesItsButton()
+        public void TextboxFiltersCasesValidatesAndRaisesItsButton()
         {
             var box = new Textbox { InputType = Textbox.InputTypes.ToUpper, ValidChards = "abcdefghijklmnopqrstuvwxyz0123456789-", RegularExpression = @"^[A-Z]{2}-\d+$", CustomButtonVisible = true, CustomButtonEnabled = true };
             int clicks = 0;
@@ -116,7 +116,7 @@ namespace BraraRio.CtrlLib.Tests
         }
 
         [Fact]
-        public void C2_NumericUpDownTakesDigitsKeysAndTheCalculatorWithinItsRange()
+        public void NumericUpDownTakesDigitsKeysAndTheCalculatorWithinItsRange()
         {
             var num = new BraraRio.CtrlLib.NumericUpDown { ShowDropDown = true };
             var changes = new List<decimal>();
@@ -151,7 +151,7 @@ namespace BraraRio.CtrlLib.Tests
         }
 
         [Fact]
-        public void C3_TimeSpanUpDownReadsHoursAndMinutesWithinItsBounds()
+        public void TimeSpanUpDownReadsHoursAndMinutesWithinItsBounds()
         {
             var time = new TimeSpanUpDown { MaxValue = new TimeSpanHH(8, 0, 0) };
             int changes = 0;
@@ -179,7 +179,7 @@ namespace BraraRio.CtrlLib.Tests
         }
 
         [Fact]
-        public void C4_DateTimeboxMayStayEmptyButRequiredMarksIt()
+        public void DateTimeboxMayStayEmptyButRequiredMarksIt()
         {
             var date = new DateTimebox { NullAllowed = true, Required = true, CueBanner = "Datum" };
             var other = new TextBox();
@@ -202,7 +202,7 @@ namespace BraraRio.CtrlLib.Tests
         }
 
         [Fact]
-        public void C5_ComboboxCorrectsByExtendedSearchAndRejectsOtherText()
+        public void ComboboxCorrectsByExtendedSearchAndRejectsOtherText()
         {
             var table = new DataTable();
             table.Columns.Add("Kuerzel");
@@ -230,7 +230,7 @@ namespace BraraRio.CtrlLib.Tests
         }
 
         [Fact]
-        public void C6_ServerboxChoosesThisMachineAndUrlBoxCompletesTheAddress()
+        public void ServerboxChoosesThisMachineAndUrlBoxCompletesTheAddress()
         {
             var server = new Serverbox { ServerType = ServerType.Server };
             var url = new UrlBox();
@@ -307,7 +307,7 @@ namespace BraraRio.CtrlLib.Tests
         }
 
         [Fact]
-        public void C15_EditableGridShowsEditsAndSumsItsData()
+        public void EditableGridShowsEditsAndSumsItsData()
         {
             var data = new Positionen();
             var grid = new BraraRio.CtrlLib.EditableGrid.EditableGrid { Size = new System.Drawing.Size(400, 300) };

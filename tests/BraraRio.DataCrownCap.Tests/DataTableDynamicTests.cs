@@ -4,7 +4,7 @@ using Xunit;
 namespace BraraRio.DataCrownCap.Tests
 {
     /// <summary>
-    /// D3: formula columns computed per row.
+    /// Formula columns computed per row.
     /// </summary>
     public class DataTableDynamicTests
     {

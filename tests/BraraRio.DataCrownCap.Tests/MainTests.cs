@@ -6,7 +6,7 @@ using Xunit;
 namespace BraraRio.DataCrownCap.Tests
 {
     /// <summary>
-    /// D1 through Main against the SQL Server stand-in (connection string in BRARARIO_SQL).
+    /// Main against the SQL Server stand-in (connection string in BRARARIO_SQL).
     /// </summary>
     public class MainTests
     {
@@ -75,7 +75,7 @@ namespace BraraRio.DataCrownCap.Tests
         [Fact]
         public void WeekdayCountsFromTheFirstDayOfTheWeek()
         {
-            // D2: the Parser sends Weekday( to dbo.Access_WeekDay of db/schema.sql, Sunday first (DATEFIRST 7).
+            // The Parser sends Weekday( to dbo.Access_WeekDay of db/schema.sql, Sunday first (DATEFIRST 7).
             var db = Connect();
             Assert.Equal(2, db.ExecuteScalar("SELECT Weekday(Datum) FROM Auftrag WHERE AuftragId = 1")); // Mo 15.01.2024
             Assert.Equal(7, db.ExecuteScalar("SELECT Weekday(Datum) FROM Auftrag WHERE AuftragId = 2")); // Sa 03.02.2024

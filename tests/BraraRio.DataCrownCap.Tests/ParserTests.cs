@@ -3,7 +3,7 @@ using Xunit;
 namespace BraraRio.DataCrownCap.Tests
 {
     /// <summary>
-    /// D2: Access SQL rewritten to T-SQL.
+    /// Access SQL rewritten to T-SQL.
     /// </summary>
     public class ParserTests
     {

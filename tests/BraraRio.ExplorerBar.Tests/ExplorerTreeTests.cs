@@ -5,7 +5,7 @@ using Xunit;
 namespace BraraRio.ExplorerBar.Tests
 {
     /// <summary>
-    /// A4: the explorer tree's groups, items, selection and events; ExplorerTreeExport.
+    /// The explorer tree's groups, items, selection and events; ExplorerTreeExport.
     /// </summary>
     public class ExplorerTreeTests
     {

@@ -23,9 +23,9 @@ namespace BraraRio.Shared.Tests
 
         private static string TempDatei(string name) => Path.Combine(Path.GetTempPath(), "brararioshared-" + Guid.NewGuid().ToString("N"), name);
 
-        // S1: parse, arithmetic, compare and sort, format.
+        // Parse, arithmetic, compare and sort, format.
         [Fact]
-        public void S1_TimeSpanHH_RechnenSortierenFormatieren()
+        public void TimeSpanHH_RechnenSortierenFormatieren()
         {
             TimeSpanHH a = TimeSpanHH.Parse("6:45");
             TimeSpanHH b = a + TimeSpanHH.FromDays(1);
@@ -50,14 +50,14 @@ namespace BraraRio.Shared.Tests
         [InlineData(0, 0, 0, 0, 0, TimeSpanHH.StringFormat.Minutes2, "0")]
         [InlineData(0, -1, -30, 0, 0, TimeSpanHH.StringFormat.Industrie_1_Nachkomma, "-1,5")]
         [InlineData(0, -1, -30, 0, 0, TimeSpanHH.StringFormat.H_mm, "-1:30")]
-        public void S1_TimeSpanHH_Formate(int tage, int std, int min, int sek, int ms, TimeSpanHH.StringFormat format, string erwartet)
+        public void TimeSpanHH_Formate(int tage, int std, int min, int sek, int ms, TimeSpanHH.StringFormat format, string erwartet)
         {
             Assert.Equal(erwartet, new TimeSpanHH(tage, std, min, sek, ms).ToString(format));
         }
 
-        // S2: holiday or not in a Bundesland, and which.
+        // Holiday or not in a Bundesland, and which.
         [Fact]
-        public void S2_Feiertage_ErkennenUndBenennen()
+        public void Feiertage_ErkennenUndBenennen()
         {
             Feiertag f = Feiertage.GetFeiertag(new DateTime(2024, 5, 30, 14, 0, 0), (int)Feiertage.Bundesländer.Bayern);
             Assert.Equal(Feiertage.Namen.Fronleichnam, f.Value);
@@ -76,15 +76,15 @@ namespace BraraRio.Shared.Tests
         [InlineData(2024, 10, 3, Feiertage.Bundesländer.Hessen, Feiertage.Namen.TagDtEinheit)]
         [InlineData(2024, 10, 31, Feiertage.Bundesländer.Sachsen, Feiertage.Namen.Reformationstag)]
         [InlineData(2025, 6, 9, Feiertage.Bundesländer.Berlin, Feiertage.Namen.Pfingstmontag)]
-        public void S2_Feiertage_Kalender(int jahr, int monat, int tag, Feiertage.Bundesländer land, Feiertage.Namen erwartet)
+        public void Feiertage_Kalender(int jahr, int monat, int tag, Feiertage.Bundesländer land, Feiertage.Namen erwartet)
         {
             Feiertag f = Feiertage.GetFeiertag(new DateTime(jahr, monat, tag), (int)land);
             Assert.Equal(erwartet, f?.Value ?? Feiertage.Namen._None);
         }
 
-        // S3: conversions and extensions.
+        // Conversions and extensions.
         [Fact]
-        public void S3_KonvertierungenUndErweiterungen()
+        public void KonvertierungenUndErweiterungen()
         {
             Assert.Equal("4711", new ComboBoxItem("4711", 'x').ToString());
             Assert.Equal(2.5, ConvertHH.ToDouble(ConvertHH.ToString(2.5)));
@@ -109,9 +109,9 @@ namespace BraraRio.Shared.Tests
             }
         }
 
-        // S4: settings kept in an XML profile file.
+        // Settings kept in an XML profile file.
         [Fact]
-        public void S4_ProfileManager_XmlDatei()
+        public void ProfileManager_XmlDatei()
         {
             string datei = TempDatei("profil.xml");
             var pm = new ProfileManager(ProfileTypes.XMLFile, datei);
@@ -127,9 +127,9 @@ namespace BraraRio.Shared.Tests
             Assert.Equal(new[] { "Breite" }, geaendert);
         }
 
-        // S5: compress a file into a .gz.
+        // Compress a file into a .gz.
         [Fact]
-        public void S5_GZip_DateiKomprimieren()
+        public void GZip_DateiKomprimieren()
         {
             string datei = TempDatei("daten.txt");
             Hl.EnsureFullPath(datei, true);
@@ -142,9 +142,9 @@ namespace BraraRio.Shared.Tests
             Assert.NotEqual("", fehler);
         }
 
-        // S6: context help for a control or form; Helpers.
+        // Context help for a control or form; Helpers.
         [Fact]
-        public void S6_HelpProvider_UndHelpers()
+        public void HelpProvider_UndHelpers()
         {
             using (var form = new Form())
             {
@@ -164,7 +164,7 @@ namespace BraraRio.Shared.Tests
         [InlineData(5, 1, Helpers.OSType.Win_XP)]
         [InlineData(5, 2, Helpers.OSType.Win_2003)]
         [InlineData(6, 1, Helpers.OSType.Win_7)]
-        public void S6_Helpers_OperatingSystem(int major, int minor, Helpers.OSType erwartet)
+        public void Helpers_OperatingSystem(int major, int minor, Helpers.OSType erwartet)
         {
             Assert.Equal(erwartet, Helpers.OperatingSystem(new OperatingSystem(PlatformID.Win32NT, new Version(major, minor))));
         }
@@ -173,17 +173,17 @@ namespace BraraRio.Shared.Tests
         [InlineData("max@beispiel.de", true)]
         [InlineData("kein@@adresse", false)]
         [InlineData("x@x.x", false)]
-        public void S6_Helpers_IsEmailValid(string mail, bool erwartet)
+        public void Helpers_IsEmailValid(string mail, bool erwartet)
         {
             Assert.Equal(erwartet, Helpers.IsEmailValid(mail));
         }
 
-        // S7: the symmetric wrapper round-trips within its instance; the licence hash stays refused.
+        // The symmetric wrapper round-trips within its instance; the licence hash stays refused.
         [Theory]
         [InlineData(SymmetricTypes.DES)]
         [InlineData(SymmetricTypes.TripleDES)]
         [InlineData(SymmetricTypes.Rijndael)]
-        public void S7_Cryptographie(SymmetricTypes art)
+        public void Cryptographie_VerschluesseltUndEntschluesselt(SymmetricTypes art)
         {
             var manager = new Manager { Algorithm = art };
             string geheim = manager.Encrypt("Grüße 123");
@@ -195,7 +195,7 @@ namespace BraraRio.Shared.Tests
         }
 
         [Fact]
-        public void S7_Lizenz_BleibtVerweigert()
+        public void Lizenz_BleibtVerweigert()
         {
             // Without a domain (and under Mono without AccountManagement) no system hash is made.
             string hash = null;

@@ -22,7 +22,7 @@ public class TOTomTomServiceTests
     private static TOTomTomService Dienst(string pass = "geheim") => new TOTomTomService("brara", "dispo", pass);
 
     [Fact]
-    public void T1_Arbeitszeiten_eines_Fahrers_im_Zeitraum()
+    public void Arbeitszeiten_eines_Fahrers_im_Zeitraum()
     {
         var liste = Dienst().GetArbeitszeiten(Tag, Tag.AddDays(1), "F1");
 
@@ -32,7 +32,7 @@ public class TOTomTomServiceTests
     }
 
     [Fact]
-    public void T2_Fahrerinfo_eines_Tages_summiert()
+    public void Fahrerinfo_eines_Tages_summiert()
     {
         var info = Assert.Single(Dienst().GetFahrerinfo(Tag, "F1"));
 
@@ -40,7 +40,7 @@ public class TOTomTomServiceTests
     }
 
     [Fact]
-    public void T3_Fahrzeuginfo_eines_Tages()
+    public void Fahrzeuginfo_eines_Tages()
     {
         var info = Assert.Single(Dienst().GetFahrzeugeinfo(Tag, "V1"));
 
@@ -50,7 +50,7 @@ public class TOTomTomServiceTests
     }
 
     [Fact]
-    public void T4_Fahrten_eines_Fahrers_im_Zeitraum()
+    public void Fahrten_eines_Fahrers_im_Zeitraum()
     {
         var liste = Dienst().GetFahrteninfo(Tag, Tag.AddDays(1), "F1");
 
