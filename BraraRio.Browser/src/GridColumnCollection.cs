@@ -117,9 +117,7 @@ namespace BraraRio.Browser
 
         /// <summary>
         /// The body runs lazily, on the first MoveNext rather than when GetEnumerator is called.
-        /// The "as" cast yields null unless _cols holds a Dictionary&lt;string, GridColumn&gt;, so
-        /// enumerating then fails. Columns come out in the dictionary's order, not in display
-        /// order.
+        /// Columns come out in the dictionary's order, not in display order.
         /// </summary>
         public IEnumerator GetEnumerator()
         {
