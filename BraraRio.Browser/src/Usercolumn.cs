@@ -645,7 +645,7 @@ namespace BraraRio.Browser
 
 			if( ColDefColumns == null)
 			{
-				return; //siehe Bug 1862
+				return;
 			}
 
 			GlobalColumns gc = GlobalColumns.GetInstance( _browserView, true);

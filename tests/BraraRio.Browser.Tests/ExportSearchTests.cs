@@ -58,7 +58,7 @@ namespace BraraRio.Browser.Tests
 
         private static string Export(DataGrid grid, string art, string ext, Action<Form> options = null)
         {
-            string file = Path.Combine(Path.GetTempPath(), "b3-" + Guid.NewGuid().ToString("N") + ext);
+            string file = Path.Combine(Path.GetTempPath(), "export-" + Guid.NewGuid().ToString("N") + ext);
             Click(grid, "Export:" + art, "frmExport", f =>
             {
                 options?.Invoke(f);

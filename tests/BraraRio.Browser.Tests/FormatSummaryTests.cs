@@ -70,7 +70,7 @@ namespace BraraRio.Browser.Tests
         [Fact]
         public void ConditionalFormatSavedWithOkColoursMatchingCellsAndIsKeptWithTheView()
         {
-            DataGrid grid = Open("AuftragB6");
+            DataGrid grid = Open("AuftragFormat");
             HeaderMenu(grid, "Betrag", "BedingteFormatierung", f =>
             {
                 Ctl<Combobox>(f, "cboOperator").SelectedItem = "größer als  '...'";
@@ -82,7 +82,7 @@ namespace BraraRio.Browser.Tests
             Assert.Equal(new[] { true, false, true, false, false, true, true, true },
                 Enumerable.Range(0, 8).Select(i => Back(grid, i, "Betrag") == Color.Red));
             HeaderMenu(grid, null, "AnsichtSpeichern", f => { ((ViewRename)f).NewCaption = "Rot"; Ctl<Button>(f, "cmdRename").PerformClick(); });
-            DataGrid again = Open("AuftragB6");
+            DataGrid again = Open("AuftragFormat");
             Assert.Equal(Color.Red.ToArgb(), Back(again, 0, "Betrag").ToArgb());
             Assert.True(again.gridData.Rows[0].Cells["Betrag"].GetOnScreenAppearance().ForeColor.IsEmpty);
         }
@@ -90,7 +90,7 @@ namespace BraraRio.Browser.Tests
         [Fact]
         public void SummaryChosenInDialogShowsInFooterForFilteredRowsAndIsKeptWithTheView()
         {
-            DataGrid grid = Open("AuftragB7");
+            DataGrid grid = Open("AuftragSummen");
             HeaderMenu(grid, "Ort", "Zusammenfassung", f =>
             {
                 ListView list = Ctl<ListView>(f, "listFormat");
@@ -101,7 +101,7 @@ namespace BraraRio.Browser.Tests
             Ctl<Infragistics.Win.UltraWinGrid.UltraGrid>(grid, "gridFilter").DisplayLayout.Bands[0].Columns["Kunde"].FilterOperandEditor.Text = "*GmbH";
             Assert.Equal("Anzahl eindeutiger Werte: 2", grid.gridData.Rows.SummaryValues[0].SummaryText);
             HeaderMenu(grid, null, "AnsichtSpeichern", f => { ((ViewRename)f).NewCaption = "GmbH"; Ctl<Button>(f, "cmdRename").PerformClick(); });
-            Assert.Equal("Anzahl eindeutiger Werte: 2", Open("AuftragB7").gridData.Rows.SummaryValues[0].SummaryText);
+            Assert.Equal("Anzahl eindeutiger Werte: 2", Open("AuftragSummen").gridData.Rows.SummaryValues[0].SummaryText);
         }
 
         /// <summary>Slips mended: the preset list index picks its enum preset; applying an edited rule replaces it.</summary>

@@ -67,7 +67,7 @@ namespace BraraRio.Browser.Tests
         [Fact]
         public void CalculatedColumnIsComputedInTheGridAndComesBackWithTheSavedView()
         {
-            DataGrid grid = Open("AuftragB8");
+            DataGrid grid = Open("AuftragBerechnet");
             // Ungespeichert im Grid gesetzt: sie bleiben, wenn die berechnete Spalte dazukommt.
             var formats = new ConditionalFormats();
             formats.Add(ConditionalFormats.ConditionalFormatsDefaults.PositiveWertInGrün);
@@ -82,13 +82,13 @@ namespace BraraRio.Browser.Tests
             Assert.Equal("Doppelt", grid.Column("HierspalteZweiteGeneration").Caption);
 
             Click<ViewRename>(grid, "AnsichtSpeichern", f => { f.NewCaption = "Doppelt"; Find<Button>(f, "cmdRename").PerformClick(); });
-            Assert.Equal(erwartet, Values(Open("AuftragB8"), "HierspalteZweiteGeneration"));
+            Assert.Equal(erwartet, Values(Open("AuftragBerechnet"), "HierspalteZweiteGeneration"));
         }
 
         [Fact]
         public void FormulaNamingAMissingColumnKeepsTheDialogOpenAndTheGridUnchanged()
         {
-            DataGrid grid = Open("AuftragB8Fehler");
+            DataGrid grid = Open("AuftragBerechnetFehler");
             string meldung = null;
             Click<UserColumn>(grid, "SpalteBerechnet", d =>
             {

@@ -72,19 +72,19 @@ namespace BraraRio.Browser.Tests
         [Fact]
         public void ViewSavedWithFilterComesBackInANewGridAndIsDeleted()
         {
-            DataGrid grid = Open("AuftragB5", 1);
+            DataGrid grid = Open("AuftragAnsichten", 1);
             TypeFilter(grid, "Ort", "Berlin");
             Click(grid, "AnsichtSpeichern", f => { f.NewCaption = "Berliner"; Press(f, "cmdRename"); });
-            Assert.Equal(8, Open("AuftragB5", 2).Count);
+            Assert.Equal(8, Open("AuftragAnsichten", 2).Count);
 
-            DataGrid again = Open("AuftragB5", 1);
+            DataGrid again = Open("AuftragAnsichten", 1);
             Assert.Equal(3, again.Count);
             Assert.Equal("([Ort] LIKE 'Berlin%')", again.GetFilterText());
             Assert.Equal("> Berliner", again.ToolbarBuilder.GetTool("Ansicht:2").SharedProps.Caption);
 
             Click(again, "AnsichtLoeschen");
             Assert.Equal(8, again.Count);
-            Assert.Equal(8, Open("AuftragB5", 1).Count);
+            Assert.Equal(8, Open("AuftragAnsichten", 1).Count);
         }
 
         [Fact]
@@ -111,7 +111,7 @@ namespace BraraRio.Browser.Tests
         [Fact]
         public void PrintSettingsAreKeptWithTheView()
         {
-            DataGrid grid = Open("AuftragB9");
+            DataGrid grid = Open("AuftragDruck");
             Click(grid, "AnsichtSpeichern", f => { f.NewCaption = "Druck"; Press(f, "cmdRename"); });
             grid.PrintSettings.PageLayout = PageLayouts.Landscape;
             grid.PrintSettings.MarginLeft = 80;
@@ -119,7 +119,7 @@ namespace BraraRio.Browser.Tests
             grid.PrintSettings.BemerkungDrucken = PrintView.ElementDruckArten.ErsteSeite | PrintView.ElementDruckArten.LetzteSeite;
             Click(grid, "AnsichtSpeichern", f => { f.NewCaption = "Druck"; Press(f, "cmdRename"); });
 
-            PrintView print = Open("AuftragB9").PrintSettings;
+            PrintView print = Open("AuftragDruck").PrintSettings;
             Assert.Equal(Tuple.Create(PageLayouts.Landscape, 80.0, "Aufträge quer", (PrintView.ElementDruckArten)3),
                 Tuple.Create(print.PageLayout, print.MarginLeft, print.AlternativeÜberschrift, print.BemerkungDrucken));
         }
