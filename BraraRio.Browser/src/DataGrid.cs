@@ -1059,14 +1059,12 @@ namespace BraraRio.Browser
 
         private bool SelectNextRowForCriteria(string colKey, string needle, bool backward)
         {
-            bool found = true;
-            return found;
+            return true;
         }
 
         private bool SelectNextRowWithDifferentValue(string colKey, bool backward)
         {
-            bool found = true;
-            return found;
+            return true;
         }
 
         private void ExportColumnWidths()

@@ -208,9 +208,7 @@ namespace BraraRio.Browser
       if(underlined)
       { style += "text-decoration:underline;"; }
 
-      var returnText = $"<td style=\"{style}\" {((width > 0) ? $"width=\"{width}\"" : "")} {((!String.IsNullOrEmpty(cssclass)) ? $"class=\"{cssclass}\"" : "")} align=\"{align}\">{value}</td>";
-
-      return returnText;
+      return $"<td style=\"{style}\" {((width > 0) ? $"width=\"{width}\"" : "")} {((!String.IsNullOrEmpty(cssclass)) ? $"class=\"{cssclass}\"" : "")} align=\"{align}\">{value}</td>";
     }
 
     private string EncapsulateText(string text)

@@ -210,8 +210,7 @@ namespace BraraRio.Browser {
         private static string TimeTrim(TimeSpanHH zeit) {
             // Leading zeros are stripped from minutes and seconds, so 0 minutes becomes an empty
             // string, for example 1:00:05 gives "1::5".
-            string s = zeit.Hours.ToString() + ":" + zeit.Minutes.ToString().TrimStart(new char[] { '0' }) + ":" + zeit.Seconds.ToString().TrimStart(new char[] { '0' });
-            return s;
+            return zeit.Hours.ToString() + ":" + zeit.Minutes.ToString().TrimStart(new char[] { '0' }) + ":" + zeit.Seconds.ToString().TrimStart(new char[] { '0' });
         }
         #endregion internal
 

@@ -110,14 +110,12 @@ namespace BraraRio.Browser
 
     private string getKey()
     {
-      string sKey = null;
-      return sKey;
+      return null;
     }
 
     private DataRow getDataRow()
     {
-      DataRow row = null;
-      return row;
+      return null;
     }
   }
 }

@@ -114,8 +114,8 @@ namespace BraraRio.CtrlLib
 
         void listColors_KeyDown(object sender, KeyEventArgs e)
         {
-            // 0x0D is the Enter key, which confirms the choice just like a mouse click.
-            if (e.KeyValue == 0x0D)
+            // Enter confirms the choice just like a mouse click.
+            if (e.KeyCode == Keys.Enter)
                 DoClick();
         }
 

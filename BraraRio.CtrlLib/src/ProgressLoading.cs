@@ -46,7 +46,7 @@ namespace BraraRio.CtrlLib
         protected override void OnKeyDown(KeyEventArgs e)
         {
             base.OnKeyDown(e);
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 // Needs a Parent; pressing Enter on an indicator that has no parent throws.
                 Parent.SelectNextControl(this, true, true, true, true);

@@ -231,7 +231,7 @@ namespace BraraRio.ApplicationBasics.Layout
               // Heights under 300 are saved as 300, so a value of 120 is stored as 300.
               if (Convert.ToInt32(valueObj) < 300)
               {
-                valueObj = (int)300;
+                valueObj = 300;
               }
             }
             break;
@@ -240,7 +240,7 @@ namespace BraraRio.ApplicationBasics.Layout
               // Widths under 500 are saved as 500.
               if (Convert.ToInt32(valueObj) < 500)
               {
-                valueObj = (int)500;
+                valueObj = 500;
               }
             }
             break;
@@ -250,7 +250,7 @@ namespace BraraRio.ApplicationBasics.Layout
               // edge.
               if (Convert.ToInt32(valueObj) < 0)
               {
-                valueObj = (int)0;
+                valueObj = 0;
               }
 
             }
@@ -259,7 +259,7 @@ namespace BraraRio.ApplicationBasics.Layout
             {
               if (Convert.ToInt32(valueObj) < 0)
               {
-                valueObj = (int)0;
+                valueObj = 0;
               }
 
             }
@@ -269,11 +269,11 @@ namespace BraraRio.ApplicationBasics.Layout
               // Font size is clamped to 7..14; for example 5 is saved as 7 and 20 as 14.
               if (Convert.ToInt32(valueObj) < 7)
               {
-                valueObj = (int)7;
+                valueObj = 7;
               }
               if (Convert.ToInt32(valueObj) > 14)
               {
-                valueObj = (int)14;
+                valueObj = 14;
               }
             }
             break;

@@ -31,8 +31,7 @@ namespace BraraRio.Browser.DataTypeHandler
             // every non-empty cell must hold parseable text.
             TimeSpan datX = TimeSpan.Parse(x);
             TimeSpan datY = TimeSpan.Parse(y);
-            int result = datX.CompareTo(datY);
-            return result;
+            return datX.CompareTo(datY);
         }
     }
 }

@@ -103,8 +103,7 @@ namespace BraraRio.Shared
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static DirectoryInfo GetTempPath()
         {
-            var di = new DirectoryInfo(Path.GetTempPath());
-            return di;
+            return new DirectoryInfo(Path.GetTempPath());
         }
 
         private static object _printerCheckedState = null;

@@ -73,8 +73,7 @@ namespace System.Linq
         public static string ToBase64(this string me)
         {
             byte[] bytesToEncode = Encoding.UTF8.GetBytes(me);
-            string encodedText = Convert.ToBase64String(bytesToEncode);
-            return encodedText;
+            return Convert.ToBase64String(bytesToEncode);
         }
     }
 }
