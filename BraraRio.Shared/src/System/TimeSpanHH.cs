@@ -29,8 +29,7 @@ namespace System
 					TimeSpanHH._defaultToStringFormat = value;
 					// The event is static, so subscribers stay registered for the life of the
 					// process and are called on the thread that sets the property.
-					bool flag = TimeSpanHH.DefaultChanged != null;
-					if (flag)
+					if (TimeSpanHH.DefaultChanged != null)
 					{
 						// The new value is already stored, so handlers that read
 						// DefaultToStringFormat see the new format.
@@ -47,150 +46,129 @@ namespace System
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string ToString(TimeSpanHH.StringFormat format)
 		{
-			bool flag = format == TimeSpanHH.StringFormat.HH_mm_ss_bbb;
 			string result;
-			if (flag)
+			if (format == TimeSpanHH.StringFormat.HH_mm_ss_bbb)
 			{
 				// The hours are the total hours, days included: 1 day 1 hour renders as "25:00:00.000".
 				result = this.Stunden("00", "\\:mm\\:ss\\.fff");
 			}
 			else
 			{
-				bool flag2 = format == TimeSpanHH.StringFormat.HH_mm_ss_bb;
-				if (flag2)
+				if (format == TimeSpanHH.StringFormat.HH_mm_ss_bb)
 				{
 					result = this.Stunden("00", "\\:mm\\:ss\\.ff");
 				}
 				else
 				{
-					bool flag3 = format == TimeSpanHH.StringFormat.HH_mm_ss_b;
-					if (flag3)
+					if (format == TimeSpanHH.StringFormat.HH_mm_ss_b)
 					{
 						result = this.Stunden("00", "\\:mm\\:ss\\.f");
 					}
 					else
 					{
-						bool flag4 = format == TimeSpanHH.StringFormat.HH_mm_ss;
-						if (flag4)
+						if (format == TimeSpanHH.StringFormat.HH_mm_ss)
 						{
 							result = this.Stunden("00", "\\:mm\\:ss");
 						}
 						else
 						{
-							bool flag5 = format == TimeSpanHH.StringFormat.HH_mm;
-							if (flag5)
+							if (format == TimeSpanHH.StringFormat.HH_mm)
 							{
 								result = this.TimeTrim();
 							}
 							else
 							{
-								bool flag6 = format == TimeSpanHH.StringFormat.H_mm_ss_bbb;
-								if (flag6)
+								if (format == TimeSpanHH.StringFormat.H_mm_ss_bbb)
 								{
 									result = this.Stunden("0", "\\:mm\\:ss\\.fff");
 								}
 								else
 								{
-									bool flag7 = format == TimeSpanHH.StringFormat.H_mm_ss_bb;
-									if (flag7)
+									if (format == TimeSpanHH.StringFormat.H_mm_ss_bb)
 									{
 										result = this.Stunden("0", "\\:mm\\:ss\\.ff");
 									}
 									else
 									{
-										bool flag8 = format == TimeSpanHH.StringFormat.H_mm_ss_b;
-										if (flag8)
+										if (format == TimeSpanHH.StringFormat.H_mm_ss_b)
 										{
 											result = this.Stunden("0", "\\:mm\\:ss\\.f");
 										}
 										else
 										{
-											bool flag9 = format == TimeSpanHH.StringFormat.H_mm_ss;
-											if (flag9)
+											if (format == TimeSpanHH.StringFormat.H_mm_ss)
 											{
 												result = this.Stunden("0", "\\:mm\\:ss");
 											}
 											else
 											{
-												bool flag10 = format == TimeSpanHH.StringFormat.H_mm;
-												if (flag10)
+												if (format == TimeSpanHH.StringFormat.H_mm)
 												{
 													result = this.Stunden("0", "\\:mm");
 												}
 												else
 												{
-													bool flag11 = format == TimeSpanHH.StringFormat.HH_mm_ss_bbb_Gruppiert;
-													if (flag11)
+													if (format == TimeSpanHH.StringFormat.HH_mm_ss_bbb_Gruppiert)
 													{
 														result = this.Stunden("#,#00", "\\:mm\\:ss\\.fff");
 													}
 													else
 													{
-														bool flag12 = format == TimeSpanHH.StringFormat.HH_mm_ss_bb_Gruppiert;
-														if (flag12)
+														if (format == TimeSpanHH.StringFormat.HH_mm_ss_bb_Gruppiert)
 														{
 															result = this.Stunden("#,#00", "\\:mm\\:ss\\.ff");
 														}
 														else
 														{
-															bool flag13 = format == TimeSpanHH.StringFormat.HH_mm_ss_b_Gruppiert;
-															if (flag13)
+															if (format == TimeSpanHH.StringFormat.HH_mm_ss_b_Gruppiert)
 															{
 																result = this.Stunden("#,#00", "\\:mm\\:ss\\.f");
 															}
 															else
 															{
-																bool flag14 = format == TimeSpanHH.StringFormat.HH_mm_ss_Gruppiert;
-																if (flag14)
+																if (format == TimeSpanHH.StringFormat.HH_mm_ss_Gruppiert)
 																{
 																	result = this.Stunden("#,#00", "\\:mm\\:ss");
 																}
 																else
 																{
-																	bool flag15 = format == TimeSpanHH.StringFormat.HH_mm_Gruppiert;
-																	if (flag15)
+																	if (format == TimeSpanHH.StringFormat.HH_mm_Gruppiert)
 																	{
 																		result = this.Stunden("#,#00", "\\:mm");
 																	}
 																	else
 																	{
-																		bool flag16 = format == TimeSpanHH.StringFormat.H_mm_ss_bbb_Gruppiert;
-																		if (flag16)
+																		if (format == TimeSpanHH.StringFormat.H_mm_ss_bbb_Gruppiert)
 																		{
 																			result = this.Stunden("#,0", "\\:mm\\:ss\\.fff");
 																		}
 																		else
 																		{
-																			bool flag17 = format == TimeSpanHH.StringFormat.H_mm_ss_bb_Gruppiert;
-																			if (flag17)
+																			if (format == TimeSpanHH.StringFormat.H_mm_ss_bb_Gruppiert)
 																			{
 																				result = this.Stunden("#,0", "\\:mm\\:ss\\.ff");
 																			}
 																			else
 																			{
-																				bool flag18 = format == TimeSpanHH.StringFormat.H_mm_ss_b_Gruppiert;
-																				if (flag18)
+																				if (format == TimeSpanHH.StringFormat.H_mm_ss_b_Gruppiert)
 																				{
 																					result = this.Stunden("#,0", "\\:mm\\:ss\\.f");
 																				}
 																				else
 																				{
-																					bool flag19 = format == TimeSpanHH.StringFormat.H_mm_ss_Gruppiert;
-																					if (flag19)
+																					if (format == TimeSpanHH.StringFormat.H_mm_ss_Gruppiert)
 																					{
 																						result = this.Stunden("#,0", "\\:mm\\:ss");
 																					}
 																					else
 																					{
-																						bool flag20 = format == TimeSpanHH.StringFormat.H_mm_Gruppiert;
-																						if (flag20)
+																						if (format == TimeSpanHH.StringFormat.H_mm_Gruppiert)
 																						{
 																							result = this.Stunden("#,0", "\\:mm");
 																						}
 																						else
 																						{
-																							bool flag21 = format == TimeSpanHH.StringFormat.Minutes2;
-																							if (flag21)
+																							if (format == TimeSpanHH.StringFormat.Minutes2)
 																							{
 																								// Adds up days, hours, minutes and seconds in
 																								// minutes. Milliseconds are ignored. Example:
@@ -205,8 +183,7 @@ namespace System
 																							}
 																							else
 																							{
-																								bool flag22 = format == TimeSpanHH.StringFormat.Industrie_OhneNachkomma;
-																								if (flag22)
+																								if (format == TimeSpanHH.StringFormat.Industrie_OhneNachkomma)
 																								{
 																									// TotalHours includes days and fractions. Example: 1
 																									// day 6 h 45 min gives 30.75. With format "0" this
@@ -216,64 +193,55 @@ namespace System
 																								}
 																								else
 																								{
-																									bool flag23 = format == TimeSpanHH.StringFormat.Industrie_OhneNachkomma_Gruppiert;
-																									if (flag23)
+																									if (format == TimeSpanHH.StringFormat.Industrie_OhneNachkomma_Gruppiert)
 																									{
 																										result = (TimeSpanHH.DoubleKorrektur(this._span.TotalHours)).ToString("#,0");
 																									}
 																									else
 																									{
-																										bool flag24 = format == TimeSpanHH.StringFormat.Industrie_1_Nachkomma;
-																										if (flag24)
+																										if (format == TimeSpanHH.StringFormat.Industrie_1_Nachkomma)
 																										{
 																											result = (TimeSpanHH.DoubleKorrektur(this._span.TotalHours)).ToString("0.0");
 																										}
 																										else
 																										{
-																											bool flag25 = format == TimeSpanHH.StringFormat.Industrie_1_Nachkomma_Gruppiert;
-																											if (flag25)
+																											if (format == TimeSpanHH.StringFormat.Industrie_1_Nachkomma_Gruppiert)
 																											{
 																												result = (TimeSpanHH.DoubleKorrektur(this._span.TotalHours)).ToString("#,0.0");
 																											}
 																											else
 																											{
-																												bool flag26 = format == TimeSpanHH.StringFormat.Industrie_2_Nachkomma;
-																												if (flag26)
+																												if (format == TimeSpanHH.StringFormat.Industrie_2_Nachkomma)
 																												{
 																													result = (TimeSpanHH.DoubleKorrektur(this._span.TotalHours)).ToString("0.00");
 																												}
 																												else
 																												{
-																													bool flag27 = format == TimeSpanHH.StringFormat.Industrie_2_Nachkomma_Gruppiert;
-																													if (flag27)
+																													if (format == TimeSpanHH.StringFormat.Industrie_2_Nachkomma_Gruppiert)
 																													{
 																														result = (TimeSpanHH.DoubleKorrektur(this._span.TotalHours)).ToString("#,0.00");
 																													}
 																													else
 																													{
-																														bool flag28 = format == TimeSpanHH.StringFormat.Industrie_3_Nachkomma;
-																														if (flag28)
+																														if (format == TimeSpanHH.StringFormat.Industrie_3_Nachkomma)
 																														{
 																															result = (TimeSpanHH.DoubleKorrektur(this._span.TotalHours)).ToString("0.000");
 																														}
 																														else
 																														{
-																															bool flag29 = format == TimeSpanHH.StringFormat.Industrie_3_Nachkomma_Gruppiert;
-																															if (flag29)
+																															if (format == TimeSpanHH.StringFormat.Industrie_3_Nachkomma_Gruppiert)
 																															{
 																																result = (TimeSpanHH.DoubleKorrektur(this._span.TotalHours)).ToString("#,0.000");
 																															}
 																															else
 																															{
-																																bool flag30 = format == TimeSpanHH.StringFormat.Industrie_4_Nachkomma;
-																																if (flag30)
+																																if (format == TimeSpanHH.StringFormat.Industrie_4_Nachkomma)
 																																{
 																																	result = (TimeSpanHH.DoubleKorrektur(this._span.TotalHours)).ToString("0.0000");
 																																}
 																																else
 																																{
-																																	bool flag31 = format == TimeSpanHH.StringFormat.Industrie_4_Nachkomma_Gruppiert;
-																																	if (flag31)
+																																	if (format == TimeSpanHH.StringFormat.Industrie_4_Nachkomma_Gruppiert)
 																																	{
 																																		result = (TimeSpanHH.DoubleKorrektur(this._span.TotalHours)).ToString("#,0.0000");
 																																	}
@@ -365,9 +333,8 @@ namespace System
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static double DoubleKorrektur(double value)
 		{
-			bool flag = Math.Abs(value) <= 4.85E-06;
 			double result;
-			if (flag)
+			if (Math.Abs(value) <= 4.85E-06)
 			{
 				result = 0.0;
 			}
@@ -496,9 +463,8 @@ namespace System
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TimeSpanHH Duration()
 		{
-			bool flag = this.Ticks >= 0L;
 			TimeSpanHH result;
-			if (flag)
+			if (this.Ticks >= 0L)
 			{
 				result = new TimeSpanHH(this._span.Ticks);
 			}
