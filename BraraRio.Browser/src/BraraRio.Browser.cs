@@ -672,28 +672,28 @@ namespace BraraRio.Browser
 
     public bool XMLLoad(string xml)
     {
-      bool flag1 = true;
+      bool loaded = true;
       try
       {
         RM.common common = (RM.common) ViewSerializer.Default.loads(typeof (RM.common), xml);
-        bool flag2 = false;
+        bool firstViewMerged = false;
         foreach (ResourceNode resourceNode in ViewSerializer.Default.getAll(typeof (RM.view), common))
         {
           // Only the first view node in the XML is merged into this instance. Any further nodes
           // are still created through ViewManager, so a document with several views registers all
           // of them while only the first one shapes this object.
-          if (!flag2)
+          if (!firstViewMerged)
             this.Merge(ViewManager.Instance.Create(resourceNode));
           else
             ViewManager.Instance.Create(resourceNode);
-          flag2 = true;
+          firstViewMerged = true;
         }
       }
       catch (Exception)
       {
-        flag1 = false;
+        loaded = false;
       }
-      return flag1;
+      return loaded;
     }
 
     public string XMLSave(Hashtable placeHolders)
@@ -1070,9 +1070,9 @@ namespace BraraRio.Browser
       sqlBuilder.Parameters.Add((object) parameter);
       // Identifier is read back even when Execute reports failure, so a failed call can overwrite
       // it with whatever value the parameter holds.
-      bool flag = sqlBuilder.Execute();
+      bool executed = sqlBuilder.Execute();
       this.Identifier = (int) parameter.Value;
-      return flag;
+      return executed;
     }
 
     public override bool AddNew()

@@ -121,7 +121,7 @@ namespace BraraRio.Browser
 
     private void FillConditionList()
     {
-      int num1 = 0;
+      int addedCount = 0;
       for (int index = 0; index < this._column.ConditionalFormats.Count; ++index)
       {
         ConditionalFormat format = this._column.ConditionalFormats[index];
@@ -138,9 +138,9 @@ namespace BraraRio.Browser
         Font font = new Font(this.Font, (!format.Bold ? FontStyle.Regular : FontStyle.Bold) | (!format.Italic ? FontStyle.Regular : FontStyle.Italic) | (!format.Strikeout ? FontStyle.Regular : FontStyle.Strikeout));
         listViewItem.Font = font;
         this.listCondition.Items.Add(listViewItem);
-        if (num1 == 0)
+        if (addedCount == 0)
           this._currentItem = listViewItem;
-        ++num1;
+        ++addedCount;
       }
     }
 

@@ -281,14 +281,14 @@ namespace BraraRio.Browser
       {
         // The "-" between two digits (blanks allowed) marks the range; it must split the
         // expression into exactly a start and an end, or the message below quotes the expression.
-        string[] s1 = Regex.Split(dateExpression, @"(?<=\d)\s*-\s*(?=\d)");
-        if (s1.Length != 2)
+        string[] bounds = Regex.Split(dateExpression, @"(?<=\d)\s*-\s*(?=\d)");
+        if (bounds.Length != 2)
           throw new Exception("received string is not valid [" + dateExpression + "]");
 
         // Part 0 is the start and part 1 is the end. The end is not checked to be later than the
         // start; like a single date it is shifted by a day, so its whole day is in the range.
-        von = DateTime.Parse(s1[0]);
-        bis = DateTime.Parse(s1[1]).AddDays(1);
+        von = DateTime.Parse(bounds[0]);
+        bis = DateTime.Parse(bounds[1]).AddDays(1);
       }
     }
 

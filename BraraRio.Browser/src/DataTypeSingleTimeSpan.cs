@@ -287,26 +287,26 @@ namespace BraraRio.Browser
       if (Regex.Match( inputText, this.REGEX_VALUE_SPAN).Success)
       {
         string[] pieces = cleanTimeExpression(inputText).Split('+', '-', '*', '/');
-        TimeSpanHH tmSp0 = TimeSpanHH.Parse(pieces[0]);
+        TimeSpanHH time = TimeSpanHH.Parse(pieces[0]);
         switch(pieces[1])
         {
-          case "+" :    tmSp0 += TimeSpanHH.Parse(pieces[2]); break;
-          case "-" :    tmSp0 -= TimeSpanHH.Parse(pieces[2]); break;
+          case "+" :    time += TimeSpanHH.Parse(pieces[2]); break;
+          case "-" :    time -= TimeSpanHH.Parse(pieces[2]); break;
           // Replaces '.' with ',' before Double.Parse, so the parse depends on the current
           // culture's decimal separator.
           case "/" :	numVal = pieces[2].Replace(".", ",");
                         dblVal = Double.Parse( numVal);
                         iVal   = (int) dblVal;
-                        if (iVal == dblVal)	  tmSp0 /= iVal;
-                        else                    tmSp0 /= dblVal; break;
+                        if (iVal == dblVal)	  time /= iVal;
+                        else                    time /= dblVal; break;
 					
           case "*" :    numVal = pieces[2].Replace(".", ",");
                         dblVal = Double.Parse(numVal);
                         iVal   = (int) dblVal;
-                        if (iVal == dblVal)	  tmSp0 *= iVal; 
-                        else                    tmSp0 *= dblVal; break;
+                        if (iVal == dblVal)	  time *= iVal; 
+                        else                    time *= dblVal; break;
         }
-        return tmSp0.ToString();
+        return time.ToString();
       }
       else
         return inputText;
@@ -368,21 +368,21 @@ namespace BraraRio.Browser
     private static string cleanTimeExpression(string timeExpression)
     {
       ArrayList	pieces	= new ArrayList();
-      Match     m1		= Regex.Match( timeExpression, @"\d+(:\d+)*(\.\d*)?d", RegexOptions.Compiled );
-      while (m1.Success)
+      Match     dayTerm		= Regex.Match( timeExpression, @"\d+(:\d+)*(\.\d*)?d", RegexOptions.Compiled );
+      while (dayTerm.Success)
       {
-        double dblVal	= Double.Parse( m1.Value.Replace( "d", "" ), CultureInfo.InvariantCulture ) * 8.0;
+        double dblVal	= Double.Parse( dayTerm.Value.Replace( "d", "" ), CultureInfo.InvariantCulture ) * 8.0;
         pieces.Add( new TimeSpanHH( (long)( dblVal * TimeSpanHH.TicksPerHour)).ToString() );
-        m1 = m1.NextMatch();
+        dayTerm = dayTerm.NextMatch();
       }	
       int i = 0;
-      m1 = Regex.Match( timeExpression, @"\d+(:\d+)*(\.\d*)?d", RegexOptions.Compiled );
-		while ( m1.Success )
+      dayTerm = Regex.Match( timeExpression, @"\d+(:\d+)*(\.\d*)?d", RegexOptions.Compiled );
+		while ( dayTerm.Success )
 		{
 			// A string Replace swaps every occurrence, so a repeated term such as "1d+1d" is fully
 			// handled by the first pass; later replacements then find nothing left to change.
-			timeExpression = timeExpression.Replace( m1.Value, pieces[i++].ToString() );
-			m1 = m1.NextMatch();
+			timeExpression = timeExpression.Replace( dayTerm.Value, pieces[i++].ToString() );
+			dayTerm = dayTerm.NextMatch();
 		}
       timeExpression = timeExpression.Replace(" ", "");
       return timeExpression;

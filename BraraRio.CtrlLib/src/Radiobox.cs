@@ -99,8 +99,8 @@ namespace BraraRio.CtrlLib
             base.OnPaint( pevent );
             // Fresh copies are made on every paint, so making them transparent never touches the
             // shared resources.
-            Bitmap bitmap1 = new Bitmap(BraraRio.Res.Icons.Check.ToBitmap());
-            Bitmap bitmap2 = new Bitmap(BraraRio.Res.Icons.CheckboxCheckedDisabled);
+            Bitmap checkImage = new Bitmap(BraraRio.Res.Icons.Check.ToBitmap());
+            Bitmap disabledCheckImage = new Bitmap(BraraRio.Res.Icons.CheckboxCheckedDisabled);
 
             pevent.Graphics.TextContrast = 4;
 
@@ -108,19 +108,19 @@ namespace BraraRio.CtrlLib
                 this.Text = "";
             // Only the image for the current Enabled state is tested, but both copies are made
             // transparent so they look alike.
-            if( !(!this.Enabled ? bitmap2 : bitmap1).IsTransparent() )
+            if( !(!this.Enabled ? disabledCheckImage : checkImage).IsTransparent() )
             {
-                bitmap1.MakeTransparent();
-                bitmap2.MakeTransparent();
+                checkImage.MakeTransparent();
+                disabledCheckImage.MakeTransparent();
             }
             this.ImageAlign = ContentAlignment.MiddleLeft;
-            if( pevent.ClipRectangle.Width <= bitmap1.Width + 1 && this.Text != "" )
+            if( pevent.ClipRectangle.Width <= checkImage.Width + 1 && this.Text != "" )
             {
                 this.Size = new Size( pevent.ClipRectangle.Width - 1, pevent.ClipRectangle.Height );
-                int num1 = this.MeasureText( this.Text, pevent.Graphics, bitmap1 );
-                if( this.Size.Width > num1 + 1 )
+                int textWidth = this.MeasureText( this.Text, pevent.Graphics, checkImage );
+                if( this.Size.Width > textWidth + 1 )
                 {
-                    this.Width = num1 + 1;
+                    this.Width = textWidth + 1;
                     // Hiding and showing again forces a full repaint at the new width.
                     this.Visible = false;
                     this.Visible = true;
@@ -134,20 +134,20 @@ namespace BraraRio.CtrlLib
             }
             if( this.Text != "" )
             {
-                // num3 counts line breaks and num2 counts other characters. The height is one
+                // Line breaks and other characters are counted apart. The height is one
                 // check image height per line, so "A\nB" gets twice the image height.
-                int num2 = 0;
-                int num3 = 0;
+                int otherCharCount = 0;
+                int lineBreakCount = 0;
                 for( int index = 0; index < this.Text.Length; ++index )
                 {
                     if( this.Text[index] == '\n' )
-                        ++num3;
+                        ++lineBreakCount;
                     else
-                        ++num2;
+                        ++otherCharCount;
                 }
                 int width = this.Width;
-                int height = bitmap1.Height * ( num3 + 1 );
-                if( num2 == 0 )
+                int height = checkImage.Height * ( lineBreakCount + 1 );
+                if( otherCharCount == 0 )
                     width += 2;
                 Graphics graphics = this.CreateGraphics();
                 // Widens in 10-pixel steps until the measured text overshoots the width by less
@@ -157,8 +157,8 @@ namespace BraraRio.CtrlLib
                 {
                     width += 10;
                     this.Width = width;
-                    if( num3 > 1 )
-                        this.Height = bitmap1.Height * ( num3 + 1 );
+                    if( lineBreakCount > 1 )
+                        this.Height = checkImage.Height * ( lineBreakCount + 1 );
                     base.Invalidate();
                     base.Update();
                 }
@@ -213,27 +213,27 @@ namespace BraraRio.CtrlLib
             // ControlDarkDark.
             if( this.OppGroupHover && color == System.Drawing.SystemColors.WindowText && ( this._mouseOver && !this._mouseDown ) || this.OppGroupPressed && color == System.Drawing.SystemColors.WindowText && this._mouseDown )
             {
-                if( bitmap1.GetPixel( 0, 0 ) == Color.Magenta )
-                    bitmap1.MakeTransparent( Color.Magenta );
+                if( checkImage.GetPixel( 0, 0 ) == Color.Magenta )
+                    checkImage.MakeTransparent( Color.Magenta );
                 color = SystemColors.ControlDarkDark;
             }
             else if( this.HighLight && selected && color == System.Drawing.SystemColors.WindowText )
                 color = this.ForeColor;
             else if( this.HighLight && !selected && color == System.Drawing.SystemColors.WindowText )
             {
-                if( bitmap1.GetPixel( 0, 0 ) == Color.Magenta )
-                    bitmap1.MakeTransparent( Color.Magenta );
+                if( checkImage.GetPixel( 0, 0 ) == Color.Magenta )
+                    checkImage.MakeTransparent( Color.Magenta );
                 color = SystemColors.ControlDarkDark;
             }
-            int height1 = bitmap1.Height;
+            int imageHeight = checkImage.Height;
             StringFormat format = new StringFormat();
-            int num4 = 0;
+            int imageX = 0;
             int y = 0;
             // The parity of the image height sets the layout. Even: text near-aligned and centred
             // on the middle of the control; one line (16 high) is centred on y = 8, the image's
             // middle. Odd: the image moves right by half the height and the text is centered; 15
             // gives x = 7. The text always starts at x = image height.
-            if( height1 % 2 == 0 )
+            if( imageHeight % 2 == 0 )
             {
                 y = this.Height / 2;
                 format.LineAlignment = StringAlignment.Center;
@@ -241,11 +241,11 @@ namespace BraraRio.CtrlLib
             }
             else
             {
-                num4 = height1 / 2;
+                imageX = imageHeight / 2;
                 format.Alignment = StringAlignment.Center;
             }
-            pevent.Graphics.DrawImage( this.Enabled ? bitmap1 : bitmap2, num4, 0 );
-            pevent.Graphics.DrawString( this.Text, this.Font, new SolidBrush( color ), height1, (float)y, format );
+            pevent.Graphics.DrawImage( this.Enabled ? checkImage : disabledCheckImage, imageX, 0 );
+            pevent.Graphics.DrawString( this.Text, this.Font, new SolidBrush( color ), imageHeight, (float)y, format );
         }
 
         /// <summary>
@@ -254,19 +254,19 @@ namespace BraraRio.CtrlLib
         /// </summary>
         private int MeasureText( string text, Graphics g, Bitmap chk )
         {
-            int num1 = 0;
+            int lineStart = 0;
             StringFormat format = new StringFormat();
             format.FormatFlags |= StringFormatFlags.DisplayFormatControl;
-            int num2 = (int)g.MeasureString( text, this.Font, this.Width, format ).Width + chk.Width;
+            int maxWidth = (int)g.MeasureString( text, this.Font, this.Width, format ).Width + chk.Width;
             for( int index = 0; index < this.Text.Length; ++index )
             {
-                if( this.Text[index] == '\n' && (int)g.MeasureString( this.Text.Substring( num1, index - num1 ), this.Font, this.Width, format ).Width + chk.Width > num2 )
-                    num2 = (int)g.MeasureString( this.Text.Substring( num1, index - num1 ), this.Font, this.Width, format ).Width + chk.Width;
-                if( index == this.Text.Length - 1 && (int)g.MeasureString( this.Text.Substring( num1, index - num1 - 1 ), this.Font, this.Width, format ).Width + chk.Width > num2 )
-                    num2 = (int)g.MeasureString( this.Text.Substring( num1, index - num1 - 1 ), this.Font, this.Width, format ).Width + chk.Width;
+                if( this.Text[index] == '\n' && (int)g.MeasureString( this.Text.Substring( lineStart, index - lineStart ), this.Font, this.Width, format ).Width + chk.Width > maxWidth )
+                    maxWidth = (int)g.MeasureString( this.Text.Substring( lineStart, index - lineStart ), this.Font, this.Width, format ).Width + chk.Width;
+                if( index == this.Text.Length - 1 && (int)g.MeasureString( this.Text.Substring( lineStart, index - lineStart - 1 ), this.Font, this.Width, format ).Width + chk.Width > maxWidth )
+                    maxWidth = (int)g.MeasureString( this.Text.Substring( lineStart, index - lineStart - 1 ), this.Font, this.Width, format ).Width + chk.Width;
             }
             format.Dispose();
-            return num2;
+            return maxWidth;
         }
 
         protected override void OnLayout( LayoutEventArgs e )
@@ -276,16 +276,16 @@ namespace BraraRio.CtrlLib
             if( _highDPI )
             {
                 // designer initial value
-                int diff1 = _highDPI_DesignerFirstBounds.Top;
-                int diff2 = _highDPI_DesignerFirstBounds.Left;
+                int designerTop = _highDPI_DesignerFirstBounds.Top;
+                int designerLeft = _highDPI_DesignerFirstBounds.Left;
 
                 // reset size to what it is after form initialized
                 base.Height = Convert.ToInt32( base.Height / Scaling.CurScaleFactor );
                 base.Width = Convert.ToInt32( base.Width / Scaling.CurScaleFactor );
 
                 // use old values because InitLayout is executing before we reach OnLayout (and override by designer size)
-                this.Top += Convert.ToInt32( diff1 * Scaling.CurScaleFactor );
-                this.Left += Convert.ToInt32( diff2 * Scaling.CurScaleFactor );
+                this.Top += Convert.ToInt32( designerTop * Scaling.CurScaleFactor );
+                this.Left += Convert.ToInt32( designerLeft * Scaling.CurScaleFactor );
                 _highDPI = false;
             }
             base.OnLayout( e );

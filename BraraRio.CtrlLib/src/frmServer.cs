@@ -535,48 +535,48 @@ namespace BraraRio.CtrlLib
 
             foreach (Computers.NetworkComputers result in selServers)
             {
-                ListViewItem item1 = new ListViewItem(result.Name);
+                ListViewItem serverItem = new ListViewItem(result.Name);
             
-                item1.SubItems.Add(result.Comment);
-                item1.SubItems.Add(result.VersionMajor + "." + result.VersionMinor);
+                serverItem.SubItems.Add(result.Comment);
+                serverItem.SubItems.Add(result.VersionMajor + "." + result.VersionMinor);
                 
                 // Named types get image 0 and their own type label; every other type is listed as
                 // "Computer" with image 1. All names get a leading double backslash.
                 switch (type)
                 {
                     case ServerType.AppleFileProtocol:
-                        item1.Text = "\\\\" + result.Name;
-                        item1.SubItems.Add("AFP-Server");
-                        item1.ImageIndex = 0;
+                        serverItem.Text = "\\\\" + result.Name;
+                        serverItem.SubItems.Add("AFP-Server");
+                        serverItem.ImageIndex = 0;
                         break;
                     case ServerType.Novellserver:
-                        item1.Text = "\\\\" + result.Name;
-                        item1.SubItems.Add("Novell-Server");
-                        item1.ImageIndex = 0;
+                        serverItem.Text = "\\\\" + result.Name;
+                        serverItem.SubItems.Add("Novell-Server");
+                        serverItem.ImageIndex = 0;
                         break;
                     case ServerType.SqlServer:
-                        item1.Text = "\\\\" + result.Name;
-                        item1.SubItems.Add("SQL-Server");
-                        item1.ImageIndex = 0;
+                        serverItem.Text = "\\\\" + result.Name;
+                        serverItem.SubItems.Add("SQL-Server");
+                        serverItem.ImageIndex = 0;
                         break;
                     case ServerType.TerminalServer:
-                        item1.Text = "\\\\" + result.Name;
-                        item1.SubItems.Add("Terminal-Server");
-                        item1.ImageIndex = 0;
+                        serverItem.Text = "\\\\" + result.Name;
+                        serverItem.SubItems.Add("Terminal-Server");
+                        serverItem.ImageIndex = 0;
                         break;
                     case ServerType.VMSserver:
-                        item1.Text = "\\\\" + result.Name;
-                        item1.SubItems.Add("VMS-Server");
-                        item1.ImageIndex = 0;
+                        serverItem.Text = "\\\\" + result.Name;
+                        serverItem.SubItems.Add("VMS-Server");
+                        serverItem.ImageIndex = 0;
                         break;
                     default:
-                        item1.Text = @"\\" + result.Name;
-                        item1.SubItems.Add("Computer");
-                        item1.ImageIndex = 1;
+                        serverItem.Text = @"\\" + result.Name;
+                        serverItem.SubItems.Add("Computer");
+                        serverItem.ImageIndex = 1;
                         break;
                 }
                 
-                lstServers.Items.Add(item1);
+                lstServers.Items.Add(serverItem);
             }
             lstServers.EndUpdate();
 

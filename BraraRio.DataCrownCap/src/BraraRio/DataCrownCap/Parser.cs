@@ -462,14 +462,14 @@ namespace BraraRio.DataCrownCap
         /// </summary>
         private void GetErsterWochentag(SQLServer sqlServerConn)
         {
-            var tmp = this.sqlServerFirstWeekday;
-            if (tmp == -1)
+            var firstWeekday = this.sqlServerFirstWeekday;
+            if (firstWeekday == -1)
             {
-                tmp = 7;
+                firstWeekday = 7;
             }
 
 
-            this.sqlServerFirstWeekday = tmp;
+            this.sqlServerFirstWeekday = firstWeekday;
         }
     }
 
