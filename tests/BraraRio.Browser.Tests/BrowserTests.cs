@@ -82,6 +82,17 @@ namespace BraraRio.Browser.Tests
             Assert.Equal(rows, grid.Count);
         }
 
+        /// <summary>Slip mended: the time-span handler took any text as its condition.</summary>
+        [Fact]
+        public void TimeSpanFilterTakesOnlyATimeAndGivesItsRange()
+        {
+            var handler = new DataTypeTimeSpan(null);
+            Assert.Equal("Keine Zeit: halb zwei", handler.FilterValidate("halb zwei", null));
+            Assert.Null(handler.FilterCondition("[Dauer]", null));
+            Assert.Null(handler.FilterValidate("01:30:00", null));
+            Assert.Equal("[Dauer] >= '01:30:01' AND [Dauer] < '02:30:01'", handler.FilterCondition("[Dauer]", null));
+        }
+
         /// <summary>Slip mended: the IS NULL fragment is bracketed, so it stays whole when joined with AND.</summary>
         [Theory]
         [InlineData(true, "([Ort] IS NULL OR [Ort] = '')")]

@@ -91,7 +91,8 @@ namespace BraraRio.Browser
 
         /// <summary>
         /// A date in curFormat becomes the base date kept in _lastFormat; text that does not parse
-        /// falls back to the current moment.
+        /// falls back to the current moment. The filter time gives the range from its start to its
+        /// exclusive end.
         /// </summary>
         public string FilterCondition(string field, string curFormat)
         {
@@ -99,7 +100,11 @@ namespace BraraRio.Browser
             if (!DateTime.TryParse(curFormat, out dto))
                 dto = DateTime.Now;
             _lastFormat = dto;
-            return _filter;
+            if (string.IsNullOrEmpty(_filter))
+                return _filter;
+            TimeSpan timeNext = TimeSpan.Zero;
+            TimeSpan timeFirst = GetFilterTime(_filter, ref timeNext);
+            return GetFilterRange(field, timeFirst, timeNext);
         }
 
         public string FilterTooltip
@@ -108,10 +113,14 @@ namespace BraraRio.Browser
         }
 
         /// <summary>
-        /// Any input is accepted as the filter text; the null return means no validation error.
+        /// Only a time span is accepted as the filter text; the null return means no validation error.
         /// </summary>
         public string FilterValidate(string inputText, string curFormat)
         {
+            TimeSpan time;
+            _filter = null;
+            if (!string.IsNullOrEmpty(inputText) && !TimeSpan.TryParse(inputText, out time))
+                return "Keine Zeit: " + inputText;
             _filter = inputText;
             return null;
         }
@@ -343,8 +352,8 @@ namespace BraraRio.Browser
 
         private string GetFilterRange(string field, TimeSpan timeStart, TimeSpan timeEnd)
         {
-            string range = FilterConditionOperatorDefaults.AndPrefix;
-            range += "";
+            string range = field + " >= '" + timeStart + "'" + FilterConditionOperatorDefaults.AndPrefix;
+            range += field + " < '" + timeEnd + "'";
             return range;
         }
 
