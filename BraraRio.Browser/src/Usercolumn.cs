@@ -291,6 +291,7 @@ namespace BraraRio.Browser
 			// Closing is never cancelled; the result stays as the buttons set it (closing the window
 			// gives Cancel).
 			e.Cancel = false;
+			base.OnClosing(e);
 		}
 
 		protected override void OnHelpRequested( HelpEventArgs hevent)

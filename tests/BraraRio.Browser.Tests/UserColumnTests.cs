@@ -100,7 +100,7 @@ namespace BraraRio.Browser.Tests
             Assert.False(((DataTable)grid.DataSource).Columns.Contains("HierspalteZweiteGeneration"));
         }
 
-        /// <summary>Mended slips: FormulaContains looked for {col}; OnClosing forced OK; values were written through the caption.</summary>
+        /// <summary>Mended slips: FormulaContains looked for {col}; OnClosing forced OK and raised no Closing; values were written through the caption.</summary>
         [Theory]
         [InlineData("FormulaContains")]
         [InlineData("OnClosing")]
@@ -117,8 +117,11 @@ namespace BraraRio.Browser.Tests
                 case "OnClosing":
                     using (var dialog = new UserColumn())
                     {
+                        bool heard = false;
+                        dialog.Closing += (s, e) => heard = true;
                         typeof(Form).GetMethod("OnClosing", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { new CancelEventArgs() });
                         Assert.NotEqual(DialogResult.OK, dialog.DialogResult);
+                        Assert.True(heard);
                     }
                     break;
                 case "Caption":
