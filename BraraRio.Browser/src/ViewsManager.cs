@@ -97,11 +97,11 @@ namespace BraraRio.Browser
             this.Style.ColumnsSettings.Initialize();
             this.Style.ColumnsSettings.Reset(Columns);
             
-            // In save mode the options panel is hidden and the grid disabled, so only name,
-            // description and visibility can be entered.
+            // In save mode the start frame (open, clear) is hidden and the grid disabled, so only
+            // name, description and visibility can be entered.
             if (DialogMode == DialogModes.ViewSave)
             {
-                panelOptions.Visible = false;
+                frameStart.Visible = false;
                 this.txtViewName.Focus();
                 this.Size = new System.Drawing.Size(471, 215);
                 this.grid1.Enabled = false;
@@ -871,7 +871,7 @@ namespace BraraRio.Browser
             if (selectedView == null)
             {
                 this.Views.Add(newCaption);
-                selectedView = GetSelectedView();
+                selectedView = this.Views[newCaption];
             }
             else
             {
