@@ -223,6 +223,9 @@ namespace BraraRio.CtrlLib
                 // ValueChanged.
                 if (value != _value)
                 {
+                    // Stored before the sign handling too, so SetPositive sees the new value and does
+                    // not set it again.
+                    _value = value;
                     // Sign handling is skipped while the control is disabled or when ShowZero is
                     // set.
                     if (Enabled && !_showZero)
@@ -652,7 +655,7 @@ namespace BraraRio.CtrlLib
                     // parse again under that culture.
                     if (result > 0 && result < 1)
                     {
-                        string[] _split = result.ToString().Split(new char[] { '.' });
+                        string[] _split = result.ToString(System.Globalization.CultureInfo.InvariantCulture).Split(new char[] { '.' });
 
                         if (_split.Length == 2)
                             result = Convert.ToDecimal(string.Format("{0}{1}{2}", _split[0], DSep, _split[1]));

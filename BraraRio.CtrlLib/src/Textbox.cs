@@ -763,7 +763,7 @@ namespace BraraRio.CtrlLib
             if (ReadOnly)
             {
                 // While the control is read-only, the form's AcceptButton is detached, so Enter
-                // does not trigger the default button. It is remembered once and restored when
+                // does not trigger the default button. It is remembered and restored when
                 // read-only ends.
                 if (_defaultBtn == null && Parent != null)
                 {
@@ -786,6 +786,7 @@ namespace BraraRio.CtrlLib
                     if (f != null)
                     {
                         f.AcceptButton = _defaultBtn;
+                        _defaultBtn = null;
                     }
                 }
             }

@@ -112,6 +112,16 @@ namespace BraraRio.CtrlLib.Tests
                 box.Required = true;
                 Assert.Equal("Angabe erforderlich!", box.Error.Text);
                 Assert.Equal(1, clicks);
+
+                // Read-only detaches the form's default button each time and gives it back after.
+                var ok = new Button();
+                form.AcceptButton = ok;
+                box.ReadOnly = true;
+                box.ReadOnly = false;
+                box.ReadOnly = true;
+                Assert.Null(form.AcceptButton);
+                box.ReadOnly = false;
+                Assert.Same(ok, form.AcceptButton);
             }
         }
 
@@ -122,7 +132,8 @@ namespace BraraRio.CtrlLib.Tests
             var changes = new List<decimal>();
             num.ValueChanged += (s, e) => changes.Add(num.Value);
             var other = new TextBox();
-            using (var form = Show(num, other))
+            var signed = new BraraRio.CtrlLib.NumericUpDown { MinValue = -10 };
+            using (var form = Show(num, other, signed))
             {
                 num.Focus();
                 Pump();
@@ -145,6 +156,25 @@ namespace BraraRio.CtrlLib.Tests
                 Pump(() => num.Value == 42m);
                 Assert.Equal(42m, num.Value);
                 Assert.Equal(new[] { 4m, 42m, 43m, 0m, 1m, 15m, 150m, 100m, 101m, 42m }, changes);
+                // A negative value turns positive by the plus key; under a comma culture a fraction is read back.
+                var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+                try
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                    signed.Focus();
+                    Pump();
+                    signed.Value = -5m;
+                    Key(signed, Keys.Add);
+                    Assert.Equal(5m, signed.Value);
+                    other.Focus();
+                    Pump();
+                    ((Control)signed).Text = "0,5";
+                    Assert.Equal(0.5m, signed.Value);
+                }
+                finally
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                }
                 // A box holding 0 shows it once ShowZero is set (as ConditionalFormatForm's value box).
                 Assert.Equal(0m, decimal.Parse(((Control)new BraraRio.CtrlLib.NumericUpDown { ShowZero = true }).Text));
             }
