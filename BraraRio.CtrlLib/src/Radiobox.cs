@@ -162,6 +162,7 @@ namespace BraraRio.CtrlLib
                     base.Invalidate();
                     base.Update();
                 }
+                graphics.Dispose();
                 this.Size = new Size( width, height );
             }
             // The sign of MouseOverAdder picks the frame style. Positive inflates the frame beyond
