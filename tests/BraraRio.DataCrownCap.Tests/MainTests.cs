@@ -51,15 +51,19 @@ namespace BraraRio.DataCrownCap.Tests
         }
 
         [Theory]
-        [InlineData(Transactions.Rollback, 0)]
-        [InlineData(Transactions.Commit, 2)]
-        public void TransactionEndsAllChanges(Transactions end, int rows)
+        [InlineData(Transactions.Rollback, 0, false)]
+        [InlineData(Transactions.Commit, 2, false)]
+        [InlineData(Transactions.Commit, 2, true)]
+        public void TransactionEndsAllChanges(Transactions end, int rows, bool begunByGetTransaction)
         {
             var db = Connect();
             string table = NewTable(db);
             string select = "SELECT Id, Name, Preis FROM " + table;
 
-            db.PerformTransaction(Transactions.Start);
+            if (begunByGetTransaction)
+                db.GetTransaction();
+            else
+                db.PerformTransaction(Transactions.Start);
             Assert.True(db.InTransaction);
             db.ExecuteNonQuery("INSERT INTO " + table + " (Name, Preis) VALUES ('Schraube', 1)");
             var dt = db.GetDT(select, MissingSchemaAction.AddWithKey);

@@ -96,8 +96,8 @@ namespace BraraRio.DataCrownCap
             _connection.RefreshTableIds(tableName, sortOrder, _transaction);
         }
         /// <summary>
-        /// True only while _transaction is non-null, i.e. between PerformTransaction Start and
-        /// Commit/Rollback. GetTransaction returns a new transaction but does not store it in _transaction.
+        /// True only while _transaction is non-null, i.e. between PerformTransaction Start (or
+        /// GetTransaction, which stores the transaction it begins) and Commit/Rollback.
         /// </summary>
         public bool InTransaction
         {

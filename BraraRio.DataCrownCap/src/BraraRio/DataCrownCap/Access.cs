@@ -30,7 +30,7 @@ namespace BraraRio.DataCrownCap
 
         public override IDbTransaction GetTransaction()
         {
-            return _connection.BeginTransaction();
+            return _transaction = _connection.BeginTransaction();
         }
 
         public override IDbDataParameter GetParameter()

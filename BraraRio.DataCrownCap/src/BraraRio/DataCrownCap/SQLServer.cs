@@ -44,7 +44,7 @@ namespace BraraRio.DataCrownCap
             return command;
         }
 
-        public override IDbTransaction GetTransaction() => ((SqlConnection) Connection).BeginTransaction();
+        public override IDbTransaction GetTransaction() => _transaction = ((SqlConnection) Connection).BeginTransaction();
 
         public override IDbDataParameter GetParameter()
         {
