@@ -50,7 +50,11 @@ namespace BraraRio.DataCrownCap.Tests
         {
             var dyn = new DataTableDynamic(Table());
             dyn.AddDynColumn("X", "Menge * Rabatt");
-            Assert.Throws<BraraRio.DataAccessLayer.DaLayException>(() => dyn.DoWork());
+            System.Exception ex = Assert.Throws<BraraRio.DataAccessLayer.DaLayException>(() => dyn.DoWork());
+            // The unknown name is what fails, not a parser that could not read the formula.
+            while (ex.InnerException != null)
+                ex = ex.InnerException;
+            Assert.IsType<MathParser.InOut.UnknownVariableException>(ex);
         }
     }
 }

@@ -189,15 +189,17 @@ namespace BraraRio.DataCrownCap
                     catch (UnknownVariableException uvex)
                     {
                         // An unknown variable is retried only if it names a dynamic column that
-                        // depends on this one. The parsers are tried in order: additive, then
-                        // multiplicative reverse, then additive reverse. The last one's exception
-                        // propagates.
+                        // depends on this one; otherwise the exception propagates. The parsers are
+                        // tried in order: additive, then multiplicative reverse, then additive
+                        // reverse. The last one's exception propagates.
+                        bool retried = false;
                         foreach (var name in this.DynamicColumns)
                         {
                             if (name.Name == uvex.VarName)
                             {
                                 if (DataTableDynamic.GetDepedencies((this.DynamicColumns), col.Name).Contains(name.Name))
                                 {
+                                    retried = true;
                                     //recursive column dependencies naviating here
                                     _fp = new FormulaParserAdditive();
                                     try
@@ -224,7 +226,8 @@ namespace BraraRio.DataCrownCap
                                 }
                             }
                         }
-
+                        if (!retried)
+                            throw;
 
                     }
                     catch (Exception ex)
