@@ -107,6 +107,24 @@ namespace BraraRio.DataCrownCap.Tests
         }
 
         [Fact]
+        public void FillProcedureSendsDatesAndDecimalsAsTheyAre()
+        {
+            var db = Connect();
+            string proc = "spWerte" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            db.ExecuteNonQuery("CREATE PROCEDURE " + proc + " @Datum DATETIME, @Betrag DECIMAL(10, 2) AS BEGIN SELECT @Datum AS Datum, @Betrag AS Betrag END");
+            var parameters = new ParameterList();
+            parameters.AddItem("@Datum", "Datum", false, new DateTime(2026, 3, 5));
+            parameters.AddItem("@Betrag", "Betrag", false, 2.75m);
+            var dt = new DataTable();
+
+            db.Open();
+            db.Fill(proc, dt, parameters);
+
+            Assert.Equal(new DateTime(2026, 3, 5), dt.Rows[0]["Datum"]);
+            Assert.Equal(2.75, Convert.ToDouble(dt.Rows[0]["Betrag"]));
+        }
+
+        [Fact]
         public void PersistDataSetSavesEveryTable()
         {
             var db = Connect();
@@ -155,6 +173,7 @@ namespace BraraRio.DataCrownCap.Tests
             var date = new DateTime(2026, 3, 5, 14, 7, 9);
 
             Assert.Equal("O'Neil", db.ExecuteScalar("SELECT " + db.Convert("O'Neil")));
+            Assert.Equal("", db.ExecuteScalar("SELECT " + db.Convert("")));
             Assert.Equal(new DateTime(2026, 3, 5, 14, 7, 0), db.ExecuteScalar("SELECT " + db.ConvertDate(date, true)));
             Assert.Equal(date.Date, db.ExecuteScalar("SELECT " + db.ConvertDate(date)));
             db.CommandTimeOut = 5;

@@ -11,6 +11,7 @@ namespace BraraRio.DataCrownCap.Tests
         [InlineData("SELECT * FROM T WHERE Datum > CDate('2026-01-05')", "SELECT * FROM T WHERE Datum > convert(DateTime, '2026-01-05')")]
         [InlineData("SELECT CDate((Von)) FROM T", "SELECT convert(DateTime, (Von)) FROM T")]
         [InlineData("SELECT DateAdd(\"DAY\", 3, Datum) AS D FROM T", "SELECT DateAdd(dd, 3, convert(datetime, Datum)) AS D FROM T")]
+        [InlineData("SELECT DateAdd(\"d\", 3, Datum) AS D FROM T", "SELECT DateAdd(dd, 3, convert(datetime, Datum)) AS D FROM T")]
         [InlineData("SELECT DateAdd(\"MONTH\", -1, isnull(Von, Bis)) FROM T", "SELECT DateAdd(mm,-1, convert(datetime, isnull(Von,  Bis))) FROM T")]
         [InlineData("SELECT DateDiff(\"d\", Von, Bis) AS Tage FROM T", "SELECT DateDiff(d, Von,  Bis) AS Tage FROM T")]
         [InlineData("SELECT * FROM T WHERE DateValue(Von) = Date()", "SELECT * FROM T WHERE convert(varchar,convert(datetime,(Von)),112) = convert(varchar,GETDATE(),112)")]

@@ -232,27 +232,35 @@ namespace BraraRio.DataCrownCap
                     s_interval = "ss";
                     break;
                 case "MINUTE":
+                case "N":
                     s_interval = "mi";
                     break;
                 case "HOUR":
+                case "H":
                     s_interval = "hh";
                     break;
                 case "DAY":
+                case "D":
+                case "Y":
+                case "W":
                     s_interval = "dd";
                     break;
                 case "WORKDAY":
                     s_interval = "dd";
                     break;
                 case "WEEK":
+                case "WW":
                     s_interval = "wk";
                     break;
                 case "MONTH":
+                case "M":
                     s_interval = "mm";
                     break;
                 case "YEAR":
+                case "YYYY":
                     s_interval = "yy";
                     break;
-                // Every unlisted interval, including unknown ones, is treated as quarter.
+                // Q and every unlisted interval, including unknown ones, is treated as quarter.
                 default:  //Quartal
                     s_interval = "qq";
                     break;

@@ -30,7 +30,7 @@ namespace BraraRio.DataCrownCap
             toReturn.MissingMappingAction = MissingMappingAction.Error;
 
             if (!DisableParser)
-                toReturn.RowUpdated += this.adapter_RowUpdated;
+                toReturn.RowUpdating += this.adapter_RowUpdating;
 
             return toReturn;
         }
@@ -142,11 +142,11 @@ namespace BraraRio.DataCrownCap
 
             if (!this.DisableParser)
             {
-                adapter.RowUpdated += this.adapter_RowUpdated;
+                adapter.RowUpdating += this.adapter_RowUpdating;
             }
 
             System.Diagnostics.Debug.WriteLine(adapter.SelectCommand.CommandText);
-            // RowUpdated only fires during Update, so a Fill statement is never rewritten by the
+            // RowUpdating only fires during Update, so a Fill statement is never rewritten by the
             // parser.
             adapter.Fill(table);
         }
@@ -164,13 +164,13 @@ namespace BraraRio.DataCrownCap
             if (CurrentTransaction != null)
                 cmd.Transaction = (SqlTransaction) CurrentTransaction;
 
-            // Non-string values are sent as Int, so a decimal or date argument must be convertible
-            // to int; null values get VarChar typing with Size 4.
+            // Strings are sent as VarChar and null values as Int with Size 4; any other value keeps
+            // the type SqlParameter takes from it (a date as DateTime, a decimal as Decimal).
             foreach (Parameter param in parameters)
             {
                 var p = new SqlParameter(param.FieldName, param.Value);
-                p.SqlDbType = p.Value is string ? SqlDbType.VarChar : SqlDbType.Int;
-                p.Size = p.Value is string ? ((string) p.Value).Length : 4;
+                p.SqlDbType = p.Value is string ? SqlDbType.VarChar : p.Value == null ? SqlDbType.Int : p.SqlDbType;
+                p.Size = p.Value is string ? ((string) p.Value).Length : p.Value == null ? 4 : p.Size;
 
                 if (param.Value == null)
                     p.Value = System.DBNull.Value;
@@ -200,7 +200,7 @@ namespace BraraRio.DataCrownCap
 
             if (!DisableParser)
             {
-                adapter.RowUpdated += this.adapter_RowUpdated;
+                adapter.RowUpdating += this.adapter_RowUpdating;
 
                 System.Diagnostics.Debug.WriteLine(adapter.SelectCommand.CommandText);
                 adapter.MissingSchemaAction = schemaAction;
@@ -229,12 +229,12 @@ namespace BraraRio.DataCrownCap
 
             adapter.MissingMappingAction = MissingMappingAction.Error;
             // Both branches do the same Fill; the DisableParser flag only decides whether
-            // RowUpdated is attached.
+            // RowUpdating is attached.
             adapter.MissingMappingAction = MissingMappingAction.Error;
 
             if (!DisableParser)
             {
-                adapter.RowUpdated += this.adapter_RowUpdated;
+                adapter.RowUpdating += this.adapter_RowUpdating;
             }
 
             adapter.SelectCommand = cmd;
@@ -262,7 +262,7 @@ namespace BraraRio.DataCrownCap
 
             if (!DisableParser)
             {
-                adapter.RowUpdated += this.adapter_RowUpdated;
+                adapter.RowUpdating += this.adapter_RowUpdating;
             }
 
             adapter.SelectCommand = cmd;
@@ -303,7 +303,7 @@ namespace BraraRio.DataCrownCap
 
             if (!this.DisableParser)
             {
-                adapter.RowUpdated += this.adapter_RowUpdated;
+                adapter.RowUpdating += this.adapter_RowUpdating;
             }
 
             adapter.MissingMappingAction = MissingMappingAction.Passthrough;
@@ -372,7 +372,7 @@ namespace BraraRio.DataCrownCap
 
             if (!this.DisableParser)
             {
-                adapter.RowUpdated += this.adapter_RowUpdated;
+                adapter.RowUpdating += this.adapter_RowUpdating;
             }
 
             adapter.MissingMappingAction = MissingMappingAction.Error;
@@ -432,7 +432,7 @@ namespace BraraRio.DataCrownCap
             command.Parameters.Add(new SqlParameter { ParameterName = String.Concat("@", name), SourceColumn = column.ColumnName, SourceVersion = version });
         }
 
-        private void adapter_RowUpdated(object sender, System.Data.SqlClient.SqlRowUpdatedEventArgs e)
+        private void adapter_RowUpdating(object sender, System.Data.SqlClient.SqlRowUpdatingEventArgs e)
         {
             Parser parser;
             parser = this._parser;
@@ -469,7 +469,7 @@ namespace BraraRio.DataCrownCap
 
             if (!this.DisableParser)
             {
-                adapter.RowUpdated += this.adapter_RowUpdated;
+                adapter.RowUpdating += this.adapter_RowUpdating;
             }
 
             adapter.MissingMappingAction = MissingMappingAction.Passthrough;
@@ -569,8 +569,8 @@ namespace BraraRio.DataCrownCap
         #region Formatumwandlung 
 
         /// <summary>
-        /// Quotes are doubled for a SQL literal, e.g. O'Neil becomes 'O''Neil'; an empty string
-        /// stays empty with no quotes, and null or DBNull becomes the bare keyword NULL.
+        /// Quotes are doubled for a SQL literal, e.g. O'Neil becomes 'O''Neil' and an empty string
+        /// ''; null or DBNull becomes the bare keyword NULL.
         /// </summary>
         public override string Convert(object vText)
         {
@@ -583,8 +583,7 @@ namespace BraraRio.DataCrownCap
             if (newString.IndexOf("'") != -1)
                 newString = newString.Replace("'", "''");
 
-            if (!newString.Equals(string.Empty))
-                newString = String.Concat("'", newString, "'");
+            newString = String.Concat("'", newString, "'");
             return newString;
         }
 
