@@ -438,7 +438,7 @@ namespace BraraRio.Browser
 
 		private void _cboMain_ToolValueChanged(object sender, ToolEventArgs e)
 		{
-			if( e.Tool != _cboMain)
+			if( e.Tool != _cboMain || _noComboClick)
 			{
 				return;
 			}
@@ -719,9 +719,10 @@ namespace BraraRio.Browser
 			{
 				if( _cboMain.ValueList.ValueListItems.Exists( key) )
 				{
-					_cboMain.SelectedItem = _cboMain.ValueList.ValueListItems[ key];
-					// Set after a selection made by code; it is not read in this class.
+					// Set while the selection is made by code, so the combo's change handler leaves it alone.
 					_noComboClick = true;
+					_cboMain.SelectedItem = _cboMain.ValueList.ValueListItems[ key];
+					_noComboClick = false;
 					done = true;
 
 					switch( key.Substring(0, 2))
@@ -758,7 +759,9 @@ namespace BraraRio.Browser
 			{	//erste nehmen
 				if( _cboMain.ValueList.ValueListItems.Count > 0)
 				{
+					_noComboClick = true;
 					_cboMain.SelectedIndex = 0;
+					_noComboClick = false;
 
 					if( _cboMain.SelectedItem.DataValue.ToString().Substring( 0, 2) == "_U")
 					{
@@ -856,8 +859,10 @@ namespace BraraRio.Browser
 						{
 							if(ColDefColumns[ _cboMain.SelectedItem.DataValue.ToString().Substring(2)].Calc == false)
 							{
-								// For extern columns that are not calculated, the form stops here,
-								// so formula and permission keep their previous values.
+								// For extern columns that are not calculated, the form stops here with
+								// the column's own settings, so formula and permission keep their
+								// previous values.
+								_formulaCol = new GlobalColumnSettings( (Column)_mainCurrentRow);
 								return;
 							}
 							else
@@ -1222,17 +1227,17 @@ namespace BraraRio.Browser
 			if( _mainCurrentRow == null)
 				return;
 
-			// The current column's own name is passed as null to be ignored, so a column is not
-			// reported as a duplicate of itself.
-			string ignoreField = txtCaption.Text;
+			// The current column's own internal name is passed to be ignored while it is unchanged,
+			// so a column is not reported as a duplicate of itself; a changed name ignores none (null).
+			string ignoreField = txtOriginalCaption.Text;
 			switch( _cboMain.SelectedItem.DataValue.ToString().Substring( 0, 2) )
 			{
 				case "_U":
-					ignoreField = (((Column)_mainCurrentRow).Caption != ignoreField) ? ignoreField : null;
+					ignoreField = (((Column)_mainCurrentRow).Key != ignoreField) ? null : ignoreField;
 					break;
 				default:
 				case "_D":
-					ignoreField = (((string)_mainCurrentRow) != ignoreField) ? ignoreField : null;
+					ignoreField = (((string)_mainCurrentRow) != ignoreField) ? null : ignoreField;
 					break;
 			}
 			// The internal name is checked against both the aliases and the display members, and
@@ -1248,11 +1253,11 @@ namespace BraraRio.Browser
 			switch( _cboMain.SelectedItem.DataValue.ToString().Substring( 0, 2) )
 			{
 				case "_U":
-					ignoreField = (((Column)_mainCurrentRow).Key != ignoreField) ? ignoreField : null;
+					ignoreField = (((Column)_mainCurrentRow).Key != ignoreField) ? null : ignoreField;
 					break;
 				default:
 				case "_D":
-					ignoreField = (((string)_mainCurrentRow) != ignoreField) ? ignoreField : null;
+					ignoreField = (((string)_mainCurrentRow) != ignoreField) ? null : ignoreField;
 					break;
 			}
 			if( ColumnDisplayMemberExists( txtOriginalCaption.Text, ignoreField))

@@ -938,17 +938,18 @@ namespace BraraRio.Browser
 
         private void cmdLoadSelected_Click(object sender, System.EventArgs e)
         {
-            // Both branches run Conditional and then set OK; only the first shows a wait cursor.
+            // Both branches set OK and then run Conditional, which sets None when loading or the
+            // check fails; only the first shows a wait cursor.
             if (grid1.myGridInformation.SelectedObjectType != DataGrid.ObjectType.Txt || (grid1.myGridInformation.SelectedObjectType == DataGrid.ObjectType.Txt && grid1.myGridInformation.SelectedObjectKey > 0))
             {
                 Cursor.Current = Cursors.WaitCursor;
+                DialogResult = DialogResult.OK;
                 Conditional();
                 Cursor.Current = Cursors.Default;
-                DialogResult = DialogResult.OK;
                 return;
             }
-            Conditional();
             DialogResult = DialogResult.OK;
+            Conditional();
         }
 
         /// <summary>

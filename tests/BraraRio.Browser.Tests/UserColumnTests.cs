@@ -83,6 +83,20 @@ namespace BraraRio.Browser.Tests
 
             Click<ViewRename>(grid, "AnsichtSpeichern", f => { f.NewCaption = "Doppelt"; Find<Button>(f, "cmdRename").PerformClick(); });
             Assert.Equal(erwartet, Values(Open("AuftragBerechnet"), "HierspalteZweiteGeneration"));
+
+            // Opened again on the column, its unchanged internal name is no duplicate of itself (a message box would be closed).
+            string name = null;
+            Click<UserColumn>(grid, "SpalteBerechnet", d =>
+            {
+                var zu = new Timer { Interval = 100 };
+                zu.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList().ForEach(f => f.Close());
+                zu.Start();
+                typeof(UserColumn).GetMethod("txtOriginalCaption_LostFocus", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(d, new object[] { null, EventArgs.Empty });
+                zu.Dispose();
+                name = Find<Control>(d, "txtOriginalCaption").Text;
+                Find<Button>(d, "butCancel").PerformClick();
+            });
+            Assert.Equal("HierspalteZweiteGeneration", name);
         }
 
         [Fact]
@@ -98,6 +112,22 @@ namespace BraraRio.Browser.Tests
             });
             Assert.Equal("Kein gültiger Ausdruck", meldung);
             Assert.False(((DataTable)grid.DataSource).Columns.Contains("HierspalteZweiteGeneration"));
+        }
+
+        [Fact]
+        public void ExternColumnThatIsNotCalculatedTakesAFormula()
+        {
+            DataGrid grid = Open("AuftragExtern");
+            ExternColumn menge = ExternColumns.GetInstance("AuftragExtern").Add("Menge");
+            Click<UserColumn>(grid, "SpalteBerechnet", d =>
+            {
+                var combo = (ComboBoxTool)typeof(UserColumn).GetField("_cboMain", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(d);
+                combo.SelectedItem = combo.ValueList.ValueListItems["_UMenge"];
+                d.CurrentDataRow = menge;
+                Formula(d, "Doppelt", "[[Menge]] * 2");
+            });
+            Assert.Equal("[[Menge]] * 2", ExternColumns.GetInstance("AuftragExtern")["Menge"].Formula);
+            Assert.Equal("Doppelt", grid.Column("Menge").Caption);
         }
 
         /// <summary>Mended slips: FormulaContains looked for {col}; OnClosing forced OK and raised no Closing; values were written through the caption.</summary>
