@@ -137,21 +137,23 @@ namespace BraraRio.CtrlLib
         {
             // Flows the swatches into rows. When a row runs past the usable width (panel width
             // minus scroll bar minus 10), its swatches are resized to share the leftover space.
+            // Each pass starts from the size PaintColors gives, so resizing does not add up.
             if (this.ultraPanel1.ClientArea.Controls.Count > 1)
             {
-                Size size = this.ultraPanel1.ClientArea.Controls[0].Size;
+                Size size = new Size(16, 16);
                 Point loc = new Point();
                 int yScrollWidth = SystemInformation.VerticalScrollBarWidth + 2;
                 List<Control> ctrlsperrow = new List<Control>();
                 int xbreitegesamt = this.ultraPanel1.Width - yScrollWidth - 10;
                 foreach (Control ctrl in this.ultraPanel1.ClientArea.Controls)
                 {
+                    ctrl.Size = size;
                     ctrlsperrow.Add(ctrl);
                     if (loc.X + ctrl.Width > xbreitegesamt)
                     {
                         // Example: width 300 leaves 300-19-10 = 271 px. The per-swatch change dif
                         // can be negative, which shrinks the squares.
-                        int dif = Convert.ToInt32((xbreitegesamt - (ctrl.Left) - (ctrl.Width * ctrlsperrow.Count) -(ctrlsperrow.Count*5))/ctrlsperrow.Count);
+                        int dif = Convert.ToInt32((xbreitegesamt - (ctrl.Width * ctrlsperrow.Count) -(ctrlsperrow.Count*5))/ctrlsperrow.Count);
                         foreach (Control c in ctrlsperrow)
                         {
                             var p = dif+ c.Width;
@@ -303,9 +305,8 @@ namespace BraraRio.CtrlLib
 
         #region private methothen für Farben
         /// <summary>
-        /// Re-adds all panels in their new child order so the layout follows the order of the
-        /// collection. The list is copied first because removing items while iterating the
-        /// collection would change it.
+        /// Re-adds all panels in their new child order and lays them out in it. The list is copied
+        /// first because removing items while iterating the collection would change it.
         /// </summary>
         private void Reorder()
         {
@@ -329,6 +330,8 @@ namespace BraraRio.CtrlLib
             }
             _currentSelected = (UltraPanel)ultraPanel1.ClientArea.Controls[index];
             SetHover(_currentSelected);
+            // The swatches flow again in their new order.
+            OnResize(EventArgs.Empty);
         }
 
 

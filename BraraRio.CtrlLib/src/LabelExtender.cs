@@ -583,9 +583,10 @@ namespace BraraRio.CtrlLib
         /// <param name="e">The EventArgs.</param>
         private void extendee_HandleDestroyed(object sender, EventArgs e)
         {
-            // The entry and its label are discarded when the handle goes. HandleCreated only
-            // updates entries that still exist.
-            this.RemoveExtendee((Control)sender);
+            // The entry and its label are discarded when the handle goes for good; a handle that is
+            // recreated (e.g. after RightToLeft changes) keeps them, and HandleCreated updates them.
+            if (!((Control)sender).RecreatingHandle)
+                this.RemoveExtendee((Control)sender);
         }
 
         /// <summary>

@@ -114,9 +114,9 @@ namespace BraraRio.CtrlLib
                 disabledCheckImage.MakeTransparent();
             }
             this.ImageAlign = ContentAlignment.MiddleLeft;
-            if( pevent.ClipRectangle.Width <= checkImage.Width + 1 && this.Text != "" )
+            if( this.ClientRectangle.Width <= checkImage.Width + 1 && this.Text != "" )
             {
-                this.Size = new Size( pevent.ClipRectangle.Width - 1, pevent.ClipRectangle.Height );
+                this.Size = new Size( this.ClientRectangle.Width - 1, this.ClientRectangle.Height );
                 int textWidth = this.MeasureText( this.Text, pevent.Graphics, checkImage );
                 if( this.Size.Width > textWidth + 1 )
                 {
@@ -263,8 +263,8 @@ namespace BraraRio.CtrlLib
             {
                 if( this.Text[index] == '\n' && (int)g.MeasureString( this.Text.Substring( lineStart, index - lineStart ), this.Font, this.Width, format ).Width + chk.Width > maxWidth )
                     maxWidth = (int)g.MeasureString( this.Text.Substring( lineStart, index - lineStart ), this.Font, this.Width, format ).Width + chk.Width;
-                if( index == this.Text.Length - 1 && (int)g.MeasureString( this.Text.Substring( lineStart, index - lineStart - 1 ), this.Font, this.Width, format ).Width + chk.Width > maxWidth )
-                    maxWidth = (int)g.MeasureString( this.Text.Substring( lineStart, index - lineStart - 1 ), this.Font, this.Width, format ).Width + chk.Width;
+                if( index == this.Text.Length - 1 && (int)g.MeasureString( this.Text.Substring( lineStart, index - lineStart + 1 ), this.Font, this.Width, format ).Width + chk.Width > maxWidth )
+                    maxWidth = (int)g.MeasureString( this.Text.Substring( lineStart, index - lineStart + 1 ), this.Font, this.Width, format ).Width + chk.Width;
             }
             format.Dispose();
             return maxWidth;

@@ -334,9 +334,10 @@ namespace BraraRio.CtrlLib
             set
             {
                 // A null image is ignored, so the image cannot be cleared through this property.
-                // Nothing is stored while the button does not exist yet.
+                // The button is made if it does not exist yet, as the designer sets the image first.
                 if (value == null) return;
-                if (_customButton != null) _customButton.Image = value;
+                if (_customButton == null) _customButton = NewCustomButton();
+                _customButton.Image = value;
             }
         }
 
@@ -591,15 +592,14 @@ namespace BraraRio.CtrlLib
         protected override void OnVisibleChanged(EventArgs e)
         {
             base.OnVisibleChanged(e);
-            // Buttons are attached to the parent lazily, whenever the textbox becomes visible.
-            // This assumes Parent is not null at that point.
+            // Buttons are attached to the parent lazily, whenever the textbox becomes visible with
+            // a parent.
             if (Visible)
             {
                 if (_customButton != null)
                 {
-                    // This adds the button to Parent without a null check on Parent. It runs only
-                    // when the textbox is visible and a button exists.
-                    if (_customButton.Parent == null) Parent.Controls.Add(_customButton);
+                    // It runs only when the textbox is visible and a button exists.
+                    if (_customButton.Parent == null && Parent != null) Parent.Controls.Add(_customButton);
                     _customButton.Visible = _customButtonVisible;
                     _customButton.Enabled = _customButtonEnabled;
                     if (_customButtonVisible)

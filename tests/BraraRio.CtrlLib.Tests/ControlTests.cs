@@ -92,6 +92,28 @@ namespace BraraRio.CtrlLib.Tests
         }
 
         [Fact]
+        public void SwatchesFlowIntoRowsAndAnArrowKeyMovesTheSelectedOne()
+        {
+            var grund = new ColorPickerGrundfarben { Size = new Size(300, 120) };
+            grund.ColorMask = new System.ComponentModel.BindingList<Color>(Enumerable.Range(1, 30).Select(i => Color.FromArgb(255, i * 8, 0, 0)).ToList());
+            using (Host(grund))
+            {
+                var swatches = ((UltraPanel)grund.Controls[0]).ClientArea.Controls.Cast<UltraPanel>().ToList();
+                Action<int> flow = width => { grund.Width = width; Raise(grund, "OnResize", EventArgs.Empty); };
+                flow(301);
+                var flowed = swatches.Select(s => s.Bounds).ToList();
+                flow(200);
+                flow(301);
+                Assert.Equal(flowed, swatches.Select(s => s.Bounds));
+                Assert.All(flowed, b => Assert.True(b.Width > 10 && b.Right <= 301));
+
+                grund.Color = swatches[0].Appearance.BackColor;
+                Raise(grund, "OnKeyDown", new KeyEventArgs(Keys.Right));
+                Assert.Equal(flowed[1], swatches[0].Bounds);
+            }
+        }
+
+        [Fact]
         public void ColorPickerSmallTakesTheColourChosenInItsPickers()
         {
             ColorPickerEigeneFarben.DefaultColorMaskStr = Color.Coral.ToArgb().ToString();
@@ -220,6 +242,9 @@ namespace BraraRio.CtrlLib.Tests
                 var caption = rtl.Parent.Controls.OfType<LabelEx>().Single();
                 Assert.Equal("Name", caption.Text);
                 Assert.Equal(rtl.Right, caption.Left);
+                // A handle made anew keeps the caption.
+                typeof(Control).GetMethod("RecreateHandle", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(rtl, null);
+                Assert.Same(caption, rtl.Parent.Controls.OfType<LabelEx>().Single());
             }
         }
 
@@ -300,6 +325,13 @@ namespace BraraRio.CtrlLib.Tests
                 // The caption lies whole in the control, centred on the image: none of it runs into the bottom rows.
                 var caption = Draw(radios[0]);
                 Assert.DoesNotContain(Enumerable.Range(caption.Height, caption.Width - caption.Height), x => caption.GetPixel(x, caption.Height - 1).GetBrightness() < 0.5f || caption.GetPixel(x, caption.Height - 2).GetBrightness() < 0.5f);
+
+                // Repainting a strip narrower than the image leaves a wide option's width; a one-letter option is measured whole.
+                var wide = new Radiobox { Text = "Eins", Width = 150 };
+                using (var g = wide.CreateGraphics())
+                    Raise(wide, "OnPaint", new PaintEventArgs(g, new Rectangle(0, 0, 5, wide.Height)));
+                Assert.Equal(150, wide.Width);
+                Draw(new Radiobox { Text = "A", Width = 10 }).Dispose();
 
                 group.SelectedIndex = 2;
                 Assert.True(radios[2].Checked);

@@ -87,7 +87,9 @@ namespace BraraRio.CtrlLib.Tests
         [Fact]
         public void TextboxFiltersCasesValidatesAndRaisesItsButton()
         {
-            var box = new Textbox { InputType = Textbox.InputTypes.ToUpper, ValidChards = "abcdefghijklmnopqrstuvwxyz0123456789-", RegularExpression = @"^[A-Z]{2}-\d+$", CustomButtonVisible = true, CustomButtonEnabled = true };
+            // The image comes first, as the designer sets it.
+            var image = new System.Drawing.Bitmap(8, 8);
+            var box = new Textbox { InputType = Textbox.InputTypes.ToUpper, ValidChards = "abcdefghijklmnopqrstuvwxyz0123456789-", RegularExpression = @"^[A-Z]{2}-\d+$", CustomButtonImage = image, CustomButtonVisible = true, CustomButtonEnabled = true };
             int clicks = 0;
             box.CustomButtonClick += (s, e) => clicks++;
             var other = new TextBox();
@@ -96,6 +98,7 @@ namespace BraraRio.CtrlLib.Tests
                 other.Focus();
                 Pump();
                 // The click goes to what lies on top where the button is drawn.
+                Assert.Same(image, Find<CustomButton>(form).Image);
                 var at = Find<CustomButton>(form).Bounds;
                 ((CustomButton)form.GetChildAtPoint(at.Location + new System.Drawing.Size(at.Width / 2, at.Height / 2))).PerformClick();
                 Type(box, "ab-12!");
@@ -123,6 +126,10 @@ namespace BraraRio.CtrlLib.Tests
                 box.ReadOnly = false;
                 Assert.Same(ok, form.AcceptButton);
             }
+            // Shown again without a parent, a box whose tooltip made the button keeps it for later.
+            var alone = new Textbox { CustomButtonToolTip = "Suchen" };
+            alone.Visible = false;
+            alone.Visible = true;
         }
 
         [Fact]
