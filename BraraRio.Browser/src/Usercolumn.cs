@@ -1240,8 +1240,8 @@ namespace BraraRio.Browser
 					ignoreField = (((string)_mainCurrentRow) != ignoreField) ? null : ignoreField;
 					break;
 			}
-			// The internal name is checked against both the aliases and the display members, and
-			// on a clash the field is cleared.
+			// The internal name is checked against both the aliases and the display members, with
+			// the same name ignored, and on a clash the field is cleared.
 			if( ColumnAliasExists( txtOriginalCaption.Text, ignoreField))
 			{
 				System.Windows.Forms.MessageBox.Show( Texts.GetText( "UsCo_msg_0"), Texts.GetText( "Common_InputError"), MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -1249,17 +1249,6 @@ namespace BraraRio.Browser
 				return;
 			}
 
-			ignoreField = txtOriginalCaption.Text;
-			switch( _cboMain.SelectedItem.DataValue.ToString().Substring( 0, 2) )
-			{
-				case "_U":
-					ignoreField = (((Column)_mainCurrentRow).Key != ignoreField) ? null : ignoreField;
-					break;
-				default:
-				case "_D":
-					ignoreField = (((string)_mainCurrentRow) != ignoreField) ? null : ignoreField;
-					break;
-			}
 			if( ColumnDisplayMemberExists( txtOriginalCaption.Text, ignoreField))
 			{
 				System.Windows.Forms.MessageBox.Show( Texts.GetText( "UsCo_msg_1"), Texts.GetText( "Common_InputError"), MessageBoxButtons.OK, MessageBoxIcon.Stop);

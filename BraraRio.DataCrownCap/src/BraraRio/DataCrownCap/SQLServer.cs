@@ -169,11 +169,18 @@ namespace BraraRio.DataCrownCap
             foreach (Parameter param in parameters)
             {
                 var p = new SqlParameter(param.FieldName, param.Value);
-                p.SqlDbType = p.Value is string ? SqlDbType.VarChar : p.Value == null ? SqlDbType.Int : p.SqlDbType;
-                p.Size = p.Value is string ? ((string) p.Value).Length : p.Value == null ? 4 : p.Size;
+                if (p.Value is string)
+                {
+                    p.SqlDbType = SqlDbType.VarChar;
+                    p.Size = ((string) p.Value).Length;
+                }
 
                 if (param.Value == null)
+                {
+                    p.SqlDbType = SqlDbType.Int;
+                    p.Size = 4;
                     p.Value = System.DBNull.Value;
+                }
 
                 cmd.Parameters.Add(p);
             }
@@ -574,17 +581,7 @@ namespace BraraRio.DataCrownCap
         /// </summary>
         public override string Convert(object vText)
         {
-            if (vText == null) return "NULL";
-            if (vText == System.DBNull.Value) return "NULL";
-            string
-                newString;
-            newString = vText.ToString();
-
-            if (newString.IndexOf("'") != -1)
-                newString = newString.Replace("'", "''");
-
-            newString = String.Concat("'", newString, "'");
-            return newString;
+            return Convert(vText, true);
         }
 
         /// <summary>
