@@ -185,6 +185,8 @@ namespace BraraRio.DataCrownCap.Tests
         {
             var db = Connect();
             Assert.Equal(31, db.ExecuteScalar("SELECT DateDiff(\"d\", '2026-01-01', DateAdd(\"MONTH\", 1, CDate('2026-01-01')))"));
+            Assert.Equal(2.5, db.ExecuteScalar("SELECT SqlServer.IsNull(NULL, CDbl('2.5'))"));
+            Assert.Equal(8, db.ExecuteScalar("SELECT CLng('7') + CBool(3)"));
         }
 
         [Fact]

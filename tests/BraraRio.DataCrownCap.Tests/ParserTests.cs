@@ -16,6 +16,8 @@ namespace BraraRio.DataCrownCap.Tests
         [InlineData("SELECT DateDiff(\"d\", Von, Bis) AS Tage FROM T", "SELECT DateDiff(d, Von,  Bis) AS Tage FROM T")]
         [InlineData("SELECT * FROM T WHERE DateValue(Von) = Date()", "SELECT * FROM T WHERE convert(varchar,convert(datetime,(Von)),112) = convert(varchar,GETDATE(),112)")]
         [InlineData("SELECT TimeValue(Von), TimeValue(Bis) FROM T", "SELECT convert(varchar,convert(datetime,(Von)),108), convert(varchar,convert(datetime,(Bis)),108) FROM T")]
+        [InlineData("SELECT CBool(Aktiv), CLng(Menge), CDbl(Preis) FROM T", "SELECT CONVERT(bit, Aktiv), CONVERT(int, Menge), CONVERT(float, Preis) FROM T")]
+        [InlineData("SELECT SqlServer.IsNull(Von, Bis) FROM T", "SELECT isnull(Von, Bis) FROM T")]
         public void ParseRewritesAccessFunctions(string access, string tsql)
         {
             Assert.Equal(tsql, new Parser(new SQLServer()).Parse(access));

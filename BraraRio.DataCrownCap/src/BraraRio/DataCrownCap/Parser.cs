@@ -57,8 +57,8 @@ namespace BraraRio.DataCrownCap
         private string sSQLReplace(string sSQL)
         {
             // Case-insensitive, so any identifier containing "isnull" in any casing is
-            // lower-cased, including inside longer names.
-            sSQL = Regex.Replace(sSQL, "IsNull", "isnull", RegexOptions.IgnoreCase);
+            // lower-cased, including inside longer names; a "SqlServer." before it is dropped.
+            sSQL = Regex.Replace(sSQL, @"(SqlServer\.)?IsNull", "isnull", RegexOptions.IgnoreCase);
             return sSQL.Replace("SqlServer.Space", "SPACE");
         }
 
@@ -298,8 +298,7 @@ namespace BraraRio.DataCrownCap
         }
 
         /// <summary>
-        /// CBool, CLng and CDbl all become Cast( with nothing added, so the argument must already
-        /// carry its own " as type" part.
+        /// CBool, CLng and CDbl become conversions to bit, int and float.
         /// </summary>
         private string sSQLReplaceCBOOL(string sString)
         {
@@ -309,7 +308,7 @@ namespace BraraRio.DataCrownCap
             if (posStrBedingung == -1)
                 return sString;
             else
-                return sString.Replace("CBool(", "Cast(");
+                return sString.Replace("CBool(", "CONVERT(bit, ");
         }
 
         private string sSQLReplaceCLNG(string sString)
@@ -320,7 +319,7 @@ namespace BraraRio.DataCrownCap
             if (posStrBedingung == -1)
                 return sString;
             else
-                return sString.Replace("CLng(", "Cast(");
+                return sString.Replace("CLng(", "CONVERT(int, ");
         }
 
         private string sSQLReplaceCDBL(string sString)
@@ -331,7 +330,7 @@ namespace BraraRio.DataCrownCap
             if (posStrBedingung == -1)
                 return sString;
             else
-                return sString.Replace("CDbl(", "Cast(");
+                return sString.Replace("CDbl(", "CONVERT(float, ");
         }
 
 
